@@ -1,0 +1,485 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Editor panel for web stiffener plates on W and C members. The StiffID, StiffSides, StiffMat,
+/// StiffThk, StiffMember, StiffLoc, StiffMatWeld, Stiffw1 and Stiffw2 lists are parallel: one index
+/// is one stiffener, so every add, copy and delete must touch all nine together.
+/// </summary>
+public class Stiffener : MonoBehaviour
+{
+	public GameObject stiffenerPanel;
+
+	public InputField inSThick;
+
+	public InputField inSLoc;
+
+	public InputField inSW1;
+
+	public InputField inSW2;
+
+	public Text txtmSThick;
+
+	public Text txtmSLoc;
+
+	public Text txtmSW1;
+
+	public Text txtmSW2;
+
+	public Dropdown listMatStiff;
+
+	public Dropdown listMatWeld;
+
+	public Dropdown listStiff;
+
+	public Dropdown listStiffAct;
+
+	public Dropdown listConnect;
+
+	public int NStiffs;
+
+	public int maxStiffID;
+
+	/// <summary>
+	/// IDs come from maxStiffID, which only ever increases, so a deleted ID is never reused. Each
+	/// stiffener's plates carry the tag "GSTIFF-&lt;id&gt;".
+	/// </summary>
+	public System.Collections.Generic.List<int> StiffID = new System.Collections.Generic.List<int>();
+
+	/// <summary>
+	/// Side code from listStiff: 0 makes plates on both sides of the web, 1 only the -e side, 2
+	/// only the +e side.
+	/// </summary>
+	public System.Collections.Generic.List<int> StiffSides = new System.Collections.Generic.List<int>();
+
+	public System.Collections.Generic.List<int> StiffMat = new System.Collections.Generic.List<int>();
+
+	public System.Collections.Generic.List<float> StiffThk = new System.Collections.Generic.List<float>();
+
+	public System.Collections.Generic.List<int> StiffMember = new System.Collections.Generic.List<int>();
+
+	public System.Collections.Generic.List<float> StiffLoc = new System.Collections.Generic.List<float>();
+
+	public System.Collections.Generic.List<int> StiffMatWeld = new System.Collections.Generic.List<int>();
+
+	public System.Collections.Generic.List<float> Stiffw1 = new System.Collections.Generic.List<float>();
+
+	public System.Collections.Generic.List<float> Stiffw2 = new System.Collections.Generic.List<float>();
+
+	private void Start()
+	{
+		stiffenerPanel.SetActive(value: false);
+		stiffenerPanel.transform.position = new Vector2(380f, 390f);
+		inSThick.text = "10";
+		inSLoc.text = "500";
+		inSW1.text = "6";
+		inSW2.text = "6";
+	}
+
+	public void SetUnit3()
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		if (component.isUnit)
+		{
+			txtmSThick.text = "mm";
+			txtmSLoc.text = "mm";
+			txtmSW1.text = "mm";
+			txtmSW2.text = "mm";
+		}
+		else
+		{
+			txtmSThick.text = "in.";
+			txtmSLoc.text = "in.";
+			txtmSW1.text = "in.";
+			txtmSW2.text = "in.";
+		}
+	}
+
+	public void ClickStiffenerPanel()
+	{
+		if (!stiffenerPanel.activeSelf)
+		{
+			stiffenerPanel.SetActive(value: true);
+			PopListMatStiff();
+			PopListMatWeld();
+			ReadInfoSelStiff();
+		}
+		else
+		{
+			stiffenerPanel.SetActive(value: false);
+			listConnect.value = 0;
+		}
+	}
+
+	public void StiffenerPanelDrag()
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		if (component.listPan == 2)
+		{
+			stiffenerPanel.transform.position = Input.mousePosition;
+		}
+	}
+
+	public void ckSThick()
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		if (!float.TryParse(inSThick.text, out var result) || !(result > 0f))
+		{
+			component.txtAlert.text = " stiffener thickness is not acceptable ";
+			component.AlertPanel.SetActive(value: true);
+			inSThick.text = "10";
+		}
+	}
+
+	public void ckSLocation()
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		if (!float.TryParse(inSLoc.text, out var _))
+		{
+			component.txtAlert.text = " stiffener location is not acceptable ";
+			component.AlertPanel.SetActive(value: true);
+			inSLoc.text = "500";
+		}
+	}
+
+	public void ckSW1()
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		if (!float.TryParse(inSW1.text, out var result) || !(result > 0f))
+		{
+			component.txtAlert.text = " weld size between stiffener and flanges is not acceptable ";
+			component.AlertPanel.SetActive(value: true);
+			inSW1.text = "6";
+		}
+	}
+
+	public void ckSW2()
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		if (!float.TryParse(inSW2.text, out var result) || !(result > 0f))
+		{
+			component.txtAlert.text = " weld size between stiffener and web is not acceptable ";
+			component.AlertPanel.SetActive(value: true);
+			inSW2.text = "6";
+		}
+	}
+
+	public void GetStiffSize(int id, out float x1, out float z1, out float c1, out float e1)
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		GameObject.Find("Main Camera").GetComponent<Commons>();
+		int index = component.MemID.IndexOf(id);
+		int index2 = component.MSection[index] - 1;
+		string s = component.SType[index2];
+		_ = component.SNation[index2];
+		_ = component.SShape[index2];
+		float num = component.ws[index2].Value;
+		float num2 = component.ds[index2].Value;
+		float num3 = component.bs[index2].Value;
+		float num4 = component.ts[index2].Value;
+		// For a W section the plate width is half of (flange width minus web thickness), e.g. (200
+		// - 10) / 2 = 95. For any other type it is the full flange width minus web thickness.
+		x1 = ((!(s == "W")) ? (num3 - num) : (num3 / 2f - num / 2f));
+		// Clear height between the flanges, e.g. 400 - 2 * 15 = 370.
+		z1 = num2 - 2f * num4;
+		float num5 = component.Ks[index2];
+		c1 = Mathf.Round(num5);
+		// Plate centre offset from the web axis, halfway across the outstand: (200 / 4) + (10 / 4)
+		// = 52.5, which rounds to 52 or 53 depending on the rounding mode.
+		e1 = Mathf.Round(num3 / 4f + num / 4f);
+		x1 = Mathf.Round(x1);
+		z1 = Mathf.Round(z1);
+	}
+
+	public void PopListMatStiff()
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		// The array is sized to the full material capacity, so any slots past NMats stay null and
+		// still become dropdown options. Option index i maps to material number i + 1.
+		string[] array = new string[View.NMATSize0];
+		for (int i = 0; i < component.NMats; i++)
+		{
+			array[i] = (i + 1) + " - (" + component.MatTag[i] + ")";
+		}
+		listMatStiff.ClearOptions();
+		System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>(array);
+		listMatStiff.AddOptions(list);
+	}
+
+	public void PopListMatWeld()
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		string[] array = new string[View.NMATSize0];
+		for (int i = 0; i < component.NMats; i++)
+		{
+			array[i] = (i + 1) + " - (" + component.MatTag[i] + ")";
+		}
+		listMatWeld.ClearOptions();
+		System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>(array);
+		listMatWeld.AddOptions(list);
+	}
+
+	public void StiffApply()
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		if (component.IsOutOfLimits())
+		{
+			component.txtAlert.text = "Not Applicable, Please purchase the license...";
+			component.AlertPanel.SetActive(value: true);
+			return;
+		}
+		if (listStiffAct.value == 0)
+		{
+			AddStiffeners();
+		}
+		else
+		{
+			ModifyStiffs();
+		}
+	}
+
+	public void ModifyStiffs()
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		// Does nothing when there are no plates or when every plate is locked, since only plates
+		// above the locked count may change.
+		if (component.NMiscPlates <= 0 || component.NMiscPlates == component.NLockMiscPlates)
+		{
+			return;
+		}
+		HideDelete component2 = GameObject.Find("Main Camera").GetComponent<HideDelete>();
+		// The parse results are not checked here. Input is expected to have passed the ckS* field
+		// checks already, and a failed parse leaves 0.
+		float.TryParse(inSThick.text, out var result);
+		float.TryParse(inSLoc.text, out var result2);
+		float.TryParse(inSW1.text, out var result3);
+		float.TryParse(inSW2.text, out var result4);
+		if (!component.isUnit)
+		{
+			// Values are stored in mm; inch input is converted at 25.4 mm per inch.
+			result *= 25.4f;
+			result2 *= 25.4f;
+			result3 *= 25.4f;
+			result4 *= 25.4f;
+		}
+		int num = listStiff.value;
+		int mat = listMatStiff.value + 1;
+		int num2 = listMatWeld.value + 1;
+		System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
+		list.Clear();
+		if (component.SelMP.Count > 0)
+		{
+			for (int i = 0; i < component.SelMP.Count; i++)
+			{
+				int num3 = component.SelMP[i];
+				int index = component.MPID.IndexOf(num3);
+				// Plates count as locked when their 1-based index is at or below NLockMiscPlates.
+				// The stiffener ID is read back from the tag text after the first '-'.
+				if (index + 1 > component.NLockMiscPlates && component.MiscPLOn[index] && component.GMP[index].Contains("GSTIFF"))
+				{
+					num3 = int.Parse(component.GMP[index].Split('-')[1].Trim());
+					// A stiffener has up to two plates, so picking both sides must not edit it
+					// twice.
+					AddSelList(list, num3);
+				}
+			}
+		}
+		if (list.Count <= 0)
+		{
+			return;
+		}
+		for (int j = 0; j < list.Count; j++)
+		{
+			int num4 = StiffID.IndexOf(list[j]);
+			int memberid = StiffMember[num4];
+			System.Collections.Generic.List<int> list2 = new System.Collections.Generic.List<int>();
+			list2.Clear();
+			// Collect first and delete afterwards, because deleting inside this scan would shift
+			// the plate indices being walked.
+			for (int k = 0; k < component.NMiscPlates; k++)
+			{
+				int item = component.MPID[k];
+				if (component.MiscPLOn[k] && component.GMP[k].Contains("GSTIFF-" + StiffID[num4]) && k + 1 > component.NLockMiscPlates)
+				{
+					list2.Add(item);
+				}
+			}
+			while (list2.Count > 0)
+			{
+				int num5 = list2[0];
+				component2.DeleteOneMiscPlate(num5);
+				list2.RemoveAt(0);
+			}
+			// The old plates are deleted and then rebuilt from the new inputs, keeping the same
+			// tag. The stored record is updated only after the rebuild.
+			AddStiffeners1(memberid, mat, num2, result, result2, result3, result4, num, "GSTIFF-" + StiffID[num4], blDraw: true);
+			StiffSides[num4] = num;
+			StiffMat[num4] = mat;
+			StiffLoc[num4] = result2;
+			StiffThk[num4] = result;
+			StiffMatWeld[num4] = num2;
+			Stiffw1[num4] = result3;
+			Stiffw2[num4] = result4;
+		}
+		component.SaveView();
+	}
+
+	public void AddStiffeners()
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		if (component.SelMem.Count <= 0)
+		{
+			return;
+		}
+		float.TryParse(inSThick.text, out var result);
+		float.TryParse(inSLoc.text, out var result2);
+		float.TryParse(inSW1.text, out var result3);
+		float.TryParse(inSW2.text, out var result4);
+		if (!component.isUnit)
+		{
+			result *= 25.4f;
+			result2 *= 25.4f;
+			result3 *= 25.4f;
+			result4 *= 25.4f;
+		}
+		int value = listStiff.value;
+		int mat = listMatStiff.value + 1;
+		int num = listMatWeld.value + 1;
+		for (int i = 0; i < component.SelMem.Count; i++)
+		{
+			int num2 = component.SelMem[i];
+			int num3 = component.MemID.IndexOf(num2);
+			// Only unlocked, visible members whose section type is W or C receive stiffeners.
+			// Other selected members are skipped silently.
+			if (num3 + 1 > component.NLockMembers && component.MOn[num3] && (component.SType[component.MSection[num3] - 1] == "W" || component.SType[component.MSection[num3] - 1] == "C"))
+			{
+				StiffSides.Add(value);
+				StiffMat.Add(mat);
+				StiffThk.Add(result);
+				StiffMember.Add(num2);
+				StiffLoc.Add(result2);
+				StiffMatWeld.Add(num);
+				Stiffw1.Add(result3);
+				Stiffw2.Add(result4);
+				// The ID is incremented before it is used, so the first stiffener gets ID 1 when
+				// the field starts at 0.
+				maxStiffID++;
+				StiffID.Add(maxStiffID);
+				NStiffs++;
+				AddStiffeners1(num2, mat, num, result, result2, result3, result4, value, "GSTIFF-" + maxStiffID, blDraw: true);
+			}
+		}
+		component.SaveView();
+	}
+
+	public void AddStiffeners1(int id, int mat1, int mweld1, float t1, float L1, float w1, float w2, int k1, string str1, bool blDraw)
+	{
+		AddTools component = GameObject.Find("Main Camera").GetComponent<AddTools>();
+		GetStiffSize(id, out var x, out var z, out var c, out var e);
+		// One plate type is shared by both sides of the same stiffener.
+		int num = component.AddMiscPLType(mat1, x, z, t1);
+		View component2 = GameObject.Find("Main Camera").GetComponent<View>();
+		float angle = component2.MAngle[component2.MemID.IndexOf(id)];
+		if (k1 == 0 || k1 == 1)
+		{
+			// The -e side plate. The two calls mirror each other: they swap which pair of corner
+			// cut arguments gets the c, c clip values.
+			component.AddMiscPlate0(num, id, 1, L1, -e, 0f, angle, 70, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 2, c, c, 2, c, c, 0f, 0f, str1, blDraw);
+		}
+		if (k1 == 0 || k1 == 2)
+		{
+			component.AddMiscPlate0(num, id, 1, L1, e, 0f, angle, 70, 0, 0f, 0f, 2, c, c, 2, c, c, 0, 0f, 0f, 0, 0f, 0f, 0f, 0f, str1, blDraw);
+		}
+	}
+
+	public void DeleteOneStiff(int id)
+	{
+		int index = StiffID.IndexOf(id);
+		StiffID.RemoveAt(index);
+		StiffSides.RemoveAt(index);
+		StiffMat.RemoveAt(index);
+		StiffThk.RemoveAt(index);
+		StiffMember.RemoveAt(index);
+		StiffLoc.RemoveAt(index);
+		StiffMatWeld.RemoveAt(index);
+		Stiffw1.RemoveAt(index);
+		Stiffw2.RemoveAt(index);
+		NStiffs--;
+	}
+
+	public void CopyOneStiff(int id)
+	{
+		// Only the record is duplicated under a new ID. No plates are created here.
+		int index = StiffID.IndexOf(id);
+		StiffSides.Add(StiffSides[index]);
+		StiffMat.Add(StiffMat[index]);
+		StiffThk.Add(StiffThk[index]);
+		StiffMember.Add(StiffMember[index]);
+		StiffLoc.Add(StiffLoc[index]);
+		StiffMatWeld.Add(StiffMatWeld[index]);
+		Stiffw1.Add(Stiffw1[index]);
+		Stiffw2.Add(Stiffw2[index]);
+		maxStiffID++;
+		StiffID.Add(maxStiffID);
+		NStiffs++;
+	}
+
+	public void ReadInfoSelStiff()
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		string text = "";
+		int num = 0;
+		if (component.SelMP.Count <= 0)
+		{
+			return;
+		}
+		for (int i = 0; i < component.SelMP.Count; i++)
+		{
+			int index = component.MPID.IndexOf(component.SelMP[i]);
+			if (component.MiscPLOn[index] && component.GMP[index].Contains("GSTIFF") && index + 1 > component.NLockMiscPlates)
+			{
+				text = component.GMP[index];
+				// Only the first matching selected stiffener fills the panel. Inch display rounds
+				// to 3 decimals.
+				num = int.Parse(text.Split('-')[1].Trim());
+				int index2 = StiffID.IndexOf(num);
+				listStiff.value = StiffSides[index2];
+				listMatStiff.value = StiffMat[index2] - 1;
+				listMatWeld.value = StiffMatWeld[index2] - 1;
+				// For example, 10 mm shows as 0.394 in.
+				text = ((!component.isUnit) ? ((Mathf.Round(StiffThk[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : StiffThk[index2].ToString());
+				inSThick.text = text;
+				text = ((!component.isUnit) ? ((Mathf.Round(StiffLoc[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : StiffLoc[index2].ToString());
+				inSLoc.text = text;
+				text = ((!component.isUnit) ? ((Mathf.Round(Stiffw1[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : Stiffw1[index2].ToString());
+				inSW1.text = text;
+				text = ((!component.isUnit) ? ((Mathf.Round(Stiffw2[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : Stiffw2[index2].ToString());
+				inSW2.text = text;
+				break;
+			}
+		}
+	}
+
+	/// <summary>
+	/// Appends id only when it is not already in listSel, so the list stays free of duplicates.
+	/// </summary>
+	public void AddSelList(System.Collections.Generic.List<int> listSel, int id)
+	{
+		bool flag = false;
+		if (listSel.Count > 0)
+		{
+			for (int i = 0; i < listSel.Count; i++)
+			{
+				if (listSel[i] == id)
+				{
+					flag = true;
+					break;
+				}
+			}
+		}
+		if (!flag)
+		{
+			listSel.Add(id);
+		}
+	}
+}

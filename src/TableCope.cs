@@ -1,0 +1,205 @@
+using SLS.Widgets.Table;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Table of cope and block sizes, stored in mm. Row j is cope type j + 1, as members refer to it.
+/// </summary>
+public class TableCope : MonoBehaviour
+{
+	public Table table;
+
+	public InputField message0;
+
+	private void Start()
+	{
+		init0();
+	}
+
+	private void Update()
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		if (component.CopeTypePanel.activeSelf)
+		{
+			UpdateTable();
+		}
+	}
+
+	private void init0()
+	{
+		table = GetComponent<Table>();
+		table.ResetTable();
+		table.AddTextColumn("(Cope) #", null, 50f, 100f).horAlignment = Column.HorAlignment.CENTER;
+		table.AddInputColumn(OnInputFieldChange, "Cope or Block Length \n (mm)", null, 50f, 300f).horAlignment = Column.HorAlignment.CENTER;
+		table.AddInputColumn(OnInputFieldChange, "Cope height or Block Width \n (mm)", null, 50f, 380f).horAlignment = Column.HorAlignment.CENTER;
+		table.Initialize();
+		for (int i = 0; i < View.NCSize0; i++)
+		{
+			Datum item = Datum.Body(i.ToString());
+			item.elements.Add((i + 1).ToString());
+			item.elements.Add("");
+			item.elements.Add("");
+			table.data.Add(item, isUpdatFromElement: true);
+		}
+		table.StartRenderEngine();
+	}
+
+	private void OnInputFieldChange(Datum d, Column c, string oldVal, string newVal)
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		message0.text = "";
+		int num = int.Parse(d.uid.ToString());
+		int num2 = int.Parse(c.idx.ToString());
+		// A type used by any locked member cannot be edited, whatever the column.
+		if (CheckjCopeLocked(num))
+		{
+			component.txtAlert.text = "the cope/block type is used for locked members, you couldn't modify it";
+			component.AlertPanel.SetActive(value: true);
+			return;
+		}
+		if (num2 == 1)
+		{
+			bool flag = float.TryParse(newVal, out var result);
+			// The value is converted before checking, so a failed parse still gives 0 and is
+			// rejected by the > 0 test.
+			if (!component.isUnit)
+			{
+				result *= 25.4f;
+			}
+			if (flag && result > 0f)
+			{
+				component.CopeLen[num] = result;
+				// Only types already counted are redrawn. A new row is counted once both of its
+				// sizes are set.
+				if (num < component.NCopeTypes)
+				{
+					component.SaveView();
+					DrawjCope(num);
+				}
+			}
+			else
+			{
+				component.txtAlert.text = "length [" + (num + 1) + "] is not acceptable";
+				component.AlertPanel.SetActive(value: true);
+			}
+		}
+		if (num2 == 2)
+		{
+			bool flag2 = float.TryParse(newVal, out var result2);
+			if (!component.isUnit)
+			{
+				result2 *= 25.4f;
+			}
+			if (flag2 && result2 > 0f)
+			{
+				component.CopeHt[num] = result2;
+				if (num < component.NCopeTypes)
+				{
+					component.SaveView();
+					DrawjCope(num);
+				}
+			}
+			else
+			{
+				component.txtAlert.text = "width [" + (num + 1) + "] is not acceptable";
+				component.AlertPanel.SetActive(value: true);
+			}
+		}
+		// Checks only the first uncounted slot, index NCopeTypes. New types must therefore be
+		// filled in order; a row further down never raises the count.
+		if (component.CopeLen[component.NCopeTypes] > 0f && component.CopeHt[component.NCopeTypes] > 0f)
+		{
+			component.NCopeTypes++;
+			component.SaveView();
+			message0.text = "Number of Cope Types = " + component.NCopeTypes;
+		}
+	}
+
+	private void UpdateTable()
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		if (component.isUnit)
+		{
+			table.columns[1].headerValue = "Cope or Block Length \n (mm)";
+			table.columns[2].headerValue = "Cope height or Block Width \n (mm)";
+		}
+		else
+		{
+			table.columns[1].headerValue = "Cope or Block Length \n (in.)";
+			table.columns[2].headerValue = "Cope height or Block Width \n (in.)";
+		}
+		for (int i = 0; i < View.NCSize0; i++)
+		{
+			for (int j = 1; j <= 2; j++)
+			{
+				if (j == 1)
+				{
+					if (component.CopeLen[i] > 0f)
+					{
+						// Inch display is rounded to 3 decimals, e.g. 50 mm shows as 1.969.
+						string value = ((!component.isUnit) ? ((Mathf.Round(component.CopeLen[i] / 25.4f * 1000f) / 1000f).ToString() ?? "") : component.CopeLen[i].ToString());
+						table.data[i].elements[j].value = value;
+					}
+					else
+					{
+						table.data[i].elements[j].value = "";
+					}
+				}
+				else if (component.CopeHt[i] > 0f)
+				{
+					string value2 = ((!component.isUnit) ? ((Mathf.Round(component.CopeHt[i] / 25.4f * 1000f) / 1000f).ToString() ?? "") : component.CopeHt[i].ToString());
+					table.data[i].elements[j].value = value2;
+				}
+				else
+				{
+					table.data[i].elements[j].value = "";
+				}
+			}
+		}
+	}
+
+	private void DrawjCope(int j)
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		DrawObject component2 = GameObject.Find("Main Camera").GetComponent<DrawObject>();
+		GetPoints component3 = GameObject.Find("Main Camera").GetComponent<GetPoints>();
+		if (component.NMembers <= 0 || component.NMembers <= component.NLockMembers)
+		{
+			return;
+		}
+		// Only unlocked members are redrawn, covering any of the eight cope or block references to
+		// type j + 1.
+		for (int i = component.NLockMembers; i < component.NMembers; i++)
+		{
+			if (j + 1 == component.LCopeT[i] || j + 1 == component.LCopeB[i] || j + 1 == component.RCopeT[i] || j + 1 == component.RCopeB[i] || j + 1 == component.LBlockN[i] || j + 1 == component.LBlockP[i] || j + 1 == component.RBlockN[i] || j + 1 == component.RBlockP[i])
+			{
+				component3.GetMXYZ(component.MemID[i]);
+				component2.DrawMember(component.MemID[i]);
+				component2.DrawGridline(component.MemID[i]);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Returns true when any locked member refers to type j + 1 in any of its eight cope or block
+	/// slots.
+	/// </summary>
+	private bool CheckjCopeLocked(int j)
+	{
+		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		bool result = false;
+		if (component.NLockMembers <= 0)
+		{
+			return result;
+		}
+		for (int i = 0; i < component.NLockMembers; i++)
+		{
+			if (component.LCopeT[i] == j + 1 || component.LCopeB[i] == j + 1 || component.RCopeT[i] == j + 1 || component.RCopeB[i] == j + 1 || component.LBlockN[i] == j + 1 || component.LBlockP[i] == j + 1 || component.RBlockN[i] == j + 1 || component.RBlockP[i] == j + 1)
+			{
+				result = true;
+				break;
+			}
+		}
+		return result;
+	}
+}
