@@ -1,13 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Networking;
 using System.Runtime.InteropServices;
 
-public class Chevron : MonoBehaviour {
+public partial class Chevron : MonoBehaviour {
 
-    private int n3;
-    float Res0;
-    string[,] str3;
 	
 	/// <summary>
 	/// Appends the flange block shear steps for bracing 1 to str3, advancing n3, and raises Res0 to

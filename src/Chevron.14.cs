@@ -7,11 +7,8 @@ using System;
 /// the report rows in str3. n3 is the running row counter. Res0 holds the highest
 /// demand-to-capacity ratio from every check run on this instance; nothing shown resets it.
 /// </summary>
-public class Chevron : MonoBehaviour
+public partial class Chevron : MonoBehaviour
 {
-    int n3;
-   float Res0;
-   string[,] str3;
 
     /// <summary>
     /// Checks the weld of brace 1 to the gusset. It picks the weld length by section type (W, WT,
@@ -136,6 +133,7 @@ public class Chevron : MonoBehaviour
 
                 // A single angle has one heel weld and one tip weld, so the total is not doubled.
                 Lw = LDw1 + LDw3;
+                {
                 string sf0 = " LDw1 + LDw3 =";
                 string[] sv = { "LDw1", "LDw3" };
                 float[] fv = { LDw1, LDw3 };
@@ -143,6 +141,7 @@ public class Chevron : MonoBehaviour
                 string s0 = view.StrFormu(sf0, sv, fv, ifv, 2);
 
                 view.FormStr0(ref n3, str3, "  Effective toal weld length:  L@w@ = ", " L@Dw1@ + L@Dw3@ = ", s0, view.Format0(Lw, 2), " in.");
+                }
             }
 
         }
@@ -399,6 +398,7 @@ public class Chevron : MonoBehaviour
                 }
 
                 Lw = LDw2 + LDw3;
+                {
                 string sf0 = " LDw2 + LDw3 =";
                 string[] sv = { "LDw2", "LDw3" };
                 float[] fv = { LDw2, LDw3 };
@@ -406,6 +406,7 @@ public class Chevron : MonoBehaviour
                 string s0 = view.StrFormu(sf0, sv, fv, ifv, 2);
 
                 view.FormStr0(ref n3, str3, "  Effective toal weld length:  L@w@ = ", " L@Dw2@ + L@Dw3@ = ", s0, view.Format0(Lw, 2), " in.");
+                }
             }
 
         }

@@ -1,8 +1,5 @@
-using Assets.Scripts;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Networking;
-using UnityEngine.SceneManagement; 
 
 public partial class Chevron : MonoBehaviour
 { 

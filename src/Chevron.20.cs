@@ -3,12 +3,9 @@ using System;
 using UnityEngine.UI;
 using System.Runtime.InteropServices;
 
-public class Chevron : MonoBehaviour
+public partial class Chevron : MonoBehaviour
 {
 
-    int n3;
-    float Res0;
-    string[,] str3;
 
     public void USBoltShear2(bool optLRFD, int mid2, int cplate2, int n2, float Pu2, float d0, float e2, float Fub, float tp, float Fyp, float Fup, float Fy, float Fu, float t2, float w2, float tc2, float d2, float A2, int claw2)
     {

@@ -1,7 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using Newtonsoft.Json;
-using TMPro;
 using UnityEngine.UI;
 
 public partial class Chevron : MonoBehaviour

@@ -628,7 +628,7 @@ public partial class Chevron : MonoBehaviour {
         if (claw2 > 0 && Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "W") {
             dcx10 = CAWhitMore2(bolt2, strAn1, tw2, p22, g22, n22, db, phbolt2, pts2);
         } else {
-            dcx10 = WhitMore1(MemID2, bolt2, strAn1, p2, g2, n2, wn2);
+            dcx10 = WhitMore2(MemID2, bolt2, strAn1, p2, g2, n2, wn2);
         }
 
         // cox1 and cox2 are the unbraced gusset lengths used in the compression checks. For bolted

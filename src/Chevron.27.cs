@@ -7,21 +7,8 @@ using UnityEngine.UI;
 /// Writes the claw-angle connection checks for chevron bracing into str3 row by row. It tracks the
 /// governing ratio in Res0.
 /// </summary>
-public class Chevron : MonoBehaviour
+public partial class Chevron : MonoBehaviour
 {
-	/// <summary>
-	/// This is the row cursor into str3. It is passed by ref so each FormStr0 call can advance it,
-	/// so all report rows must go through that call to stay in order.
-	/// </summary>
-	int n3;
-	/// <summary>
-	/// This holds the highest utilisation ratio reached by any check.
-	/// </summary>
-	float Res0;
-	/// <summary>
-	/// These are the report rows that FormStr0 fills at index n3.
-	/// </summary>
-	string[,] str3;
 
 	/// <summary>
 	/// Checks block shear of the bracing-1 flanges that are held by claw angles. It prints Agv,

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Networking;
 
 public partial class Chevron : MonoBehaviour
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 
-public class Chevron : MonoBehaviour
+public partial class Chevron : MonoBehaviour
 {
   /// <summary>
   /// Builds a chevron brace connection on member mid0: saddle and filler plates, claw plates,

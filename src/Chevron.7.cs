@@ -2,10 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 
-using UnityEngine.Networking;
-using UnityEngine.SceneManagement;
 using System.IO.Compression;
-using UnityEngine.Serialization;
 
 public partial class Chevron : MonoBehaviour
 {
@@ -504,10 +501,9 @@ public partial class Chevron : MonoBehaviour
 
         scriptCommon.FormStr0( ref n3, str3, "  *Bolts:*  ");
         scriptCommon.FormStr0( ref n3, str3, " Diameter:   d@0@ = ", scriptCommon.Format0(Dbolt, 2), " in.");
-        // The hole diameter is written as d0 + 2, so the 2 is added directly to the bolt diameter
-        // in inches.
-        DBolt = Dbolt + 2f;
-        scriptCommon.FormStr0( ref n3, str3, "  Hole diameter of bolt:   d@h@ = ", " d@0@ + 2 =", scriptCommon.Format0(DBolt, 2), " in.");
+        // Standard hole: the bolt diameter plus 1/16 in.
+        DBolt = Dbolt + 0.0625f;
+        scriptCommon.FormStr0( ref n3, str3, "  Hole diameter of bolt:   d@h@ = ", " d@0@ + 1/16 =", scriptCommon.Format0(DBolt, 2), " in.");
         if (GPL1 > 0) {
             scriptCommon.FormStr0( ref n3, str3, "  Rows of bolts:   n@1@ = ", npb.ToString());
             scriptCommon.FormStr0( ref n3, str3, "  Gauge:   g@1@ = ", scriptCommon.Format0(gap, 2), " in");
@@ -691,7 +687,7 @@ public partial class Chevron : MonoBehaviour
         if (BLk1 > 0 && scriptView.SType[scriptView.MSection[ibm1] - 1] == "W") {
             BS_Red = USCAWhitMore1(GPL1, legAxis1, twbr1, Pitchcv1, Lgapcv1, NP1cv1, bsw1, WBLKcv1, arrCoor1);
         } else {
-            BS_Red = WhitMore1(BM1, GPL1, legAxis1, Pitch, gap, npb, WPL1);
+            BS_Red = USWhitMore1(BM1, GPL1, legAxis1, Pitch, gap, npb, WPL1);
         }
 
         float WBLKcv2 = 0.0f;
@@ -729,7 +725,7 @@ public partial class Chevron : MonoBehaviour
         if (BLk2 > 0 && scriptView.SType[scriptView.MSection[ibm2] - 1] == "W") {
             BS_Redw = USCAWhitMore2(GPL2, legAxis2, twbr2, Pitchscv2, Lgapcv2, NP1cv2, bsw2, WBLKcv2, arrCoor2);
         } else{
-            BS_Redw = WhitMore1(BM2, GPL2, legAxis2, Pitch2, Lgap2, npb2, WPL2);
+            BS_Redw = USWhitMore2(BM2, GPL2, legAxis2, Pitch2, Lgap2, npb2, WPL2);
         }
         
         // Unbraced gusset length from coordinate 0 to coordinate 7, plus the bolt edge distance

@@ -1,7 +1,5 @@
 using UnityEngine;
-using UnityEngine.Networking;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 
 public partial class ClipAngle : MonoBehaviour
 {

@@ -2,9 +2,7 @@ using System;
 using System.Xml.Serialization;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;
-using UnityEngine.Networking;
 using static UnityEngine.Mathf;
 
 

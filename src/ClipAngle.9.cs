@@ -1,8 +1,5 @@
 using UnityEngine.UI;
 using UnityEngine;
-using UnityEngine.SceneManagement;
-using UnityEngine.SocialPlatforms.Impl;
-using UnityEngine.Networking;
 
 public partial class ClipAngle : MonoBehaviour
 {

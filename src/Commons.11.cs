@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Commons : MonoBehaviour
+public partial class Commons : MonoBehaviour
 {
     public string AddComma(string str1)
     {

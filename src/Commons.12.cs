@@ -35,6 +35,7 @@ public partial class Commons : MonoBehaviour
         View V = GameObject.Find("Main Camera").GetComponent<View>();
 
         //Top Flange Outer Lines
+        {
         Vector3 vpt1 = new Vector3(b1 / 2.0f, d1 / 2.0f, -L1 / 2.0f);
         Vector3 vpt2 = new Vector3(-b1 / 2.0f, d1 / 2.0f, -L1 / 2.0f);
         Vector3 vpt3 = new Vector3(-b1 / 2.0f, d1 / 2.0f, L1 / 2.0f);
@@ -114,6 +115,7 @@ public partial class Commons : MonoBehaviour
         Top2.Add(vpt6);
         Top2.Add(vpt7);
         Top2.Add(vpt8);
+        }
 
         //Top Flange Front Beveled Line
         if (iLBlockN > 0)

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public class Commons : MonoBehaviour
+public partial class Commons : MonoBehaviour
 {
 
     // Retrieve internal nodes of cross-sections(Top Flanges, Bottom Flanges, and web) used for construction

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Methods used by wide modules
 /// </summary>
 
-public class Commons : MonoBehaviour {
+public partial class Commons : MonoBehaviour {
 	/// <summary>
 	/// collect points of HSS
 	/// </summary>

@@ -2,12 +2,11 @@ using UnityEngine;
 using System.Linq;
 using UnityEngine.UI;
 using System;
-using UnityEngine.SceneManagement;
 using System.IO;
 
 public partial class Commons : MonoBehaviour
 {
-    private bool GetHtWtTk(string strSect, int L1, out float h1, out float w1, out float t1)
+    private static bool GetHtWtTk(string strSect, int L1, out float h1, out float w1, out float t1)
     {
         int L0;
         string[] strSect0;
@@ -97,7 +96,7 @@ public partial class Commons : MonoBehaviour
                 
         return X;
     }
-    private bool GetHtWt(string strSect, int L1, out float h1, out float w1)
+    private static bool GetHtWt(string strSect, int L1, out float h1, out float w1)
     {
         int L0;
         string[] strSect0;
@@ -120,7 +119,7 @@ public partial class Commons : MonoBehaviour
 
         return true;
     }
-    private int GetNumX(string strSection)
+    private static int GetNumX(string strSection)
     {
         int num0 = 0;
 

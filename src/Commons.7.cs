@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using System.Linq;
-using System.Web;
-using UnityEngine.Networking;
 using UnityEngine.UI;
 
 public partial class Commons : MonoBehaviour

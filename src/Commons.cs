@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 
-public class Commons : MonoBehaviour {
+public partial class Commons : MonoBehaviour {
 
 	public InputField inMode;			//generate mode selection input field
 	public InputField inFLineWidth;		//line width input field

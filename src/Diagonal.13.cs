@@ -316,9 +316,9 @@ out plpart0, out plpart1, out pt1, out pt2, out pt3))
         ComScript.FormStr0(ref n3, str3, "  *Bolts for Bracing:*  ");
         ComScript.FormStr0(ref n3, str3, " Diameter:   d@b@ = ", ComScript.Format0(db, 2), " in.");
 
-        float dh = db + 2.0f;
+        float dh = db + 0.0625f;
 
-        ComScript.FormStr0(ref n3, str3, "  Hole diameter of bolt:   d@h@ = ", " d@b@ + 2 =", ComScript.Format0(dh, 2), " in.");
+        ComScript.FormStr0(ref n3, str3, "  Hole diameter of bolt:   d@h@ = ", " d@b@ + 1/16 =", ComScript.Format0(dh, 2), " in.");
         ComScript.FormStr0(ref n3, str3, "  Rows of bolts:   n@0@ = ", n0.ToString());
         ComScript.FormStr0(ref n3, str3, "  Gauge:   g@0@ = ", ComScript.Format0(g0, 2), " in");
         ComScript.FormStr0(ref n3, str3, "  Pitch:   p@0@ = ", ComScript.Format0(p0, 2), " in.");

@@ -512,11 +512,12 @@ public partial class Diagonal : MonoBehaviour
         {
             for (int i = 0; i < View3d.SelSB.Count; i++)
             {
-                // The index i is compared with NLockSBolts, so locked bolts are skipped in the
-                // same way locked plates are.
-                if (i + 1 > View3d.NLockSBolts && View3d.SBOn[i] == true && View3d.GSBolt[i].Contains("GDIAG") == true)
+                // The bolt's own index k is compared with NLockSBolts, so locked bolts are skipped
+                // in the same way locked plates are.
+                int k = View3d.SBID.IndexOf(View3d.SelSB[i]);
+                if (k + 1 > View3d.NLockSBolts && View3d.SBOn[k] == true && View3d.GSBolt[k].Contains("GDIAG") == true)
                 {
-                    int nnid = int.Parse(View3d.GSBolt[i].Split('-')[1].Trim());
+                    int nnid = int.Parse(View3d.GSBolt[k].Split('-')[1].Trim());
                     AddSelList(ModDList, nnid);
                 }
             }

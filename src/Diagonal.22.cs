@@ -6,19 +6,8 @@ using UnityEngine;
 /// report through Commons.FormStr0, and raises Res0 to the largest demand-to-capacity ratio found
 /// so far.
 /// </summary>
-public class Diagonal : MonoBehaviour
+public partial class Diagonal : MonoBehaviour
 {
-    /// <summary>
-    /// Passed by ref to every FormStr0 call, so report lines are appended in the order the calls
-    /// are made; reordering calls reorders the report.
-    /// </summary>
-    private int n3;
-    /// <summary>
-    /// Only ever raised, never lowered, in the shown methods, so it holds the governing ratio
-    /// across every check run on this component.
-    /// </summary>
-    private float Res0;
-    private string[,] str3;
 
     /// <summary>
     /// Pu may carry a sign; only its magnitude is used. n0 is divided into the demand, so n0 = 0

@@ -735,7 +735,7 @@ public partial class Diagonal : MonoBehaviour
         Mview.message0.text = "review report file (Structur3D_Data_Report.html) in project folder ";
     }
 
-    float Pow0(float x, float n)
+    static float Pow0(float x, float n)
     {
         return Mathf.Pow(x, n);
     }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using SimpleFileBrowser;
 public partial class HSSKN : MonoBehaviour
 {
     /// <summary>

@@ -1237,11 +1237,11 @@ public void HKTS16()
             // The strength check receives the loads after any demo override, and the β, γ, gap and
             // overlap values computed above.
             BracingChord(chordAxial, chordMoment, axial1, axial2, axial3, joint1, joint3, beta1, beta2, beta3, gammaC, gap1, overlap1, gap3, overlap3, d0, b0, tc, areaC, sc, fyChord, d1, b1, tb1, area1, fyBrace1, angle1, d2, b2, tb2, area2, fyBrace2, angle2, d3, b3, tb3, area3, fyBrace3, angle3);
-            // Bracing-1 and bracing-3 share one weld routine, each paired with its own joint type
-            // and overlap. Bracing-2 needs both neighbours' joint states.
+            // Each bracing has its own weld routine, paired with its own joint type and overlap.
+            // Bracing-2 needs both neighbours' joint states.
             WeldBracing1(joint1, overlap1, angle1, axial1, weld1, fyWeld, d1, b1, tb1, tc);
             WeldBracing2(joint1, joint3, overlap1, overlap3, angle2, axial2, weld2, fyWeld, d2, b2, tb2, tc);
-            WeldBracing1(joint3, overlap3, angle3, axial3, weld3, fyWeld, d3, b3, tb3, tc);
+            WeldBracing3(joint3, overlap3, angle3, axial3, weld3, fyWeld, d3, b3, tb3, tc);
         }
     }
 }

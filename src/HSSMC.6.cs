@@ -38,7 +38,7 @@ public partial class HSSMC : MonoBehaviour
         int ry = GV.MemID.IndexOf(mcol);
         f = HMCEndPL[SMC];
         w = HMCw0[SMC] / 25.4f;  //leg size of weld
-        v = HMCRRatio[SMC] / 25.4f;  // ratio of outside corner to thickness for HSS
+        v = HMCRRatio[SMC];  // ratio of outside corner to thickness for HSS
         t = HMCtp[SMC] / 25.4f;
         n = HMCWp[SMC] / 25.4f;
         d = HMCLp[SMC] / 25.4f;

@@ -1,5 +1,3 @@
-using HelperFunctions;
-using SimpleFileBrowser;
 using UnityEngine;
 using UnityEngine.UI;
 using static UnityEngine.Mathf;

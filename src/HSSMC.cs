@@ -11,20 +11,7 @@ public partial class HSSMC : MonoBehaviour
     public int maxHMCID = 0;
     string strReport0;
     float Res1;
-    public List<int> HMCID;
-    public List<int> HMCMatPL;
-    public List<int> HMCMatWeld;
-    public List<float> HMCRRatio;
-    public List<float> HMCw0;
-    public List<float> HMCtp;
-    public List<float> HMCWp;
-    public List<float> HMCLp;
-    public List<int> HMCBeam;
-    public List<int> HMCColumn;
-    public List<int> HMCEnd;
-    public List<int> HMCEndPL;
     int n3 = 0;
-    string[,] str3;
     public void DeleteOneHMC(int id)
     {
         int i = HMCID.IndexOf(id);

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.IO;
 
-public class InputOutput : MonoBehaviour
+public partial class InputOutput : MonoBehaviour
 {
 
 	/// <summary>

@@ -1,9 +1,8 @@
 using System.IO;
 using UnityEngine;
-using UnityEngine.Networking;
 using UnityEngine.UI;
 
-public class InputOutput : MonoBehaviour
+public partial class InputOutput : MonoBehaviour
 {
     /// <summary>
     /// Writes the whole model to file8 as tagged blocks in a fixed order. Each block is a tag line,

@@ -2,7 +2,6 @@ using System;
 using SLS.Widgets.Table;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 //input the material table values.
 public class TableMat : MonoBehaviour {
 

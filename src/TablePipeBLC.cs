@@ -1,7 +1,6 @@
 using SLS.Widgets.Table;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 
 public class TablePipeBLC : MonoBehaviour
 {

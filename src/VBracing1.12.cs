@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using System.Collections;			// required to use ArrayList
 using System.Collections.Generic;	// required to use Lists
@@ -9,20 +8,8 @@ using System.Collections.Generic;	// required to use Lists
 /// str3. Both checks push their demand ratio into Res0, so Res0 ends up as the governing ratio
 /// across every call on this instance.
 /// </summary>
-public class VBracing1 : MonoBehaviour
+public partial class VBracing1 : MonoBehaviour
 {
-	/// <summary>
-	/// Row counter for str3. It is passed by ref to every FormStr0 call, so report rows keep
-	/// accumulating across calls in call order.
-	/// </summary>
-	private int n3;
-
-	/// <summary>
-	/// Largest demand ratio seen so far. It is only ever raised here, never lowered or reset.
-	/// </summary>
-	private float Res0;
-
-	private string[,] str3;
 
 	//---------------------------------------
 	public void USBoltShear(bool optLRFD, int mid0, int cplate1, int n0, float Pu, float d0, float e0, float Fub, float tp, float Fyp, float Fup, float Fy, float Fu, float t1, float w1, float tc,

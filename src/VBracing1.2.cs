@@ -95,11 +95,10 @@ public partial class VBracing1 : MonoBehaviour
         {
             for (int i = 0; i < Chan.SelSB.Count; i++)
             {
-                // Here the loop counter is used directly as the index into SBOn and GSBolt, rather
-                // than looking up the selected ID.
-                if (i + 1 > Chan.NLockSBolts && Chan.SBOn[i] && Chan.GSBolt[i].Contains("GVB1"))
+                int k = Chan.SBID.IndexOf(Chan.SelSB[i]);
+                if (k + 1 > Chan.NLockSBolts && Chan.SBOn[k] && Chan.GSBolt[k].Contains("GVB1"))
                 {
-                    ID = int.Parse(Chan.GSBolt[i].Split('-')[1].Trim());
+                    ID = int.Parse(Chan.GSBolt[k].Split('-')[1].Trim());
                     AddSelList(G1List, ID);
                 }
             }

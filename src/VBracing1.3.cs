@@ -1,10 +1,9 @@
 using UnityEngine;
 using System;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;
 
-public class VBracing1: MonoBehaviour
+public partial class VBracing1: MonoBehaviour
 {
     /// <summary>
     /// Builds one bracing end connection. It adds a gusset plate on mid1, and for a W section on

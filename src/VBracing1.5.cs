@@ -683,8 +683,8 @@ public partial class VBracing1 : MonoBehaviour
             CON0.FormStr0(ref n3, str3, " Diameter:   d@0@ = ", CON0.Format0(g0, 2), " in.");
             // This value is reported as the hole diameter and passed on as such to the net-section
             // and bolt checks.
-            tmpi = g0 + 2;
-            CON0.FormStr0(ref n3, str3, "  Hole diameter of bolt:   d@h@ = ", " d@0@ + 2 =", CON0.Format0(tmpi, 2), " in.");
+            tmpi = g0 + 0.0625f;
+            CON0.FormStr0(ref n3, str3, "  Hole diameter of bolt:   d@h@ = ", " d@0@ + 1/16 =", CON0.Format0(tmpi, 2), " in.");
             CON0.FormStr0(ref n3, str3, "  Rows of bolts:   n@0@ = ", n0.ToString());
             CON0.FormStr0(ref n3, str3, "  Gauge:   g@0@ = ", CON0.Format0(gGusset, 2), " in");
             CON0.FormStr0(ref n3, str3, "  Pitch:   p@0@ = ", CON0.Format0(pGusset, 2), " in.");

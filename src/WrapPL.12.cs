@@ -2,11 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 
-public class WrapPL : MonoBehaviour
+public partial class WrapPL : MonoBehaviour
 {
-    private int n3;
-    private float Res0;
-    private string[,] str3;
 
     //'*****************************************
 

@@ -256,14 +256,14 @@ public partial class WrapPL : MonoBehaviour
             // use.
             wc = 15f / 25.4f;
             cm.FormStr0(ref n3, str3, " Edge distance between clip angle and gusset plate:   e@3@ = ", cm.Format0(wc, 2), " in.");
-            // This thickness and the clip angle values read below stay in millimetres, unlike the
-            // other dimensions, which are in inches.
-            dimt3Br = fm.ts[j3 - 1].Value;
+            // This thickness and the clip angle values read below are converted to inches like the
+            // other dimensions.
+            dimt3Br = fm.ts[j3 - 1].Value / 25.4f;
             cm.FormStr0(ref n3, str3, "  Edge distance between beam web and gusset plate:   e@4@ = ", cm.Format0(dimt3Br, 2), " in.");
         }
         cm.FormStr0(ref n3, str3, "-");
         cm.FormStr0(ref n3, str3, "  *Beam - 1:*  (the beam with bracing at minimum angle) M-", i6 + "  ", fm.SShape[fm.MSection[iB1] - 1]);
-        wc = fm.ws[fm.MSection[iB1] - 1].Value;
+        wc = fm.ws[fm.MSection[iB1] - 1].Value / 25.4f;
         cm.FormStr0(ref n3, str3, "     Web thickness :   w@v@ = ", cm.Format0(wc, 2), " in.");
         cm.FormStr0(ref n3, str3, "        L@1@ = ", cm.Format0(Len1, 2), " in.");
         if (kt > 0)
@@ -280,7 +280,7 @@ public partial class WrapPL : MonoBehaviour
         }
         cm.FormStr0(ref n3, str3, "-");
         cm.FormStr0(ref n3, str3, "  *Beam - 2:*  M-", i7 + "  ", fm.SShape[fm.MSection[iB2] - 1]); 
-        tc = fm.ws[fm.MSection[iB2] - 1].Value;
+        tc = fm.ws[fm.MSection[iB2] - 1].Value / 25.4f;
         cm.FormStr0(ref n3, str3, "     Web thickness :   w@h@ = ", cm.Format0(tc, 2), " in.");
         cm.FormStr0(ref n3, str3, "        L@2@ = ", cm.Format0(Len2, 2), " in.");
         if (kv > 0)
@@ -308,12 +308,12 @@ public partial class WrapPL : MonoBehaviour
             cm.FormStr0(ref n3, str3, "-"); ;
             cm.FormStr0(ref n3, str3, "  *Clip Angles:*  ");
             cm.FormStr0(ref n3, str3, "     Connecting angle: ", fm.SShape[j3 - 1]);
-            ta = fm.ts[j3 - 1].Value;
-            cm.FormStr0(ref n3, str3, "     Thickness of angle:   t@a@ = ", cm.Format0(ta, 3), " mm");
-            wa = fm.bs[j3 - 1].Value;  la = fm.ds[j3 - 1].Value;
-            if (j > 0) { wa = fm.ds[j3 - 1].Value; la = fm.bs[j3 - 1].Value; }
-            cm.FormStr0(ref n3, str3, "     Leg length with beams:   L@a@ = ", cm.Format0(wa, 2), " mm");
-            cm.FormStr0(ref n3, str3, "     Leg length with gusset plate:   w@a@ = ", cm.Format0(la, 2), " mm");
+            ta = fm.ts[j3 - 1].Value / 25.4f;
+            cm.FormStr0(ref n3, str3, "     Thickness of angle:   t@a@ = ", cm.Format0(ta, 3), " in.");
+            wa = fm.bs[j3 - 1].Value / 25.4f;  la = fm.ds[j3 - 1].Value / 25.4f;
+            if (j > 0) { wa = fm.ds[j3 - 1].Value / 25.4f; la = fm.bs[j3 - 1].Value / 25.4f; }
+            cm.FormStr0(ref n3, str3, "     Leg length with beams:   L@a@ = ", cm.Format0(wa, 2), " in.");
+            cm.FormStr0(ref n3, str3, "     Leg length with gusset plate:   w@a@ = ", cm.Format0(la, 2), " in.");
         }
       
         if (m3 > 0 && fm.SType[fm.MSection[iBR] - 1] == "W")

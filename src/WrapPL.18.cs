@@ -14,7 +14,6 @@ using global::System.IO;
 
 using global::System.Diagnostics;
 
-using SFB;
 
 
 

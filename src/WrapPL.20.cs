@@ -6,9 +6,6 @@ using System;
 public partial class WrapPL : MonoBehaviour
 {
 
-    private int n3;
-    private float Res0;
-    private string[,] str3;
 
     /// <summary>
     /// Writes the tensile yielding and fracture steps for the bracing member into the report, then

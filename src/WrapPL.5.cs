@@ -2,7 +2,7 @@ using System;
 using UnityEngine.UI;
 using UnityEngine;
 
-public class WrapPL : MonoBehaviour {
+public partial class WrapPL : MonoBehaviour {
     public void AddWrap0(int mid0, int mid1, int mid2, int ca1, int cplate1, int end0, int end1, int end2, int bolt0, int bolt1, int bolt2, float cw, float tp, float eg, float e1, float e2, float db, float g0,
         float p0, float e0, int n0,
         float L1, float g1, float p1, int n1,

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;                //Canvas UI
-using UnityEngine.Networking;
 
 public partial class WrapPL : MonoBehaviour
 {

@@ -1,13 +1,12 @@
 using UnityEngine;
 using System;
 using UnityEngine.UI;
-using CanvasArray;
 
 /// <summary>
 /// Window-drag selection tool. Must sit on the GameObject whose Camera is used for projection,
 /// because WinSelect reads its own Camera component, not the "Main Camera" one.
 /// </summary>
-public class ZoomSelect : MonoBehaviour
+public partial class ZoomSelect : MonoBehaviour
 {
 	/// <summary>
 	/// Toggles every visible item whose tested points all project inside the screen rectangle

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// Each category keeps an ID list parallel to its coordinate and visibility lists, so the index
 /// found for an ID is valid in all of them.
 /// </summary>
-public class ZoomSelect : MonoBehaviour
+public partial class ZoomSelect : MonoBehaviour
 {
     /// <summary>
     /// Each out value is the extreme coordinate over all points that count. Callers must check
