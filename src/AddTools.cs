@@ -1664,6 +1664,10 @@ public class AddTools : MonoBehaviour
 			component.AlertPanel.SetActive(value: true);
 			return;
 		}
+		if (id1 <= 0 || id2 <= 0 || id3 <= 0 || id4 <= 0 || component.listPLType.value + 1 <= 0)
+		{
+			return;
+		}
 		int index = component.JtID.IndexOf(id1);
 		int index2 = component.JtID.IndexOf(id2);
 		int index3 = component.JtID.IndexOf(id3);
@@ -1780,9 +1784,8 @@ public class AddTools : MonoBehaviour
 			value = 68;
 		}
 		component.PLColor.Add(value);
-		// Only when all four joint IDs and the type are positive is the plate given an ID and
-		// counted. Otherwise its per-plate lists keep an entry with no matching PLID. PLJoint1 at
-		// index NPlates is the entry just added.
+		// All four joint IDs and the type were tested positive at the top, before any list was
+		// appended. PLJoint1 at index NPlates is the entry just added.
 		if (component.PLJoint1[component.NPlates] > 0 && component.PLJoint2[component.NPlates] > 0 && component.PLJoint3[component.NPlates] > 0 && component.PLJoint4[component.NPlates] > 0 && component.PLType[component.NPlates] > 0)
 		{
 			component.maxPLID++;
@@ -2150,7 +2153,7 @@ public class AddTools : MonoBehaviour
 		int result3 = int.Parse(component.inTreadLand.text);
 		int index = component.MemID.IndexOf(result);
 		int index2 = component.MemID.IndexOf(result2);
-		int index3 = component.MemID.IndexOf(result3);
+		int index3 = component.PLID.IndexOf(result3);
 		int result4 = int.Parse(component.inTreadNum.text);
 		float result5 = float.Parse(component.inTreadRun.text);
 		if (!component.isUnit)
@@ -2666,7 +2669,7 @@ public class AddTools : MonoBehaviour
 			for (int i = 0; i < component.NHoles; i++)
 			{
 				int item = component.HoleID[i];
-				if (component.HoleOn[i] && i + 1 > component.NLockHoles)
+				if (component.HoleSelect[i] && component.HoleOn[i] && i + 1 > component.NLockHoles)
 				{
 					list.Add(item);
 				}
@@ -3405,6 +3408,10 @@ public class AddTools : MonoBehaviour
 			component.NDimens++;
 			component2.DrawDimen(component.maxDimID);
 			component.SaveView();
+		}
+		else
+		{
+			component.DimPlane.RemoveAt(component.DimPlane.Count - 1);
 		}
 	}
 }

@@ -122,6 +122,13 @@ public class CPSplice : MonoBehaviour
     public void AddCPSplice(int mid1, int mid2)
     {
         View gv = GameObject.Find("Main Camera").GetComponent<View>();
+        // the picks go on after Apply, so each add checks the demo limits again
+        if (gv.IsOutOfLimits())
+        {
+            gv.txtAlert.text = "Not Applicable, Please purchase the license...";
+            gv.AlertPanel.SetActive(true);
+            return;
+        }
         int i1 = gv.MemID.IndexOf(mid1), i2 = gv.MemID.IndexOf(mid2);
         if (i1 + 1 <= gv.NLockMembers || i2 + 1 <= gv.NLockMembers
             || gv.SType[gv.MSection[i1] - 1] != "W" || gv.SType[gv.MSection[i2] - 1] != "W")

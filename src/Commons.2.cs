@@ -217,6 +217,11 @@ public partial class Commons : MonoBehaviour
         _smain.MMy1.Clear();
         _smain.MTz1.Clear();
         _smain.MLabel.Clear();
+        // The label tables go too; a new model seeds "All_Labels" (View.Init0), a file brings its own.
+        GameObject.Find("Main Camera").GetComponent<MemberLabel>().MemberLabels.Clear();
+        GameObject.Find("Main Camera").GetComponent<MemberLabel>().NMemberLabels = 0;
+        GameObject.Find("Main Camera").GetComponent<MPlateLabel>().MPlateLabels.Clear();
+        GameObject.Find("Main Camera").GetComponent<MPlateLabel>().NMPlateLabels = 0;
 
         // Text annotations do not refer to joints or members. They still share the same count,
         // list and ID reset pattern.

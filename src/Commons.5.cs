@@ -31,7 +31,7 @@ public partial class Commons : MonoBehaviour
     /// Reads a whole number, a decimal, a fraction or a mixed number written with a dash: "1-1/2"
     /// gives 1 + 1/2 = 1.5, "3/4" gives 0.75, "12" gives 12. Any unparsable part counts as 0.
     /// </summary>
-    private float GetDigitNum(string str1)
+    private static float GetDigitNum(string str1)
     {
         string strU, strD, strX;
         float X = 0.0f;

@@ -279,7 +279,7 @@ public class DYNARead : MonoBehaviour {
         }
         // DYNA control panel variable
         string sm1 = "";
-        int numpl = 1; float numx2 = 1, numy2 = 1;
+        int numpl = 1; float numx2 = 0, numy2 = 0;
         DYNA dyna = GameObject.Find("Main Camera").GetComponent<DYNA>();
         // With DYNAType 0, the pile count and the sums of squared offsets come from the model and
         // overwrite the panel fields. Otherwise the values typed in the panel are used.
@@ -288,7 +288,7 @@ public class DYNARead : MonoBehaviour {
             float x, y, vx, vy, kx, ky, kz, krx, kry, krz, kyz, kxz, cx, cy, cz, crx, cry, crz;
             dyna.GetProperties(out x, out y, out kx, out ky, out kz, out krx, out kry, out krz, out kyz, out kxz, out cx, out cy, out cz, out crx, out cry, out crz);
             for (int ij = 0; ij < numpl; ij++) {
-                dyna.GetPileLocation(ij, out vx, out vy, out sm1, out kx, out ky);
+                dyna.GetPileLocation(view.MemID.IndexOf(dyna.iDYNAPile[ij]), out vx, out vy, out sm1, out kx, out ky);
                 // Pile coordinates are divided by 1000 and shifted by the reference point x, y. In
                 // the non-metric case they are also multiplied by 3.28 so the squared offsets
                 // match the report's length unit.

@@ -226,7 +226,7 @@ public class FileExp : MonoBehaviour
             // Only the short name is passed, with no folder, so readers resolve it themselves.
             strFile = listFile[n];      //pass selected file name
         }
-        else        // out range list file
+        else if (intFileApply != 10)       // out range list file (save as reads the typed name)
         {
             txtMessage.text = "please select a file...";
             listFile = null;

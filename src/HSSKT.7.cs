@@ -478,13 +478,13 @@ public partial class HSSKT : MonoBehaviour
         Weld4(T0, a1, a2, a3, a4, matWeld1, w1, str1, blDraw);
         if (strL == "LAP") Weld4(T0, x1, x2, x3, x4, matWeld1, w2, str1, blDraw);
         // Middle against right.
-        Vector3 n1, n2, n3, n4, b1, b2, b3, b4;
+        Vector3 r1, r2, r3, r4, b1, b2, b3, b4;
         string strR = "";
-        M0.GetHSSGap(mid2, mid3, mid0, end2, end3, strNormal2, strNormal3, chord0, out strR, out n1, out n2, out n3, out n4, out b1, out b2, out b3, out b4, out x1, out x2, out x3, out x4);
+        M0.GetHSSGap(mid2, mid3, mid0, end2, end3, strNormal2, strNormal3, chord0, out strR, out r1, out r2, out r3, out r4, out b1, out b2, out b3, out b4, out x1, out x2, out x3, out x4);
         Weld4(T0, b1, b2, b3, b4, matWeld1, w3, str1, blDraw);
         if (strR == "LAP") Weld4(T0, x1, x2, x3, x4, matWeld1, w2, str1, blDraw);
         // The middle bracing's footprint is the one cut back toward the overlapped side, if any.
-        if (strR != "GAP" && strL == "GAP") Weld4(T0, n1, n2, n3, n4, matWeld1, w2, str1, blDraw);
+        if (strR != "GAP" && strL == "GAP") Weld4(T0, r1, r2, r3, r4, matWeld1, w2, str1, blDraw);
         else Weld4(T0, m1, m2, m3, m4, matWeld1, w2, str1, blDraw);
         M0 = null;
         T0 = null;

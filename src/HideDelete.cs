@@ -3753,8 +3753,8 @@ public class HideDelete : MonoBehaviour {
     }
 
     /// <summary>
-    /// In the isWF == 2 mode, the loads on each member are hidden as well, whichever way the
-    /// checkbox points.
+    /// In the isWF == 2 mode, the loads on each member are hidden as well when the members are
+    /// turned off.
     /// </summary>
     public void HideMembers() {
         DrawObject drawobj = GameObject.Find("Main Camera").GetComponent<DrawObject>();
@@ -3768,7 +3768,7 @@ public class HideDelete : MonoBehaviour {
                 id = view.MemID[i];
                 drawobj.DrawMember(id);
                 drawobj.DrawGridline(id);
-                if (view.isWF == 2) {
+                if (view.isWF == 2 && !onoff) {
                     HideCLDLOneMember(id);
                 }
             }
@@ -3789,7 +3789,7 @@ public class HideDelete : MonoBehaviour {
                 id = view.MemID[i];
                 drawobj.DrawMember(id);
                 drawobj.DrawGridline(id);
-                if (view.isWF == 2) {
+                if (view.isWF == 2 && !view.MOn[i]) {
                     HideCLDLOneMember(id);
                 }
             }
@@ -3994,8 +3994,7 @@ public class HideDelete : MonoBehaviour {
     }
 
     /// <summary>
-    /// The loads on each joint are hidden every time, whichever way the checkbox points and in
-    /// every mode.
+    /// The loads on each joint are hidden, in every mode, when the joints are turned off.
     /// </summary>
     public void HideJoints() {
         DrawObject drawobj = GameObject.Find("Main Camera").GetComponent<DrawObject>();
@@ -4008,7 +4007,7 @@ public class HideDelete : MonoBehaviour {
                 else view.JOn[i] = false;
                 id = view.JtID[i];
                 drawobj.DrawJoint(id);
-                HideJLOneJoint(id);
+                if (!onoff) HideJLOneJoint(id);
             }
         }
         view = null;

@@ -801,8 +801,8 @@ public class ImportPipe : MonoBehaviour {
 
     /// <summary>
     /// Reads AutoPIPE restraint output. The columns used are 3 for the load-case number, 6 for the
-    /// point tag, 10 for the case name (wrapped), and 11-13 for FX, FY and FZ. Point tags are not
-    /// upper-cased here, unlike in the point reader.
+    /// point tag, 10 for the case name (wrapped), and 11-13 for FX, FY and FZ. Point tags are
+    /// upper-cased, as in the point reader.
     /// </summary>
     public void ReadPipeRestraint8(string f8)
     {
@@ -824,7 +824,7 @@ public class ImportPipe : MonoBehaviour {
             cs = infile.ReadLine().Trim().Split(',');
             demo = cs[3].Trim();
             PipeResBLC.Add(int.Parse(demo));
-            demo = cs[6].Trim();
+            demo = cs[6].Trim().ToUpper();
             PipeResPointTag.Add(demo);
             demo = cs[10].Trim();
             demo = demo.Substring(1, demo.Length - 2);
@@ -946,10 +946,9 @@ public class ImportPipe : MonoBehaviour {
         {
             for (int ii = 0; ii < NPipeAssignedBLCs; ii++)
             {
-                // Assigned ranges are compared against the count of distinct load cases, not
-                // against the case numbers themselves. A stale assignment stops the import before
-                // anything is added.
-                if (PipeAssignedBLC1[ii] > NPipeBLCs || PipeAssignedBLC2[ii] > NPipeBLCs)
+                // Both ends of an assigned range must be load-case numbers read from the pipe
+                // file. A stale assignment stops the import before anything is added.
+                if (!PipeBLC.Contains(PipeAssignedBLC1[ii]) || !PipeBLC.Contains(PipeAssignedBLC2[ii]))
                 {
                     txtMessage.text = "Please reAsssign Load Cases of AutoPipe/Caesar to Structure3D...";
                     cs02 = null;
@@ -1653,7 +1652,7 @@ public class ImportPipe : MonoBehaviour {
                 }
             }
         }
-        tempstr1 = "joints, members, joint loading are exported to _Piping_Stress_Export.csv";
+        tempstr1 = "joints, members, joint loading are exported to _Pipe_Stress_Export.csv";
         txtMessage.text = tempstr1;
         outfile.Close();
         outfile = null;
@@ -1812,7 +1811,7 @@ public class ImportPipe : MonoBehaviour {
                 }
             }
         }
-        tempstr1 = "joints, members, joint loading are exported to _Piping_Stress_Export.csv";
+        tempstr1 = "joints, members, joint loading are exported to _Pipe_Stress_Export.csv";
         txtMessage.text = tempstr1;
         outfile.Close();
         outfile = null;
@@ -1998,7 +1997,7 @@ public class ImportPipe : MonoBehaviour {
                 }
             }
         }
-        tempstr1 = "joints, members, joint loading are exported to _Piping_Stress_Export.csv";
+        tempstr1 = "joints, members, joint loading are exported to _Pipe_Stress_Export.csv";
         txtMessage.text = tempstr1;
         outfile.Close();
         outfile = null;

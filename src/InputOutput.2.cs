@@ -52,7 +52,7 @@ public partial class InputOutput : MonoBehaviour
 			s.fLineWidth = float.Parse (mystring [1].Trim ());
 			s.fTextHgt = float.Parse (mystring [2].Trim ());
 
-			Commons cs = GameObject.Find ("Main Camera").GetComponent<Commons> ();
+			CanvasMenager cs = GameObject.Find ("CanvasManager").GetComponent<CanvasMenager> ();
 			// Mirrors the loaded values into the settings input boxes so the UI shows what the
 			// file set.
 			cs.inFLineWidth.text = s.fLineWidth.ToString ();
@@ -2539,6 +2539,9 @@ public partial class InputOutput : MonoBehaviour
 			s.isUnit = false;
 			s.listUnit.value = 1;
 			GameObject.Find ("Main Camera").GetComponent<DrawObject> ().Refresh0 ();
+		} else {
+			s.isUnit = true;
+			s.listUnit.value = 0;
 		}
 		s = null;
 	}

@@ -1231,15 +1231,15 @@ public partial class InputOutput : MonoBehaviour
                 sLine = m_site_data19.NDYNAPileSections.ToString();
                 objWrite.WriteLine(sLine);
                 // When there are pile sections, a single iDYNAPileSection value is written first.
-                // It is followed by one line of six pile properties per index, where the loop
-                // bound is NDYNALayerSoils rather than the section count written above.
+                // It is followed by one line of six pile properties per section, as ReadInput reads
+                // them.
                 if (m_site_data19.NDYNAPileSections > 0)
                 {
                     // This field is written as a single value, not per index, and it sits between
                     // the section count and the property rows.
                     sLine = m_site_data19.iDYNAPileSection.ToString();
                     objWrite.WriteLine(sLine);
-                    for (int i = 0; i < m_site_data19.NDYNALayerSoils; i++)
+                    for (int i = 0; i < m_site_data19.NDYNAPileSections; i++)
                     {
                         sLine = m_site_data19.DYNAPileRx[i].ToString() + "," + m_site_data19.DYNAPileRz[i].ToString() + "," + m_site_data19.DYNAPileA[i].ToString() + "," +
                            m_site_data19.DYNAPileIx[i].ToString() + "," + m_site_data19.DYNAPileIy[i].ToString() + "," + m_site_data19.DYNAPileIz[i].ToString();

@@ -3222,9 +3222,8 @@ public class ModifyObject : MonoBehaviour {
         // working points
         if (view.NWPs > 0) {
             for (int i = 0; i < view.NWPs; i++) {
-                // Only the working point of this joint on member id1 is shifted; points of other
-                // members on the same joint stay.
-                if (view.WPJoint[i] == jc && view.WPMember[i] == id1) {
+                // The working points of every member on this joint are shifted with it.
+                if (view.WPJoint[i] == jc) {
                     view.WPX[i] = view.WPX[i] - xold + T.x;
                     view.WPY[i] = view.WPY[i] - yold + T.y;
                     view.WPZ[i] = view.WPZ[i] - zold + T.z;
@@ -3232,26 +3231,42 @@ public class ModifyObject : MonoBehaviour {
             }
         }
 
-        getPoints1.GetMXYZ (id1);
-        drawObject.DrawMember (id1);
-        drawObject.DrawGridline (id1);
+        // Every member on the moved joint, id1 included, is recomputed and redrawn.
+        for (int mid = 0; mid < view.NMembers; mid++) {
+            if (view.LJoint[mid] != jc && view.RJoint[mid] != jc)
+                continue;
+            id1 = view.MemID[mid];
+            getPoints1.GetMXYZ (id1);
+            drawObject.DrawMember (id1);
+            drawObject.DrawGridline (id1);
 
-        // first re-draw misc plate
-        if (view.NMiscPlates > 0 && view.NMiscPlates > view.NLockMiscPlates) {
-            for (int k = view.NLockMiscPlates; k < view.NMiscPlates; k++) {
-                if (view.MiscMember[k] == id1) {
-                    getPoints1.GetMiscPXYZ (view.MPID[k]); // must be in the front of the DrawMiscPlate
-                    drawObject.DrawMiscPlate (view.MPID[k]);
-                }
-                // re-draw holes if there is misc plate
-                if (view.NHoles > 0 && view.NHoles > view.NLockHoles) {
+            // first re-draw misc plate
+            if (view.NMiscPlates > 0 && view.NMiscPlates > view.NLockMiscPlates) {
+                for (int k = view.NLockMiscPlates; k < view.NMiscPlates; k++) {
+                    if (view.MiscMember[k] == id1) {
+                        getPoints1.GetMiscPXYZ (view.MPID[k]); // must be in the front of the DrawMiscPlate
+                        drawObject.DrawMiscPlate (view.MPID[k]);
+                    }
+                    // re-draw holes if there is misc plate
+                    if (view.NHoles > 0 && view.NHoles > view.NLockHoles) {
 
-                    for (int kk = view.NLockHoles; kk < view.NHoles; kk++) {
+                        for (int kk = view.NLockHoles; kk < view.NHoles; kk++) {
 
-                        if (view.HoleMP[kk] == -view.MPID[k]) {
-                            getPoints1.GetHoleXYZ (view.HoleID[kk]); // must be in the front of the DrawPlate
-                            drawObject.DrawHole (view.HoleID[kk]);
+                            if (view.HoleMP[kk] == -view.MPID[k]) {
+                                getPoints1.GetHoleXYZ (view.HoleID[kk]); // must be in the front of the DrawPlate
+                                drawObject.DrawHole (view.HoleID[kk]);
+                            }
                         }
+                    }
+                }
+            }
+
+            // re-draw holes on member
+            if (view.NHoles > 0 && view.NHoles > view.NLockHoles) {
+                for (int kk = view.NLockHoles; kk < view.NHoles; kk++) {
+                    if (view.HoleMP[kk] == id1) {
+                        getPoints1.GetHoleXYZ (view.HoleID[kk]); // must be in the front of the DrawPlate
+                        drawObject.DrawHole (view.HoleID[kk]);
                     }
                 }
             }
@@ -3262,16 +3277,6 @@ public class ModifyObject : MonoBehaviour {
             for (int i = view.NLockPlates; i < view.NPlates; i++) {
                 if (view.PLJoint1[i] == jc || view.PLJoint2[i] == jc || view.PLJoint3[i] == jc || view.PLJoint4[i] == jc) {
                     drawObject.DrawPlate (view.PLID[i]);
-                }
-            }
-        }
-
-        // re-draw holes on member
-        if (view.NHoles > 0 && view.NHoles > view.NLockHoles) {
-            for (int kk = view.NLockHoles; kk < view.NHoles; kk++) {
-                if (view.HoleMP[kk] == id1) {
-                    getPoints1.GetHoleXYZ (view.HoleID[kk]); // must be in the front of the DrawPlate
-                    drawObject.DrawHole (view.HoleID[kk]);
                 }
             }
         }

@@ -550,6 +550,7 @@ public class View : MonoBehaviour {
 		zoomSize = 9000.0f;
 		inRotAngle.gameObject.SetActive(false);
 		isUnit = true;
+		listUnit.value = 0;
 		// double sized array
 		Commons c2 = GameObject.Find("Main Camera").GetComponent<Commons>();
 		// Arrays are resized before ClearDatas empties them, so the clear runs on the resized
@@ -557,6 +558,11 @@ public class View : MonoBehaviour {
 		c2.ReSizeArray0();
 		//
 		c2.ClearDatas();
+		// a new model has the "All_Labels" entry at index 0 of both label tables
+		GameObject.Find("Main Camera").GetComponent<MemberLabel>().MemberLabels.Add("All_Labels");
+		GameObject.Find("Main Camera").GetComponent<MemberLabel>().NMemberLabels = 1;
+		GameObject.Find("Main Camera").GetComponent<MPlateLabel>().MPlateLabels.Add("All_Labels");
+		GameObject.Find("Main Camera").GetComponent<MPlateLabel>().NMPlateLabels = 1;
 		//
 		c2 = null;
 		//
@@ -917,6 +923,7 @@ public class View : MonoBehaviour {
 			}
 			m0.MoveDimen(dd);
 			m0.MoveLine(posR.x - pos0.x, posR.y - pos0.y, posR.z - pos0.z);
+			mouseOrigin = Input.mousePosition; // the next frame moves by its own step only
 		}
 				//
 		if (opMode == 1 && iJoint1 > 0) {
@@ -1432,7 +1439,7 @@ public class View : MonoBehaviour {
 				if (tLen > 0) {
 					unitM = v0.mass[i];
 					if (v0.isUnit == false)
-						unitM = unitM / 1.448f;// convert from kg/m to lb/ft
+						unitM = unitM / 1.488f;// convert from kg/m to lb/ft
 					if (v0.isUnit == false)
 						FF = 0.305f; // length from ft to m
 					mass0 = tLen * FF * v0.mass[i]/1000; // in ton, same unit as v0.mass[i];

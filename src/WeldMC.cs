@@ -106,6 +106,13 @@ public class WeldMC : MonoBehaviour
     public void AddWeldedMC(int mid1, int mid2)
     {
         View gv = GameObject.Find("Main Camera").GetComponent<View>();
+        // the picks go on after Apply, so each add checks the demo limits again
+        if (gv.IsOutOfLimits())
+        {
+            gv.txtAlert.text = "Not Applicable, Please purchase the license...";
+            gv.AlertPanel.SetActive(true);
+            return;
+        }
         int End0, flange0, iy, ix;
         float Lb, Li;
         if (!GameObject.Find("Main Camera").GetComponent<BoltMC>().CkBCInter(mid1, mid2, out End0, out Lb, out Li, out flange0, out iy, out ix))

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.UI.Dropdown: a list of options and the chosen index; setting value to another index fires
-// onValueChanged (ignored while there are no options, clamped to them, as Unity does).
+// onValueChanged, clamped to the options as Unity does. The scene's own option lists are not known here, so a dropdown
+// that the code never filled takes any index.
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -23,8 +24,8 @@ namespace UnityEngine.UI
             get { return m_Value; }
             set
             {
-                if (value == m_Value || options.Count == 0) return;
-                m_Value = Mathf.Clamp(value, 0, options.Count - 1);
+                if (value == m_Value) return;
+                m_Value = options.Count == 0 ? value : Mathf.Clamp(value, 0, options.Count - 1);
                 onValueChanged.Invoke(m_Value);
             }
         }

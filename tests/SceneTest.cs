@@ -1,0 +1,44 @@
+// Test base: each test gets a fresh scene, built by the start's own code, in its own working folder.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public abstract class SceneTest : IDisposable
+{
+    protected readonly string dir;
+    readonly string oldDir;
+
+    protected SceneTest()
+    {
+        oldDir = Directory.GetCurrentDirectory();
+        dir = Path.Combine(Path.GetTempPath(), "scene-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        Directory.SetCurrentDirectory(dir);
+        PlayerLoop.Reset();
+        Program.BuildScene();
+        Do("frames 1");
+    }
+
+    // Runs the player's commands, one frame each; returns what they printed.
+    protected List<string> Do(params string[] lines)
+    {
+        var printed = new List<string>();
+        foreach (string line in lines)
+            printed.AddRange(Player.Do(line));
+        return printed;
+    }
+
+    protected static T Get<T>() where T : Component => GameObject.Find("Main Camera").GetComponent<T>();
+    protected static View V => Get<View>();
+    protected static string Message => V.message0.text;
+
+    public void Dispose()
+    {
+        Directory.SetCurrentDirectory(oldDir);
+        try { Directory.Delete(dir, true); } catch (IOException) { }
+    }
+}
