@@ -925,7 +925,10 @@ public class DrawObject : MonoBehaviour {
 				float s = (float)a / n1, t = (float)b / n2;
 				g[a, b] = AddJt(v, (1 - s) * (1 - t) * q1 + s * (1 - t) * q2 + s * t * q3 + (1 - s) * t * q4);
 			}
-		GetComponent<HideDelete>().DeleteOnePlate(plID);
+		// the plate goes, and its surface loads with it
+		HideDelete hd = GetComponent<HideDelete>();
+		for (int i = v.NSLoads - 1; i >= 0; i--) if (v.SLPlate[i] == plID) hd.DeleteOneSurfLoad(v.SLID[i]);
+		hd.DeleteOnePlate(plID);
 		for (int a = 0; a < n1; a++)
 			for (int b = 0; b < n2; b++) {
 				if (v.IsOutOfLimits()) return;

@@ -148,10 +148,16 @@ public class EditTool : MonoBehaviour {
 		CopySelected(p => plane == "XZ" ? new Vector3(p.x, 2 * y - p.y, p.z) : plane == "YZ" ? new Vector3(2 * x - p.x, p.y, p.z) : new Vector3(p.x, p.y, 2 * z - p.z), plane);
 	}
 
+	/// <summary>Rotation in the sense of Quaternion.AngleAxis, in double precision, rounded to 0.001 mm so that copies meet existing joints.</summary>
 	public void RotCopyOne(float x, float y, float z, float angleRad, string axis) {
-		Vector3 o = new Vector3(x, y, z);
-		Quaternion q = Quaternion.AngleAxis(angleRad * Mathf.Rad2Deg, axis == "X" ? Vector3.right : axis == "Y" ? Vector3.up : Vector3.forward);
-		CopySelected(p => o + q * (p - o), "");
+		double c = System.Math.Cos(angleRad), s = System.Math.Sin(angleRad);
+		float R(double w) { return (float)System.Math.Round(w, 3); }
+		CopySelected(p => {
+			double dx = p.x - x, dy = p.y - y, dz = p.z - z;
+			if (axis == "X") return new Vector3(p.x, R(y + dy * c - dz * s), R(z + dy * s + dz * c));
+			if (axis == "Y") return new Vector3(R(x + dx * c + dz * s), p.y, R(z - dx * s + dz * c));
+			return new Vector3(R(x + dx * c - dy * s), R(y + dx * s + dy * c), p.z);
+		}, "");
 	}
 
 	public bool PointOnaLine(Vector3 p, Vector3 a, Vector3 b) {

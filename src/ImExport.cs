@@ -79,27 +79,28 @@ public class ImExport : MonoBehaviour {
 					if (fy > 0 && Num(fy + 1)) mats[mname][0] = F(fy + 1) * fkN / fmm / fmm * 1000;
 				}
 			}
-			else if (!Num(0) && t[0] != "ALL" && !(mode == "K" && (t[0] == "MATERIAL" || t[0] == "BETA"))) mode = "";
-			else if (mode == "J" && Num(3)) jts[t[0]] = new Vector3(F(1), F(2), -F(3)) * fmm;
-			else if (mode == "M" && t.Length > 2) { mid.Add(t[0]); mems.Add(new string[] { t[0], t[1], t[2], "", "", "0" }); }
-			else if (mode == "P") {
-				List<string> ids = Ids(mid);
-				string s = k + 2 < t.Length && t[k] == "TABLE" ? nat + "|" + t[k + 1] + "|" + t[k + 2]
-					: k < t.Length && t[k] == "PRIS" && Array.IndexOf(t, "ZD") > 0 ? "#S|R|R|" + F(Array.IndexOf(t, "YD") + 1) * fmm + "|" + F(Array.IndexOf(t, "ZD") + 1) * fmm + "|0|0"
-					: k < t.Length && t[k] == "PRIS" ? "#S|CY|CY|" + F(Array.IndexOf(t, "YD") + 1) * fmm + "|0|0|0"
-					: k + 2 < t.Length && t[k] == "PIPE" ? "#S|P|P|" + F(k + 2) * fmm + "|0|" + (F(k + 2) - F(k + 4)) * fmm / 2 + "|0"
-					: k + 5 < t.Length && t[k] == "TAPERED" ? "#S|W|W|" + F(k + 1) * fmm + "|" + F(k + 4) * fmm + "|" + F(k + 5) * fmm + "|" + F(k + 2) * fmm : "";
-				foreach (string id in ids) prop[id] = s;
-			}
-			else if (mode == "K") {
+			else if (mode == "K" && Regex.IsMatch(t[0], "^(MATERIAL|BETA|E|POISSON|DENSITY|ALPHA|DAMP|CDAMP|G)$")) {
+				if (t[0] != "MATERIAL" && t[0] != "BETA") continue;
 				string name = t.Length > 1 ? t[1] : "";
 				k = Array.IndexOf(t, "MEMB") + 1;
 				if (k <= 0) k = Array.IndexOf(t, "ALL");
 				if (k < 0) continue;
 				foreach (string id in Ids(mid)) {
 					if (t[0] == "MATERIAL") mat[id] = name;
-					if (t[0] == "BETA" && Num(1)) beta[id] = -F(1);
+					else if (Num(1)) beta[id] = -F(1);
 				}
+			}
+			else if (!Num(0) && t[0] != "ALL") mode = "";
+			else if (mode == "J" && Num(3)) jts[t[0]] = new Vector3(F(1), F(2), -F(3)) * fmm;
+			else if (mode == "M" && t.Length > 2) { mid.Add(t[0]); mems.Add(new string[] { t[0], t[1], t[2], "", "", "0" }); }
+			else if (mode == "P") {
+				List<string> ids = Ids(mid);
+				string s = k + 2 < t.Length && t[k] == "TABLE" ? nat + "|" + t[k + 1] + "|" + t[k + 2]
+					: k < t.Length && t[k] == "PRIS" && Array.IndexOf(t, "ZD") > 0 ? "#S|R|R|" + N(F(Array.IndexOf(t, "YD") + 1) * fmm) + "|" + N(F(Array.IndexOf(t, "ZD") + 1) * fmm) + "|0|0"
+					: k < t.Length && t[k] == "PRIS" ? "#S|CY|CY|" + N(F(Array.IndexOf(t, "YD") + 1) * fmm) + "|0|0|0"
+					: k + 2 < t.Length && t[k] == "PIPE" ? "#S|P|P|" + N(F(k + 2) * fmm) + "|0|" + N((F(k + 2) - F(k + 4)) * fmm / 2) + "|0"
+					: k + 5 < t.Length && t[k] == "TAPERED" ? "#S|W|W|" + N(F(k + 1) * fmm) + "|" + N(F(k + 4) * fmm) + "|" + N(F(k + 5) * fmm) + "|" + N(F(k + 2) * fmm) : "";
+				foreach (string id in ids) prop[id] = s;
 			}
 			else if (mode == "JL" && blc != "") {
 				List<string> ids = Ids(jts.Keys);
@@ -119,7 +120,7 @@ public class ImExport : MonoBehaviour {
 						if (ty == "UNI") lds.Add(('D', id, blc, dr, w * 1000 / fmm, w * 1000 / fmm, L1, L2));
 						if (ty == "TRAP" || ty == "LIN") lds.Add(('D', id, blc, dr, w * 1000 / fmm, F(k + 3) * sg * fkN * 1000 / fmm, Num(k + 4) ? F(k + 4) * fmm : 0, Num(k + 5) ? F(k + 5) * fmm : 0));
 						if (ty == "CON") lds.Add(('C', id, blc, dr, w, 0, Num(k + 3) ? L1 : -1, 0));
-						if (ty == "CMOM" || ty == "UMOM") lds.Add(('C', id, blc, dr, w * fmm / 1000, 0, Num(k + 3) ? L1 : -1, 0));
+						if (ty == "CMOM") lds.Add(('C', id, blc, dr, w * fmm / 1000, 0, Num(k + 3) ? L1 : -1, 0));
 					}
 				}
 			}
@@ -345,7 +346,7 @@ public class ImExport : MonoBehaviour {
 		for (int i = 0; i < v.NMembers; i++) b.AppendLine(v.MemID[i] + " " + v.LJoint[i] + " " + v.RJoint[i] + ";");
 		b.AppendLine("DEFINE MATERIAL START");
 		for (int i = 0; i < v.NMats; i++)
-			b.AppendLine("ISOTROPIC " + Nm(v.MatTag[i]) + "\nE " + N(v.Es[i] * 1000) + "\nPOISSON " + N(v.u[i]) + "\nDENSITY " + N(v.uw[i] * 0.00980665f) + "\nTYPE STEEL\nSTRENGTH FY " + N(v.Fy[i] * 1000));
+			b.AppendLine("ISOTROPIC " + Nm(v.MatTag[i]) + "\nE " + N(v.Es[i] * 1000) + "\nPOISSON " + N(v.u[i]) + "\nDENSITY " + N(v.uw[i] * 0.00980665f));
 		b.AppendLine("END DEFINE MATERIAL");
 		string[] nat = { "A", "C", "H", "S" }, head = { "AMERICAN", "CANADIAN", "CHINESE", "" };
 		for (int k = 0; k < 4; k++) {
@@ -365,9 +366,15 @@ public class ImExport : MonoBehaviour {
 			b.AppendLine("MATERIAL " + Nm(v.MatTag[v.MatType[v.MSection[i] - 1] - 1]) + " MEMB " + v.MemID[i]);
 			if (Mathf.Abs(v.MAngle[i]) > View.zero0) b.AppendLine("BETA " + N(-v.MAngle[i]) + " MEMB " + v.MemID[i]);
 		}
-		Loads(v, false, (blc, k) => b.AppendLine("LOAD " + blc + " LOADTYPE None TITLE " + v.BLCTag[blc - 1]),
-			(k, id, ax, val) => b.AppendLine((k == 'J' ? "JOINT LOAD\n" : "") + id + " " + ax + " " + N(val)),
-			(k, id, ax, v1, v2, d1, d2) => b.AppendLine("MEMBER LOAD\n" + id + " " + (k == 'C' ? (ax[0] == 'M' ? "CMOM " : "CON ") + Dn(ax) + " " + N(v1) + " " + N(d1 / 1000)
+		var jl = new List<string>(); var ml = new List<string>();
+		Loads(v, false, blc => {
+				b.AppendLine("LOAD " + blc + " LOADTYPE None TITLE " + v.BLCTag[blc - 1]);
+				if (jl.Count > 0) b.AppendLine("JOINT LOAD\n" + string.Join("\n", jl));
+				if (ml.Count > 0) b.AppendLine("MEMBER LOAD\n" + string.Join("\n", ml));
+				jl.Clear(); ml.Clear();
+			},
+			(blc, id, ax, val) => jl.Add(id + " " + ax + " " + N(val)),
+			(k, blc, id, ax, v1, v2, d1, d2) => ml.Add(id + " " + (k == 'C' ? (ax[0] == 'M' ? "CMOM " : "CON ") + Dn(ax) + " " + N(v1) + " " + N(d1 / 1000)
 				: d1 == 0 && d2 == 0 && v1 == v2 ? "UNI " + Dn(ax) + " " + N(v1) : "TRAP " + Dn(ax) + " " + N(v1) + " " + N(v2) + " " + N(d1 / 1000) + " " + N(d2 / 1000))));
 		b.AppendLine("PERFORM ANALYSIS\nFINISH");
 		Write(v, "STAAD.std", b, "STAAD model");
@@ -390,11 +397,11 @@ public class ImExport : MonoBehaviour {
 		for (int i = 0; i < v.NBLCs; i++) b.AppendLine(Q(v.BLCTag[i]) + ";");
 		var jl = new List<string>(); var pl = new List<string>(); var dl = new List<string>();
 		string R(string ax) { return ax[0] == 'G' ? ax.Substring(1) : ax[0] == 'L' ? ax.Substring(1).ToLower() : "M" + ax.Substring(1).ToLower(); }
-		Loads(v, false, (blc, k) => { },
-			(k, id, ax, val) => jl.Add(Q("N" + id) + " " + Q(ax[0] == 'M' ? "M" : "L") + " " + Q(ax.Substring(1)) + " " + N(val) + " " + Blc(v, k) + ";"),
-			(k, id, ax, v1, v2, d1, d2) => {
-				if (k == 'C') pl.Add(Q("M" + id) + " " + Q(R(ax)) + " " + N(v1) + " " + N(d1 / 1000) + " " + Blc(v, k) + ";");
-				else dl.Add(Q("M" + id) + " " + Q(R(ax)) + " " + N(v1) + " " + N(v2) + " " + N(d1 / 1000) + " " + N(d2 / 1000) + " " + Blc(v, k) + ";");
+		Loads(v, false, blc => { },
+			(blc, id, ax, val) => jl.Add(Q("N" + id) + " " + Q(ax[0] == 'M' ? "M" : "L") + " " + Q(ax.Substring(1)) + " " + N(val) + " " + blc + ";"),
+			(k, blc, id, ax, v1, v2, d1, d2) => {
+				if (k == 'C') pl.Add(Q("M" + id) + " " + Q(R(ax)) + " " + N(v1) + " " + N(d1 / 1000) + " " + blc + ";");
+				else dl.Add(Q("M" + id) + " " + Q(R(ax)) + " " + N(v1) + " " + N(v2) + " " + N(d1 / 1000) + " " + N(d2 / 1000) + " " + blc + ";");
 			});
 		b.AppendLine("[.NODE_LOADS] <" + jl.Count + ">\n" + string.Join("\n", jl));
 		b.AppendLine("[.MEMBER_POINT_LOADS] <" + pl.Count + ">\n" + string.Join("\n", pl));
@@ -418,11 +425,11 @@ public class ImExport : MonoBehaviour {
 		b.AppendLine("LOADCASES " + v.NBLCs);
 		for (int i = 0; i < v.NBLCs; i++) b.AppendLine((i + 1) + " " + v.BLCTag[i]);
 		var jl = new List<string>(); var pl = new List<string>(); var dl = new List<string>();
-		Loads(v, true, (blc, k) => { },
-			(k, id, ax, val) => jl.Add(Blc(v, k) + " " + id + " " + ax + " " + N(val)),
-			(k, id, ax, v1, v2, d1, d2) => {
-				if (k == 'C') pl.Add(Blc(v, k) + " " + id + " " + ax + " " + N(v1) + " " + N(d1 / 1000));
-				else dl.Add(Blc(v, k) + " " + id + " " + ax + " " + N(v1) + " " + N(v2) + " " + N(d1 / 1000) + " " + N(d2 / 1000));
+		Loads(v, true, blc => { },
+			(blc, id, ax, val) => jl.Add(blc + " " + id + " " + ax + " " + N(val)),
+			(k, blc, id, ax, v1, v2, d1, d2) => {
+				if (k == 'C') pl.Add(blc + " " + id + " " + ax + " " + N(v1) + " " + N(d1 / 1000));
+				else dl.Add(blc + " " + id + " " + ax + " " + N(v1) + " " + N(v2) + " " + N(d1 / 1000) + " " + N(d2 / 1000));
 			});
 		b.AppendLine("JOINTLOADS " + jl.Count + "\n" + string.Join("\n", jl));
 		b.AppendLine("POINTLOADS " + pl.Count + "\n" + string.Join("\n", pl));
@@ -468,11 +475,11 @@ public class ImExport : MonoBehaviour {
 		for (int i = 0; i < v.NBLCs; i++) b.AppendLine("   Case=" + Q(v.BLCTag[i]) + "   LoadType=\"Load pattern\"   LoadName=" + Q(v.BLCTag[i]) + "   LoadSF=1");
 		var jl = new List<string>(); var pl = new List<string>(); var dl = new List<string>();
 		string Sd(string ax) { return (ax[0] == 'G' ? "CoordSys=GLOBAL   Type=Force   Dir=" + ax[1] : "CoordSys=Local   Type=" + (ax[0] == 'M' ? "Moment" : "Force") + "   Dir=" + (ax[1] - 'X' + 1)); }
-		Loads(v, true, (blc, k) => { },
-			(k, id, ax, val) => jl.Add("   Joint=" + id + "   LoadPat=" + Q(v.BLCTag[Blc(v, k) - 1]) + "   CoordSys=GLOBAL   F1=" + F0(ax, "FX", val) + "   F2=" + F0(ax, "FY", val) + "   F3=" + F0(ax, "FZ", val)
+		Loads(v, true, blc => { },
+			(blc, id, ax, val) => jl.Add("   Joint=" + id + "   LoadPat=" + Q(v.BLCTag[blc - 1]) + "   CoordSys=GLOBAL   F1=" + F0(ax, "FX", val) + "   F2=" + F0(ax, "FY", val) + "   F3=" + F0(ax, "FZ", val)
 				+ "   M1=" + F0(ax, "MX", val) + "   M2=" + F0(ax, "MY", val) + "   M3=" + F0(ax, "MZ", val)),
-			(k, id, ax, v1, v2, d1, d2) => {
-				string h = "   Frame=" + id + "   LoadPat=" + Q(v.BLCTag[Blc(v, k) - 1]) + "   " + Sd(ax);
+			(k, blc, id, ax, v1, v2, d1, d2) => {
+				string h = "   Frame=" + id + "   LoadPat=" + Q(v.BLCTag[blc - 1]) + "   " + Sd(ax);
 				if (k == 'C') pl.Add(h + "   DistType=AbsDist   AbsDist=" + N(d1 / 1000) + "   Force=" + N(v1));
 				else if (d1 == 0 && d2 == 0) dl.Add(h + "   DistType=RelDist   RelDistA=0   RelDistB=1   FOverLA=" + N(v1) + "   FOverLB=" + N(v2));
 				else dl.Add(h + "   DistType=AbsDist   AbsDistA=" + N(d1 / 1000) + "   AbsDistB=" + N(d2 / 1000) + "   FOverLA=" + N(v1) + "   FOverLB=" + N(v2));
@@ -498,21 +505,19 @@ public class ImExport : MonoBehaviour {
 		return (dir <= 6 ? "L" : "M") + "ZYX"[(dir - 4) % 3];
 	}
 
-	// walks the loads case by case in the file's axes and units (kN, kN.m, kN/m; distances in mm)
-	int blcNow;
-	void Loads(View v, bool zUp, Action<int, char> onCase, Action<char, int, string, float> onJoint, Action<char, int, string, float, float, float, float> onMember) {
+	// walks the loads case by case in the file's axes and units (kN, kN.m, kN/m; distances in mm); endCase follows each case
+	void Loads(View v, bool zUp, Action<int> endCase, Action<int, int, string, float> onJoint, Action<char, int, int, string, float, float, float, float> onMember) {
 		for (int c = 1; c <= v.NBLCs; c++) {
-			blcNow = c;
-			onCase(c, ' ');
 			for (int i = 0; i < v.NJLoads; i++)
-				if (v.JLBLC[i] == c) { string a = Ax(zUp, true, v.JLDirect[i], out float sg); onJoint('J', v.JLJoint[i], a, sg * v.JLValue[i]); }
+				if (v.JLBLC[i] == c) { string a = Ax(zUp, true, v.JLDirect[i], out float sg); onJoint(c, v.JLJoint[i], a, sg * v.JLValue[i]); }
 			for (int i = 0; i < v.NCLoads; i++)
-				if (v.CLBLC[i] == c) { string a = Ax(zUp, false, v.CLDirect[i], out float sg); onMember('C', v.CLMember[i], a, sg * v.CLValue[i], 0, v.CLDist[i], 0); }
+				if (v.CLBLC[i] == c) { string a = Ax(zUp, false, v.CLDirect[i], out float sg); onMember('C', c, v.CLMember[i], a, sg * v.CLValue[i], 0, v.CLDist[i], 0); }
 			for (int i = 0; i < v.NDLoads; i++)
 				if (v.DLBLC[i] == c && v.DLDirect[i] <= 6) {
 					string a = Ax(zUp, false, v.DLDirect[i], out float sg);
-					onMember('D', v.DLMember[i], a, sg * v.DLValue1[i], sg * v.DLValue2[i], v.DLDist1[i], v.DLDist2[i]);
+					onMember('D', c, v.DLMember[i], a, sg * v.DLValue1[i], sg * v.DLValue2[i], v.DLDist1[i], v.DLDist2[i]);
 				}
+			endCase(c);
 		}
 	}
 
@@ -598,7 +603,7 @@ public class ImExport : MonoBehaviour {
 				v.maxDLValue = Mathf.Max(v.maxDLValue, Mathf.Abs(l.v1), Mathf.Abs(l.v2));
 			}
 		}
-		v.message0.text = Path.GetFileName(v.strFileName) + " " + v.NJoints + " joints, " + v.NMembers + " members, " + v.NBLCs + " load cases are imported";
+		v.message0.text = v.NJoints + " joints, " + v.NMembers + " members and " + v.NBLCs + " load cases are imported";
 	}
 
 	// a section: "#S|type|name|d|b|t|w" (mm) is taken as given; any other name goes through the reader's table finder
@@ -632,9 +637,12 @@ public class ImExport : MonoBehaviour {
 				if (st == "2L") { sh = "2" + sh; ww = 10; ms *= 2; }
 			}
 			else {
-				Match n = Regex.Match(name, @"\d+(\.\d+)?");
-				st = "CY"; sh = name.Trim() == "" ? "CY100" : name.Trim();
-				dd = n.Success ? float.Parse(n.Value, CultureInfo.InvariantCulture) : 100;
+				// no table section: a rectangular bar "R<d>X<b>" or a round bar of the name's first number (100 when none)
+				MatchCollection n = Regex.Matches(name, @"\d+(\.\d+)?");
+				st = fam == "R" && n.Count >= 2 ? "R" : "CY";
+				sh = name.Trim() == "" ? "CY100" : name.Trim();
+				dd = n.Count > 0 ? float.Parse(n[0].Value, CultureInfo.InvariantCulture) : 100;
+				if (st == "R") bb = float.Parse(n[1].Value, CultureInfo.InvariantCulture);
 			}
 		}
 		int k = c.FindSameSection(st, sh, nat, mt, dd, bb, tt, ww);
@@ -732,12 +740,11 @@ public class ImExport : MonoBehaviour {
 	}
 
 	string Key(Vector3 p) { return Mathf.Round(p.x) + "_" + Mathf.Round(p.y) + "_" + Mathf.Round(p.z); }
-	string N(float f) { return f.ToString("0.######", CultureInfo.InvariantCulture); }
+	string N(float f) { return (Mathf.Abs(f) < 5e-7f ? 0f : f).ToString("0.######", CultureInfo.InvariantCulture); }
 	string Nm(string s) { return Regex.Replace(s ?? "", "\\s+", "_"); }
 	string Q(string s) { return "\"" + s + "\""; }
 	string Dn(string ax) { return (ax[0] == 'G' ? "G" : "") + ax[1]; }
 	string F0(string ax, string want, float val) { return ax == want ? N(val) : "0"; }
-	int Blc(View v, char k) { return blcNow; }
 
 	void Write(View v, string name, StringBuilder b, string what) {
 		string path = Application.dataPath + "_" + name;
