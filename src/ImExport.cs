@@ -229,6 +229,12 @@ public class ImExport : MonoBehaviour {
 			xx = (xx - zz * Vector3.Dot(xx, zz)).normalized;
 			return (Pt(r, Ref(p.a[0])), xx, Vector3.Cross(zz, xx), zz);
 		}
+		string Key(Vector3 p) { return Mathf.Round(p.x) + "_" + Mathf.Round(p.y) + "_" + Mathf.Round(p.z); }
+		// roll angle (MAngle) that turns a member along u so that its local y lies along web (the Quaternion.Euler frame of GetMXYZ)
+		float Roll(Vector3 u, Vector3 web) {
+			Quaternion q = Quaternion.Euler(-Mathf.Atan2(u.y, Mathf.Sqrt(u.x * u.x + u.z * u.z)) * Mathf.Rad2Deg, Mathf.Atan2(u.x, u.z) * Mathf.Rad2Deg, 0);
+			return Mathf.Round(Mathf.Atan2(-Vector3.Dot(web, q * Vector3.right), Vector3.Dot(web, q * Vector3.up)) * Mathf.Rad2Deg * 1000) / 1000;
+		}
 		foreach (var e in r.Where(e => e.Value.t == "IFCBEAM" || e.Value.t == "IFCCOLUMN" || e.Value.t == "IFCMEMBER")) {
 			var pl = Place(Ref(e.Value.a[5]));
 			if (!r.TryGetValue(Ref(e.Value.a[6]), out var pds)) continue;
@@ -367,6 +373,7 @@ public class ImExport : MonoBehaviour {
 			if (Mathf.Abs(v.MAngle[i]) > View.zero0) b.AppendLine("BETA " + N(-v.MAngle[i]) + " MEMB " + v.MemID[i]);
 		}
 		var jl = new List<string>(); var ml = new List<string>();
+		string Dn(string ax) { return (ax[0] == 'G' ? "G" : "") + ax[1]; }
 		Loads(v, false, blc => {
 				b.AppendLine("LOAD " + blc + " LOADTYPE None TITLE " + v.BLCTag[blc - 1]);
 				if (jl.Count > 0) b.AppendLine("JOINT LOAD\n" + string.Join("\n", jl));
@@ -474,6 +481,7 @@ public class ImExport : MonoBehaviour {
 		b.AppendLine("TABLE:  \"CASE - STATIC 1 - LOAD ASSIGNMENTS\"");
 		for (int i = 0; i < v.NBLCs; i++) b.AppendLine("   Case=" + Q(v.BLCTag[i]) + "   LoadType=\"Load pattern\"   LoadName=" + Q(v.BLCTag[i]) + "   LoadSF=1");
 		var jl = new List<string>(); var pl = new List<string>(); var dl = new List<string>();
+		string F0(string ax, string want, float val) { return ax == want ? N(val) : "0"; }
 		string Sd(string ax) { return (ax[0] == 'G' ? "CoordSys=GLOBAL   Type=Force   Dir=" + ax[1] : "CoordSys=Local   Type=" + (ax[0] == 'M' ? "Moment" : "Force") + "   Dir=" + (ax[1] - 'X' + 1)); }
 		Loads(v, true, blc => { },
 			(blc, id, ax, val) => jl.Add("   Joint=" + id + "   LoadPat=" + Q(v.BLCTag[blc - 1]) + "   CoordSys=GLOBAL   F1=" + F0(ax, "FX", val) + "   F2=" + F0(ax, "FY", val) + "   F3=" + F0(ax, "FZ", val)
@@ -674,12 +682,6 @@ public class ImExport : MonoBehaviour {
 		return sh2 != "CY" && (r[0] == "CY" || !s2.Contains("*")) ? new string[] { sh2, "H", s2, loc2.ToString() } : r;
 	}
 
-	// roll angle (MAngle) that turns a member along u so that its local y lies along web (Quaternion.Euler frame as GetMXYZ)
-	float Roll(Vector3 u, Vector3 web) {
-		Quaternion q = Quaternion.Euler(-Mathf.Atan2(u.y, Mathf.Sqrt(u.x * u.x + u.z * u.z)) * Mathf.Rad2Deg, Mathf.Atan2(u.x, u.z) * Mathf.Rad2Deg, 0);
-		return Mathf.Round(Mathf.Atan2(-Vector3.Dot(web, q * Vector3.right), Vector3.Dot(web, q * Vector3.up)) * Mathf.Rad2Deg * 1000) / 1000;
-	}
-
 	// STEP (ISO 10303-21) data section: id -> (entity type, arguments); an argument is a token ("#12", "'text", "1.5", ".T.", "$")
 	// or a list; fm is the length unit in mm
 	Dictionary<int, (string t, List<object> a)> Step(string path, out float fm) {
@@ -739,12 +741,9 @@ public class ImExport : MonoBehaviour {
 		return new Vector3(l.Count > 0 ? Num(l[0]) : 0, l.Count > 1 ? Num(l[1]) : 0, l.Count > 2 ? Num(l[2]) : 0);
 	}
 
-	string Key(Vector3 p) { return Mathf.Round(p.x) + "_" + Mathf.Round(p.y) + "_" + Mathf.Round(p.z); }
 	string N(float f) { return (Mathf.Abs(f) < 5e-7f ? 0f : f).ToString("0.######", CultureInfo.InvariantCulture); }
 	string Nm(string s) { return Regex.Replace(s ?? "", "\\s+", "_"); }
 	string Q(string s) { return "\"" + s + "\""; }
-	string Dn(string ax) { return (ax[0] == 'G' ? "G" : "") + ax[1]; }
-	string F0(string ax, string want, float val) { return ax == want ? N(val) : "0"; }
 
 	void Write(View v, string name, StringBuilder b, string what) {
 		string path = Application.dataPath + "_" + name;

@@ -2,6 +2,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -19,6 +21,9 @@ public abstract class SceneTest : IDisposable
         Directory.CreateDirectory(dir);
         Directory.SetCurrentDirectory(dir);
         PlayerLoop.Reset();
+        // A fresh program: the demo counters (static N*L) start at 0, as in a new process.
+        foreach (FieldInfo f in typeof(View).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public)))
+            if (f.FieldType == typeof(int) && f.Name.StartsWith("N") && f.Name.EndsWith("L")) f.SetValue(null, 0);
         Program.BuildScene();
         Do("frames 1");
     }
