@@ -590,9 +590,9 @@ public class AddTools : MonoBehaviour
 				if (!component.isUnit)
 				{
 					// Conversion from US units: forces use 4.448 N per lbf. Moment directions
-					// (index 6 and up here) also apply 25.4/1000, which converts lbf-in to N-m.
+					// (index 7 and up here) also apply 25.4/1000, which converts lbf-in to N-m.
 					// Example: 100 lbf-in gives 11.3 N-m.
-					result = ((num4 >= 6) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
+					result = ((num4 >= 7) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
 				}
 				if (component.SelCL.Count > 0)
 				{
@@ -732,9 +732,9 @@ public class AddTools : MonoBehaviour
 		}
 		if (!component.isUnit)
 		{
-			// Here value2 is 0-based, so the moment threshold 5 matches direction 6 in the 1-based
+			// Here value2 is 0-based, so the moment threshold 6 matches direction 7 in the 1-based
 			// numbering.
-			result = ((value2 >= 5) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
+			result = ((value2 >= 6) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
 		}
 		if (Mathf.Abs(result) > component.maxCLValue)
 		{
@@ -825,9 +825,9 @@ public class AddTools : MonoBehaviour
 		}
 		if (!component.isUnit)
 		{
-			// Joint-load directions from index 2 upward (0-based) are converted as moments, and
-			// lower ones as forces.
-			result = ((value2 >= 2) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
+			// Joint-load directions from index 3 upward (0-based: MX, MY, MZ) are converted as
+			// moments, and lower ones (FX, FY, FZ) as forces.
+			result = ((value2 >= 3) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
 		}
 		if (Mathf.Abs(result) > component.maxJLValue)
 		{
@@ -936,8 +936,8 @@ public class AddTools : MonoBehaviour
 				}
 				if (!component.isUnit)
 				{
-					// num4 is 1-based, so 3 here matches 0-based index 2 in AddJointLoad.
-					result = ((num4 >= 3) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
+					// num4 is 1-based, so 4 here matches 0-based index 3 in AddJointLoad.
+					result = ((num4 >= 4) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
 				}
 				if (component.SelJL.Count > 0)
 				{

@@ -847,6 +847,9 @@ public class BasePL : MonoBehaviour
                 // The record keeps its member; only the values from the panel, including the end,
                 // are used again.
                 int mid = BPLBeam[sid];		// id of the beam
+                // the old plate gives its thickness back to the member end before the new one is cut off
+                if (BPLEnd[sid] == 1) v0.LOff[v0.MemID.IndexOf(mid)] += BPLtp[sid];
+                else v0.ROff[v0.MemID.IndexOf(mid)] += BPLtp[sid];
 
                 // remove holes
                 List<int> listSelHole = new List<int>();

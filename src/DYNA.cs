@@ -903,7 +903,7 @@ public bool CheckJointIn(int id0)
 		UpdateDYNALoads();
 		UpdateDYNABlock();
 		//
-
+		GetDYNABasic();
 		ExportDYNATables();
 		ToDYNA6();
     }
@@ -1181,8 +1181,7 @@ public bool CheckJointIn(int id0)
 			}
         }
 		// Layer soils, pile sections and pile coordinates are listed only for the pile foundation
-		// (DYNAType 0). DYNAType is set by GetDYNABasic, so before the first ToDYNA6 it keeps the
-		// dropdown value from the previous export.
+		// (DYNAType 0). DYNAType is set by GetDYNABasic, which ExportDYNA calls first.
 		if (NDYNALayerSoils > 0 && DYNAType < 1)
         {
 			strTemp = "Layered Soils ";

@@ -223,9 +223,9 @@ public class DYNAPileSection:MonoBehaviour
 	       xi=dyna.DYNALayerThick[i]; rx=dyna.DYNAPileRx[i]; rz=dyna.DYNAPileRz[i]; ai=dyna.DYNAPileA[i]; ix=dyna.DYNAPileIx[i]; iz=dyna.DYNAPileIz[i]; iy=dyna.DYNAPileIy[i];
 	    }
 	  }
-	  // Depth is stored in mm and shown in ft (304.8 mm per ft); the other divisors match the
-	  // entry conversions, e.g. 645.16 mm^2 shows as 1 in.^2.
-	  if (!view.isUnit) { xi/=304.8f; rx/=25.4f; rz/=25.4f; ai/=645.16f; ix/=416231.38f; iz/=416231.38f; iy/=416231.38f; } 
+	  // Depth is the layer thickness, stored in m and shown in ft (x 3.28, as the layer table); the
+	  // other divisors match the entry conversions, e.g. 645.16 mm^2 shows as 1 in.^2.
+	  if (!view.isUnit) { xi*=3.28f; rx/=25.4f; rz/=25.4f; ai/=645.16f; ix/=416231.38f; iz/=416231.38f; iy/=416231.38f; } 
 		
 	  for (int j=1; j<8; j++)
 	  {

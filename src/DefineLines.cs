@@ -2504,7 +2504,7 @@ public class DefineLines : MonoBehaviour
         }
         else if (ci == 3)
         {
-            RectPoints(fi, (pt0), f, d - 2 * f, l/2, vx, vy, vz, out pt1, out pt2, out pt3, out pt4);
+            RectPoints(fi, (pt0), f, d - 2 * f, l, vx, vy, vz, out pt1, out pt2, out pt3, out pt4);
         }
         else if (ci == 4)
         {

@@ -711,9 +711,9 @@ public class DrawObject : MonoBehaviour {
 	static float ALen(float x, float max) { return 1000f * x / (max > 0 ? max : 1f); }
 	static Vector3 Ax(int i, Vector3 x, Vector3 y, Vector3 z) { i %= 3; return i == 0 ? x : i == 1 ? y : z; }
 	// direction d (1-based) of a member load: X, Y, Z globally, the next three along the member's
-	// local axes, then the same again for moments
+	// local axes, then moments about the local axes (7..9, flipped with the member by ModifyObject)
 	Vector3 MAx(View v, int m, int d) {
-		if ((d - 1) / 3 % 2 == 0) return Ax(d - 1, Vector3.right, Vector3.up, Vector3.forward);
+		if (d <= 3) return Ax(d - 1, Vector3.right, Vector3.up, Vector3.forward);
 		Vector3 vx, vy, vz;
 		GetComponent<GetPoints>().VxyzMember(v.MemID[m], out vx, out vy, out vz);
 		return Ax(d - 1, vx, vy, vz);

@@ -272,9 +272,7 @@ public void HKTS16()
         // The gap is recomputed after the screen so that its length and the joint type can go into
         // the report. The point outputs are overwritten and unused.
         float gap1 = modify.GetHSSGap(brace2, brace1, chord, end2, end1, side2, side1, chordAxis, out joint1, out pt1, out pt2, out pt3, out pt4, out pt5, out pt6, out pt7, out pt8, out pt9, out pt10, out pt11, out pt12);
-        // Bracing-3 is measured against bracing-1 here. The report labels this value as the gap to
-        // bracing-2.
-        float gap3 = modify.GetHSSGap(brace3, brace1, chord, end3, end1, side3, side1, chordAxis, out joint3, out pt1, out pt2, out pt3, out pt4, out pt5, out pt6, out pt7, out pt8, out pt9, out pt10, out pt11, out pt12);
+        float gap3 = modify.GetHSSGap(brace2, brace3, chord, end2, end3, side2, side3, chordAxis, out joint3, out pt1, out pt2, out pt3, out pt4, out pt5, out pt6, out pt7, out pt8, out pt9, out pt10, out pt11, out pt12);
         modify = null;
         commons.FormStr0(ref n3, str3, "-");
         if (joint1 == "GAP")

@@ -3850,7 +3850,7 @@ public class HideDelete : MonoBehaviour {
                 else view.PLOn[i] = false;
                 id = view.PLID[i];
                 drawobj.DrawPlate(id);
-                if (view.isWF == 2) {
+                if (view.isWF == 2 && !onoff) {
                     HideSLOnePlate(id);
                 }
             }

@@ -49,8 +49,10 @@ public static class Program
         foreach (Type t in cameraComponents)
             cam.AddComponent(t);
         GameObject canvas = new GameObject("CanvasManager");
-        canvas.AddComponent<CanvasMenager>();
+        CanvasMenager menu = canvas.AddComponent<CanvasMenager>();
         canvas.AddComponent<CanvasManager2>();
+        // the unit dropdown's On Value Changed: opening a file or a new model (listUnit.value set) relabels every panel
+        menu.listUnit.onValueChanged.AddListener(i => menu.settingUnit());
     }
 
     public static void Main(string[] args)

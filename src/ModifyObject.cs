@@ -3342,6 +3342,7 @@ public class ModifyObject : MonoBehaviour {
                 }
             }
         }
+        view.SaveView ();
         drawObject = null;
 
         view = null;
@@ -5172,6 +5173,9 @@ public class ModifyObject : MonoBehaviour {
         if (!float.TryParse (((InputField) view.inWP).text.ToString (), out fNew)) {
             fNew = 0;
         }
+        if (!view.isUnit) {
+            fNew = fNew * 25.4f;
+        }
 
         // The half-depth option overrides the typed value, and direction 1 flips the side.
         if (view.ckWP.isOn) {
@@ -5316,6 +5320,9 @@ public class ModifyObject : MonoBehaviour {
                 } else {
                     if (!float.TryParse (((InputField) view.inLower).text.ToString (), out newLower)) {
                         newLower = 0;
+                    }
+                    if (!view.isUnit) {
+                        newLower = newLower * 25.4f;
                     }
                     view.Eccy[ind1] = newLower;
                 }

@@ -83,7 +83,10 @@ public class SteelTools : MonoBehaviour
             {
                 cm.HoleProjectOnMiscPL(pc, id, out hx, out hz);
             }
-            bool exist = false;
+            // an axis that misses the host gives no hole (the rules of AddTools.AddHole)
+            int t = (host == 1) ? 0 : v.MiscPLType[v.MPID.IndexOf(id)] - 1;
+            bool exist = (host == 1) ? cm.CheckHoleOutOfMember(face, hx, hz, id)
+                : Mathf.Abs(hx) >= v.MiscPx[t] / 2 || Mathf.Abs(hz) >= v.MiscPy[t] / 2;
             for (int i = 0; i < v.NHoles; i++)
             {
                 if (v.HoleMP[i] == mp && v.HoleFW[i] == face && Mathf.Abs(v.HoleX[i] - hx) < View.zero0 && Mathf.Abs(v.HoleZ[i] - hz) < View.zero0)

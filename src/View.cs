@@ -1534,6 +1534,7 @@ public class View : MonoBehaviour {
 	/// </summary>
 	public void NewFile0() {
 		if (strFileName == "") {
+			GameObject.Find("Main Camera").GetComponent<HideDelete>().DelAllObj0();
 			Init0();
 			GameObject.Find("Main Camera").GetComponent<Commons>().InitLockNum();
 			GameObject.Find("CanvasManager").GetComponent<CanvasMenager>().SetUnLockState();

@@ -897,7 +897,7 @@ public partial class ZoomSelect : MonoBehaviour {
 	}
 	/// <summary>
 	/// Marks every misc plate, hole, structural bolt, weld and anchor bolt in group strGroup. Each
-	/// one gets selection state b0, is made visible and is added to its selection list without
+	/// one gets selection state b0, is made visible and is added to (b0 false: taken from) its selection list without
 	/// duplicates, then redrawn. The element of kind strType ("M","H","S","W","A") whose ID equals
 	/// jid is skipped, so the caller controls the clicked element itself. Group names are compared
 	/// after trimming.
@@ -918,9 +918,10 @@ public partial class ZoomSelect : MonoBehaviour {
 					} else {
 						ccc.MiscPLSelect [i] = b0;
 						ccc.MiscPLOn [i] = true;
-						// Entries are never removed here, even when b0 is false. A group deselect
-						// therefore leaves the IDs in the selection lists.
-						if (ccc.SelMP.IndexOf (iTmpID) < 0) {
+						// A group deselect takes the IDs out of the selection lists again.
+						if (!b0) {
+							ccc.SelMP.Remove (iTmpID);
+						} else if (ccc.SelMP.IndexOf (iTmpID) < 0) {
 							ccc.SelMP.Add (iTmpID);
 						}
 						drw.DrawMiscPlate (iTmpID);
@@ -936,7 +937,9 @@ public partial class ZoomSelect : MonoBehaviour {
 					} else {
 						ccc.HoleSelect [i] = b0;
 						ccc.HoleOn [i] = true;
-						if (ccc.SelHole.IndexOf (iTmpID) < 0) {
+						if (!b0) {
+							ccc.SelHole.Remove (iTmpID);
+						} else if (ccc.SelHole.IndexOf (iTmpID) < 0) {
 							ccc.SelHole.Add (iTmpID);
 						}
 						drw.DrawHole (iTmpID);
@@ -952,7 +955,9 @@ public partial class ZoomSelect : MonoBehaviour {
 					} else {
 						ccc.SBSelect [i] = b0;
 						ccc.SBOn [i] = true;
-						if (ccc.SelSB.IndexOf (iTmpID) < 0) {
+						if (!b0) {
+							ccc.SelSB.Remove (iTmpID);
+						} else if (ccc.SelSB.IndexOf (iTmpID) < 0) {
 							ccc.SelSB.Add (iTmpID);
 						}
 						drw.DrawStructBolt (iTmpID);
@@ -968,7 +973,9 @@ public partial class ZoomSelect : MonoBehaviour {
 					} else {
 						ccc.WeldSelect [i] = b0;
 						ccc.WeldOn [i] = true;
-						if (ccc.SelWeld.IndexOf (iTmpID) < 0) {
+						if (!b0) {
+							ccc.SelWeld.Remove (iTmpID);
+						} else if (ccc.SelWeld.IndexOf (iTmpID) < 0) {
 							ccc.SelWeld.Add (iTmpID);
 						}
 						drw.DrawWeld (iTmpID);
@@ -984,7 +991,9 @@ public partial class ZoomSelect : MonoBehaviour {
 					} else {
 						ccc.ABSelect [i] = b0;
 						ccc.ABOn [i] = true;
-						if (ccc.SelAB.IndexOf (iTmpID) < 0) {
+						if (!b0) {
+							ccc.SelAB.Remove (iTmpID);
+						} else if (ccc.SelAB.IndexOf (iTmpID) < 0) {
 							ccc.SelAB.Add (iTmpID);
 						}
 						drw.DrawAnchorBolt (iTmpID);

@@ -129,6 +129,8 @@ namespace UnityEngine
         {
             hit = default;
             GameObject g = pickTarget;
+            // the ray meets what is drawn there now: a redraw earlier in the frame replaced the picked object by its new copy
+            if ((object)g != null && !g.activeInHierarchy) g = GameObject.Find(g.name);
             if (g == null || !g.activeInHierarchy) return false;
             Collider c = Enabled(g.GetComponent<Collider>());
             for (int i = 0; c == null && i < g.transform.childCount; i++)

@@ -1,0 +1,303 @@
+// Select, views, hide/unhide, delete, lock/unlock, labels and measure (jobs 9, 11-16), driven as a user does.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class SelectionTests : SceneTest
+{
+    // Tables, then joints J-1 (0,0,0), J-2 (5000,0,0), J-3 (5000,3000,0), J-4 (0,3000,0) by coordinates and the
+    // members M-1 = J-1..J-2 (beam), M-2 = J-2..J-3 (column) by picks.
+    void Model(params string[] more)
+    {
+        Do("click CanvasMenager.clickMat", "cell TableMat.table 0 1 A36", "cell TableMat.table 0 2 250",
+           "cell TableMat.table 0 3 200000", "cell TableMat.table 0 4 0.3", "cell TableMat.table 0 5 7850",
+           "cell TableMat.table 0 6 1", "click CanvasMenager.clickMat",
+           "click CanvasMenager.clickSect", "cell TableSect.table 0 1 W", "cell TableSect.table 0 2 S",
+           "cell TableSect.table 0 3 W300", "cell TableSect.table 0 4 1", "cell TableSect.table 0 6 300",
+           "cell TableSect.table 0 7 200", "cell TableSect.table 0 8 15", "cell TableSect.table 0 9 10",
+           "cell TableSect.table 0 12 60", "click CanvasMenager.clickSect",
+           "click CanvasMenager.clickPLType", "cell TablePLType.table 0 1 1", "cell TablePLType.table 0 3 10",
+           "click CanvasMenager.clickPLType",
+           "click CanvasMenager.clickMiscPLType", "cell TableMiscPLTYpe.table 0 1 1", "cell TableMiscPLTYpe.table 0 3 PL1",
+           "cell TableMiscPLTYpe.table 0 4 200", "cell TableMiscPLTYpe.table 0 5 300", "cell TableMiscPLTYpe.table 0 6 12",
+           "click CanvasMenager.clickMiscPLType",
+           "click CanvasManager2.clickBLCTable", "cell TableBLC.table 0 1 DEAD", "click CanvasManager2.clickBLCTable",
+           "click CanvasMenager.clickJxyzPanel", "type View.inJx 0", "type View.inJy 0", "type View.inJz 0",
+           "click AddTools.AddJoint", "type View.inJx 5000", "click AddTools.AddJoint", "type View.inJy 3000",
+           "click AddTools.AddJoint", "type View.inJx 0", "click AddTools.AddJoint", "click CanvasMenager.clickJxyzPanel",
+           "click CanvasMenager.clickMember", "pick J-1", "pick J-2", "pick J-2", "pick J-3", "key Mouse1");
+        Do(more);
+        Assert.Equal(4, V.NJoints);
+        Assert.Equal(2, V.NMembers);
+    }
+
+    static readonly string[] Plate = { "click CanvasMenager.clickPlate", "pick J-1", "pick J-2", "pick J-3", "pick J-4", "key Mouse1" };
+    // a misc plate on M-1 (picked with the panel open, as the panel clears the select mode)
+    static readonly string[] MiscPlate = { "click CanvasMenager.clickMiscPlate", "click CanvasMenager.ClickSelObject", "pick M-1",
+        "click AddTools.AddMiscPlate", "pick M-1", "click CanvasMenager.clickMiscPlate" };
+    // a base plate connection on M-2: misc plate, hole and anchor bolt of group GBPL-1
+    static readonly string[] BasePlate = { "choose CanvasManager2.listConnect 10", "click CanvasManager2.Connections",
+        "choose BasePL.listBPLAct 0", "click BasePL.Apply", "pick M-2", "key Mouse1" };
+    static readonly string[] LoadView = { "choose View.listWireFrame 2", "click View.ShowWireFrame" };
+    static readonly string[] NormalView = { "choose View.listWireFrame 0", "click View.ShowWireFrame" };
+    static readonly string[] FrontView = { "choose View.listView 1", "click View.set3DView", "click View.ZoomAll" };
+
+    // the lists as "1,2 | 3 | ..." (ids in each list)
+    static string L(params System.Collections.Generic.IEnumerable<int>[] ls) => string.Join(" | ", ls.Select(l => string.Join(",", l)));
+    static Color ColorOf(string name) => GameObject.Find(name).GetComponentInChildren<Renderer>().material.color;
+    static string Scr(Vector3 world) { Vector3 s = Camera.main.WorldToScreenPoint(world); return s.x + " " + s.y; }
+    static string Click(Vector3 world) => "drag " + Scr(world) + " " + Scr(world);   // a click on empty space there
+
+    [Fact]
+    public void PickTogglesTheSelectionOfEachKind()
+    {
+        Model(Plate);
+        Do(MiscPlate);
+        Do("click CanvasMenager.clickRebar", "pick J-1", "pick J-3", "key Mouse1",
+           "click CanvasManager2.clickAnchorBolt", "type View.inABLc 300", "type View.inABLp 500", "pick J-2", "pick J-3", "key Mouse1",
+           "click CanvasManager2.clickWeld", "pick J-2", "pick J-4", "key Mouse1");
+        Do(FrontView);
+        Do("click CanvasMenager.clickText", "type View.inTxtContent HELLO", "hold LeftShift", "pick J-3", "release LeftShift", "key Mouse1",
+           "click CanvasMenager.clickMeasure", "pick J-1", "pick J-2", "key Mouse1",
+           "click CanvasMenager.SetLineMode", "hold LeftShift", "pick J-1", "pick J-4", "release LeftShift", "key Mouse1");
+        Do(LoadView);
+        Do("click CanvasManager2.clickjLoadPanel", "type View.inJLValue 10", "pick J-3", "click CanvasManager2.clickjLoadPanel",
+           "click CanvasManager2.clickSLoadPanel", "type View.inSLValue 2", "pick PT-1", "click CanvasManager2.clickSLoadPanel");
+        Do(NormalView);
+        // with the select mode off, a pick selects nothing
+        Do("click CanvasMenager.ClickSelNone", "pick J-1");
+        Assert.Empty(V.SelJt);
+        Do("click CanvasMenager.ClickSelObject", "pick J-1", "pick M-2", "pick PT-1", "pick MP-1", "pick BAR-1", "pick AB-1",
+           "pick W-1", "pick TEXT-1", "pick DIM-1", "pick LIN-1");
+        var v = V;
+        Assert.All(new[] { v.SelJt, v.SelPL, v.SelMP, v.SelBar, v.SelAB, v.SelWeld, v.SelText, v.SelDim, v.SelLine },
+            sel => Assert.Equal(new[] { 1 }, sel));
+        Assert.Equal(new[] { 2 }, v.SelMem);
+        Assert.True(v.JSelect[0] && v.MSelect[1] && v.PLSelect[0] && v.BarSelect[0] && v.ABSelect[0] && v.WeldSelect[0]);
+        Assert.Equal(View.selColor, ColorOf("J-1"));
+        Assert.Equal(View.selColor, ColorOf("M-2"));
+        Do("pick J-1", "pick M-2");                                   // a second pick deselects
+        Assert.Empty(v.SelJt);
+        Assert.Empty(v.SelMem);
+        Assert.False(v.JSelect[0] || v.MSelect[1]);
+        Assert.Equal(Color.blue, ColorOf("J-1"));
+        // loads are picked in the load view only
+        Do(LoadView);
+        Do("click CanvasMenager.ClickSelObject", "pick JL-1", "pick SL-1");
+        Assert.Equal(new[] { 1 }, v.SelJL);
+        Assert.Equal(new[] { 1 }, v.SelSL);
+        Assert.True(v.JLSelect[0] && v.SLSelect[0]);
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void WindowAndLineThroughSelectToggleWhatTheyEnclose()
+    {
+        Model(FrontView);
+        var v = V;
+        // window: press at one corner, drag (the dashed rectangle follows), click at the other corner
+        Do("click CanvasMenager.ClickSelWin", "drag " + Scr(new Vector3(-500, -500, 0)) + " " + Scr(new Vector3(5500, 500, 0)));
+        Assert.NotNull(GameObject.Find("RECT-DASH-1"));
+        Do(Click(new Vector3(5500, 500, 0)));
+        Assert.Equal(new[] { 1, 2 }, v.SelJt);
+        Assert.Equal(new[] { 1 }, v.SelMem);                       // M-2 reaches outside the window
+        Assert.Null(GameObject.Find("RECT-DASH-1"));
+        Assert.Equal(View.selColor, ColorOf("M-1"));
+        // the tool stays on: a second window over the same joints toggles them back
+        Do(Click(new Vector3(-500, -500, 0)), Click(new Vector3(500, 500, 0)));
+        Assert.Equal(new[] { 2 }, v.SelJt);
+        Assert.Equal(7, v.opMode);
+        // line through: two clicks across the column M-2 only
+        Do("click CanvasMenager.ClickSelLine", Click(new Vector3(4000, 1500, 0)), Click(new Vector3(6000, 1500, 0)));
+        Assert.Equal(new[] { 1, 2 }, v.SelMem);
+        Assert.Equal("[Line Through Select] click screen for the first point: ", Message);
+        Do("key Mouse1");                                          // a right click ends the tool
+        Assert.Equal(0, v.opMode);
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void AllInverseNoneGroupAndSnap()
+    {
+        Model(BasePlate);
+        var v = V;
+        Do("click CanvasMenager.ClickSelAll");
+        Assert.Equal(new[] { 1, 2, 3, 4 }, v.SelJt);
+        Assert.Equal(new[] { 1, 2 }, v.SelMem);
+        Assert.Equal(new[] { 1 }, v.SelAB);
+        Assert.Equal(0, v.listSelect);                             // all, inverse and "del" act at once
+        Do("click CanvasMenager.ClickSelDel");                     // deselects all
+        Assert.Empty(v.SelJt.Concat(v.SelMem).Concat(v.SelMP).Concat(v.SelAB).Concat(v.SelHole));
+        Assert.Equal(Color.blue, ColorOf("J-1"));
+        Do("click CanvasMenager.ClickSelObject", "pick J-1", "click CanvasMenager.ClickSelInverse");
+        Assert.Equal(new[] { 2, 3, 4 }, v.SelJt);
+        Assert.Equal(new[] { 1, 2 }, v.SelMem);
+        Assert.False(v.JSelect[0]);
+        Do("click CanvasMenager.ClickSelDel");
+        // group: a pick on the base plate takes its hole and anchor bolt along, a second pick lets all go
+        Do("tick View.ckSGroup on", "click CanvasMenager.ClickSelObject", "pick MP-1");
+        Assert.Equal("GBPL-1", Message);
+        Assert.Equal("1 | 1 | 1", L(v.SelMP, v.SelAB, v.SelHole));
+        Do("pick MP-1");
+        Assert.Empty(v.SelMP.Concat(v.SelAB).Concat(v.SelHole));
+        Do("pick J-1", "click View.DeleteSelected");               // so a later delete leaves the base plate alone
+        Assert.Equal((1, 1, 1), (v.NMiscPlates, v.NABolts, v.NHoles));
+        // group off: only the picked plate
+        Do("tick View.ckSGroup off", "pick MP-1");
+        Assert.Equal("1 | ", L(v.SelMP, v.SelAB));
+        Do("click CanvasMenager.ClickSelDel");
+        // snap: a pick on a member shows its snap points; a pick on a point marks it; a right click clears them
+        Do("click CanvasMenager.ClickSelObject", "tick View.ckSnap on", "pick M-1");
+        Assert.Equal(1, v.iPtMember);
+        Assert.True(v.NPoints > 0);
+        Assert.NotNull(GameObject.Find("PO-1"));
+        Do("pick PO-1");
+        Assert.True(v.PSelect[0]);
+        Assert.Equal(View.selColor, ColorOf("PO-1"));
+        Do("key Mouse1");
+        Assert.False(v.ckSnap.isOn);
+        Assert.Null(GameObject.Find("PO-1"));
+        Assert.Equal(0, v.iPtMember);
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void ViewsTurnZoomPanAndRotateTheCamera()
+    {
+        Model(MiscPlate);
+        var v = V;
+        Transform cam = Camera.main.transform;
+        Vector3[] forward = { new Vector3(0, 0, 1), new Vector3(-1, 0, 0), new Vector3(0, -1, 0), new Vector3(0, 0, -1), new Vector3(1, 0, 0), new Vector3(0, 1, 0) };
+        for (int i = 1; i <= 6; i++)
+        {
+            Do("choose View.listView " + i, "click View.set3DView");
+            Assert.True(Vector3.Distance(forward[i - 1], cam.forward) < 1e-4f, "view " + i);
+            Assert.True(v.inRotAngle.gameObject.activeSelf);
+        }
+        Do("choose View.listView 0", "click View.set3DView");
+        Assert.Equal(Quaternion.Euler(25, -25, 0), cam.rotation);
+        Assert.False(v.inRotAngle.gameObject.activeSelf);
+        // views 7..12 look along the selected member, 13 at the selected misc plate; without one they refuse
+        Do("choose View.listView 7", "click View.set3DView");
+        Assert.Equal("Please select one member or misc. plate", v.txtAlert.text);
+        Assert.Equal(Quaternion.Euler(25, -25, 0), cam.rotation);
+        Do("click CanvasMenager.ClickSelObject", "pick M-2");
+        for (int i = 7; i <= 12; i++)
+        {
+            Do("choose View.listView " + i, "click View.set3DView");
+            Assert.Equal(new Vector3(v.MX0[1], v.MY0[1], v.MZ0[1]), v.dxfpt1);
+        }
+        Do("choose View.listView 7", "click View.set3DView");
+        Assert.Equal(Quaternion.Euler(v.MAngx[1], v.MAngy[1], v.MAngz[1]), cam.rotation);
+        Do("pick M-2", "pick MP-1", "choose View.listView 13", "click View.set3DView");
+        Assert.Equal(GameObject.Find("MP-1").transform.rotation.eulerAngles, cam.rotation.eulerAngles);
+        Assert.Equal(new Vector3(v.MPX0[0], v.MPY0[0], v.MPZ0[0]), v.dxfpt1);
+        // zoom to the whole model, then to the selection (the column M-2)
+        Do(FrontView);
+        Assert.Equal(new Vector3(2500, 1500, 0), cam.position);
+        Assert.Equal(15000, Camera.main.orthographicSize);
+        Do("pick MP-1", "pick M-2", "click View.ZoomSelected");
+        Assert.Equal(5000, cam.position.x, 0);
+        Assert.Equal(1500, Camera.main.orthographicSize, 0);
+        Do("click CanvasMenager.ClickSelDel", "click View.ZoomAll");
+        // pan moves the camera with the mouse, rotate turns it and shows the angle, drag mode leaves it
+        Do("click CanvasMenager.ClickMousePan", "drag 960 540 1060 540");
+        Assert.True(cam.position.x < 2500 && cam.position.y == 1500);
+        Vector3 at = cam.position;
+        Do("click CanvasMenager.ClickMouseRotate", "drag 960 540 960 640");
+        Assert.Equal(at, cam.position);
+        Assert.NotEqual("0", v.inRotAngle.text);
+        Assert.NotEqual(Quaternion.identity, cam.rotation);
+        Quaternion turned = cam.rotation;
+        Do("click CanvasMenager.ClickMouseDrag", "drag 960 540 1060 640");
+        Assert.Equal((at, turned), (cam.position, cam.rotation));
+        Assert.Equal(2, v.listPan);
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void ViewsChangeWhatIsDrawn()
+    {
+        Model(Plate);
+        var v = V;
+        Do(LoadView);
+        Do("click CanvasManager2.clickjLoadPanel", "type View.inJLValue 10", "pick J-3", "click CanvasManager2.clickjLoadPanel");
+        // load view: joints, plates, centre lines and loads; no member solids
+        Assert.Null(GameObject.Find("M-1"));
+        Assert.NotNull(GameObject.Find("PLINE-1"));
+        Assert.NotNull(GameObject.Find("JL-1"));
+        Do("choose View.listWireFrame 1", "click View.ShowWireFrame");
+        Assert.Null(GameObject.Find("JL-1"));
+        Assert.NotNull(GameObject.Find("M-1"));
+        Do(NormalView);
+        Assert.NotNull(GameObject.Find("M-1"));
+        Assert.NotNull(GameObject.Find("PT-1"));
+        // scale: the members are drawn at 50 % of their length
+        float full = GameObject.Find("M-1").transform.GetChild(0).localScale.z;
+        Assert.True(full > 4000);
+        Do("choose View.listPercent 2", "click View.SetScale0");
+        Assert.Equal(0.5f, v.scale0);
+        Assert.Equal(full / 2, GameObject.Find("M-1").transform.GetChild(0).localScale.z, 3);
+        // joint size
+        Do("type CanvasMenager.inJDia 120", "click CanvasMenager.ckJDia", "click View.ChangeJDiameter");
+        Assert.Equal(Vector3.one * 120, GameObject.Find("J-2").transform.localScale);
+        Do("type CanvasMenager.inJDia -5", "click CanvasMenager.ckJDia");
+        Assert.Equal("60.0", v.inJDia.text);
+        // gizmos at the typed point
+        Do("click CanvasMenager.clickGizmos", "type CanvasMenager.inDx5 1000", "type CanvasMenager.inDy5 2000", "type CanvasMenager.inDz5 0",
+           "click CanvasMenager.moveGizmos");
+        Assert.Equal(new Vector3(1000, 2000, 0), GameObject.Find("GIZMOS").transform.position);
+        Assert.Equal(new Vector3(1000, 2000, 0), GameObject.Find("GIZMO-X").GetComponent<LineRenderer>().GetPosition(0));
+        // move mode: a drag moves the selected text by the drag, once
+        Do(FrontView);
+        Do("click CanvasMenager.clickText", "type View.inTxtContent HELLO", "hold LeftShift", "pick J-4", "release LeftShift", "key Mouse1",
+           "click CanvasMenager.ClickSelObject", "pick TEXT-1", "click CanvasMenager.ClickMouseMove");
+        float x0 = v.TxtX[0], y0 = v.TxtY[0];
+        float dx = Camera.main.ScreenToWorldPoint(new Vector3(400, 0, 0)).x - Camera.main.ScreenToWorldPoint(Vector3.zero).x;
+        Do("drag 500 300 900 300");
+        Assert.Equal(x0 + dx, v.TxtX[0], 1);
+        Assert.Equal(y0, v.TxtY[0]);
+        Assert.Equal(x0 + dx, GameObject.Find("TEXT-1").transform.position.x, 1);
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void HideSelectedUnhideAllAndLayers()
+    {
+        Model(Plate);
+        var v = V;
+        Do("click CanvasMenager.ClickSelObject", "pick J-4", "pick M-1", "click View.HideSelected");
+        Assert.False(v.MOn[0] || v.JOn[3]);
+        Assert.True(v.MOn[1] && v.JOn[0]);
+        Assert.Null(GameObject.Find("M-1") ?? GameObject.Find("PLINE-1") ?? GameObject.Find("J-4"));
+        Assert.NotNull(GameObject.Find("M-2"));
+        Do("click View.UnHideAll");
+        Assert.True(v.MOn[0] && v.JOn[3]);
+        Assert.NotNull(GameObject.Find("M-1"));
+        Assert.NotNull(GameObject.Find("J-4"));
+        // layer toggles: off hides all of a kind, on shows them again
+        Do("tick View.ckMember off", "click HideDelete.HideMembers", "tick View.ckJoint off", "click HideDelete.HideJoints");
+        Assert.Null(GameObject.Find("M-2") ?? GameObject.Find("J-1"));
+        Do("tick View.ckMember on", "click HideDelete.HideMembers", "tick View.ckJoint on", "click HideDelete.HideJoints");
+        Assert.NotNull(GameObject.Find("M-2"));
+        Assert.NotNull(GameObject.Find("J-1"));
+        Do("tick View.ckJLabel on", "click HideDelete.HideJointLabels");
+        Assert.NotNull(GameObject.Find("J-1_TAG"));
+        // in the load view a layer turned off takes its loads along; turned back on it leaves shown loads shown
+        Do(LoadView);
+        Do("click CanvasManager2.clickjLoadPanel", "type View.inJLValue 10", "pick J-3", "click CanvasManager2.clickjLoadPanel",
+           "click CanvasManager2.clickCLoadPanel", "type View.inCLValue 5", "pick PLINE-1", "click CanvasManager2.clickCLoadPanel",
+           "click CanvasManager2.clickSLoadPanel", "type View.inSLValue 2", "pick PT-1", "click CanvasManager2.clickSLoadPanel");
+        Assert.Equal((1, 1, 1), (v.NJLoads, v.NCLoads, v.NSLoads));
+        string[] layers = { "ckJoint", "HideJoints", "ckMember", "HideMembers", "ckPlate", "HidePlates" };
+        for (int i = 0; i < 6; i += 2) Do("tick View." + layers[i] + " off", "click HideDelete." + layers[i + 1]);
+        Assert.Null(GameObject.Find("JL-1") ?? GameObject.Find("CL-1") ?? GameObject.Find("SL-1") ?? GameObject.Find("PT-1"));
+        Do("click View.UnHideAll");                                // shows everything, the toggles stay off
+        Assert.NotNull(GameObject.Find("SL-1"));
+        for (int i = 0; i < 6; i += 2) Do("tick View." + layers[i] + " on", "click HideDelete." + layers[i + 1]);
+        Assert.True(v.JLOn[0] && v.CLOn[0] && v.SLOn[0]);
+        Assert.NotNull(GameObject.Find("JL-1") ?? GameObject.Find("CL-1") ?? GameObject.Find("SL-1"));
+        Assert.NotNull(GameObject.Find("PT-1"));
+        Assert.Empty(PlayerLoop.errors);
+    }
+}
