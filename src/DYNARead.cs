@@ -281,9 +281,10 @@ public class DYNARead : MonoBehaviour {
         string sm1 = "";
         int numpl = 1; float numx2 = 0, numy2 = 0;
         DYNA dyna = GameObject.Find("Main Camera").GetComponent<DYNA>();
-        // With DYNAType 0, the pile count and the sums of squared offsets come from the model and
-        // overwrite the panel fields. Otherwise the values typed in the panel are used.
-        if (dyna.DYNAType == 0) {
+        // With the pile type (0) chosen in the DYNA panel, the pile count and the sums of squared
+        // offsets come from the model and overwrite the panel fields. Otherwise the values typed in
+        // the panel are used.
+        if (dyna.listDYNAType.value == 0) {
             numpl = dyna.NDYNAPiles;
             float x, y, vx, vy, kx, ky, kz, krx, kry, krz, kyz, kxz, cx, cy, cz, crx, cry, crz;
             dyna.GetProperties(out x, out y, out kx, out ky, out kz, out krx, out kry, out krz, out kyz, out kxz, out cx, out cy, out cz, out crx, out cry, out crz);

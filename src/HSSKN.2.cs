@@ -120,7 +120,7 @@ public partial class HSSKN : MonoBehaviour
             QOut = aa.MAxial1[lenm2];
         else QOut = aa.MAxial2[lenm2];
 
-        cm.FormStr0(ref n3, str3, "Design for K & N HSS Connection# ");
+        cm.FormStr0(ref n3, str3, "#Design for K & N HSS Connection# ");
         cm.FormStr0(ref n3, str3, "  * Reference: Hollow Structural Section Connections and Trusses by J.A. Packer, J.E. Henderson* ");
 
         cm.FormStr0(ref n3, str3, "-");

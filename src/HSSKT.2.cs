@@ -519,7 +519,7 @@ public partial class HSSKT : MonoBehaviour
         Num = new float[] { Nfb2, NrO };
         Mdf = new int[] { 0, 0 };
         Str2 = OB.StrFormu(Str1, Term, Num, Mdf, 2);
-        OB.FormStr0(ref n3, str3, " |N@fb2@| / N@r2 = ", Str2, OB.Format0(RN2, 2));
+        OB.FormStr0(ref n3, str3, " |N@fb2@| / N@r2@ = ", Str2, OB.Format0(RN2, 2));
         if (RN2 > Res1) Res1 = RN2;
 
         RN3 = Mathf.Abs(Nfb3) / NrO3;
@@ -528,7 +528,7 @@ public partial class HSSKT : MonoBehaviour
         Num = new float[] { Nfb3, NrO3 };
         Mdf = new int[] { 0, 0 };
         Str2 = OB.StrFormu(Str1, Term, Num, Mdf, 2);
-        OB.FormStr0(ref n3, str3, " |N@fb3@| / N@r3 = ", Str2, OB.Format0(RN3, 2));
+        OB.FormStr0(ref n3, str3, " |N@fb3@| / N@r3@ = ", Str2, OB.Format0(RN3, 2));
         if (RN3 > Res1) Res1 = RN3;
 
         // The locals are cleared after the report is written. The results already live in str3, n3

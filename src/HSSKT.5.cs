@@ -664,7 +664,7 @@ public partial class HSSKT : MonoBehaviour
         values = new float[] {Nub2, Nr2};
         outDigits = new int[] {1, 1};        
         tmpFor = comScript.StrFormu( tmpRes, variables, values, outDigits, 2); 
-        comScript.FormStr0(ref n3, str3, " |N@ub2@| / N@r2 = ", tmpFor, comScript.Format0(u, 2));
+        comScript.FormStr0(ref n3, str3, " |N@ub2@| / N@r2@ = ", tmpFor, comScript.Format0(u, 2));
         if (u > Res1)
         {
             Res1 = u;
@@ -678,7 +678,7 @@ public partial class HSSKT : MonoBehaviour
         // the other two ratios.
         outDigits = new int[2];        
         tmpFor = comScript.StrFormu( tmpRes, variables, values, outDigits, 2); 
-        comScript.FormStr0(ref n3, str3, " |N@ub3@| / N@r3 = ", tmpFor, comScript.Format0(u, 2));
+        comScript.FormStr0(ref n3, str3, " |N@ub3@| / N@r3@ = ", tmpFor, comScript.Format0(u, 2));
         if (u > Res1)
         {
             Res1 = u;

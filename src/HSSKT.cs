@@ -168,7 +168,7 @@ public void HKTS16()
         {
             axial3 = view.MAxial2[brace3Idx];
         }
-        commons.FormStr0(ref n3, str3, "Design for KT HSS Connection# ");
+        commons.FormStr0(ref n3, str3, "#Design for KT HSS Connection# ");
         commons.FormStr0(ref n3, str3, "  * Reference: Hollow Structural Section Connections and Trusses by J.A. Packer, J.E. Henderson* ");
         commons.FormStr0(ref n3, str3, "-");
         commons.FormStr0(ref n3, str3, "#Given:#");

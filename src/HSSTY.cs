@@ -886,7 +886,7 @@ public class HSSTY : MonoBehaviour
             NfB0 = v0.MAxial2[iBracingD0];
 
         //generater the report;
-        cm0.FormStr0(ref n3, str3, "Design for T & Y HSS Connection# ");
+        cm0.FormStr0(ref n3, str3, "#Design for T & Y HSS Connection# ");
         cm0.FormStr0(ref n3, str3, "  * Reference: Hollow Structural Section Connections and Trusses by J.A. Packer, J.E. Henderson* ");
         cm0.FormStr0(ref n3, str3, "-");
         cm0.FormStr0(ref n3, str3, "#Given:#");

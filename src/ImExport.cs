@@ -352,7 +352,7 @@ public class ImExport : MonoBehaviour {
 		for (int i = 0; i < v.NMembers; i++) b.AppendLine(v.MemID[i] + " " + v.LJoint[i] + " " + v.RJoint[i] + ";");
 		b.AppendLine("DEFINE MATERIAL START");
 		for (int i = 0; i < v.NMats; i++)
-			b.AppendLine("ISOTROPIC " + Nm(v.MatTag[i]) + "\nE " + N(v.Es[i] * 1000) + "\nPOISSON " + N(v.u[i]) + "\nDENSITY " + N(v.uw[i] * 0.00980665f));
+			b.AppendLine("ISOTROPIC " + Nm(v.MatTag[i]) + "\nE " + N(v.Es[i] * 1000) + "\nPOISSON " + N(v.u[i]) + "\nDENSITY " + N(v.uw[i] * 0.00980665f) + "\nTYPE STEEL\nSTRENGTH FY " + N(v.Fy[i] * 1000));
 		b.AppendLine("END DEFINE MATERIAL");
 		string[] nat = { "A", "C", "H", "S" }, head = { "AMERICAN", "CANADIAN", "CHINESE", "" };
 		for (int k = 0; k < 4; k++) {

@@ -303,12 +303,12 @@ public partial class VBracing1 : MonoBehaviour
 
         if (thisview.SType[thisview.MSection[k1] - 1] == "W" || thisview.SType[thisview.MSection[k1] - 1] == "WT")
         {
-            thiscom.FormStr0(ref n3, str3, "     Thick. of web:   w@1@ = ", wt0.ToString(), " in.");
-            thiscom.FormStr0(ref n3, str3, "     Thick. of flange:   t@0@ = ", th3.ToString(), " in.");
+            thiscom.FormStr0(ref n3, str3, "     Thick. of web:   w@1@ = ", wt0.ToString(), " mm");
+            thiscom.FormStr0(ref n3, str3, "     Thick. of flange:   t@0@ = ", th3.ToString(), " mm");
         }
         else
         {
-            thiscom.FormStr0(ref n3, str3, "     thick.:   t@0@ = ", th3.ToString(), " in.");
+            thiscom.FormStr0(ref n3, str3, "     thick.:   t@0@ = ", th3.ToString(), " mm");
         }
 
         // For a double angle, the eccentricities are swapped when the long leg is not d. This

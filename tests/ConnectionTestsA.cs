@@ -62,12 +62,13 @@ public class ConnectionTestsA : SceneTest
         return Regex.Replace(File.ReadAllText(file), "<[^>]+>|&nbsp;", "");
     }
 
-    // The report holds its headings and checks (patterns) and the governing ratio shown in the UR box.
+    // The report holds its headings and checks (patterns) and, as a check's result, the governing ratio that the
+    // design run ends with in the UR box.
     static void AssertReport(string text, string ur, params string[] parts)
     {
         foreach (string p in parts) Assert.Matches(p, text);
-        Assert.Matches(@"\d\.\d\d", ur);
-        Assert.Contains(ur, text);
+        Assert.Matches(@"^\d+\.\d\d$", ur);
+        Assert.Matches(@"=\s*" + Regex.Escape(ur) + @"\b", text);
     }
 
     // Whether any part (plate, hole, bolt, weld, anchor bolt) carries the group tag.
@@ -84,6 +85,7 @@ public class ConnectionTestsA : SceneTest
         Assert.Equal(1, e.NEndPLs);
         Assert.Equal(new[] { "GEPL-1" }, V.GMP);
         Assert.Equal(4, V.GSBolt.Count(g => g == "GEPL-1"));
+        Assert.Equal(-22f, V.LOff[2]);      // the beam stops at the plate: web face 5.6 + 16
         SelectFirstPlate();
         Do("type EndPL.indb 22", "choose EndPL.listEndPLAct 1", "click EndPL.Apply");
         Assert.Equal(22f, e.EndPLdb[0]);
@@ -158,6 +160,7 @@ public class ConnectionTestsA : SceneTest
         Assert.Equal(1, b.NBMCs);
         Assert.Equal(5, V.GMP.Count(g => g == "GBMC-1"));   // end plate and four stiffeners
         Assert.Equal(6, V.GSBolt.Count(g => g == "GBMC-1"));
+        Assert.Equal(-203f, V.LOff[1]);     // flange face 178 + end plate 25
         SelectFirstPlate();
         Do("type BoltMC.indb 24", "choose BoltMC.listBoltMCAct 1", "click BoltMC.Apply");
         Assert.Equal(24f, b.BMCdb[0]);
@@ -181,6 +184,7 @@ public class ConnectionTestsA : SceneTest
         Assert.Equal(1, w.NWMCs);
         Assert.Equal(5, V.GMP.Count(g => g == "GWMC-1"));   // four stiffeners and the doubler plate
         Assert.Equal(3, V.GWeld.Count(g => g == "GWMC-1")); // two flange groove welds, the web fillet
+        Assert.Equal(-178f, V.LOff[1]);     // the beam is welded to the flange face
         SelectFirstPlate();
         Do("click HideDelete.Delete_Selected");
         Assert.Equal(0, w.NWMCs);
@@ -204,8 +208,8 @@ public class ConnectionTestsA : SceneTest
         Assert.Equal(22f, t.SESTabdb[0]);
         Do("pick MP-" + V.MPID[V.GMP.IndexOf("GSESTAB-1")]);
         AssertReport(Report("SESTab", "listSESTabAct", 2, "SESTabReport"), t.inSESTabUR.text, "CSA S16", "d0 = 22 mm");
-        AssertReport(Report("SESTab", "listSESTabAct", 3, "SESTabReport"), t.inSESTabUR.text, "AISC");
-        AssertReport(Report("SESTab", "listSESTabAct", 4, "SESTabReport"), t.inSESTabUR.text, "AISC");
+        AssertReport(Report("SESTab", "listSESTabAct", 3, "SESTabReport"), t.inSESTabUR.text, "LRFD");
+        AssertReport(Report("SESTab", "listSESTabAct", 4, "SESTabReport"), t.inSESTabUR.text, "ASD");
         Do("click HideDelete.Delete_Selected");
         Assert.Equal(0, t.NSESTabs);
         Assert.False(Tagged("GSESTAB"));
@@ -224,6 +228,7 @@ public class ConnectionTestsA : SceneTest
         Assert.Equal(1, c.NCPSplices);
         Assert.Equal(4, V.GMP.Count(g => g == "GCPS-1"));     // flange plates and web plates
         Assert.Equal(28, V.GSBolt.Count(g => g == "GCPS-1")); // 2 x (2 flanges x 2 x 2 + 3 x 2 web)
+        Assert.Equal(new[] { -186f, 186f }, V.MPZ0.Take(2).Select(Mathf.Round));  // outside the flanges (178 + 16 / 2)
         SelectFirstPlate();
         Do("click HideDelete.Delete_Selected");
         Assert.Equal(0, c.NCPSplices);
@@ -232,6 +237,7 @@ public class ConnectionTestsA : SceneTest
         Assert.Equal(1, e.NEPSplices);
         Assert.Equal(2, V.GMP.Count(g => g == "GEPS-1"));     // one end plate on each column
         Assert.Equal(8, V.GSBolt.Count(g => g == "GEPS-1"));
+        Assert.Equal(new[] { -20f, -20f }, new[] { V.ROff[0], V.LOff[3] });   // both ends cut back by the plate
         SelectFirstPlate();
         Do("click HideDelete.Delete_Selected");
         Assert.Equal(0, e.NEPSplices);
@@ -245,7 +251,7 @@ public class ConnectionTestsA : SceneTest
         Model();
         var b = Get<BasePL>();
         Open(10);
-        Do("type BasePL.intp 25", "choose BasePL.listBPLAct 0", "click BasePL.Apply", "pick M-1");
+        Do("type BasePL.intp 25", "choose BasePL.listnx 1", "choose BasePL.listny 1", "choose BasePL.listBPLAct 0", "click BasePL.Apply", "pick M-1");
         Assert.Equal(1, b.NBasePLs);
         Assert.Equal(new[] { "GBPL-1" }, V.GMP);
         Assert.Equal(4, V.GABolt.Count(g => g == "GBPL-1"));
@@ -281,6 +287,59 @@ public class ConnectionTestsA : SceneTest
         Do("click HideDelete.Delete_Selected");
         Assert.Equal(0, w.NWraps);
         Assert.False(Tagged("GWP"));
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void DemoCapCountsEveryAddAndRefusesConnectionsPastTwoOfAKind()
+    {
+        Model();
+        var e = Get<EndPL>();
+        Open(4);
+        Do("choose EndPL.listEndPLAct 0", "click EndPL.Apply", "pick M-3", "pick M-1", "pick M-2", "pick M-1");
+        Assert.Equal(2, e.NEndPLs);
+        Do("click CanvasMenager.ClickSelObject", "pick MP-" + V.MPID[0], "pick MP-" + V.MPID[1], "click HideDelete.Delete_Selected");
+        Assert.Equal(0, e.NEndPLs);
+        // deleting does not give the demo count back, but two adds are still within it
+        Do("click EndPL.Apply", "pick M-3", "pick M-1", "key Mouse1");
+        Assert.Equal(1, e.NEndPLs);
+        Assert.Equal(3, EndPL.NEndPLsL);
+        Assert.False(V.AlertPanel.activeSelf);
+        // past two of a kind every connection Apply is refused before it arms a pick mode or runs a check
+        Do("click EndPL.Apply");
+        Assert.Equal("Not Applicable, Please purchase the license...", V.txtAlert.text);
+        Assert.True(V.AlertPanel.activeSelf);
+        Assert.Equal(0, V.opMode);
+        Open(5);
+        Do("choose ShearTab.listSTabAct 0", "click ShearTab.Apply");
+        Assert.Equal(0, V.opMode);
+        Assert.Equal(1, e.NEndPLs);
+        Assert.False(V.blLicense);
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void ConnectionJobsRefuseWrongPicksDuplicatesAndReportsWithoutSelection()
+    {
+        Model();
+        Open(4);
+        Do("choose EndPL.listEndPLAct 2", "click EndPL.Apply");
+        Assert.Equal("please select end plate shear connection first..", Get<EndPL>().txtMessage.text);
+        Do("choose EndPL.listEndPLAct 0", "click EndPL.Apply", "pick M-3", "pick M-1", "pick M-3", "pick M-1", "key Mouse1");
+        Assert.Equal(1, Get<EndPL>().NEndPLs);
+        Assert.Equal("Connection could not be added to the exisitng one", V.txtAlert.text);
+        Open(7);
+        Do("choose ClipAngle.listCAngle 1", "choose ClipAngle.listCAngleAct 0", "click ClipAngle.Apply");
+        Assert.Equal("N0, clip must be angle !", Get<ClipAngle>().txtMessage.text);
+        Assert.Equal(0, V.opMode);
+        Open(2);
+        Do("choose BoltMC.listBoltMCAct 0", "click BoltMC.Apply", "pick M-5", "pick M-1", "key Mouse1");
+        Assert.Equal("selected beam or column is not applicable", Get<BoltMC>().txtMessage.text);
+        Assert.Equal(0, Get<BoltMC>().NBMCs);
+        Open(8);
+        Do("click CPSplice.Apply", "pick M-1", "pick M-2", "key Mouse1");
+        Assert.Equal("selected members are not spliced in line at one joint", Get<CPSplice>().txtMessage.text);
+        Assert.Equal(0, Get<CPSplice>().NCPSplices);
         Assert.Empty(PlayerLoop.errors);
     }
 }

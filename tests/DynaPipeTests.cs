@@ -86,7 +86,7 @@ public class DynaPipeTests : SceneTest
         Assert.Contains("1.500,3.000,2.000,999", csv);
         Assert.Equal(new[] { "0.000,0.000,0,0", "3.000,0.000,0,0" }, csv[^2..]);
         shown = Do("choose CanvasMenager.listUnit 1", "click CanvasMenager.settingUnit", "print DYNAPileSection.table");
-        Assert.Contains("x", shown.Where(l => l.StartsWith("  1 | 1")));
+        Assert.Contains(shown, l => l.StartsWith("  1 | 16.4 | 7.874016 | 7.874016 | 248.0005 | "));   // ft, in, in2
     }
 
     [Fact]
@@ -188,6 +188,11 @@ END OF RESULTS
         Assert.True(V.AlertPanel.activeSelf);
         Assert.True(File.Exists(Application.dataPath + "_Amplitude.csv"));
         Assert.False(File.Exists(Application.dataPath + "_Stiff.csv"));
+        Do("choose DYNA.listDYNAType 1", "type DYNARead.inNpiles 4", "click DYNARead.ckNPiles",
+           "type DYNARead.inSumX2 10", "click DYNARead.ckSumX2", "type DYNARead.inSumY2 20", "click DYNARead.ckSumY2");
+        Choose("f.out", "click DYNARead.ReadOutput");                      // another type: the panel's figures
+        Assert.Equal("Piles = 4,SUM[X^2] = 10.0 m^2 , SUM[Y^2] = 20.0 m^2", Lines("_Stiff.csv")[0]);
+        Assert.Equal("25.000", Lines("_Stiff.csv")[2].Split(',')[11]);     // 1E8 / 4 x 0.001 / 1000
     }
 
     [Fact]

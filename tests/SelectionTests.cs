@@ -296,8 +296,43 @@ public class SelectionTests : SceneTest
         Assert.NotNull(GameObject.Find("SL-1"));
         for (int i = 0; i < 6; i += 2) Do("tick View." + layers[i] + " on", "click HideDelete." + layers[i + 1]);
         Assert.True(v.JLOn[0] && v.CLOn[0] && v.SLOn[0]);
-        Assert.NotNull(GameObject.Find("JL-1") ?? GameObject.Find("CL-1") ?? GameObject.Find("SL-1"));
-        Assert.NotNull(GameObject.Find("PT-1"));
+        Assert.All(new[] { "JL-1", "CL-1", "SL-1", "PT-1" }, n => Assert.NotNull(GameObject.Find(n)));
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void DeleteSelectedTakesPartsLoadsAndConnectionGroups()
+    {
+        Model(Plate);
+        Do(MiscPlate);
+        Do(BasePlate);
+        Do(LoadView);
+        Do("click CanvasManager2.clickCLoadPanel", "type View.inCLValue 5", "pick PLINE-1", "click CanvasManager2.clickCLoadPanel",
+           "click CanvasManager2.clickSLoadPanel", "type View.inSLValue 2", "pick PT-1", "click CanvasManager2.clickSLoadPanel");
+        Do(NormalView);
+        var v = V;
+        Assert.Equal("2,1,1,1,1", L(new[] { v.NMiscPlates, v.NCLoads, v.NSLoads, v.NABolts, Get<BasePL>().NBasePLs }));
+        // a member goes with its misc plate and its loads; its joints stay
+        Do("click CanvasMenager.ClickSelObject", "pick M-1", "click View.DeleteSelected");
+        Assert.Equal(new[] { 2 }, v.MemID);
+        Assert.Equal(new[] { 2 }, v.MPID);
+        Assert.Equal(0, v.NCLoads);
+        Assert.Equal(4, v.NJoints);
+        Assert.Empty(v.SelMem.Concat(v.SelMP));
+        Assert.Null(GameObject.Find("M-1") ?? GameObject.Find("MP-1") ?? GameObject.Find("PLINE-1"));
+        // a plate goes with its surface loads, so the load view draws clean afterwards
+        Do("pick PT-1", "click View.DeleteSelected");
+        Assert.Equal((0, 0), (v.NPlates, v.NSLoads));
+        Do(LoadView);
+        Do(NormalView);
+        // any part of a connection takes the whole connection
+        Do("pick MP-2", "click View.DeleteSelected");
+        Assert.Equal("0,0,0,0", L(new[] { v.NMiscPlates, v.NABolts, v.NHoles, Get<BasePL>().NBasePLs }));
+        Assert.Equal(1, v.NMembers);
+        // a free joint goes, a joint of a member stays
+        Do("pick J-1", "pick J-2", "click View.DeleteSelected");
+        Assert.Equal(new[] { 2, 3, 4 }, v.JtID);
+        Assert.Equal(new[] { 2 }, v.SelJt);
         Assert.Empty(PlayerLoop.errors);
     }
 }
