@@ -2192,6 +2192,7 @@ public class CanvasMenager : MonoBehaviour
         cs.iJoint4 = 0;
         cs.iMember1 = 0;
         cs.iMember2 = 0;
+        cs.iMember3 = 0;
 
 
     }

@@ -2232,7 +2232,7 @@ public class HSSTY : MonoBehaviour
             fVar = new float[] { Nuc, Muc, Fyc, Ac, Sc };
             iVar = new int[] { 1, 1, 1, 2, 2 };
             strAlternateForm = cm0.StrFormu(strForm, strVar, fVar, iVar, 5);
-            cm0.FormStr0(ref n3, str3, " U = ", " | N@u0c| / (A@c@ . F@yc@) + M@uc@ / (S@c@. F@yc@)  = ", strAlternateForm,
+            cm0.FormStr0(ref n3, str3, " U = ", " | N@uc@| / (A@c@ . F@yc@) + M@uc@ / (S@c@. F@yc@)  = ", strAlternateForm,
                     cm0.Format0(U0, 2), " ,AISC K1-6");
 
             // Example: U = 0.5 and β = 0.5 give 1.3 − 0.4 = 0.9. Values above 1.0 are capped just

@@ -816,6 +816,7 @@ public class View : MonoBehaviour {
 				//
 			iMember1 = 0;
 			iMember2 = 0;
+			iMember3 = 0;
 			if (MagentaMember.Count > 0) { // make MagentaMember back to blue
 				for (int i = 0; i < MagentaMember.Count; i++) {
 					d1.DrawGridline(MagentaMember[i]);

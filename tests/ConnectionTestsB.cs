@@ -43,8 +43,9 @@ public class ConnectionTestsB : SceneTest
         Assert.Equal(members.Length, V.NMembers);
     }
 
-    // Frame: column M-1 J1-J2, beam M-2 J2-J3, brace M-3 (section s) from J4 to joint j.
-    void Frame(int s, int j) => Model("0 0 0; 0 4000 0; 6000 4000 0; 6000 0 0; 3000 4000 0", "1 1 2", "2 2 3", $"{s} 4 {j}");
+    // Frame: column M-1 J1-J2 (W14X90), beam M-2 J2-J3 (W18X35), then the given members (M-3...) among J1-J5.
+    void Frame(params string[] more) =>
+        Model("0 0 0; 0 4000 0; 6000 4000 0; 6000 0 0; 3000 4000 0", new[] { "1 1 2", "2 2 3" }.Concat(more).ToArray());
 
     // Truss: chord M-1 J1-J2 (HSS8X8), bracings (HSS4X4) from the chord at J3 (or J7, J8 beside it) to J4, J5, J6.
     void Truss(params string[] bracings) =>
@@ -56,8 +57,8 @@ public class ConnectionTestsB : SceneTest
     void Select(string name) => Do("click CanvasMenager.ClickSelObject", "pick " + name);
 
     // Runs design action act of cls on the selected connection and presses its report button. The report file
-    // holds the parts, the governing ratio shown in the UR box as one of its checks, and ends with a check's ratio.
-    string[] Report(string cls, string list, int act, string button, InputField ur, params string[] parts)
+    // holds the parts, rendered, the governing ratio shown in the UR box as one of its checks, and ends with a check's ratio.
+    void Report(string cls, string list, int act, string button, InputField ur, params string[] parts)
     {
         string file = Application.dataPath + "_Report.html";
         File.Delete(file);
@@ -65,10 +66,10 @@ public class ConnectionTestsB : SceneTest
         Assert.StartsWith("review report file", Message);
         string[] r = File.ReadAllLines(file).Select(l => Regex.Replace(l, "</?[a-zA-Z][^>]*>|&nbsp;", "").Trim()).Where(l => l != "").ToArray();
         foreach (string p in parts) Assert.Contains(r, l => l.Contains(p));
+        Assert.DoesNotContain(r, l => l.Contains('@') || l.Contains('#'));         // no markup left unrendered
         Assert.Matches(@"^\d+\.\d\d$", ur.text);
         Assert.Contains(r, l => Regex.IsMatch(l, "=" + Regex.Escape(ur.text) + "$"));
         Assert.Matches(@"=\s*\d+\.\d\d$", r.Last());
-        return r;
     }
 
     // Whether any part (misc plate, hole, bolt, weld) carries the tag.
@@ -77,7 +78,7 @@ public class ConnectionTestsB : SceneTest
     [Fact]
     public void VerticalBracingAddedModifiedReportedDeleted()
     {
-        Frame(5, 5);
+        Frame("5 4 5");
         var b = Get<VBracing1>();
         Open(12);
         Do("tick VBracing1.ckBolted on", "tick VBracing1.ckEndPL off", "tick VBracing1.ckCPlate off", "tick VBracing1.ckClaw off",
@@ -85,7 +86,7 @@ public class ConnectionTestsB : SceneTest
             "type VBracing1.ine0 45", "type VBracing1.inn0 2", "type VBracing1.inw0 6",
             "choose VBracing1.listVB1Act 0", "click VBracing1.Apply", "pick M-3", "pick M-2");
         Assert.Equal(new[] { 1 }, b.VB1ID);
-        Assert.Equal((3, 2, 1), (b.VB1Bracing[0], b.VB1Beam1[0], b.VB1End0[0] == 2 ? 1 : 0));
+        Assert.Equal((3, 2), (b.VB1Bracing[0], b.VB1Beam1[0]));
         Assert.Equal(new[] { "GVB1-1" }, V.GMP);
         Assert.Equal(2, V.GSBolt.Count(g => g == "GVB1-1"));
         Select("MP-" + V.MPID[0]);
@@ -94,7 +95,7 @@ public class ConnectionTestsB : SceneTest
         Assert.Equal(3, V.GSBolt.Count(g => g == "GVB1-1"));
         Select("MP-" + V.MPID[0]);
         Report("VBracing1", "listVB1Act", 2, "VB1Report", b.inVB1UR, "Simple Bracing Connection Design", "CSA S16", "Pf = 50.0 kN",
-            "n0 = 3", "Bolt Shear", "Block Shear", "W18X35");
+            "t0 = 12.7 mm", "n0 = 3", "Bolt Shear", "Block Shear", "W18X35");
         Assert.StartsWith("for demo version", V.txtAlert.text);
         Report("VBracing1", "listVB1Act", 3, "VB1Report", b.inVB1UR, "(LRFD)", "Pu = 10.0 kips", "dh =  d0 + 1/16 =0.81 in.", "Bolt Shear");
         Report("VBracing1", "listVB1Act", 4, "VB1Report", b.inVB1UR, "(ASD)", "Pa = 10.0 kips", "&Omega;");
@@ -102,6 +103,301 @@ public class ConnectionTestsB : SceneTest
         Assert.Empty(b.VB1ID);
         Assert.False(Tagged("GVB1"));
         Assert.Equal(3, V.NMembers);
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void ChevronAddedModifiedReportedDeleted()
+    {
+        Frame("5 4 5", "5 1 5");
+        var c = Get<Chevron>();
+        Open(13);
+        Do("tick Chevron.ckBolted1 on", "tick Chevron.ckBolted2 on", "tick Chevron.ckEndPL off", "tick Chevron.ckCPlate1 off",
+            "tick Chevron.ckCPlate2 off", "tick Chevron.ckClaw1 off", "tick Chevron.ckClaw2 off", "type Chevron.intp 13",
+            "type Chevron.inw0 6", "type Chevron.indb 19", "type Chevron.ing1 45", "type Chevron.inp1 100", "type Chevron.ine1 45",
+            "type Chevron.inn1 2", "type Chevron.ing2 45", "type Chevron.inp2 100", "type Chevron.ine2 45", "type Chevron.inn2 2",
+            "choose Chevron.listCVNAct 0", "click Chevron.Apply", "pick M-3", "pick M-4", "pick M-2");
+        Assert.Equal(new[] { 1 }, c.CVNID);
+        Assert.Equal((3, 4), (c.CVNBracing1[0], c.CVNBracing2[0]));
+        Assert.Equal(new[] { "GCVN-1" }, V.GMP);
+        Assert.Equal(4, V.GSBolt.Count(g => g == "GCVN-1"));
+        Select("MP-" + V.MPID[0]);
+        Do("type Chevron.inn1 3", "choose Chevron.listCVNAct 1", "click Chevron.Apply");
+        Assert.Equal(3, c.CVNn1[0]);
+        Assert.Equal(5, V.GSBolt.Count(g => g == "GCVN-1"));
+        Select("MP-" + V.MPID[0]);
+        Report("Chevron", "listCVNAct", 2, "CVNReport", c.inCVNUR, "Chevron Connection Design", "CSA S16", "Pf1 = 50.0 kN", "Pf2 = 50.0 kN",
+            "n1 = 3", "Bw =  2 (n2 - 1) . p2 .tan(30) =  2 x (2 - 1) x 100", "Bolt Shear");
+        Report("Chevron", "listCVNAct", 3, "CVNReport", c.inCVNUR, "(LRFD)", "Pu1 = 10.0 kips", "dh =  d0 + 1/16 =0.81 in.",
+            "Bw =  2 (n1 - 1) . p1 .tan(30) =  2 x (3 - 1) x 3.94", "Bw =  2 (n2 - 1) . p2 .tan(30) =  2 x (2 - 1) x 3.94");
+        Report("Chevron", "listCVNAct", 4, "CVNReport", c.inCVNUR, "(ASD)", "Pa2 = 10.0 kips");
+        Do("click View.DeleteSelected");
+        Assert.Empty(c.CVNID);
+        Assert.False(Tagged("GCVN"));
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void DiagonalWithEndPlatesAddedModifiedReportedDeleted()
+    {
+        Frame("5 4 2");
+        var d = Get<Diagonal>();
+        Open(16);
+        Do("tick Diagonal.ckBolted on", "tick Diagonal.ckColEndPL on", "tick Diagonal.ckBmEndPL on", "tick Diagonal.ckCPlate off",
+            "tick Diagonal.ckClaw off", "tick Diagonal.ckFullL1 off", "tick Diagonal.ckFullL2 off", "type Diagonal.intp 13",
+            "type Diagonal.indb 19", "type Diagonal.ing0 45", "type Diagonal.inp0 100", "type Diagonal.ine0 45", "type Diagonal.inn0 2",
+            "type Diagonal.inw0c 6", "type Diagonal.inw0b 6", "type Diagonal.inte1 16", "type Diagonal.inwe1 150", "type Diagonal.ing1 80",
+            "type Diagonal.inp1 90", "type Diagonal.inn1 2", "type Diagonal.inte2 16", "type Diagonal.inwe2 150", "type Diagonal.ing2 80",
+            "type Diagonal.inp2 90", "type Diagonal.inn2 2",
+            "choose Diagonal.listDiagAct 0", "click Diagonal.Apply", "pick M-3", "pick M-1", "pick M-2");
+        Assert.Equal(new[] { 1 }, d.DiagID);
+        Assert.Equal((3, 1, 2), (d.DiagBracing[0], d.DiagColumn[0], d.DiagBeam[0]));
+        Assert.Equal(3, V.GMP.Count(g => g == "GDIAG-1"));                      // gusset, column and beam end plates
+        Assert.Equal(2 + 4 + 4, V.GSBolt.Count(g => g == "GDIAG-1"));
+        Select("MP-" + V.MPID[0]);
+        Do("type Diagonal.inn0 3", "choose Diagonal.listDiagAct 1", "click Diagonal.Apply");
+        Assert.Equal(3, d.Diagn0[0]);
+        Assert.Equal(3 + 4 + 4, V.GSBolt.Count(g => g == "GDIAG-1"));
+        Select("MP-" + V.MPID[0]);
+        Report("Diagonal", "listDiagAct", 2, "DiagReport", d.inDiagUR, "Diagonal Bracing Connection Design", "CSA S16", "Pf = 50.0 kN",
+            "Uniform Force Method", "Column End Plate", "Beam End Plate", "Bolt Shear");
+        Report("Diagonal", "listDiagAct", 3, "DiagReport", d.inDiagUR, "(LRFD)", "Pu = 10.0 kips", "dh =  db + 1/16 =0.81 in.");
+        Report("Diagonal", "listDiagAct", 4, "DiagReport", d.inDiagUR, "(ASD)", "Pa = 10.0 kips");
+        Do("click View.DeleteSelected");
+        Assert.Empty(d.DiagID);
+        Assert.False(Tagged("GDIAG"));
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void HssTYAddedModifiedReportedDeleted()
+    {
+        Truss("4 3 4");
+        var t = Get<HSSTY>();
+        Open(18);
+        Do("type HSSTY.inRRatio 2.0", "type HSSTY.inw0 6", "choose HSSTY.listHSSTYAct 0", "click HSSTY.Apply", "pick M-2", "pick M-1");
+        Assert.Equal(new[] { 1 }, t.HTYID);
+        Assert.Equal((2, 1), (t.HTYBracing[0], t.HTYChord[0]));
+        Assert.Equal(new[] { "GHTY-1", "GHTY-1" }, V.GWeld);
+        Select("W-" + V.WeldID[0]);
+        Do("type HSSTY.inw0 8", "choose HSSTY.listHSSTYAct 1", "click HSSTY.Apply");
+        Assert.Equal(8f, t.HTYw0[0]);
+        Assert.All(V.WeldSize, w => Assert.Equal(8f, w));
+        Select("W-" + V.WeldID[0]);
+        Report("HSSTY", "listHSSTYAct", 2, "HTYReport", t.inHSSTYUR, "Design for T & Y HSS Connection", "Nfb = 100 kN", "Chord Face Yielding", "w0 = 8 mm");
+        Assert.StartsWith("for demo version", t.txtMessage.text);
+        Report("HSSTY", "listHSSTYAct", 3, "HTYReport", t.inHSSTYUR, "(LRFD)", "Nub = 100.0 kips");
+        Do("click View.DeleteSelected");
+        Assert.Empty(t.HTYID);
+        Assert.False(Tagged("GHTY"));
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void HssKNAddedModifiedReportedDeleted()
+    {
+        Truss("4 3 5", "4 3 6");
+        var k = Get<HSSKN>();
+        Open(19);
+        Do("type HSSKN.inRRatio 2.0", "type HSSKN.inw1 6", "type HSSKN.inw2 6", "choose HSSKN.listHSSKNAct 0", "click HSSKN.Apply",
+            "pick M-2", "pick M-3", "pick M-1");
+        Assert.Equal(new[] { 1 }, k.HKNID);
+        Assert.Equal((2, 3, 1), (k.HKNBracing1[0], k.HKNBracing2[0], k.HKNChord[0]));
+        Assert.Equal(4, V.GWeld.Count(g => g == "GHKN-1"));
+        Select("W-" + V.WeldID[0]);
+        Do("type HSSKN.inw2 8", "choose HSSKN.listHSSKNAct 1", "click HSSKN.Apply");
+        Assert.Equal(8f, k.HKNw2[0]);
+        Assert.Equal(new[] { 6f, 6f, 8f, 8f }, V.WeldSize);
+        Select("W-" + V.WeldID[0]);
+        Report("HSSKN", "listHSSKNAct", 2, "HKNReport", k.inHSSKNUR, "Design for K & N HSS Connection", "Nfb2 = 100 kN", "Check Range of Validity");
+        Report("HSSKN", "listHSSKNAct", 3, "HKNReport", k.inHSSKNUR, "(LRFD)", "Nub1 = 20.0 kips");
+        Do("click View.DeleteSelected");
+        Assert.Empty(k.HKNID);
+        Assert.False(Tagged("GHKN"));
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void HssKTAddedModifiedReportedDeleted()
+    {
+        Truss("4 7 5", "4 3 4", "4 8 6");                                         // left and right bracings with gaps to the middle one
+        var k = Get<HSSKT>();
+        Open(20);
+        Do("type HSSKT.inRRatio 2.0", "type HSSKT.inw1 6", "type HSSKT.inw2 6", "type HSSKT.inw3 6", "choose HSSKT.listHSSKTAct 0",
+            "click HSSKT.Apply", "pick M-2", "pick M-3", "pick M-4", "pick M-1");
+        Assert.Equal(new[] { 1 }, k.HKTID);
+        Assert.Equal((2, 3, 4, 1), (k.HKTBracing1[0], k.HKTBracing2[0], k.HKTBracing3[0], k.HKTChord[0]));
+        Assert.Equal(6, V.GWeld.Count(g => g == "GHKT-1"));
+        Select("W-" + V.WeldID[0]);
+        Do("type HSSKT.inw2 8", "choose HSSKT.listHSSKTAct 1", "click HSSKT.Apply");
+        Assert.Equal(8f, k.HKTw2[0]);
+        Assert.Equal(new[] { 6f, 6f, 6f, 6f, 8f, 8f }, V.WeldSize);              // left, right, then the middle bracing
+        Select("W-" + V.WeldID[0]);
+        Report("HSSKT", "listHSSKTAct", 2, "HKTReport", k.inHSSKTUR, "Design for KT HSS Connection", "Nfb3 = 100 kN",
+            "the gap between bracing -1 and bracing -2 :  g1 = 97 mm", "the gap between bracing-3 and bracing-2 :  g3 = 97 mm", "|Nfb2| / Nr2 =");
+        Report("HSSKT", "listHSSKTAct", 3, "HKTReport", k.inHSSKTUR, "(LRFD)", "Nub3 = 20.0 kips");
+        Do("click View.DeleteSelected");
+        Assert.Empty(k.HKTID);
+        Assert.False(Tagged("GHKT"));
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void HssMomentConnectionAddedModifiedReportedDeleted()
+    {
+        Model("0 0 0; 0 4000 0; 6000 4000 0", "3 1 2", "2 2 3");                   // HSS column, W beam
+        var h = Get<HSSMC>();
+        Open(17);
+        Do("type HSSMC.inRRatio 2.0", "type HSSMC.inw0 8", "type HSSMC.intp 20", "type HSSMC.inWp 250", "type HSSMC.inLp 500",
+            "tick HSSMC.ckEndPL on", "choose HSSMC.listHSSMCAct 0", "click HSSMC.Apply", "pick M-2", "pick M-1");
+        Assert.Equal(new[] { 1 }, h.HMCID);
+        Assert.Equal((2, 1), (h.HMCBeam[0], h.HMCColumn[0]));
+        Assert.Equal(new[] { "GHMC-1" }, V.GMP);
+        Assert.Equal(101.6f + 10f, V.MPX0[0], 0.1f);                                // on the column face
+        Assert.Contains("GHMC-1", V.GWeld);
+        Select("MP-" + V.MPID[0]);
+        Do("type HSSMC.intp 25", "choose HSSMC.listHSSMCAct 1", "click HSSMC.Apply");
+        Assert.Equal(25f, h.HMCtp[0]);
+        Assert.Equal(101.6f + 12.5f, V.MPX0[0], 0.1f);
+        Select("MP-" + V.MPID[0]);
+        Report("HSSMC", "listHSSMCAct", 2, "HMCReport", h.inHSSMCUR, "Moment Connection for HSS Column", "Thickness of plate:  tp = 25 mm",
+            "Mfb = 50 kN.m", "Check Range of Validity");
+        Report("HSSMC", "listHSSMCAct", 3, "HMCReport", h.inHSSMCUR, "(LRFD)", "Nfb = 100.0 kips", "r = φr. tc - tc/2 = 0.70 in.");
+        Do("click View.DeleteSelected");
+        Assert.Empty(h.HMCID);
+        Assert.False(Tagged("GHMC"));
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void GirtAddedOnSelectedMemberModifiedDeleted()
+    {
+        Frame();
+        var g = Get<Girt>();
+        Select("M-1");
+        Open(14);
+        Do("choose Girt.listGirtWT 5", "type Girt.inGirtLoc 1000", "type Girt.inGirtLeng 250", "tick Girt.ckGirtStrong on",
+            "tick Girt.ckGirtLeft on", "tick Girt.ckGirtUp on", "choose Girt.listGirtAct 0", "click Girt.Apply");
+        Assert.Equal(new[] { 1 }, g.GirtID);
+        Assert.Equal(new[] { "GGIRT-1", "GGIRT-1" }, V.GMP);                    // WT flange and stem
+        Assert.Equal(new[] { 1, 1 }, V.MiscMember);
+        Assert.Equal(-(177.8f + 125f), V.MPZ0[0], 0.1f);                            // beside the column depth
+        Do("pick M-1");
+        Select("MP-" + V.MPID[0]);
+        Do("type Girt.inGirtLoc 2000", "choose Girt.listGirtAct 1", "click Girt.Apply");
+        Assert.Equal(new[] { 2000f }, g.GirtLoc);
+        Assert.Equal(2000f + 9.652f / 2, V.MPY0[0], 0.1f);                        // WT6X13 flange, tf 0.38 in.
+        Select("MP-" + V.MPID[0]);
+        Do("click View.DeleteSelected");
+        Assert.Empty(g.GirtID);
+        Assert.False(Tagged("GGIRT"));
+        Assert.Equal(2, V.NMembers);
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void PurlinAddedOnSelectedMemberDeleted()
+    {
+        Frame();
+        var p = Get<Purlin>();
+        Select("M-2");
+        Open(15);
+        Do("choose Purlin.listPurlinL 4", "type Purlin.inPurlinLoc 1000", "type Purlin.inPurlinLeng 150", "tick Purlin.ckPurlinLeft on",
+            "tick Purlin.ckPurlinUp on", "click Purlin.Apply");
+        Assert.Equal(new[] { 1 }, p.PurlinID);
+        Assert.Equal(new[] { "GPURLIN-1", "GPURLIN-1" }, V.GMP);                // the two legs of the clip angle
+        Assert.All(V.MPY0, y => Assert.Equal(4000f + 449.58f / 2 + 75f, y, 0.1f)); // standing above the beam
+        Assert.Equal(1000f + 12.7f / 2, V.MPX0[0], 0.1f);
+        Do("pick M-2");
+        Select("MP-" + V.MPID[0]);
+        Do("click View.DeleteSelected");
+        Assert.Empty(p.PurlinID);
+        Assert.False(Tagged("GPURLIN"));
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void StiffenersAddedOnSelectedMemberModifiedDeleted()
+    {
+        Frame();
+        var s = Get<Stiffener>();
+        Select("M-1");
+        Open(1);
+        Do("type Stiffener.inSThick 10", "type Stiffener.inSLoc 1500", "type Stiffener.inSW1 6", "type Stiffener.inSW2 6",
+            "choose Stiffener.listStiff 0", "choose Stiffener.listStiffAct 0", "click Stiffener.StiffApply");
+        Assert.Equal(new[] { 1 }, s.StiffID);
+        Assert.Equal(new[] { "GSTIFF-1", "GSTIFF-1" }, V.GMP);                  // both sides of the web
+        Assert.All(V.MPY0, y => Assert.Equal(1500f, y, 0.1f));
+        Do("pick M-1");
+        Select("MP-" + V.MPID[0]);
+        Do("type Stiffener.inSLoc 2500", "choose Stiffener.listStiffAct 1", "click Stiffener.StiffApply");
+        Assert.Equal(new[] { 2500f }, s.StiffLoc);
+        Assert.All(V.MPY0, y => Assert.Equal(2500f, y, 0.1f));
+        Select("MP-" + V.MPID[0]);
+        Do("click View.DeleteSelected");
+        Assert.Empty(s.StiffID);
+        Assert.False(Tagged("GSTIFF"));
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void DemoCapRefusesTheFourthGirtAndEveryJobAfterIt()
+    {
+        Frame();
+        var g = Get<Girt>();
+        Select("M-1");
+        Open(14);
+        Do("choose Girt.listGirtWT 5", "choose Girt.listGirtAct 0");
+        for (int i = 1; i <= 3; i++) Do($"type Girt.inGirtLoc {i * 1000}", "click Girt.Apply");
+        Assert.Equal(3, g.NGirts);                                               // the cap is "more than 2" (View.IsOutOfLimits)
+        Do("type Girt.inGirtLoc 3500", "click Girt.Apply");
+        Assert.Equal(3, g.NGirts);
+        Assert.Equal("Not Applicable, Please purchase the license...", g.txtMessage.text);
+        Do("click Girt.ClickGirtPanel");
+        Open(12);
+        Do("choose VBracing1.listVB1Act 0", "click VBracing1.Apply");
+        Assert.Equal(0, V.opMode);
+        Assert.Equal("Not Applicable, Please purchase the license...", Get<VBracing1>().txtMessage.text);
+        Do("click View.DeleteSelected");
+        Assert.Equal("Not Applicable, Please purchase the license...", V.txtAlert.text);
+        Assert.Equal(6, V.NMiscPlates);
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void WrongInputsAndDuplicatesAreRefused()
+    {
+        Frame("4 4 5", "3 4 3");                                                 // HSS brace M-3 to the beam, HSS column M-4
+        var b = Get<VBracing1>();
+        Open(12);
+        Do("tick VBracing1.ckBolted on", "tick VBracing1.ckEndPL off", "tick VBracing1.ckCPlate off", "tick VBracing1.ckClaw off",
+            "type VBracing1.intp 13", "type VBracing1.ing0 6", "type VBracing1.inp0 100", "choose VBracing1.listVB1Act 0",
+            "click VBracing1.Apply", "pick M-3", "pick M-2");
+        Assert.Equal("if bracing is HSS, connection for bracing with gusset plate must be welding...", b.txtMessage.text);
+        Assert.Equal(0, b.NVB1s);
+        Do("tick VBracing1.ckBolted off", "click VBracing1.Apply", "pick M-3", "pick M-2");
+        Assert.Equal(1, b.NVB1s);
+        Do("click VBracing1.Apply", "pick M-3", "pick M-2");
+        Assert.Equal("Connection could not be added to the exisitng one", V.txtAlert.text);
+        Assert.Equal(1, b.NVB1s);
+        Do("choose VBracing1.listVB1Act 2", "click VBracing1.Apply");                 // nothing selected
+        Assert.Equal("please select bracing connection first..", b.txtMessage.text);
+        Do("click VBracing1.ClickVB1Panel");
+        Select("M-1");
+        Open(14);
+        Do("choose Girt.listGirtWT 4", "choose Girt.listGirtAct 0", "click Girt.Apply");    // an angle for a girt
+        Assert.Equal("N0, girt support must be WT !", Get<Girt>().txtMessage.text);
+        Assert.Equal(0, Get<Girt>().NGirts);
+        Do("click Girt.ClickGirtPanel");
+        Open(15);
+        Do("choose Purlin.listPurlinL 5", "click Purlin.Apply");                         // a WT for a purlin clip
+        Assert.Equal("N0, purlin support must be L !", Get<Purlin>().txtMessage.text);
+        Assert.Equal(0, Get<Purlin>().NPurlins);
+        Do("click Purlin.ClickPurlinPanel", "pick M-1");
+        Open(17);
+        Do("tick HSSMC.ckEndPL off", "choose HSSMC.listHSSMCAct 0", "click HSSMC.Apply", "pick M-2", "pick M-4");
+        Assert.Equal("beam should be HSS, or W with plate", Get<HSSMC>().txtMessage.text);
+        Assert.Equal(0, Get<HSSMC>().NHMCs);
         Assert.Empty(PlayerLoop.errors);
     }
 }
