@@ -3252,8 +3252,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.KTID.IndexOf(ii) + 1) > view.NLockKTs) {
                     DeleteOneKT(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3270,8 +3270,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.BarID.IndexOf(ii) + 1) > view.NLockBars) {
                     DeleteOneRebar(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3288,8 +3288,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.TieID.IndexOf(ii) + 1) > view.NLockTies) {
                     DeleteOneTie(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3307,8 +3307,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.OctID.IndexOf(ii) + 1) > view.NLockOcts) {
                     DeleteOneOctagon(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3325,8 +3325,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.ABID.IndexOf(ii) + 1) > view.NLockABolts) {
                     DeleteOneAnchorBolt(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3343,8 +3343,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.SBID.IndexOf(ii) + 1) > view.NLockSBolts) {
                     DeleteOneStructBolt(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3361,8 +3361,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.LineID.IndexOf(ii) + 1) > view.NLockLines) {
                     DeleteOneLine(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3379,8 +3379,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.DimID.IndexOf(ii) + 1) > view.NLockDimens) {
                     DeleteOneDimen(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3397,8 +3397,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.TextID.IndexOf(ii) + 1) > view.NLockTexts) {
                     DeleteOneText(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3415,8 +3415,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.WSID.IndexOf(ii) + 1) > view.NLockWSymbols) {
                     DeleteOneWSymbol(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3433,8 +3433,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.WeldID.IndexOf(ii) + 1) > view.NLockWelds) {
                     DeleteOneWeld(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3451,8 +3451,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.HoleID.IndexOf(ii) + 1) > view.NLockHoles) {
                     DeleteOneHole(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3469,8 +3469,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.MPID.IndexOf(ii) + 1) > view.NLockMiscPlates) {
                     DeleteOneMiscPlate(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3488,8 +3488,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.JLID.IndexOf(ii) + 1) > view.NLockJLoads) {
                     DeleteOneJointLoad(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3506,8 +3506,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.CLID.IndexOf(ii) + 1) > view.NLockCLoads) {
                     DeleteOneConLoad(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3524,8 +3524,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.DLID.IndexOf(ii) + 1) > view.NLockDLoads) {
                     DeleteOneDisLoad(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3542,8 +3542,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.SLID.IndexOf(ii) + 1) > view.NLockSLoads) {
                     DeleteOneSurfLoad(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3560,8 +3560,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.PLID.IndexOf(ii) + 1) > view.NLockPlates) {
                     DeleteOnePlate(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3578,8 +3578,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.MemID.IndexOf(ii) + 1) > view.NLockMembers) {
                     DeleteOneMember(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }
@@ -3598,8 +3598,8 @@ public class HideDelete : MonoBehaviour {
                 ii = temp[0];
                 if ((view.JtID.IndexOf(ii) + 1) > view.NLockJoints) {
                     DeleteOneJoint(ii);
-                    temp.RemoveAt(0);
                 }
+                temp.RemoveAt(0);
             }
             temp = null;
         }

@@ -5,7 +5,7 @@ using Xunit;
 
 public class SelectionTests : SceneTest
 {
-    // Tables, then joints J-1 (0,0,0), J-2 (5000,0,0), J-3 (5000,3000,0), J-4 (0,3000,0) by coordinates and the
+    // Material, section, plate type, misc plate type and load case tables, then joints J-1 (0,0,0), J-2 (5000,0,0), J-3 (5000,3000,0), J-4 (0,3000,0) by coordinates and the
     // members M-1 = J-1..J-2 (beam), M-2 = J-2..J-3 (column) by picks.
     void Model(params string[] more)
     {
@@ -32,7 +32,7 @@ public class SelectionTests : SceneTest
     }
 
     static readonly string[] Plate = { "click CanvasMenager.clickPlate", "pick J-1", "pick J-2", "pick J-3", "pick J-4", "key Mouse1" };
-    // a misc plate on M-1 (picked with the panel open, as the panel clears the select mode)
+    // a misc plate on M-1 (picked with the panel open, as opening it turns the select mode off), then M-1 deselected
     static readonly string[] MiscPlate = { "click CanvasMenager.clickMiscPlate", "click CanvasMenager.ClickSelObject", "pick M-1",
         "click AddTools.AddMiscPlate", "pick M-1", "click CanvasMenager.clickMiscPlate" };
     // a base plate connection on M-2: misc plate, hole and anchor bolt of group GBPL-1
@@ -44,6 +44,7 @@ public class SelectionTests : SceneTest
 
     // the lists as "1,2 | 3 | ..." (ids in each list)
     static string L(params System.Collections.Generic.IEnumerable<int>[] ls) => string.Join(" | ", ls.Select(l => string.Join(",", l)));
+    static void Drawn(bool on, params string[] names) => Assert.All(names, n => Assert.True(on == (GameObject.Find(n) != null), n));
     static Color ColorOf(string name) => GameObject.Find(name).GetComponentInChildren<Renderer>().material.color;
     static string Scr(Vector3 world) { Vector3 s = Camera.main.WorldToScreenPoint(world); return s.x + " " + s.y; }
     static string Click(Vector3 world) => "drag " + Scr(world) + " " + Scr(world);   // a click on empty space there
@@ -70,22 +71,18 @@ public class SelectionTests : SceneTest
         Do("click CanvasMenager.ClickSelObject", "pick J-1", "pick M-2", "pick PT-1", "pick MP-1", "pick BAR-1", "pick AB-1",
            "pick W-1", "pick TEXT-1", "pick DIM-1", "pick LIN-1");
         var v = V;
-        Assert.All(new[] { v.SelJt, v.SelPL, v.SelMP, v.SelBar, v.SelAB, v.SelWeld, v.SelText, v.SelDim, v.SelLine },
-            sel => Assert.Equal(new[] { 1 }, sel));
-        Assert.Equal(new[] { 2 }, v.SelMem);
+        Assert.Equal("1 | 2 | 1 | 1 | 1 | 1 | 1 | 1 | 1 | 1", L(v.SelJt, v.SelMem, v.SelPL, v.SelMP, v.SelBar, v.SelAB, v.SelWeld, v.SelText, v.SelDim, v.SelLine));
         Assert.True(v.JSelect[0] && v.MSelect[1] && v.PLSelect[0] && v.BarSelect[0] && v.ABSelect[0] && v.WeldSelect[0]);
         Assert.Equal(View.selColor, ColorOf("J-1"));
         Assert.Equal(View.selColor, ColorOf("M-2"));
         Do("pick J-1", "pick M-2");                                   // a second pick deselects
-        Assert.Empty(v.SelJt);
-        Assert.Empty(v.SelMem);
+        Assert.Equal(" | ", L(v.SelJt, v.SelMem));
         Assert.False(v.JSelect[0] || v.MSelect[1]);
         Assert.Equal(Color.blue, ColorOf("J-1"));
         // loads are picked in the load view only
         Do(LoadView);
         Do("click CanvasMenager.ClickSelObject", "pick JL-1", "pick SL-1");
-        Assert.Equal(new[] { 1 }, v.SelJL);
-        Assert.Equal(new[] { 1 }, v.SelSL);
+        Assert.Equal("1 | 1", L(v.SelJL, v.SelSL));
         Assert.True(v.JLSelect[0] && v.SLSelect[0]);
         Assert.Empty(PlayerLoop.errors);
     }
@@ -97,11 +94,10 @@ public class SelectionTests : SceneTest
         var v = V;
         // window: press at one corner, drag (the dashed rectangle follows), click at the other corner
         Do("click CanvasMenager.ClickSelWin", "drag " + Scr(new Vector3(-500, -500, 0)) + " " + Scr(new Vector3(5500, 500, 0)));
-        Assert.NotNull(GameObject.Find("RECT-DASH-1"));
+        Drawn(true, "RECT-DASH-1");
         Do(Click(new Vector3(5500, 500, 0)));
-        Assert.Equal(new[] { 1, 2 }, v.SelJt);
-        Assert.Equal(new[] { 1 }, v.SelMem);                       // M-2 reaches outside the window
-        Assert.Null(GameObject.Find("RECT-DASH-1"));
+        Assert.Equal("1,2 | 1", L(v.SelJt, v.SelMem));             // M-2 reaches outside the window
+        Drawn(false, "RECT-DASH-1");
         Assert.Equal(View.selColor, ColorOf("M-1"));
         // the tool stays on: a second window over the same joints toggles them back
         Do(Click(new Vector3(-500, -500, 0)), Click(new Vector3(500, 500, 0)));
@@ -122,16 +118,13 @@ public class SelectionTests : SceneTest
         Model(BasePlate);
         var v = V;
         Do("click CanvasMenager.ClickSelAll");
-        Assert.Equal(new[] { 1, 2, 3, 4 }, v.SelJt);
-        Assert.Equal(new[] { 1, 2 }, v.SelMem);
-        Assert.Equal(new[] { 1 }, v.SelAB);
+        Assert.Equal("1,2,3,4 | 1,2 | 1", L(v.SelJt, v.SelMem, v.SelAB));
         Assert.Equal(0, v.listSelect);                             // all, inverse and "del" act at once
         Do("click CanvasMenager.ClickSelDel");                     // deselects all
         Assert.Empty(v.SelJt.Concat(v.SelMem).Concat(v.SelMP).Concat(v.SelAB).Concat(v.SelHole));
         Assert.Equal(Color.blue, ColorOf("J-1"));
         Do("click CanvasMenager.ClickSelObject", "pick J-1", "click CanvasMenager.ClickSelInverse");
-        Assert.Equal(new[] { 2, 3, 4 }, v.SelJt);
-        Assert.Equal(new[] { 1, 2 }, v.SelMem);
+        Assert.Equal("2,3,4 | 1,2", L(v.SelJt, v.SelMem));
         Assert.False(v.JSelect[0]);
         Do("click CanvasMenager.ClickSelDel");
         // group: a pick on the base plate takes its hole and anchor bolt along, a second pick lets all go
@@ -148,16 +141,14 @@ public class SelectionTests : SceneTest
         Do("click CanvasMenager.ClickSelDel");
         // snap: a pick on a member shows its snap points; a pick on a point marks it; a right click clears them
         Do("click CanvasMenager.ClickSelObject", "tick View.ckSnap on", "pick M-1");
-        Assert.Equal(1, v.iPtMember);
-        Assert.True(v.NPoints > 0);
-        Assert.NotNull(GameObject.Find("PO-1"));
+        Assert.True(v.iPtMember == 1 && v.NPoints > 0);
+        Drawn(true, "PO-1");
         Do("pick PO-1");
         Assert.True(v.PSelect[0]);
         Assert.Equal(View.selColor, ColorOf("PO-1"));
         Do("key Mouse1");
-        Assert.False(v.ckSnap.isOn);
-        Assert.Null(GameObject.Find("PO-1"));
-        Assert.Equal(0, v.iPtMember);
+        Drawn(false, "PO-1");
+        Assert.False(v.ckSnap.isOn || v.iPtMember != 0);
         Assert.Empty(PlayerLoop.errors);
     }
 
@@ -194,8 +185,7 @@ public class SelectionTests : SceneTest
         Assert.Equal(new Vector3(v.MPX0[0], v.MPY0[0], v.MPZ0[0]), v.dxfpt1);
         // zoom to the whole model, then to the selection (the column M-2)
         Do(FrontView);
-        Assert.Equal(new Vector3(2500, 1500, 0), cam.position);
-        Assert.Equal(15000, Camera.main.orthographicSize);
+        Assert.Equal((new Vector3(2500, 1500, 0), 15000f), (cam.position, Camera.main.orthographicSize));
         Do("pick MP-1", "pick M-2", "click View.ZoomSelected");
         Assert.Equal(5000, cam.position.x, 0);
         Assert.Equal(1500, Camera.main.orthographicSize, 0);
@@ -206,12 +196,10 @@ public class SelectionTests : SceneTest
         Vector3 at = cam.position;
         Do("click CanvasMenager.ClickMouseRotate", "drag 960 540 960 640");
         Assert.Equal(at, cam.position);
-        Assert.NotEqual("0", v.inRotAngle.text);
-        Assert.NotEqual(Quaternion.identity, cam.rotation);
+        Assert.True(v.inRotAngle.text != "0" && cam.rotation != Quaternion.identity);
         Quaternion turned = cam.rotation;
         Do("click CanvasMenager.ClickMouseDrag", "drag 960 540 1060 640");
-        Assert.Equal((at, turned), (cam.position, cam.rotation));
-        Assert.Equal(2, v.listPan);
+        Assert.Equal((at, turned, 2), (cam.position, cam.rotation, v.listPan));
         Assert.Empty(PlayerLoop.errors);
     }
 
@@ -223,15 +211,13 @@ public class SelectionTests : SceneTest
         Do(LoadView);
         Do("click CanvasManager2.clickjLoadPanel", "type View.inJLValue 10", "pick J-3", "click CanvasManager2.clickjLoadPanel");
         // load view: joints, plates, centre lines and loads; no member solids
-        Assert.Null(GameObject.Find("M-1"));
-        Assert.NotNull(GameObject.Find("PLINE-1"));
-        Assert.NotNull(GameObject.Find("JL-1"));
+        Drawn(false, "M-1");
+        Drawn(true, "PLINE-1", "JL-1");
         Do("choose View.listWireFrame 1", "click View.ShowWireFrame");
-        Assert.Null(GameObject.Find("JL-1"));
-        Assert.NotNull(GameObject.Find("M-1"));
+        Drawn(false, "JL-1");
+        Drawn(true, "M-1");
         Do(NormalView);
-        Assert.NotNull(GameObject.Find("M-1"));
-        Assert.NotNull(GameObject.Find("PT-1"));
+        Drawn(true, "M-1", "PT-1");
         // scale: the members are drawn at 50 % of their length
         float full = GameObject.Find("M-1").transform.GetChild(0).localScale.z;
         Assert.True(full > 4000);
@@ -255,8 +241,7 @@ public class SelectionTests : SceneTest
         float x0 = v.TxtX[0], y0 = v.TxtY[0];
         float dx = Camera.main.ScreenToWorldPoint(new Vector3(400, 0, 0)).x - Camera.main.ScreenToWorldPoint(Vector3.zero).x;
         Do("drag 500 300 900 300");
-        Assert.Equal(x0 + dx, v.TxtX[0], 1);
-        Assert.Equal(y0, v.TxtY[0]);
+        Assert.Equal((x0 + dx, y0), (v.TxtX[0], v.TxtY[0]), (a, b) => Mathf.Abs(a.Item1 - b.Item1) < 0.1f && a.Item2 == b.Item2);
         Assert.Equal(x0 + dx, GameObject.Find("TEXT-1").transform.position.x, 1);
         Assert.Empty(PlayerLoop.errors);
     }
@@ -268,21 +253,17 @@ public class SelectionTests : SceneTest
         var v = V;
         Do("click CanvasMenager.ClickSelObject", "pick J-4", "pick M-1", "click View.HideSelected");
         Assert.False(v.MOn[0] || v.JOn[3]);
-        Assert.True(v.MOn[1] && v.JOn[0]);
-        Assert.Null(GameObject.Find("M-1") ?? GameObject.Find("PLINE-1") ?? GameObject.Find("J-4"));
-        Assert.NotNull(GameObject.Find("M-2"));
+        Drawn(false, "M-1", "PLINE-1", "J-4");
+        Drawn(true, "M-2");
         Do("click View.UnHideAll");
         Assert.True(v.MOn[0] && v.JOn[3]);
-        Assert.NotNull(GameObject.Find("M-1"));
-        Assert.NotNull(GameObject.Find("J-4"));
+        Drawn(true, "M-1", "J-4");
         // layer toggles: off hides all of a kind, on shows them again
         Do("tick View.ckMember off", "click HideDelete.HideMembers", "tick View.ckJoint off", "click HideDelete.HideJoints");
-        Assert.Null(GameObject.Find("M-2") ?? GameObject.Find("J-1"));
+        Drawn(false, "M-2", "J-1");
         Do("tick View.ckMember on", "click HideDelete.HideMembers", "tick View.ckJoint on", "click HideDelete.HideJoints");
-        Assert.NotNull(GameObject.Find("M-2"));
-        Assert.NotNull(GameObject.Find("J-1"));
         Do("tick View.ckJLabel on", "click HideDelete.HideJointLabels");
-        Assert.NotNull(GameObject.Find("J-1_TAG"));
+        Drawn(true, "M-2", "J-1", "J-1_TAG");
         // in the load view a layer turned off takes its loads along; turned back on it leaves shown loads shown
         Do(LoadView);
         Do("click CanvasManager2.clickjLoadPanel", "type View.inJLValue 10", "pick J-3", "click CanvasManager2.clickjLoadPanel",
@@ -291,12 +272,12 @@ public class SelectionTests : SceneTest
         Assert.Equal((1, 1, 1), (v.NJLoads, v.NCLoads, v.NSLoads));
         string[] layers = { "ckJoint", "HideJoints", "ckMember", "HideMembers", "ckPlate", "HidePlates" };
         for (int i = 0; i < 6; i += 2) Do("tick View." + layers[i] + " off", "click HideDelete." + layers[i + 1]);
-        Assert.Null(GameObject.Find("JL-1") ?? GameObject.Find("CL-1") ?? GameObject.Find("SL-1") ?? GameObject.Find("PT-1"));
+        Drawn(false, "JL-1", "CL-1", "SL-1", "PT-1");
         Do("click View.UnHideAll");                                // shows everything, the toggles stay off
-        Assert.NotNull(GameObject.Find("SL-1"));
+        Drawn(true, "SL-1");
         for (int i = 0; i < 6; i += 2) Do("tick View." + layers[i] + " on", "click HideDelete." + layers[i + 1]);
         Assert.True(v.JLOn[0] && v.CLOn[0] && v.SLOn[0]);
-        Assert.All(new[] { "JL-1", "CL-1", "SL-1", "PT-1" }, n => Assert.NotNull(GameObject.Find(n)));
+        Drawn(true, "JL-1", "CL-1", "SL-1", "PT-1");
         Assert.Empty(PlayerLoop.errors);
     }
 
@@ -314,12 +295,9 @@ public class SelectionTests : SceneTest
         Assert.Equal("2,1,1,1,1", L(new[] { v.NMiscPlates, v.NCLoads, v.NSLoads, v.NABolts, Get<BasePL>().NBasePLs }));
         // a member goes with its misc plate and its loads; its joints stay
         Do("click CanvasMenager.ClickSelObject", "pick M-1", "click View.DeleteSelected");
-        Assert.Equal(new[] { 2 }, v.MemID);
-        Assert.Equal(new[] { 2 }, v.MPID);
-        Assert.Equal(0, v.NCLoads);
-        Assert.Equal(4, v.NJoints);
+        Assert.Equal("2 | 2 | 0,4", L(v.MemID, v.MPID, new[] { v.NCLoads, v.NJoints }));
         Assert.Empty(v.SelMem.Concat(v.SelMP));
-        Assert.Null(GameObject.Find("M-1") ?? GameObject.Find("MP-1") ?? GameObject.Find("PLINE-1"));
+        Drawn(false, "M-1", "MP-1", "PLINE-1");
         // a plate goes with its surface loads, so the load view draws clean afterwards
         Do("pick PT-1", "click View.DeleteSelected");
         Assert.Equal((0, 0), (v.NPlates, v.NSLoads));
@@ -331,8 +309,91 @@ public class SelectionTests : SceneTest
         Assert.Equal(1, v.NMembers);
         // a free joint goes, a joint of a member stays
         Do("pick J-1", "pick J-2", "click View.DeleteSelected");
-        Assert.Equal(new[] { 2, 3, 4 }, v.JtID);
-        Assert.Equal(new[] { 2 }, v.SelJt);
+        Assert.Equal("2,3,4 | 2", L(v.JtID, v.SelJt));
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void LockedPartCannotBeChangedOrDeletedUntilUnlocked()
+    {
+        Model();
+        var v = V;
+        var c = GameObject.Find("CanvasManager").GetComponent<CanvasMenager>();
+        Do("click CanvasMenager.LockorUnLock");                    // nothing selected: nothing to lock
+        Assert.Equal((false, 0), (c.lockState, v.NLockMembers));
+        Do("click CanvasMenager.ClickSelObject", "pick M-1", "click CanvasMenager.LockorUnLock");
+        Assert.Equal((true, "selected objects are locked."), (c.lockState, v.txtAlert.text));
+        Assert.Equal((1, 2), (v.NLockMembers, v.NLockJoints));      // the member with its joints
+        Assert.Equal(Get<DrawObject>().SetMPColor(LockModel.lockColor, 1f), ColorOf("M-1"));
+        Do("click CanvasMenager.ClickSelAll", "type View.inDx 100", "type View.inDy 0", "type View.inDz 0", "click View.MoveSelected");
+        Assert.Equal(new float[] { 0, 5000, 5100, 100 }, v.JX);
+        Do("click CanvasMenager.clickSect", "cell TableSect.table 0 6 400", "click CanvasMenager.clickSect");
+        Assert.Equal(("the section is used for locked members, you couldn't modify it", 300f), (v.txtAlert.text, v.ds[0].Value));
+        Do("click View.DeleteSelected");
+        Assert.Equal("1 | 1,2", L(v.MemID, v.JtID));
+        Do("click CanvasMenager.LockorUnLock");
+        Assert.Equal("Locked objects are un-locked.", v.txtAlert.text);
+        Assert.Equal((0, 0), (v.NLockMembers, v.NLockJoints));
+        Do("click CanvasMenager.ClickSelAll", "click View.DeleteSelected");
+        Assert.Equal(0, v.NMembers + v.NJoints);
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void MemberAndMiscPlateLabels()
+    {
+        Model(MiscPlate);
+        var v = V;
+        var ml = Get<MemberLabel>();
+        var mpl = Get<MPlateLabel>();
+        Assert.Equal(new[] { "All_Labels", "All_Labels" }, ml.MemberLabels.Concat(mpl.MPlateLabels));   // a new model
+        Do("click CanvasMenager.ClickSelObject", "pick M-1", "pick M-2", "type MemberLabel.inMemberLabel BEAM",
+           "click MemberLabel.CheckMemberLabel", "click MemberLabel.AddMemberLabel");
+        Assert.Equal(new[] { "All_Labels", "BEAM" }, ml.MemberLabels);
+        Assert.Equal(new[] { 1, 1 }, v.MLabel);
+        Do("tick View.ckMLabel on", "click HideDelete.HideMemberTagLabels");
+        Assert.Equal("BEAM", GameObject.Find("M-1_TAG").GetComponent<TextMesh>().text);
+        // the chosen label: renamed, or deleted by a text with DEL
+        Do("choose MemberLabel.listMemberLabel 1", "click MemberLabel.CheckAddModify");
+        Assert.Equal("Modify", ml.bnMemberLabel.GetComponentInChildren<UnityEngine.UI.Text>().text);
+        Do("type MemberLabel.inMemberLabel GIRDER", "click MemberLabel.AddMemberLabel");
+        Assert.Equal("GIRDER", ml.MemberLabels[1]);
+        Do("choose MemberLabel.listMemberLabel 1", "type MemberLabel.inMemberLabel DEL", "click MemberLabel.AddMemberLabel");
+        Assert.Equal((1, 0, 0), (ml.NMemberLabels, v.MLabel[0], v.MLabel[1]));
+        // refused inputs
+        Do("choose MemberLabel.listMemberLabel 0", "type MemberLabel.inMemberLabel B#1", "click MemberLabel.CheckMemberLabel");
+        Assert.Equal("input is not acceptable...", v.txtAlert.text);
+        Do("type MemberLabel.inMemberLabel all_labels", "click MemberLabel.AddMemberLabel", "type MemberLabel.inMemberLabel DELTA",
+           "click MemberLabel.AddMemberLabel");
+        Assert.Equal("label contains 'DEL' is  not acceptable...", v.txtAlert.text);
+        Assert.Equal(1, ml.NMemberLabels);
+        // misc plate labels go on the selected misc plates
+        Do("click CanvasMenager.ClickSelDel", "click CanvasMenager.ClickSelObject", "pick MP-1", "type MPlateLabel.inMPlateLabel STIFF",
+           "click MPlateLabel.AddMPlateLabel");
+        Assert.Equal(new[] { "All_Labels", "STIFF" }, mpl.MPlateLabels);
+        Assert.Equal(new[] { 1 }, v.MPLabel);
+        Do("choose MPlateLabel.listMPlateLabel 1", "type MPlateLabel.inMPlateLabel DEL", "click MPlateLabel.AddMPlateLabel");
+        Assert.Equal((1, 0), (mpl.NMPlateLabels, v.MPLabel[0]));
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void MeasureBetweenJointsAndSnapPoints()
+    {
+        Model();
+        var v = V;
+        Do("click CanvasMenager.clickMeasure", "pick J-1", "pick J-3");
+        Assert.Equal("5000 3000 0 5831", string.Join(" ", v.inDx3.text, v.inDy3.text, v.inDz3.text, v.inDist.text));
+        Assert.Equal("[Measure] pick the first joint: ", Message);
+        Drawn(true, "PLINE-DASH");
+        // with snap on, a member offers its points; two of them are measured
+        Do("tick View.ckSnap on", "pick M-1", "pick PO-1", "pick PO-2");
+        Vector3 a = new Vector3(v.PX[0], v.PY[0], v.PZ[0]), b = new Vector3(v.PX[1], v.PY[1], v.PZ[1]);
+        Assert.Equal(Mathf.Round(Vector3.Distance(a, b) * 10) / 10, float.Parse(v.inDist.text));
+        Assert.True(v.PSelect[0] && v.PSelect[1]);
+        Do("key Mouse1");
+        Assert.Equal(0, v.opMode);
+        Assert.False(GameObject.Find("CanvasManager").GetComponent<CanvasMenager>().measurePanel.activeSelf);
         Assert.Empty(PlayerLoop.errors);
     }
 }
