@@ -12,7 +12,6 @@ public class MPlateLabel : MonoBehaviour
     public GameObject mPlateLabelPanel;
     public Dropdown listMPlateLabel;
     public InputField inMPlateLabel;
-    public Toggle ckMPlateLabel;
     public Button bnMPlateLabel;
     // what the scene holds before any model is read
     public int NMPlateLabels = 1;

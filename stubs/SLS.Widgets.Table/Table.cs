@@ -47,7 +47,7 @@ namespace SLS.Widgets.Table
 
     public class Column
     {
-        public enum HorAlignment { LEFT, CENTER, RIGHT }
+        public enum HorAlignment { CENTER }
         public int idx;
         public string headerValue;
         public HorAlignment horAlignment { get; set; }

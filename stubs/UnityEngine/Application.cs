@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's Application, Resources/TextAsset, Time, Debug and ScreenCapture of a desktop player.
+// Stand-in for the Unity engine's Application, Resources/TextAsset, Time and ScreenCapture of a desktop player.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,7 +12,6 @@ namespace UnityEngine
     {
         // As in a desktop build: "<working folder>/<program name>_Data".
         public static string dataPath => Path.Combine(Directory.GetCurrentDirectory(), "Assembly-CSharp_Data");
-        public static string persistentDataPath => dataPath;
         public static event Func<bool> wantsToQuit;
         // Read by the player loop: the program asked to quit.
         public static bool isQuitting;
@@ -29,8 +28,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         public string text { get; internal set; } = "";
-        public byte[] bytes => Encoding.UTF8.GetBytes(text);
-        public TextAsset() { }
         public TextAsset(string text) { this.text = text; }
         public override string ToString() => text;
     }
@@ -47,23 +44,11 @@ namespace UnityEngine
             if (file == null || !type.IsAssignableFrom(typeof(TextAsset))) return null;
             return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
         }
-        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
     }
 
     public static class Time
     {
-        public static float time { get; internal set; }
-        public static float deltaTime { get; internal set; } = 1f / 60f;
         public static int frameCount { get; internal set; }
-        public static float realtimeSinceStartup => time;
-        public static float timeScale = 1f;
-    }
-
-    public static class Debug
-    {
-        public static void Log(object message) => Console.Error.WriteLine(message);
-        public static void LogWarning(object message) => Console.Error.WriteLine(message);
-        public static void LogError(object message) => Console.Error.WriteLine(message);
     }
 
     public static class ScreenCapture

@@ -8,10 +8,8 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
-
-    public enum Space { World, Self }
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
+    public enum Space { Self }
+    public enum PrimitiveType { Sphere, Cylinder, Cube }
 
     public class Object
     {
@@ -21,7 +19,6 @@ namespace UnityEngine
         string objName = "";
 
         public virtual string name { get => objName; set => objName = value; }
-        public int GetInstanceID() => id;
 
         static bool Dead(Object o) => o is null || o.destroyed;
         public static bool operator ==(Object a, Object b) => Dead(a) ? Dead(b) : !Dead(b) && ReferenceEquals(a, b);
@@ -32,26 +29,12 @@ namespace UnityEngine
         public override string ToString() => name + " (" + GetType().FullName + ")";
 
         public static void Destroy(Object o) { if (!Dead(o)) o.DestroyNow(); }
-        public static void Destroy(Object o, float t) => Destroy(o);
-        public static void DestroyImmediate(Object o) => Destroy(o);
         internal virtual void DestroyNow() { destroyed = true; }
 
-        public static T Instantiate<T>(T original) where T : Object => (T)Scene.Clone(original, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Scene.Clone(original, parent);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T c = (T)Scene.Clone(original, null);
-            Transform t = c is GameObject g ? g.transform : (c as Component)?.transform;
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return c;
-        }
-
         public static Object FindObjectOfType(Type t) => FindObjectsOfType(t).FirstOrDefault();
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
         // Components on active objects (enabled or not), in the order they were added.
         public static Object[] FindObjectsOfType(Type t) =>
             Scene.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(c => t.IsInstanceOfType(c)).ToArray<Object>();
-        public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
         public static Object[] FindObjectsOfType(Type t, bool includeInactive) => !includeInactive ? FindObjectsOfType(t) :
             Scene.objects.SelectMany(g => g.components).Where(c => t.IsInstanceOfType(c)).ToArray<Object>();
     }
@@ -61,61 +44,7 @@ namespace UnityEngine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
 
-        internal static Object Clone(Object original, Transform parent)
-        {
-            if (original is GameObject g) return CloneGO(g, parent);
-            if (original is Component c) return CloneGO(c.gameObject, parent).GetComponent(c.GetType());
-            Object o = (Object)Activator.CreateInstance(original.GetType(), true);
-            CopyFields(original, o, null);
-            o.name = original.name + "(Clone)";
-            return o;
-        }
-
-        static GameObject CloneGO(GameObject src, Transform parent)
-        {
-            var map = new Dictionary<Object, Object>();
-            GameObject copy = CloneTree(src, parent, map);
-            copy.name = src.name + "(Clone)";
-            foreach (var kv in map) if (kv.Key is Component && !(kv.Key is Transform)) CopyFields(kv.Key, kv.Value, map);
-            if (copy.activeInHierarchy) copy.Activate();
-            return copy;
-        }
-
-        static GameObject CloneTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
-        {
-            var g = new GameObject(src.name) { tag = src.tag, layer = src.layer };
-            g.active = src.activeSelf;
-            map[src] = g;
-            map[src.transform] = g.transform;
-            Transform st = src.transform;
-            g.transform.SetParent(parent, false);
-            g.transform.localPosition = st.localPosition; g.transform.localRotation = st.localRotation; g.transform.localScale = st.localScale;
-            foreach (Component c in src.components)
-                if (!(c is Transform))
-                {
-                    Component n = (Component)Activator.CreateInstance(c.GetType(), true);
-                    n.gameObject = g;
-                    if (c is Behaviour b) ((Behaviour)n).enabledField = b.enabledField;
-                    g.components.Add(n);
-                    map[c] = n;
-                }
-            foreach (Transform ch in st.children.ToArray()) CloneTree(ch.gameObject, g.transform, map);
-            return g;
-        }
-
-        static void CopyFields(Object from, Object to, Dictionary<Object, Object> map)
-        {
-            for (Type t = from.GetType(); t != null && t != typeof(Object); t = t.BaseType)
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (f.Name == "<gameObject>k__BackingField" || f.Name == "gameObjectField") continue;
-                    object v = f.GetValue(from);
-                    if (map != null && v is Object ov && map.TryGetValue(ov, out Object mapped)) v = mapped;
-                    f.SetValue(to, v);
-                }
-        }
-
-        // Fills the null public / [SerializeField] fields of a program's script with the scene objects of their names.
+        // Fills the null public fields of a program's script with the scene objects of their names.
         internal static void FillReferences(Component c)
         {
             Type type = c.GetType();
@@ -123,7 +52,7 @@ namespace UnityEngine
             for (Type t = type; t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!(f.IsPublic || f.IsDefined(typeof(SerializeField))) || f.IsInitOnly) continue;
+                    if (!f.IsPublic || f.IsInitOnly) continue;
                     Type ft = f.FieldType;
                     if (!typeof(Object).IsAssignableFrom(ft) || (f.GetValue(c) is Object cur && cur)) continue;
                     object v = typeof(Component).IsAssignableFrom(ft) && ft != typeof(Transform) ? c.gameObject.GetComponent(ft) : null;   // a sibling first (the table on its panel)
@@ -154,9 +83,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool active = true;
         public string tag = "Untagged";
-        public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] types)
         {
             this.name = name;
@@ -166,11 +93,9 @@ namespace UnityEngine
             foreach (Type ty in types) AddComponent(ty);
         }
 
-        public GameObject gameObject => this;
         public Transform transform => (Transform)components[0];
         public bool activeSelf => active;
         public bool activeInHierarchy => !destroyed && active && (transform.parentT == null || transform.parentT.gameObject.activeInHierarchy);
-        public bool CompareTag(string t) => tag == t;
 
         public void SetActive(bool value)
         {
@@ -217,7 +142,6 @@ namespace UnityEngine
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(Type t) => components.FirstOrDefault(c => !c.destroyed && t.IsInstanceOfType(c));
         public Component GetComponent(string type) => components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type);
-        public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
         public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
         public Component GetComponentInChildren(Type t, bool includeInactive = false)
@@ -228,18 +152,6 @@ namespace UnityEngine
             foreach (Transform ch in transform.children)
                 if ((c = ch.gameObject.GetComponentInChildren(t, includeInactive)) != null) return c;
             return null;
-        }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            var list = new List<T>();
-            Collect(list, includeInactive);
-            return list.ToArray();
-        }
-        void Collect<T>(List<T> list, bool includeInactive)
-        {
-            if (!includeInactive && !activeInHierarchy) return;
-            list.AddRange(GetComponents<T>());
-            foreach (Transform ch in transform.children) ch.gameObject.Collect(list, includeInactive);
         }
 
         // Active objects only; "a/b" is a path down the hierarchy ("/a" a root).
@@ -265,30 +177,20 @@ namespace UnityEngine
             g.AddComponent<MeshFilter>().mesh.name = type.ToString();
             g.AddComponent<MeshRenderer>();
             if (type == PrimitiveType.Sphere) g.AddComponent<SphereCollider>();
-            else if (type == PrimitiveType.Capsule || type == PrimitiveType.Cylinder) g.AddComponent<CapsuleCollider>();
-            else if (type == PrimitiveType.Cube) g.AddComponent<BoxCollider>();
-            else g.AddComponent<MeshCollider>();
+            else if (type == PrimitiveType.Cylinder) g.AddComponent<CapsuleCollider>();
+            else g.AddComponent<BoxCollider>();
             return g;
         }
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-        public static GameObject FindGameObjectWithTag(string tag) => Scene.objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Scene.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
     }
 
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public override string name { get => gameObject.name; set => gameObject.name = value; }
-        public bool CompareTag(string t) => gameObject.tag == t;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public Component GetComponent(Type t) => gameObject.GetComponent(t);
-        public Component GetComponent(string t) => gameObject.GetComponent(t);
-        public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
         public T GetComponentInChildren<T>(bool includeInactive) => gameObject.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
         internal override void DestroyNow()
         {
             if (this is Transform) { gameObject.DestroyNow(); return; }
@@ -305,7 +207,6 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         internal bool enabledField = true, awoken, started;
-        public bool isActiveAndEnabled => enabledField && gameObject.activeInHierarchy;
         public bool enabled
         {
             get => enabledField;
@@ -361,10 +262,6 @@ namespace UnityEngine
         internal bool done;
     }
 
-    public class YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction { public WaitForSeconds(float seconds) { } }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -375,12 +272,6 @@ namespace UnityEngine
             if (!c.done) PlayerLoop.coroutines.Add(c);
             return c;
         }
-        public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
-        public void StopAllCoroutines() { foreach (Coroutine c in PlayerLoop.coroutines) if (c.owner == this) c.done = true; }
-        public void Invoke(string method, float time) => PlayerLoop.invokes.Add((this, method, Time.time + time));
-        public void CancelInvoke() => PlayerLoop.invokes.RemoveAll(i => i.target == this);
-        public bool IsInvoking(string method) => PlayerLoop.invokes.Any(i => i.target == this && i.method == method);
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class Transform : Component, IEnumerable
@@ -405,14 +296,8 @@ namespace UnityEngine
             if (!wasActive && gameObject.activeInHierarchy) gameObject.Activate();
             else if (wasActive && !gameObject.activeInHierarchy) gameObject.Deactivate();
         }
-        public Transform root => parentT == null ? this : parentT.root;
         public int childCount => children.Count;
         public Transform GetChild(int i) => children[i];
-        public void DetachChildren() { foreach (Transform c in children.ToArray()) c.SetParent(null); }
-        public void SetAsLastSibling() { if (parentT != null) { parentT.children.Remove(this); parentT.children.Add(this); } }
-        public void SetAsFirstSibling() { if (parentT != null) { parentT.children.Remove(this); parentT.children.Insert(0, this); } }
-        public int GetSiblingIndex() => parentT == null ? 0 : parentT.children.IndexOf(this);
-        public bool IsChildOf(Transform p) => this == p || (parentT != null && parentT.IsChildOf(p));
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
         // A child by name, or a "a/b" path below this transform (inactive ones too).
         public Transform Find(string n)
@@ -436,9 +321,6 @@ namespace UnityEngine
             get => parentT == null ? localRotation : parentT.rotation * localRotation;
             set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
         }
-        public Vector3 lossyScale => parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
-        public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
         public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
         public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
         public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
@@ -455,37 +337,14 @@ namespace UnityEngine
             return new Vector3(v.x / localScale.x, v.y / localScale.y, v.z / localScale.z);
         }
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-        public Vector3 TransformVector(Vector3 v) => TransformPoint(v) - TransformPoint(Vector3.zero);
 
-        public void Translate(Vector3 t, Space relativeTo = Space.Self) => position += relativeTo == Space.Self ? TransformDirection(t) : t;
+        public void Translate(Vector3 t, Space relativeTo = Space.Self) => position += TransformDirection(t);
         public void Translate(float x, float y, float z, Space relativeTo = Space.Self) => Translate(new Vector3(x, y, z), relativeTo);
-        public void Translate(Vector3 t, Transform relativeTo) => position += relativeTo == null ? t : relativeTo.TransformDirection(t);
-        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotation = localRotation * q;
-            else rotation = q * rotation;
-        }
-        public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) => Rotate(new Vector3(x, y, z), relativeTo);
-        public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self)
-        {
-            if (relativeTo == Space.Self) localRotation = localRotation * Quaternion.AngleAxis(angle, axis);
-            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-        }
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
             Quaternion q = Quaternion.AngleAxis(angle, axis);
             position = point + q * (position - point);
             rotation = q * rotation;
         }
-        public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
-        {
-            Vector3 d = worldPosition - position;
-            if (d != Vector3.zero) rotation = Quaternion.LookRotation(d, worldUp);
-        }
-        public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-        public void SetPositionAndRotation(Vector3 p, Quaternion r) { position = p; rotation = r; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's player loop: runs the frames (Start, Update, coroutines, Invoke, LateUpdate) for the
+// Stand-in for the Unity engine's player loop: runs the frames (Start, Update, coroutines, LateUpdate) for the
 // player and the tests, and resets the scene between tests.
 using System;
 using System.Collections;
@@ -11,15 +11,14 @@ namespace UnityEngine
     public static class PlayerLoop
     {
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal static readonly List<(MonoBehaviour target, string method, float time)> invokes = new List<(MonoBehaviour, string, float)>();
         // Exceptions thrown by the program's messages (Awake, Start, Update...): Unity logs them and goes on, so does this.
         public static readonly List<Exception> errors = new List<Exception>();
 
         static Behaviour[] Live() => Scene.objects.ToArray().SelectMany(g => g.components.ToArray()).OfType<Behaviour>().ToArray();
         static bool Runs(Behaviour b) => !b.destroyed && b.enabledField && b.gameObject.activeInHierarchy;
 
-        // One frame: Start the pending behaviours, Update, coroutines, due Invokes, LateUpdate; then time advances and
-        // the one-frame input state (button/key down and up, axes) is cleared.
+        // One frame: Start the pending behaviours, Update, coroutines, LateUpdate; then the one-frame input state
+        // (button down) is cleared.
         public static void RunFrame()
         {
             Time.frameCount++;
@@ -27,13 +26,7 @@ namespace UnityEngine
             foreach (Behaviour b in Live()) if (b.started && Runs(b)) Behaviour.Send(b, "Update");
             foreach (Coroutine c in coroutines.ToArray()) if (!c.done) Step(c);
             coroutines.RemoveAll(c => c.done);
-            foreach (var i in invokes.Where(i => i.time <= Time.time).ToArray())
-            {
-                invokes.Remove(i);
-                if (!i.target.destroyed) Behaviour.Call(i.target, Behaviour.Method(i.target.GetType(), i.method));
-            }
             foreach (Behaviour b in Live()) if (b.started && Runs(b)) Behaviour.Send(b, "LateUpdate");
-            Time.time += Time.deltaTime;
             Input.EndFrame();
         }
 
@@ -54,17 +47,17 @@ namespace UnityEngine
             c.done = true;
         }
 
-        // A fresh scene: every object gone (no messages sent), input, pick target, quit flag, time and errors cleared.
+        // A fresh scene: every object gone (no messages sent), input, pick target, quit flag, frame count and errors cleared.
         public static void Reset()
         {
             foreach (GameObject g in Scene.objects) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
             Scene.objects.Clear();
             Camera.all.Clear();
-            coroutines.Clear(); invokes.Clear(); errors.Clear();
+            coroutines.Clear(); errors.Clear();
             Input.Reset();
             Physics.pickTarget = null;
             Application.Reset();
-            Time.time = 0f; Time.frameCount = 0;
+            Time.frameCount = 0;
         }
     }
 }
