@@ -80,14 +80,6 @@ public partial class BoltMC : MonoBehaviour
         gv = null;
     }
 
-    public void BoltMCPanelDrag()
-    {
-        if (GameObject.Find("Main Camera").GetComponent<View>().listPan == 2)
-        {
-            BoltMCPanel.transform.position = Input.mousePosition;
-        }
-    }
-
     // Option i stands for material i + 1; the slots past NMats stay null, as in the other panels.
     void PopListMat(Dropdown list0)
     {
@@ -109,48 +101,6 @@ public partial class BoltMC : MonoBehaviour
         string u = GameObject.Find("Main Camera").GetComponent<View>().isUnit ? "mm" : "in.";
         Text[] labels = { txtmdb, txtmg, txtmp, txtmSu, txtmSi, txtmSL, txtmXe, txtmZe, txtmte, txtmW1, txtmW2, txtmts, txtmW3, txtmW4, txtmtd };
         for (int i = 0; i < labels.Length; i++) labels[i].text = u;
-    }
-
-    // An entry that is not a positive number (zero is let through when zeroOK) is reset to def.
-    void ckLen(InputField in0, string def, string msg, bool zeroOK)
-    {
-        float f;
-        if (float.TryParse(in0.text.ToString(), out f) == false || f < 0 || (f == 0 && !zeroOK))
-        {
-            txtMessage.text = msg + " is not acceptable ";
-            in0.text = def;
-            return;
-        }
-        txtMessage.text = "";
-    }
-
-    public void ckdb() { ckLen(indb, "22", " bolt diameter", false); }
-    public void ckg() { ckLen(ing, "100", " bolt gauge", false); }
-    public void ckp() { ckLen(inp, "80", " bolt pitch", false); }
-    // Su or SL of 0 leaves out the bolt row outside that flange.
-    public void ckSu() { ckLen(inSu, "50", " distance from outside bolts to top flange", true); }
-    public void ckSi() { ckLen(inSi, "50", " distance from first inside bolts to top flange", false); }
-    public void ckSL() { ckLen(inSL, "50", " distance from outside bolts to bottom flange", true); }
-    public void ckXe() { ckLen(inXe, "250", " width of end plate", false); }
-    public void ckZe() { ckLen(inZe, "600", " length of end plate", false); }
-    public void ckte() { ckLen(inte, "25", " thickness of end plate", false); }
-    public void ckW1() { ckLen(inW1, "10", " weld between beam flange and end plate", false); }
-    public void ckW2() { ckLen(inW2, "8", " weld between beam web and end plate", false); }
-    public void ckts() { ckLen(ints, "12", " thickness of stiffener", false); }
-    public void ckW3() { ckLen(inW3, "6", " weld between stiffener and column web", false); }
-    public void ckW4() { ckLen(inW4, "8", " weld between stiffener and column flange", false); }
-    public void cktd() { ckLen(intd, "10", " thickness of doubler plate", false); }
-
-    public void ckni()
-    {
-        int n;
-        if (int.TryParse(inni.text.ToString(), out n) == false || n < 0)
-        {
-            txtMessage.text = " rows of inside bolts are not acceptable ";
-            inni.text = "1";
-            return;
-        }
-        txtMessage.text = "";
     }
 
     public void Apply()

@@ -51,12 +51,6 @@ public partial class HSSKT : MonoBehaviour
         V0 = null;
     }
 
-    public void HSSKTPanelDrag()
-    {
-        View v = (View)GameObject.Find("Main Camera").GetComponent("View");
-        if (v.listPan == 2) HSSKTPanel.transform.position = Input.mousePosition;
-    }
-
     public void PopListMatWeld()
     {
         View V1 = (View)GameObject.Find("Main Camera").GetComponent("View");
@@ -78,35 +72,6 @@ public partial class HSSKT : MonoBehaviour
         txtmw1.text = u;
         txtmw2.text = u;
         txtmw3.text = u;
-    }
-
-    void ckw(InputField inw, string name)
-    {
-        float v1;
-        if (float.TryParse(inw.text.ToString(), out v1) == false || v1 <= 0)
-        {
-            txtMessage.text = " welding leg size (" + name + ") is not acceptable ";
-            inw.text = "6";
-            return;
-        }
-        txtMessage.text = "";
-    }
-
-    public void ckw1() { ckw(inw1, "w1"); }
-    public void ckw2() { ckw(inw2, "w2"); }
-    public void ckw3() { ckw(inw3, "w3"); }
-
-    public void ckRRatio()
-    {
-        float v1;
-        // The allowed range for the ratio is strictly between 1 and 10.
-        if (float.TryParse(inRRatio.text.ToString(), out v1) == false || v1 <= 1 || v1 >= 10)
-        {
-            txtMessage.text = " ratio of outer corner to wall thickness for HSS is not acceptable ";
-            inRRatio.text = "2.0";
-            return;
-        }
-        txtMessage.text = "";
     }
 
     /// <summary>

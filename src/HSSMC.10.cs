@@ -49,14 +49,6 @@ public partial class HSSMC : MonoBehaviour
         v0 = null;
     }
 
-    public void HSSMCPanelDrag()
-    {
-        if (GameObject.Find("Main Camera").GetComponent<View>().listPan == 2)
-        {
-            HSSMCPanel.transform.position = Input.mousePosition;
-        }
-    }
-
     // Dropdown position i stands for material i + 1.
     void PopListMat(Dropdown list0)
     {
@@ -78,37 +70,6 @@ public partial class HSSMC : MonoBehaviour
         txtmtp.text = u;
         txtmWp.text = u;
         txtmLp.text = u;
-    }
-
-    void ckLen(InputField in0, string def, string msg)
-    {
-        float ftem;
-        if (!float.TryParse(in0.text.ToString(), out ftem) || ftem <= 0)
-        {
-            txtMessage.text = msg + " is not acceptable ";
-            in0.text = def;
-        }
-        else txtMessage.text = "";
-    }
-
-    public void ckw0() { ckLen(inw0, "8", " welding leg size"); }
-    public void cktp() { ckLen(intp, "20", " thickness of plate"); }
-    public void ckWp() { ckLen(inWp, "250", " width of plate"); }
-    public void ckLp() { ckLen(inLp, "500", " length of plate"); }
-
-    /// <summary>
-    /// Accepts only ratios strictly between 1 and 10, so the corner radius ratio·t − t/2 stays
-    /// positive.
-    /// </summary>
-    public void ckRRatio()
-    {
-        float ftem;
-        if (!float.TryParse(inRRatio.text.ToString(), out ftem) || ftem <= 1 || ftem >= 10)
-        {
-            txtMessage.text = " ratio of outer corner to wall thickness for HSS is not acceptable ";
-            inRRatio.text = "2.0";
-        }
-        else txtMessage.text = "";
     }
 
     public void Apply()

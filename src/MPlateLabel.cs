@@ -23,11 +23,6 @@ public class MPlateLabel : MonoBehaviour
         CheckAddModify();
     }
 
-    public void MPlateLabelPanelDrag()
-    {
-        if (GameObject.Find("Main Camera").GetComponent<View>().listPan == 2) mPlateLabelPanel.transform.position = Input.mousePosition;
-    }
-
     public void PopListMPlateLabel()
     {
         string[] name1 = new string[2000];
