@@ -81,7 +81,8 @@ public partial class BoltMC : MonoBehaviour
     }
 
     // Option i stands for material i + 1; the slots past NMats stay null, as in the other panels.
-    void PopListMat(Dropdown list0)
+    // The other connection panels written with this one fill their material lists through it too.
+    public void PopListMat(Dropdown list0)
     {
         View gv = GameObject.Find("Main Camera").GetComponent<View>();
         string[] matname = new string[View.NMATSize0];

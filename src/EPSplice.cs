@@ -80,8 +80,8 @@ public class EPSplice : MonoBehaviour
         {
             txtMessage.text = "";
             EPSplicePanel.SetActive(true);
-            PopListMat(listEPSMatBolt);
-            PopListMat(listEPSMatPL);
+            GameObject.Find("Main Camera").GetComponent<BoltMC>().PopListMat(listEPSMatBolt);
+            GameObject.Find("Main Camera").GetComponent<BoltMC>().PopListMat(listEPSMatPL);
             ReadInfoSelEPS();
         }
         else
@@ -90,18 +90,6 @@ public class EPSplice : MonoBehaviour
             listConnect.value = 0;
             gv.opMode = 0;
         }
-    }
-
-    void PopListMat(Dropdown list0)
-    {
-        View gv = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] matname = new string[View.NMATSize0];
-        for (int i = 0; i < gv.NMats; i++)
-        {
-            matname[i] = (i + 1).ToString() + " - (" + gv.MatTag[i] + ")";
-        }
-        list0.ClearOptions();
-        list0.AddOptions(new List<string>(matname));
     }
 
     // Add: the next two member picks end in AddEPSplice through opMode 29.

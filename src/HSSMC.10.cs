@@ -36,8 +36,8 @@ public partial class HSSMC : MonoBehaviour
             txtMessage.text = "";
             inHSSMCUR.text = "";
             HSSMCPanel.SetActive(true);
-            PopListMat(listMatPL);
-            PopListMat(listMatWeld);
+            GameObject.Find("Main Camera").GetComponent<BoltMC>().PopListMat(listMatPL);
+            GameObject.Find("Main Camera").GetComponent<BoltMC>().PopListMat(listMatWeld);
             ReadInfoSelHMC();
         }
         else
@@ -46,20 +46,6 @@ public partial class HSSMC : MonoBehaviour
             listConnect.value = 0;
             v0.opMode = 0;
         }
-        v0 = null;
-    }
-
-    // Dropdown position i stands for material i + 1.
-    void PopListMat(Dropdown list0)
-    {
-        View v0 = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] sMat = new string[View.NMATSize0];
-        for (int i = 0; i < v0.NMats; i++)
-        {
-            sMat[i] = (i + 1).ToString() + " - (" + v0.MatTag[i] + ")";
-        }
-        list0.ClearOptions();
-        list0.AddOptions(new List<string>(sMat));
         v0 = null;
     }
 

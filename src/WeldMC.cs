@@ -64,8 +64,8 @@ public class WeldMC : MonoBehaviour
         {
             txtMessage.text = "";
             WeldMCPanel.SetActive(true);
-            PopListMat(listWMCMatPL);
-            PopListMat(listWMCMatWeld);
+            GameObject.Find("Main Camera").GetComponent<BoltMC>().PopListMat(listWMCMatPL);
+            GameObject.Find("Main Camera").GetComponent<BoltMC>().PopListMat(listWMCMatWeld);
             ReadInfoSelWMC();
         }
         else
@@ -74,18 +74,6 @@ public class WeldMC : MonoBehaviour
             listConnect.value = 0;
             gv.opMode = 0;
         }
-    }
-
-    void PopListMat(Dropdown list0)
-    {
-        View gv = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] matname = new string[View.NMATSize0];
-        for (int i = 0; i < gv.NMats; i++)
-        {
-            matname[i] = (i + 1).ToString() + " - (" + gv.MatTag[i] + ")";
-        }
-        list0.ClearOptions();
-        list0.AddOptions(new List<string>(matname));
     }
 
     // Add: the next two member picks (beam, then column) end in AddWeldedMC through opMode 23.
