@@ -64,8 +64,8 @@ public partial class SESTab : MonoBehaviour
 
             ColumnID01 = BM.BMCColumn[BMCType01];
             BeamID01 = BM.BMCBeam[BMCType01];
-            wt0 = BM.BMCts[BMCType01];
-            dt0 = BM.BMCtd[BMCType01];
+            wt0 = BM.BMCts[BMCType01] / 25.4f;
+            dt0 = BM.BMCtd[BMCType01] / 25.4f;
             MemColumn01 = Vi.MemID.IndexOf(ColumnID01);
             MemBeam01 = Vi.MemID.IndexOf(BeamID01);
 
@@ -89,8 +89,8 @@ public partial class SESTab : MonoBehaviour
 
             ColumnID01 = WMC.WMCColumn[WMCtype01];
             BeamID01 = WMC.WMCBeam[WMCtype01];
-            wt0 = WMC.WMCts[WMCtype01];
-            dt0 = WMC.WMCtd[WMCtype01];
+            wt0 = WMC.WMCts[WMCtype01] / 25.4f;
+            dt0 = WMC.WMCtd[WMCtype01] / 25.4f;
             MemColumn01 = Vi.MemID.IndexOf(ColumnID01);
             MemBeam01 = Vi.MemID.IndexOf(BeamID01);
 

@@ -209,11 +209,24 @@ public class ConnectionTestsA : SceneTest
         Do("pick MP-" + V.MPID[V.GMP.IndexOf("GSESTAB-1")]);
         AssertReport(Report("SESTab", "listSESTabAct", 2, "SESTabReport"), t.inSESTabUR.text, "CSA S16", "d0 = 22 mm");
         AssertReport(Report("SESTab", "listSESTabAct", 3, "SESTabReport"), t.inSESTabUR.text, "LRFD");
-        AssertReport(Report("SESTab", "listSESTabAct", 4, "SESTabReport"), t.inSESTabUR.text, "ASD");
+        AssertReport(Report("SESTab", "listSESTabAct", 4, "SESTabReport"), t.inSESTabUR.text, "ASD", @"ts = 0\.394 in\.");  // 10 mm
         Do("click HideDelete.Delete_Selected");
         Assert.Equal(0, t.NSESTabs);
         Assert.False(Tagged("GSESTAB"));
         Assert.Equal(1, Get<WeldMC>().NWMCs);
+        Assert.Empty(PlayerLoop.errors);
+    }
+
+    [Fact]
+    public void ExtendedShearTabOnABoltedMomentConnectionReportsItsStiffenersInInches()
+    {
+        Model();
+        Open(2);
+        Do("type BoltMC.ints 12", "click BoltMC.Apply", "pick M-2", "pick M-1", "key Mouse1");
+        Open(6);
+        Do("choose SESTab.listSESTabAct 0", "click SESTab.Apply", "pick M-3", "pick MP-" + V.MPID[0]);
+        Do("click CanvasMenager.ClickSelObject", "pick MP-" + V.MPID[V.GMP.IndexOf("GSESTAB-1")]);
+        AssertReport(Report("SESTab", "listSESTabAct", 3, "SESTabReport"), Get<SESTab>().inSESTabUR.text, "LRFD", @"ts = 0\.472 in\.");  // 12 mm
         Assert.Empty(PlayerLoop.errors);
     }
 
