@@ -660,40 +660,40 @@ cm.FormStr0(ref n3, str3, "* bracing-2 is overlapping member, bracing-1 is overl
 
 			if (GapOver == "GAP")
 			{
-				// The slenderness limit scales with sqrt(Fy/E). For Fy = 50 ksi, 1.25 / sqrt(580)
-				// ≈ 0.052.
-				DDOT0 = 1.25f / Pow0((Es / Fyb1), 0.5f);
-                strpara = " 1.25 / (29000 / Fyb1)^0.5^ =";
+				// The slenderness limit scales with sqrt(E/Fy). For Fy = 50 ksi, 1.25 x sqrt(580)
+				// ≈ 30.1.
+				DDOT0 = 1.25f * Pow0((Es / Fyb1), 0.5f);
+                strpara = " 1.25 x (29000 / Fyb1)^0.5^ =";
 				AStr0 = new string[] { "Fyb1" };
 				AVal0 = new float[] { Fyb1 };
 				Ani0 = new int[] { 0 };
 				strvalue = cm.StrFormu(strpara, AStr0, AVal0, Ani0, 1);
-				cm.FormStr0(ref n3, str3, " 1.25 / (E@s@ / F@yb1@)^0.5^ = " , strvalue , cm.Format0(DDOT0, 2));
+				cm.FormStr0(ref n3, str3, " 1.25 (E@s@ / F@yb1@)^0.5^ = " , strvalue , cm.Format0(DDOT0, 2));
                 if (db1 / tb1 <= DDOT0)
 				{
-					cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ <= 1.25 / (E@s@ / F@yb1@)^0.5^ ,  OK");
+					cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ <= 1.25 (E@s@ / F@yb1@)^0.5^ ,  OK");
                 }
                 else
 				{
-					cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ > 1.25 / (E@s@ / F@yb1@)^0.5^ ,  No");
+					cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ > 1.25 (E@s@ / F@yb1@)^0.5^ ,  No");
 				}
 			}//(GapOver=="GAP")
 			else
 			{
-				DDOT0 = 1.1f / Pow0((Es / Fyb1), 0.5f);
-                strpara = " 1.1 / (29000 / Fyb1)^0.5^ =";
+				DDOT0 = 1.1f * Pow0((Es / Fyb1), 0.5f);
+                strpara = " 1.1 x (29000 / Fyb1)^0.5^ =";
 				AStr0 = new string[] { "Fyb1" };
 				AVal0 = new float[] { Fyb1 };
 				Ani0 = new int[] { 0 };
 				strvalue = cm.StrFormu(strpara, AStr0, AVal0, Ani0, 1);
-				cm.FormStr0(ref n3, str3, " 1.1 / (E@s@ / F@yb1@)^0.5^ = " , strvalue , cm.Format0(DDOT0 , 2));
+				cm.FormStr0(ref n3, str3, " 1.1 (E@s@ / F@yb1@)^0.5^ = " , strvalue , cm.Format0(DDOT0 , 2));
                 if (db1 / tb1 <= DDOT0)
 				{
-					cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ <= 1.1 / (E@s@ / F@yb1@)^0.5^ ,  OK");
+					cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ <= 1.1 (E@s@ / F@yb1@)^0.5^ ,  OK");
                 }
                 else
 				{
-					cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ > 1.1 / (E@s@ / F@yb1@)^0.5^ ,  No");
+					cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ > 1.1 (E@s@ / F@yb1@)^0.5^ ,  No");
 				}
 			}
 			strpara = " db2 / tb2 =";
@@ -713,38 +713,38 @@ cm.FormStr0(ref n3, str3, "* bracing-2 is overlapping member, bracing-1 is overl
 			//(GapOver=="GAP")
 			if (GapOver == "GAP")
 			{
-				DDOT0 = 1.25f / Pow0(Es / Fyb2, 0.5f);
-                strpara = " 1.25 / (29000 / Fyb2)^0.5^ =";
+				DDOT0 = 1.25f * Pow0(Es / Fyb2, 0.5f);
+                strpara = " 1.25 x (29000 / Fyb2)^0.5^ =";
 				AStr0 = new string[] { "Fyb2" };
 				AVal0 = new float[] { Fyb2 };
 				Ani0 = new int[] { 0 };
 				strvalue = cm.StrFormu(strpara, AStr0, AVal0, Ani0, 1);
-				cm.FormStr0(ref n3, str3, " 1.25 / (E@s@ / F@yb2@)^0.5^ = " , strvalue , cm.Format0(DDOT0 , 2));
+				cm.FormStr0(ref n3, str3, " 1.25 (E@s@ / F@yb2@)^0.5^ = " , strvalue , cm.Format0(DDOT0 , 2));
                 if (db2 / tb2 <= DDOT0)
 				{
-					cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ <=  1.25 / (E@s@ / F@yb2@)^0.5^ ,  OK");
+					cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ <=  1.25 (E@s@ / F@yb2@)^0.5^ ,  OK");
                 }
                 else
 				{
-					cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ >  1.25 / (E@s@ / F@yb2@)^0.5^ ,  No");
+					cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ >  1.25 (E@s@ / F@yb2@)^0.5^ ,  No");
 				}
 			}//(GapOver=="GAP")
 			else
 			{
-				DDOT0 = 1.1f / Pow0(Es / Fyb2, 0.5f);
-                strpara = " 1.1 / (29000 / Fyb2)^0.5^ =";
+				DDOT0 = 1.1f * Pow0(Es / Fyb2, 0.5f);
+                strpara = " 1.1 x (29000 / Fyb2)^0.5^ =";
 				AStr0 = new string[] { "Fyb2" };
 				AVal0 = new float[] { Fyb2 };
 				Ani0 = new int[] { 0 };
 				strvalue = cm.StrFormu(strpara, AStr0, AVal0, Ani0, 1);
-				cm.FormStr0(ref n3, str3, " 1.1 / (E@s@ / F@yb2@)^0.5^ = " , strvalue , cm.Format0(DDOT0 , 2));
+				cm.FormStr0(ref n3, str3, " 1.1 (E@s@ / F@yb2@)^0.5^ = " , strvalue , cm.Format0(DDOT0 , 2));
                 if (db2 / tb2 <= DDOT0)
 				{
-					cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ <=  1.1 / (E@s@ / F@yb2@)^0.5^,  OK");
+					cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ <=  1.1 (E@s@ / F@yb2@)^0.5^,  OK");
                 }
                 else
 				{
-					cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ >  1.1 / (E@s@ / F@yb2@)^0.5^ ,  No");
+					cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ >  1.1 (E@s@ / F@yb2@)^0.5^ ,  No");
 				}
 			}
 			strpara = " bb1 / tb1 =";
@@ -764,26 +764,26 @@ cm.FormStr0(ref n3, str3, "* bracing-2 is overlapping member, bracing-1 is overl
 
 			if (GapOver == "GAP")
 			{
-				DDOT0 = 1.25f / Pow0(Es / Fyb1, 0.5f);
+				DDOT0 = 1.25f * Pow0(Es / Fyb1, 0.5f);
                 if (bb1 / tb1 <= DDOT0)
 				{
-					cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ <=  1.25 / (E@s@ / F@yb1@)^0.5^ ,  OK");
+					cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ <=  1.25 (E@s@ / F@yb1@)^0.5^ ,  OK");
                 }
                 else
 				{
-					cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ >  1.25 / (E@s@ / F@yb1@)^0.5^ ,  No");
+					cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ >  1.25 (E@s@ / F@yb1@)^0.5^ ,  No");
 				}
 			}//(GapOver=="GAP")
 			else
 			{
-				DDOT0 = 1.1f / Pow0(Es / Fyb1, 0.5f);
+				DDOT0 = 1.1f * Pow0(Es / Fyb1, 0.5f);
                 if (bb1 / tb1 <= DDOT0)
 				{
-					cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ <=  1.1 / (E@s@ / F@yb1@)^0.5^ ,  OK");
+					cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ <=  1.1 (E@s@ / F@yb1@)^0.5^ ,  OK");
                 }
                 else
 				{
-					cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ >  1.1 / (E@s@ / F@yb1@)^0.5^ ,  No");
+					cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ >  1.1 (E@s@ / F@yb1@)^0.5^ ,  No");
 				}
 			}
 			strpara = " bb2 / tb2 =";
@@ -803,26 +803,26 @@ cm.FormStr0(ref n3, str3, "* bracing-2 is overlapping member, bracing-1 is overl
 
 			if (GapOver == "GAP")
 			{
-				DDOT0 = 1.25f / Pow0(Es / Fyb2, 0.5f);
+				DDOT0 = 1.25f * Pow0(Es / Fyb2, 0.5f);
                 if (bb2 / tb2 <= DDOT0)
 				{
-					cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ <= 1.25 / (E@s@ / F@yb2@)^0.5^ ,  OK");
+					cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ <= 1.25 (E@s@ / F@yb2@)^0.5^ ,  OK");
                 }
                 else
 				{
-					cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ > 1.25 / (E@s@ / F@yb2@)^0.5^ ,  No");
+					cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ > 1.25 (E@s@ / F@yb2@)^0.5^ ,  No");
 				}
 			}//(GapOver=="GAP")
 			else
 			{
-				DDOT0 = 1.1f / Pow0(Es / Fyb2, 0.5f);
+				DDOT0 = 1.1f * Pow0(Es / Fyb2, 0.5f);
                 if (bb2 / tb2 <= DDOT0)
 				{
-					cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ <= 1.1/ (E@s@ / F@yb2@)^0.5^ ,  OK");
+					cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ <= 1.1 (E@s@ / F@yb2@)^0.5^ ,  OK");
                 }
                 else
 				{
-					cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ > 1.1/ (E@s@ / F@yb2@)^0.5^ ,  No");
+					cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ > 1.1 (E@s@ / F@yb2@)^0.5^ ,  No");
 				}
 			}
 

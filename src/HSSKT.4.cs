@@ -835,40 +835,40 @@ public partial class HSSKT : MonoBehaviour
 
         if (Cond3 == "GAP")
         {
-            // The limit is 1.25 for a gapped brace and 1.1 otherwise, divided by √(Es/Fy). For
-            // example, Fy = 50 ksi gives √580 = 24.1, and the limit is 0.052.
-            limit = 1.25f / Pow0(Es / Fybr1, 0.5f);
-            Formu = " 1.25 / (29000 / Fyb1)^0.5^ =";
+            // The limit is 1.25 for a gapped brace and 1.1 otherwise, times √(Es/Fy). For
+            // example, Fy = 50 ksi gives √580 = 24.1, and the limit is 30.1.
+            limit = 1.25f * Pow0(Es / Fybr1, 0.5f);
+            Formu = " 1.25 x (29000 / Fyb1)^0.5^ =";
             StrV = new string[] { "Fyb1" };
             VV = new float[] { Fybr1 };
             dd = new int[] { 0 };
             ee = cm.StrFormu(Formu, StrV, VV, dd, 1);
-            cm.FormStr0(ref n3, str3, " 1.25 / (E@s@ / F@yb1@)^0.5^ = ", ee, cm.Format0(limit, 2));
+            cm.FormStr0(ref n3, str3, " 1.25 (E@s@ / F@yb1@)^0.5^ = ", ee, cm.Format0(limit, 2));
             if (db1 / tb1 <= limit)
             {
-                cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ <= 1.25 / (E@s@ / F@yb1@)^0.5^ ,  OK");
+                cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ <= 1.25 (E@s@ / F@yb1@)^0.5^ ,  OK");
             }
             else
             {
-                cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ > 1.25 / (E@s@ / F@yb1@)^0.5^ ,  No");
+                cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ > 1.25 (E@s@ / F@yb1@)^0.5^ ,  No");
             }
         }
         else
         {
-            limit = 1.1f / Pow0(Es / Fybr1, 0.5f);
-            Formu = " 1.1 / (29000 / Fyb1)^0.5^ =";
+            limit = 1.1f * Pow0(Es / Fybr1, 0.5f);
+            Formu = " 1.1 x (29000 / Fyb1)^0.5^ =";
             StrV = new string[] { "Fyb1" };
             VV = new float[] { Fybr1 };
             dd = new int[] { 0 };
             ee = cm.StrFormu(Formu, StrV, VV, dd, 1);
-            cm.FormStr0(ref n3, str3, " 1.1 / (E@s@ / F@yb1@)^0.5^ = ", ee, cm.Format0(limit, 2));
+            cm.FormStr0(ref n3, str3, " 1.1 (E@s@ / F@yb1@)^0.5^ = ", ee, cm.Format0(limit, 2));
             if (db1 / tb1 <= limit)
             {
-                cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ <= 1.1 / (E@s@ / F@yb1@)^0.5^ ,  OK");
+                cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ <= 1.1 (E@s@ / F@yb1@)^0.5^ ,  OK");
             }
             else
             {
-                cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ > 1.1 / (E@s@ / F@yb1@)^0.5^ ,  No");
+                cm.FormStr0(ref n3, str3, " d@b1@/t@b1@ > 1.1 (E@s@ / F@yb1@)^0.5^ ,  No");
             }
         }
 
@@ -890,38 +890,38 @@ public partial class HSSKT : MonoBehaviour
 
         if (Cond4 == "GAP")
         {
-            limit = 1.25f / Pow0(Es / Fybr3, 0.5f);
-            Formu = " 1.25 / (29000 / Fyb3)^0.5^ =";
+            limit = 1.25f * Pow0(Es / Fybr3, 0.5f);
+            Formu = " 1.25 x (29000 / Fyb3)^0.5^ =";
             StrV = new string[] { "Fyb3" };
             VV = new float[] { Fybr3 };
             dd = new int[] { 0 };
             ee = cm.StrFormu(Formu, StrV, VV, dd, 1);
-            cm.FormStr0(ref n3, str3, " 1.25 / (E@s@ / F@yb3@)^0.5^ = ", ee, cm.Format0(limit, 2));
+            cm.FormStr0(ref n3, str3, " 1.25 (E@s@ / F@yb3@)^0.5^ = ", ee, cm.Format0(limit, 2));
             if (db3 / tb3 <= limit)
             {
-                cm.FormStr0(ref n3, str3, " d@b3@/t@b3@ <= 1.25 / (E@s@ / F@yb3@)^0.5^ ,  OK");
+                cm.FormStr0(ref n3, str3, " d@b3@/t@b3@ <= 1.25 (E@s@ / F@yb3@)^0.5^ ,  OK");
             }
             else
             {
-                cm.FormStr0(ref n3, str3, " d@b3@/t@b3@ > 1.25 / (E@s@ / F@yb3@)^0.5^ ,  No");
+                cm.FormStr0(ref n3, str3, " d@b3@/t@b3@ > 1.25 (E@s@ / F@yb3@)^0.5^ ,  No");
             }
         }
         else
         {
-            limit = 1.1f / Pow0(Es / Fybr3, 0.5f);
-            Formu = " 1.1 / (29000 / Fyb3)^0.5^ =";
+            limit = 1.1f * Pow0(Es / Fybr3, 0.5f);
+            Formu = " 1.1 x (29000 / Fyb3)^0.5^ =";
             StrV = new string[] { "Fyb3" };
             VV = new float[] { Fybr3 };
             dd = new int[] { 0 };
             ee = cm.StrFormu(Formu, StrV, VV, dd, 1);
-            cm.FormStr0(ref n3, str3, " 1.1 / (E@s@ / F@yb3@)^0.5^ = ", ee, cm.Format0(limit, 2));
+            cm.FormStr0(ref n3, str3, " 1.1 (E@s@ / F@yb3@)^0.5^ = ", ee, cm.Format0(limit, 2));
             if (db3 / tb3 <= limit)
             {
-                cm.FormStr0(ref n3, str3, " d@b3@/t@b3@ <= 1.1 / (E@s@ / F@yb3@)^0.5^ ,  OK");
+                cm.FormStr0(ref n3, str3, " d@b3@/t@b3@ <= 1.1 (E@s@ / F@yb3@)^0.5^ ,  OK");
             }
             else
             {
-                cm.FormStr0(ref n3, str3, " d@b3@/t@b3@ > 1.1 / (E@s@ / F@yb3@)^0.5^ ,  No");
+                cm.FormStr0(ref n3, str3, " d@b3@/t@b3@ > 1.1 (E@s@ / F@yb3@)^0.5^ ,  No");
             }
         }
 
@@ -942,38 +942,38 @@ public partial class HSSKT : MonoBehaviour
 
         if (Cond3 == "GAP" && Cond4 == "GAP")
         {
-            limit = 1.25f / Pow0(Es / Fybr2, 0.5f);
-            Formu = " 1.25 / (29000 / Fyb2)^0.5^ =";
+            limit = 1.25f * Pow0(Es / Fybr2, 0.5f);
+            Formu = " 1.25 x (29000 / Fyb2)^0.5^ =";
             StrV = new string[] { "Fyb2" };
             VV = new float[] { Fybr2 };
             dd = new int[] { 0 };
             ee = cm.StrFormu(Formu, StrV, VV, dd, 1);
-            cm.FormStr0(ref n3, str3, " 1.25 / (E@s@ / F@yb2@)^0.5^ = ", ee, cm.Format0(limit, 2));
+            cm.FormStr0(ref n3, str3, " 1.25 (E@s@ / F@yb2@)^0.5^ = ", ee, cm.Format0(limit, 2));
             if (db2 / tb2 <= limit)
             {
-                cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ <=  1.25 / (E@s@ / F@yb2@)^0.5^ ,  OK");
+                cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ <=  1.25 (E@s@ / F@yb2@)^0.5^ ,  OK");
             }
             else
             {
-                cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ >  1.25 / (E@s@ / F@yb2@)^0.5^ ,  No");
+                cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ >  1.25 (E@s@ / F@yb2@)^0.5^ ,  No");
             }
         }
         else
         {
-            limit = 1.1f / Pow0(Es / Fybr2, 0.5f);
-            Formu = " 1.1 / (29000 / Fyb2)^0.5^ =";
+            limit = 1.1f * Pow0(Es / Fybr2, 0.5f);
+            Formu = " 1.1 x (29000 / Fyb2)^0.5^ =";
             StrV = new string[] { "Fyb2" };
             VV = new float[] { Fybr2 };
             dd = new int[] { 0 };
             ee = cm.StrFormu(Formu, StrV, VV, dd, 1);
-            cm.FormStr0(ref n3, str3, " 1.1 / (E@s@ / F@yb2@)^0.5^ = ", ee, cm.Format0(limit, 2));
+            cm.FormStr0(ref n3, str3, " 1.1 (E@s@ / F@yb2@)^0.5^ = ", ee, cm.Format0(limit, 2));
             if (db2 / tb2 <= limit)
             {
-                cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ <=  1.1 / (E@s@ / F@yb2@)^0.5^,  OK");
+                cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ <=  1.1 (E@s@ / F@yb2@)^0.5^,  OK");
             }
             else
             {
-                cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ >  1.1 / (E@s@ / F@yb2@)^0.5^ ,  No");
+                cm.FormStr0(ref n3, str3, " d@b2@/t@b2@ >  1.1 (E@s@ / F@yb2@)^0.5^ ,  No");
             }
         }
 
@@ -996,26 +996,26 @@ public partial class HSSKT : MonoBehaviour
 
         if (Cond3 == "GAP")
         {
-            limit = 1.25f / Pow0(Es / Fybr1, 0.5f);
+            limit = 1.25f * Pow0(Es / Fybr1, 0.5f);
             if (bb1 / tb1 <= limit)
             {
-                cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ <=  1.25 / (E@s@ / F@yb1@)^0.5^ ,  OK");
+                cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ <=  1.25 (E@s@ / F@yb1@)^0.5^ ,  OK");
             }
             else
             {
-                cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ >  1.25 / (E@s@ / F@yb1@)^0.5^ ,  No");
+                cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ >  1.25 (E@s@ / F@yb1@)^0.5^ ,  No");
             }
         }
         else
         {
-            limit = 1.1f / Pow0(Es / Fybr1, 0.5f);
+            limit = 1.1f * Pow0(Es / Fybr1, 0.5f);
             if (bb1 / tb1 <= limit)
             {
-                cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ <=  1.1 / (E@s@ / F@yb1@)^0.5^ ,  OK");
+                cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ <=  1.1 (E@s@ / F@yb1@)^0.5^ ,  OK");
             }
             else
             {
-                cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ >  1.1 / (E@s@ / F@yb1@)^0.5^ ,  No");
+                cm.FormStr0(ref n3, str3, " b@b1@/t@b1@ >  1.1 (E@s@ / F@yb1@)^0.5^ ,  No");
             }
         }
 
@@ -1036,26 +1036,26 @@ public partial class HSSKT : MonoBehaviour
 
         if (Cond4 == "GAP")
         {
-            limit = 1.25f / Pow0(Es / Fybr3, 0.5f);
+            limit = 1.25f * Pow0(Es / Fybr3, 0.5f);
             if (bb3 / tb3 <= limit)
             {
-                cm.FormStr0(ref n3, str3, " b@b3@/t@b3@ <=  1.25 / (E@s@ / F@yb3@)^0.5^ ,  OK");
+                cm.FormStr0(ref n3, str3, " b@b3@/t@b3@ <=  1.25 (E@s@ / F@yb3@)^0.5^ ,  OK");
             }
             else
             {
-                cm.FormStr0(ref n3, str3, " b@b3@/t@b3@ >  1.25 / (E@s@ / F@yb3@)^0.5^ ,  No");
+                cm.FormStr0(ref n3, str3, " b@b3@/t@b3@ >  1.25 (E@s@ / F@yb3@)^0.5^ ,  No");
             }
         }
         else
         {
-            limit = 1.1f / Pow0(Es / Fybr3, 0.5f);
+            limit = 1.1f * Pow0(Es / Fybr3, 0.5f);
             if (bb3 / tb3 <= limit)
             {
-                cm.FormStr0(ref n3, str3, " b@b3@/t@b3@ <=  1.1 / (E@s@ / F@yb3@)^0.5^ ,  OK");
+                cm.FormStr0(ref n3, str3, " b@b3@/t@b3@ <=  1.1 (E@s@ / F@yb3@)^0.5^ ,  OK");
             }
             else
             {
-                cm.FormStr0(ref n3, str3, " b@b3@/t@b3@ >  1.1 / (E@s@ / F@yb3@)^0.5^ ,  No");
+                cm.FormStr0(ref n3, str3, " b@b3@/t@b3@ >  1.1 (E@s@ / F@yb3@)^0.5^ ,  No");
             }
         }
 
@@ -1076,26 +1076,26 @@ public partial class HSSKT : MonoBehaviour
 
         if (Cond3 == "GAP" && Cond4 == "GAP")
         {
-            limit = 1.25f / Pow0(Es / Fybr2, 0.5f);
+            limit = 1.25f * Pow0(Es / Fybr2, 0.5f);
             if (bb2 / tb2 <= limit)
             {
-                cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ <= 1.25 / (E@s@ / F@yb2@)^0.5^ ,  OK");
+                cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ <= 1.25 (E@s@ / F@yb2@)^0.5^ ,  OK");
             }
             else
             {
-                cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ > 1.25 / (E@s@ / F@yb2@)^0.5^ ,  No");
+                cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ > 1.25 (E@s@ / F@yb2@)^0.5^ ,  No");
             }
         }
         else
         {
-            limit = 1.1f / Pow0(Es / Fybr2, 0.5f);
+            limit = 1.1f * Pow0(Es / Fybr2, 0.5f);
             if (bb2 / tb2 <= limit)
             {
-                cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ <= 1.1/ (E@s@ / F@yb2@)^0.5^ ,  OK");
+                cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ <= 1.1 (E@s@ / F@yb2@)^0.5^ ,  OK");
             }
             else
             {
-                cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ > 1.1/ (E@s@ / F@yb2@)^0.5^ ,  No");
+                cm.FormStr0(ref n3, str3, " b@b2@/t@b2@ > 1.1 (E@s@ / F@yb2@)^0.5^ ,  No");
             }
         }
 

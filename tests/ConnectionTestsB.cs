@@ -210,7 +210,7 @@ public class ConnectionTestsB : SceneTest
         Assert.Equal(new[] { 6f, 6f, 8f, 8f }, V.WeldSize);
         Select("W-" + V.WeldID[0]);
         Report("HSSKN", "listHSSKNAct", 2, "HKNReport", k.inHSSKNUR, "Design for K & N HSS Connection", "Nfb2 = 100 kN", "Check Range of Validity");
-        Report("HSSKN", "listHSSKNAct", 3, "HKNReport", k.inHSSKNUR, "(LRFD)", "Nub1 = 20.0 kips");
+        Report("HSSKN", "listHSSKNAct", 3, "HKNReport", k.inHSSKNUR, "(LRFD)", "Nub1 = 20.0 kips", "bb2/tb2 <= 1.25 (Es / Fyb2)0.5 ,  OK");
         Do("click View.DeleteSelected");
         Assert.Empty(k.HKNID);
         Assert.False(Tagged("GHKN"));
@@ -235,7 +235,7 @@ public class ConnectionTestsB : SceneTest
         Select("W-" + V.WeldID[0]);
         Report("HSSKT", "listHSSKTAct", 2, "HKTReport", k.inHSSKTUR, "Design for KT HSS Connection", "Nfb3 = 100 kN",
             "the gap between bracing -1 and bracing -2 :  g1 = 97 mm", "the gap between bracing-3 and bracing-2 :  g3 = 97 mm", "|Nfb2| / Nr2 =");
-        Report("HSSKT", "listHSSKTAct", 3, "HKTReport", k.inHSSKTUR, "(LRFD)", "Nub3 = 20.0 kips");
+        Report("HSSKT", "listHSSKTAct", 3, "HKTReport", k.inHSSKTUR, "(LRFD)", "Nub3 = 20.0 kips", "bb2/tb2 <= 1.25 (Es / Fyb2)0.5 ,  OK");
         Do("click View.DeleteSelected");
         Assert.Empty(k.HKTID);
         Assert.False(Tagged("GHKT"));
