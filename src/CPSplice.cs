@@ -110,13 +110,7 @@ public class CPSplice : MonoBehaviour
     public void AddCPSplice(int mid1, int mid2)
     {
         View gv = GameObject.Find("Main Camera").GetComponent<View>();
-        // the picks go on after Apply, so each add checks the demo limits again
-        if (gv.IsOutOfLimits())
-        {
-            gv.txtAlert.text = "Not Applicable, Please purchase the license...";
-            gv.AlertPanel.SetActive(true);
-            return;
-        }
+        Commons cm = GameObject.Find("Main Camera").GetComponent<Commons>();
         int i1 = gv.MemID.IndexOf(mid1), i2 = gv.MemID.IndexOf(mid2);
         if (i1 + 1 <= gv.NLockMembers || i2 + 1 <= gv.NLockMembers
             || gv.SType[gv.MSection[i1] - 1] != "W" || gv.SType[gv.MSection[i2] - 1] != "W")
@@ -128,7 +122,7 @@ public class CPSplice : MonoBehaviour
         int End0 = 0;
         if (gv.LJoint[i1] == gv.LJoint[i2] || gv.LJoint[i1] == gv.RJoint[i2]) End0 = 1;
         else if (gv.RJoint[i1] == gv.LJoint[i2] || gv.RJoint[i1] == gv.RJoint[i2]) End0 = 2;
-        if (End0 == 0 || Mathf.Abs(Vector3.Dot(MemberDir(gv, i1), MemberDir(gv, i2))) < 0.99f)
+        if (End0 == 0 || Mathf.Abs(Vector3.Dot(cm.MemberDirection(gv, i1), cm.MemberDirection(gv, i2))) < 0.99f)
         {
             txtMessage.text = "selected members are not spliced in line at one joint";
             return;
@@ -199,12 +193,6 @@ public class CPSplice : MonoBehaviour
         AddCPSplice0(mid1, mid2, End0, side, bm, pm, db, gf, pf, rf, gb, pb, rb, cb, wf, Lf, tf, wb, Lb, tb, e0, shim,
             "GCPS-" + maxCPSID.ToString(), true);
         gv.SaveView();
-    }
-
-    Vector3 MemberDir(View v, int i)
-    {
-        int jl = v.JtID.IndexOf(v.LJoint[i]), jr = v.JtID.IndexOf(v.RJoint[i]);
-        return new Vector3(v.JX[jr] - v.JX[jl], v.JY[jr] - v.JY[jl], v.JZ[jr] - v.JZ[jl]).normalized;
     }
 
     /// <summary>
@@ -336,34 +324,29 @@ public class CPSplice : MonoBehaviour
         }
         if (id > 0)
         {
+            Commons cm = GameObject.Find("Main Camera").GetComponent<Commons>();
             int n = CPSID.IndexOf(id);
             listCPSMatBolt.value = CPSMatBolt[n] - 1;
             listCPSMatPL.value = CPSMatPL[n] - 1;
             listCPSSide.value = CPSSide[n];
-            inCPSdb.text = ToUnit(v, CPSdb[n]);
-            inCPSgf.text = ToUnit(v, CPSgf[n]);
-            inCPSpf.text = ToUnit(v, CPSpf[n]);
+            inCPSdb.text = cm.LengthToUnit(v, CPSdb[n]);
+            inCPSgf.text = cm.LengthToUnit(v, CPSgf[n]);
+            inCPSpf.text = cm.LengthToUnit(v, CPSpf[n]);
             inCPSrf.text = CPSrf[n].ToString();
-            inCPSgb.text = ToUnit(v, CPSgb[n]);
-            inCPSpb.text = ToUnit(v, CPSpb[n]);
+            inCPSgb.text = cm.LengthToUnit(v, CPSgb[n]);
+            inCPSpb.text = cm.LengthToUnit(v, CPSpb[n]);
             inCPSrb.text = CPSrb[n].ToString();
             inCPScb.text = CPScb[n].ToString();
-            inCPSwf.text = ToUnit(v, CPSwf[n]);
-            inCPSLf.text = ToUnit(v, CPSLf[n]);
-            inCPStf.text = ToUnit(v, CPStf[n]);
-            inCPSwb.text = ToUnit(v, CPSwb[n]);
-            inCPSLb.text = ToUnit(v, CPSLb[n]);
-            inCPStb.text = ToUnit(v, CPStb[n]);
-            inCPSe0.text = ToUnit(v, CPSe0[n]);
-            inCPSShim.text = ToUnit(v, CPSShim[n]);
+            inCPSwf.text = cm.LengthToUnit(v, CPSwf[n]);
+            inCPSLf.text = cm.LengthToUnit(v, CPSLf[n]);
+            inCPStf.text = cm.LengthToUnit(v, CPStf[n]);
+            inCPSwb.text = cm.LengthToUnit(v, CPSwb[n]);
+            inCPSLb.text = cm.LengthToUnit(v, CPSLb[n]);
+            inCPStb.text = cm.LengthToUnit(v, CPStb[n]);
+            inCPSe0.text = cm.LengthToUnit(v, CPSe0[n]);
+            inCPSShim.text = cm.LengthToUnit(v, CPSShim[n]);
         }
         return id;
-    }
-
-    // mm as stored, or inches rounded to 3 decimals
-    string ToUnit(View v, float mm)
-    {
-        return v.isUnit ? mm.ToString() : (Mathf.Round(mm / 25.4f * 1000) / 1000).ToString();
     }
 
     public void AddSelList(List<int> listSelCPS, int id)

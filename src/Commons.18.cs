@@ -41,6 +41,15 @@ public partial class Commons : MonoBehaviour
     }
 
     /// <summary>
+    /// A length stored in mm as a panel shows it: mm as stored, or inches rounded to 3 decimals
+    /// when the view is imperial.
+    /// </summary>
+    public string LengthToUnit(View v, float mm)
+    {
+        return v.isUnit ? mm.ToString() : (Mathf.Round(mm / 25.4f * 1000) / 1000).ToString();
+    }
+
+    /// <summary>
     /// The formula with the whole names names[i], i &lt; decimalPoints (the count of entries),
     /// replaced by values[i] with decimals[i] decimals: " Lev x tp =" with {Lev, tp} gives
     /// " 1.25 x 0.250 =". A name matches only as a whole word, so "L1" leaves "L11" alone and the
@@ -48,11 +57,24 @@ public partial class Commons : MonoBehaviour
     /// </summary>
     public string StrFormu(string template, string[] names, float[] values, int[] decimals, int decimalPoints)
     {
-        return Regex.Replace(template, @"\w+", m =>
-        {
-            int i = System.Array.IndexOf(names, m.Value, 0, decimalPoints);
-            return i < 0 ? m.Value : Format0(values[i], decimals[i]);
-        });
+        formulaNames = names;
+        formulaValues = values;
+        formulaDecimals = decimals;
+        formulaCount = decimalPoints;
+        return Regex.Replace(template, @"\w+", new MatchEvaluator(ReplaceFormulaName));
+    }
+
+    // The names, values and decimals of the StrFormu call under way, for ReplaceFormulaName.
+    string[] formulaNames;
+    float[] formulaValues;
+    int[] formulaDecimals;
+    int formulaCount;
+
+    // One word of a StrFormu template: the value of the name it matches, or the word as it is.
+    string ReplaceFormulaName(Match m)
+    {
+        int i = System.Array.IndexOf(formulaNames, m.Value, 0, formulaCount);
+        return i < 0 ? m.Value : Format0(formulaValues[i], formulaDecimals[i]);
     }
 
     /// <summary>
@@ -74,7 +96,7 @@ public partial class Commons : MonoBehaviour
                 sb.Append("<hr>\n");
                 continue;
             }
-            s = Regex.Replace(s, "!([a-z])!", m => "αβχδεφγηιϕκλμνοπθρστυϖωξψζ"[m.Groups[1].Value[0] - 'a'].ToString());
+            s = Regex.Replace(s, "!([a-z])!", new MatchEvaluator(GreekLetter));
             s = Regex.Replace(s, "@([^@]*)@", "<sub>$1</sub>");
             s = Regex.Replace(s, @"\^([^\^]*)\^", "<sup>$1</sup>");
             s = Regex.Replace(s, "#([^#]*)#", "<b>$1</b>");
@@ -84,6 +106,12 @@ public partial class Commons : MonoBehaviour
             sb.Append(new StringBuilder().Insert(0, "&nbsp;", n).ToString() + s.Substring(n) + "<br>\n");
         }
         return sb.ToString();
+    }
+
+    // The Greek letter of a !c! mark, as the Symbol font maps the Latin letter c.
+    string GreekLetter(Match m)
+    {
+        return "αβχδεφγηιϕκλμνοπθρστυϖωξψζ"[m.Groups[1].Value[0] - 'a'].ToString();
     }
 
     /// <summary>
@@ -109,6 +137,13 @@ public partial class Commons : MonoBehaviour
     public Vector3 ProjectPointOnLine(Vector3 linePoint, Vector3 dir, Vector3 point)
     {
         return linePoint + dir * (Vector3.Dot(point - linePoint, dir) / Vector3.Dot(dir, dir));
+    }
+
+    /// <summary>The unit vector from the left joint to the right joint of the member at index i.</summary>
+    public Vector3 MemberDirection(View v, int i)
+    {
+        int jl = v.JtID.IndexOf(v.LJoint[i]), jr = v.JtID.IndexOf(v.RJoint[i]);
+        return new Vector3(v.JX[jr] - v.JX[jl], v.JY[jr] - v.JY[jl], v.JZ[jr] - v.JZ[jl]).normalized;
     }
 
     /// <summary>

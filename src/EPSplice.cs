@@ -110,13 +110,7 @@ public class EPSplice : MonoBehaviour
     public void AddEPSplice(int mid1, int mid2)
     {
         View gv = GameObject.Find("Main Camera").GetComponent<View>();
-        // the picks go on after Apply, so each add checks the demo limits again
-        if (gv.IsOutOfLimits())
-        {
-            gv.txtAlert.text = "Not Applicable, Please purchase the license...";
-            gv.AlertPanel.SetActive(true);
-            return;
-        }
+        Commons cm = GameObject.Find("Main Camera").GetComponent<Commons>();
         int i1 = gv.MemID.IndexOf(mid1), i2 = gv.MemID.IndexOf(mid2);
         if (i1 + 1 <= gv.NLockMembers || i2 + 1 <= gv.NLockMembers
             || gv.SType[gv.MSection[i1] - 1] != "W" || gv.SType[gv.MSection[i2] - 1] != "W")
@@ -130,7 +124,7 @@ public class EPSplice : MonoBehaviour
         else if (gv.LJoint[i1] == gv.RJoint[i2]) { End1 = 1; End2 = 2; }
         else if (gv.RJoint[i1] == gv.LJoint[i2]) { End1 = 2; End2 = 1; }
         else if (gv.RJoint[i1] == gv.RJoint[i2]) { End1 = 2; End2 = 2; }
-        if (End1 == 0 || Mathf.Abs(Vector3.Dot(MemberDir(gv, i1), MemberDir(gv, i2))) < 0.99f)
+        if (End1 == 0 || Mathf.Abs(Vector3.Dot(cm.MemberDirection(gv, i1), cm.MemberDirection(gv, i2))) < 0.99f)
         {
             txtMessage.text = "selected members are not spliced in line at one joint";
             return;
@@ -200,12 +194,6 @@ public class EPSplice : MonoBehaviour
         AddEPSplice0(mid1, mid2, End1, End2, bm, pm, wp, Lp, tp, db, g, p, col, p0, row, cut, Lh, wh, stiff, hs, ts, s1,
             "GEPS-" + maxEPSID.ToString(), true);
         gv.SaveView();
-    }
-
-    Vector3 MemberDir(View v, int i)
-    {
-        int jl = v.JtID.IndexOf(v.LJoint[i]), jr = v.JtID.IndexOf(v.RJoint[i]);
-        return new Vector3(v.JX[jr] - v.JX[jl], v.JY[jr] - v.JY[jl], v.JZ[jr] - v.JZ[jl]).normalized;
     }
 
     /// <summary>
@@ -318,33 +306,28 @@ public class EPSplice : MonoBehaviour
         }
         if (id > 0)
         {
+            Commons cm = GameObject.Find("Main Camera").GetComponent<Commons>();
             int n = EPSID.IndexOf(id);
             listEPSMatBolt.value = EPSMatBolt[n] - 1;
             listEPSMatPL.value = EPSMatPL[n] - 1;
             ckEPSCut.isOn = EPSCut[n] > 0;
             ckEPSStiff.isOn = EPSStiff[n] > 0;
-            inEPSwp.text = ToUnit(v, EPSwp[n]);
-            inEPSLp.text = ToUnit(v, EPSLp[n]);
-            inEPStp.text = ToUnit(v, EPStp[n]);
-            inEPSdb.text = ToUnit(v, EPSdb[n]);
-            inEPSg.text = ToUnit(v, EPSg[n]);
-            inEPSp.text = ToUnit(v, EPSp[n]);
+            inEPSwp.text = cm.LengthToUnit(v, EPSwp[n]);
+            inEPSLp.text = cm.LengthToUnit(v, EPSLp[n]);
+            inEPStp.text = cm.LengthToUnit(v, EPStp[n]);
+            inEPSdb.text = cm.LengthToUnit(v, EPSdb[n]);
+            inEPSg.text = cm.LengthToUnit(v, EPSg[n]);
+            inEPSp.text = cm.LengthToUnit(v, EPSp[n]);
             inEPSCol.text = EPSCol[n].ToString();
-            inEPSp0.text = ToUnit(v, EPSp0[n]);
+            inEPSp0.text = cm.LengthToUnit(v, EPSp0[n]);
             inEPSRow.text = EPSRow[n].ToString();
-            inEPSLh.text = ToUnit(v, EPSLh[n]);
-            inEPSwh.text = ToUnit(v, EPSwh[n]);
-            inEPShs.text = ToUnit(v, EPShs[n]);
-            inEPSts.text = ToUnit(v, EPSts[n]);
-            inEPSs1.text = ToUnit(v, EPSs1[n]);
+            inEPSLh.text = cm.LengthToUnit(v, EPSLh[n]);
+            inEPSwh.text = cm.LengthToUnit(v, EPSwh[n]);
+            inEPShs.text = cm.LengthToUnit(v, EPShs[n]);
+            inEPSts.text = cm.LengthToUnit(v, EPSts[n]);
+            inEPSs1.text = cm.LengthToUnit(v, EPSs1[n]);
         }
         return id;
-    }
-
-    // mm as stored, or inches rounded to 3 decimals
-    string ToUnit(View v, float mm)
-    {
-        return v.isUnit ? mm.ToString() : (Mathf.Round(mm / 25.4f * 1000) / 1000).ToString();
     }
 
     public void AddSelList(List<int> listSelEPS, int id)

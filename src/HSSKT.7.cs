@@ -93,22 +93,16 @@ public partial class HSSKT : MonoBehaviour
         }
         if (k > 0)
         {
+            Commons cm = GameObject.Find("Main Camera").GetComponent<Commons>();
             int id2 = HKTID.IndexOf(k);
             listMatWeld.value = HKTMatWeld[id2] - 1;
             inRRatio.text = HKTRRatio[id2].ToString();
-            inw1.text = ShowLen(v, HKTw1[id2]);
-            inw2.text = ShowLen(v, HKTw2[id2]);
-            inw3.text = ShowLen(v, HKTw3[id2]);
+            inw1.text = cm.LengthToUnit(v, HKTw1[id2]);
+            inw2.text = cm.LengthToUnit(v, HKTw2[id2]);
+            inw3.text = cm.LengthToUnit(v, HKTw3[id2]);
         }
         v = null;
         return k;
-    }
-
-    // Lengths are stored in mm and shown in inches (3 decimals) when the view is imperial.
-    string ShowLen(View v, float mm)
-    {
-        if (v.isUnit) return mm.ToString();
-        return (Mathf.Round(mm / 25.4f * 1000f) / 1000f).ToString();
     }
 
     public void AddSelList(List<int> listSelHKT, int id)

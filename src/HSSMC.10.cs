@@ -433,25 +433,19 @@ public partial class HSSMC : MonoBehaviour
         }
         if (id0 > 0)
         {
+            Commons cm = GameObject.Find("Main Camera").GetComponent<Commons>();
             int k = HMCID.IndexOf(id0);
             listMatPL.value = HMCMatPL[k] - 1;
             listMatWeld.value = HMCMatWeld[k] - 1;
             inRRatio.text = HMCRRatio[k].ToString();
-            inw0.text = ShowLen(v0, HMCw0[k]);
-            intp.text = ShowLen(v0, HMCtp[k]);
-            inWp.text = ShowLen(v0, HMCWp[k]);
-            inLp.text = ShowLen(v0, HMCLp[k]);
+            inw0.text = cm.LengthToUnit(v0, HMCw0[k]);
+            intp.text = cm.LengthToUnit(v0, HMCtp[k]);
+            inWp.text = cm.LengthToUnit(v0, HMCWp[k]);
+            inLp.text = cm.LengthToUnit(v0, HMCLp[k]);
             ckEndPL.isOn = HMCEndPL[k] > 0;
         }
         v0 = null;
         return id0;
-    }
-
-    // Lengths are stored in mm and shown in inches (3 decimals) when the view is imperial.
-    string ShowLen(View v0, float mm)
-    {
-        if (v0.isUnit) return mm.ToString();
-        return (Mathf.Round(mm / 25.4f * 1000f) / 1000f).ToString();
     }
 
     public void AddSelList(List<int> listSel, int id)

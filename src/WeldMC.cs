@@ -94,13 +94,6 @@ public class WeldMC : MonoBehaviour
     public void AddWeldedMC(int mid1, int mid2)
     {
         View gv = GameObject.Find("Main Camera").GetComponent<View>();
-        // the picks go on after Apply, so each add checks the demo limits again
-        if (gv.IsOutOfLimits())
-        {
-            gv.txtAlert.text = "Not Applicable, Please purchase the license...";
-            gv.AlertPanel.SetActive(true);
-            return;
-        }
         int End0, flange0, iy, ix;
         float Lb, Li;
         if (!GameObject.Find("Main Camera").GetComponent<BoltMC>().CkBCInter(mid1, mid2, out End0, out Lb, out Li, out flange0, out iy, out ix))
@@ -233,24 +226,19 @@ public class WeldMC : MonoBehaviour
         }
         if (id > 0)
         {
+            Commons cm = GameObject.Find("Main Camera").GetComponent<Commons>();
             int n = WMCID.IndexOf(id);
             listWMCMatPL.value = WMCMatPL[n] - 1;
             listWMCMatWeld.value = WMCMatWeld[n] - 1;
             ckWMCSPL.isOn = WMCSPL[n] > 0;
             ckWMCDPL.isOn = WMCDPL[n] > 0;
-            inWMCw2.text = ToUnit(v, WMCw2[n]);
-            inWMCts.text = ToUnit(v, WMCts[n]);
-            inWMCw3.text = ToUnit(v, WMCw3[n]);
-            inWMCw4.text = ToUnit(v, WMCw4[n]);
-            inWMCtd.text = ToUnit(v, WMCtd[n]);
+            inWMCw2.text = cm.LengthToUnit(v, WMCw2[n]);
+            inWMCts.text = cm.LengthToUnit(v, WMCts[n]);
+            inWMCw3.text = cm.LengthToUnit(v, WMCw3[n]);
+            inWMCw4.text = cm.LengthToUnit(v, WMCw4[n]);
+            inWMCtd.text = cm.LengthToUnit(v, WMCtd[n]);
         }
         return id;
-    }
-
-    // mm as stored, or inches rounded to 3 decimals
-    string ToUnit(View v, float mm)
-    {
-        return v.isUnit ? mm.ToString() : (Mathf.Round(mm / 25.4f * 1000) / 1000).ToString();
     }
 
     public void AddSelList(List<int> listSelWMC, int id)

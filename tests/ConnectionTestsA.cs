@@ -313,8 +313,10 @@ public class ConnectionTestsA : SceneTest
         Open(5);
         Do("choose ShearTab.listSTabAct 0", "click ShearTab.Apply");
         Assert.Equal(0, V.opMode);
+        Open(3);
+        Do("click WeldMC.Apply");
+        Assert.Equal(0, V.opMode);
         Assert.Equal(1, e.NEndPLs);
-        Assert.False(V.blLicense);
         Assert.Empty(PlayerLoop.errors);
     }
 

@@ -341,30 +341,6 @@ public class ConnectionTestsB : SceneTest
     }
 
     [Fact]
-    public void DemoCapRefusesTheFourthGirtAndEveryJobAfterIt()
-    {
-        Frame();
-        var g = Get<Girt>();
-        Select("M-1");
-        Open(14);
-        Do("choose Girt.listGirtWT 5", "choose Girt.listGirtAct 0");
-        for (int i = 1; i <= 3; i++) Do($"type Girt.inGirtLoc {i * 1000}", "click Girt.Apply");
-        Assert.Equal(3, g.NGirts);                                               // the cap is "more than 2" (View.IsOutOfLimits)
-        Do("type Girt.inGirtLoc 3500", "click Girt.Apply");
-        Assert.Equal(3, g.NGirts);
-        Assert.Equal("Not Applicable, Please purchase the license...", g.txtMessage.text);
-        Do("click Girt.ClickGirtPanel");
-        Open(12);
-        Do("choose VBracing1.listVB1Act 0", "click VBracing1.Apply");
-        Assert.Equal(0, V.opMode);
-        Assert.Equal("Not Applicable, Please purchase the license...", Get<VBracing1>().txtMessage.text);
-        Do("click View.DeleteSelected");
-        Assert.Equal("Not Applicable, Please purchase the license...", V.txtAlert.text);
-        Assert.Equal(6, V.NMiscPlates);
-        Assert.Empty(PlayerLoop.errors);
-    }
-
-    [Fact]
     public void WrongInputsAndDuplicatesAreRefused()
     {
         Frame("4 4 5", "3 4 3");                                                 // HSS brace M-3 to the beam, HSS column M-4

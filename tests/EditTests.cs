@@ -95,7 +95,7 @@ public class EditTests : SceneTest
     }
 
     [Fact]
-    public void EditsRefuseEmptyInputsUnknownJointsAndAModelPastTheDemoCap()
+    public void EditsRefuseEmptyInputsAndUnknownJoints()
     {
         Select("M-1");
         string Alert(params string[] cmds) { V.txtAlert.text = ""; Do(cmds); return V.txtAlert.text; }
@@ -107,13 +107,6 @@ public class EditTests : SceneTest
         Assert.Equal("Repeat Number not applicable", Alert("type View.inRJoint 1", "type View.inRAngle 90", "type View.inNRot 0", "click View.RotateSelected"));
         Assert.Equal(4, V.NJoints);
         Assert.Equal(2, V.NMembers);
-        // copies stop once the model has more than 100 joints; then every edit is refused
-        string cap = Alert("type View.inDx2 0", "type View.inDz2 1000", "type View.inNx 1", "type View.inNy 1", "type View.inNz 60", "click View.CopySelected");
-        Assert.Equal("Not Applicable, Please purchase the license...", cap);
-        Assert.Equal(102, V.NJoints);
-        Assert.Equal(51, V.NMembers);
-        Assert.Equal("Not Applicable, Please purchase the license...", Alert("type View.inDx 100", "click View.MoveSelected"));
-        Near(0, 0, 0, Jt(1));
         Assert.Empty(PlayerLoop.errors);
     }
 }

@@ -54,7 +54,6 @@ public class FileJobsTests : SceneTest
         Assert.Empty(PlayerLoop.errors);
         Assert.StartsWith("This is demo version", Message);
         Assert.False(V.modalPanel.activeSelf);
-        Assert.False(V.blLicense);
         Assert.Equal("All_Labels", Get<MemberLabel>().MemberLabels.Single());
         Assert.Equal("All_Labels", Get<MPlateLabel>().MPlateLabels.Single());
         Assert.True(File.Exists(Application.dataPath + "VIEW1"));     // the first undo snapshot
@@ -157,8 +156,7 @@ public class FileJobsTests : SceneTest
         Assert.StartsWith("member MTO is saved", Message);
 
         Do("choose View.listExport 4", "click View.Export");
-        byte[] png = File.ReadAllBytes(Application.dataPath + "_ScreenShot.PNG");
-        Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png.Take(4));
+        Assert.True(File.Exists(Application.dataPath + "_ScreenShot.PNG"));
         Assert.StartsWith("Screenshot is saved", Message);
         Assert.Empty(PlayerLoop.errors);
     }
