@@ -172,17 +172,17 @@ public class ImportPipe : MonoBehaviour {
     {
         if (listPipeSoftware.value == 0) 
         {
-            bnPipeInput.GetComponentInChildren<Text>(true).text = "Read Input File";
-            bnPipeResult.GetComponentInChildren<Text>(true).text = "Read Result File";
-            bnPipePoint.GetComponentInChildren<Text>(true).text = "Point";
-            bnPipeSegment.GetComponentInChildren<Text>(true).text = "Segment";
+            bnPipeInput.GetComponentInChildren<Text>().text = "Read Input File";
+            bnPipeResult.GetComponentInChildren<Text>().text = "Read Result File";
+            bnPipePoint.GetComponentInChildren<Text>().text = "Point";
+            bnPipeSegment.GetComponentInChildren<Text>().text = "Segment";
         }
         else
         {
-            bnPipeInput.GetComponentInChildren<Text>(true).text = "Read Node File";
-            bnPipeResult.GetComponentInChildren<Text>(true).text = "Read Output File";
-            bnPipePoint.GetComponentInChildren<Text>(true).text = "Node";
-            bnPipeSegment.GetComponentInChildren<Text>(true).text = "Element";
+            bnPipeInput.GetComponentInChildren<Text>().text = "Read Node File";
+            bnPipeResult.GetComponentInChildren<Text>().text = "Read Output File";
+            bnPipePoint.GetComponentInChildren<Text>().text = "Node";
+            bnPipeSegment.GetComponentInChildren<Text>().text = "Element";
         }
     }
 

@@ -52,7 +52,7 @@ public partial class InputOutput : MonoBehaviour
 			s.fLineWidth = float.Parse (mystring [1].Trim ());
 			s.fTextHgt = float.Parse (mystring [2].Trim ());
 
-			CanvasMenager cs = GameObject.Find ("CanvasManager").GetComponent<CanvasMenager> ();
+			Commons cs = GameObject.Find ("Main Camera").GetComponent<Commons> ();
 			// Mirrors the loaded values into the settings input boxes so the UI shows what the
 			// file set.
 			cs.inFLineWidth.text = s.fLineWidth.ToString ();

@@ -52,7 +52,12 @@ public static class Program
         CanvasMenager menu = canvas.AddComponent<CanvasMenager>();
         canvas.AddComponent<CanvasManager2>();
         // the unit dropdown's On Value Changed: opening a file or a new model (listUnit.value set) relabels every panel
-        menu.listUnit.onValueChanged.AddListener(i => menu.settingUnit());
+        menu.listUnit.onValueChanged.AddListener(ChangeUnit);
+    }
+
+    static void ChangeUnit(int value)
+    {
+        GameObject.Find("CanvasManager").GetComponent<CanvasMenager>().settingUnit();
     }
 
     public static void Main(string[] args)

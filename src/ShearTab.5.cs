@@ -6,7 +6,7 @@ public partial class ShearTab : MonoBehaviour
     public void STabReport()
     {
         GameObject.Find("Main Camera").GetComponent<Commons>().HTMLReport(strReport0);
-        GameObject.Find("Main Camera").GetComponent<View>().message0.text = "review report file (Structur3D_Data_Report.html) in project folder ";
+        GameObject.Find("Main Camera").GetComponent<View>().message0.text = "review report file in project folder ";
     }
 
     float Pow0(float x, float n)

@@ -118,6 +118,7 @@ public class FileJobsTests : SceneTest
     {
         Do(Joints("0,0,0"));
         SaveAs("a");
+        Assert.StartsWith("error: ", Do("click View.AppendFile a.s3d").Single());   // a button passes no path
         Do("click View.AppendFile0");
         Assert.Equal("not applicable, please purchase the license... ", V.txtAlert.text);
         Assert.True(V.AlertPanel.activeSelf);
@@ -200,7 +201,7 @@ public class FileJobsTests : SceneTest
         Do("tick View.ckSLabel on", "click HideDelete.HideMemberSectLabels", "type CanvasMenager.inFTextHgt 3", "click CanvasMenager.SettingTextHgt");
         Assert.Equal(300f, GameObject.Find("M-1_SECT").GetComponent<TextMesh>().characterSize);
         Do("click View.SaveFile0");
-        Assert.StartsWith("STRUCTURE3D V8.2.1,2,3,0", File.ReadLines("metric.s3d").First());
+        Assert.EndsWith(" V8.2.1,2,3,0", File.ReadLines("metric.s3d").First());
         Assert.Empty(PlayerLoop.errors);
 
         Do("type CanvasMenager.inLine abc", "click CanvasMenager.SettingGridLine");

@@ -155,7 +155,8 @@ public class ImExportTests : SceneTest
     {
         Do(EditTests.Frame);
         File.WriteAllText("frame.ifc", "ISO-10303-21;");
-        Do("choose View.listImport 0", "click View.ImportFile frame.ifc");
+        Do("choose View.listImport 3", "click View.ImportFile0", "choose View.listImport 0");   // STAAD chosen once the browser lists it
+        Do("choose FileExp.listFileExp 0", "click FileExp.FileApply");
         Assert.Equal("The opened file is not STAAD Pro. ", V.txtAlert.text);
         Assert.Equal(0, V.NJoints);                     // the model is cleared before the check
         Do("choose View.listImport 3", "click View.ImportFile0");

@@ -106,7 +106,8 @@ public class LoadsTablesTests : SceneTest
             "click CanvasManager2.clickDLoadPanel",
             "click CanvasManager2.clickCopyBLCPanel", "choose View.listCopyFrom 0", "choose View.listCopyTo 1",
             "tick View.ckCBLCJLoad on", "tick View.ckCBLCDLoad on", "click ModifyObject.CopyBLC",
-            "choose View.listBLC 1", "click HideDelete.ChangeLoadCase", "click View.SaveAs m.s3d");
+            "choose View.listBLC 1", "click HideDelete.ChangeLoadCase",
+            "click View.SaveAs0", "type FileExp.inSaveFile m", "click FileExp.FileApply");
         Assert.Empty(PlayerLoop.errors);
         Assert.Equal(new[] { 1, 2 }, V.JLBLC);
         Assert.Equal(new[] { 1, 2 }, V.DLBLC);

@@ -103,7 +103,6 @@ namespace UnityEngine
             bool before = activeInHierarchy;
             active = value;
             if (!before && activeInHierarchy) Activate();
-            else if (before && !activeInHierarchy) Deactivate();
         }
 
         // The object became active in the hierarchy: Awake (first time) and OnEnable on its enabled behaviours, children too.
@@ -112,17 +111,11 @@ namespace UnityEngine
             foreach (Component c in components.ToArray()) if (c is Behaviour b) b.Activated();
             foreach (Transform ch in transform.children.ToArray()) if (ch.gameObject.active) ch.gameObject.Activate();
         }
-        internal void Deactivate()
-        {
-            foreach (Component c in components.ToArray()) if (c is Behaviour b && b.enabledField && b.awoken) Behaviour.Send(b, "OnDisable");
-            foreach (Transform ch in transform.children.ToArray()) if (ch.gameObject.active) ch.gameObject.Deactivate();
-        }
 
         internal override void DestroyNow()
         {
-            if (activeInHierarchy) Deactivate();
             foreach (Transform ch in transform.children.ToArray()) ch.gameObject.DestroyNow();
-            foreach (Component c in components) { if (c is Behaviour b && b.awoken) Behaviour.Send(b, "OnDestroy"); c.destroyed = true; }
+            foreach (Component c in components) c.destroyed = true;
             transform.parentT?.children.Remove(transform);
             Scene.objects.Remove(this);
             destroyed = true;
@@ -144,30 +137,20 @@ namespace UnityEngine
         public Component GetComponent(string type) => components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type);
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
         public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
+        // As Unity: the object it is called on is searched, active or not; below it the active children (all of them
+        // with includeInactive), so an inactive button's label is found.
         public Component GetComponentInChildren(Type t, bool includeInactive = false)
         {
-            if (!includeInactive && !activeInHierarchy) return null;
             Component c = GetComponent(t);
             if (c != null) return c;
             foreach (Transform ch in transform.children)
-                if ((c = ch.gameObject.GetComponentInChildren(t, includeInactive)) != null) return c;
+                if ((includeInactive || ch.gameObject.activeSelf) && (c = ch.gameObject.GetComponentInChildren(t, includeInactive)) != null) return c;
             return null;
         }
 
-        // Active objects only; "a/b" is a path down the hierarchy ("/a" a root).
+        // Active objects only.
         public static GameObject Find(string name)
         {
-            if (name.Contains('/'))
-            {
-                string[] parts = name.TrimStart('/').Split('/');
-                foreach (GameObject g in Scene.objects)
-                {
-                    if (g.name != parts[0] || !g.activeInHierarchy || (name.StartsWith("/") && g.transform.parentT != null)) continue;
-                    Transform t = g.transform.Find(string.Join("/", parts.Skip(1)));
-                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
-                }
-                return null;
-            }
             foreach (GameObject g in Scene.objects) if (g.name == name && g.activeInHierarchy) return g;
             return null;
         }
@@ -194,11 +177,6 @@ namespace UnityEngine
         internal override void DestroyNow()
         {
             if (this is Transform) { gameObject.DestroyNow(); return; }
-            if (this is Behaviour b && b.awoken)
-            {
-                if (b.enabledField && gameObject.activeInHierarchy) Behaviour.Send(b, "OnDisable");
-                Behaviour.Send(b, "OnDestroy");
-            }
             gameObject.components.Remove(this);
             destroyed = true;
         }
@@ -214,8 +192,8 @@ namespace UnityEngine
             {
                 if (enabledField == value) return;
                 enabledField = value;
-                if (!awoken || !gameObject.activeInHierarchy) return;
-                Send(this, value ? "OnEnable" : "OnDisable");
+                if (!value || !awoken || !gameObject.activeInHierarchy) return;
+                Send(this, "OnEnable");
             }
         }
 
@@ -235,16 +213,12 @@ namespace UnityEngine
                       .FirstOrDefault(x => x.Name == name && x.GetParameters().Length == 0);
             return methods[(t, name)] = m;
         }
-        // Calls a message method (private too) if the behaviour has one; an IEnumerator Start runs as a coroutine.
+        // Calls a message method (private too) if the behaviour has one.
         internal static void Send(Behaviour b, string name) => Call(b, Method(b.GetType(), name));
         internal static void Call(Behaviour b, MethodInfo m)
         {
             if (m == null) return;
-            try
-            {
-                object r = m.Invoke(b, null);
-                if (r is IEnumerator e && b is MonoBehaviour mb) mb.StartCoroutine(e);
-            }
+            try { m.Invoke(b, null); }
             catch (TargetInvocationException ex) { Report(ex.InnerException); }
         }
         // As Unity, an exception in a message is logged and the loop goes on.
@@ -255,24 +229,7 @@ namespace UnityEngine
         }
     }
 
-    public class Coroutine
-    {
-        internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal MonoBehaviour owner;
-        internal bool done;
-    }
-
-    public class MonoBehaviour : Behaviour
-    {
-        public Coroutine StartCoroutine(IEnumerator routine)
-        {
-            var c = new Coroutine { owner = this };
-            c.stack.Push(routine);
-            PlayerLoop.Step(c);          // runs up to the first yield now, as Unity does
-            if (!c.done) PlayerLoop.coroutines.Add(c);
-            return c;
-        }
-    }
+    public class MonoBehaviour : Behaviour { }
 
     public class Transform : Component, IEnumerable
     {
@@ -294,22 +251,10 @@ namespace UnityEngine
             p?.children.Add(this);
             if (worldPositionStays) { position = pos; rotation = rot; }
             if (!wasActive && gameObject.activeInHierarchy) gameObject.Activate();
-            else if (wasActive && !gameObject.activeInHierarchy) gameObject.Deactivate();
         }
         public int childCount => children.Count;
         public Transform GetChild(int i) => children[i];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
-        // A child by name, or a "a/b" path below this transform (inactive ones too).
-        public Transform Find(string n)
-        {
-            Transform t = this;
-            foreach (string part in n.Split('/'))
-            {
-                t = t.children.FirstOrDefault(c => c.gameObject.name == part);
-                if (t == null) return null;
-            }
-            return t;
-        }
 
         public Vector3 position
         {
@@ -321,9 +266,9 @@ namespace UnityEngine
             get => parentT == null ? localRotation : parentT.rotation * localRotation;
             set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
         }
-        public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
-        public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
-        public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
+        public Vector3 right { get => rotation * Vector3.right; }
+        public Vector3 up { get => rotation * Vector3.up; }
+        public Vector3 forward { get => rotation * Vector3.forward; }
 
         public Vector3 TransformPoint(Vector3 p)
         {

@@ -73,7 +73,11 @@ namespace UnityEngine
                     }
                 case "choose": ((Dropdown)Resolve(w[1])).value = int.Parse(w[2]); Frame(); break;
                 case "tick": ((Toggle)Resolve(w[1])).isOn = w[2] == "on" || w[2] == "true"; Frame(); break;
-                case "click": Click(w[1], w.Skip(2).ToArray()); Frame(); break;
+                case "click":
+                    if (w.Length > 2) throw new ArgumentException("a button passes no arguments: " + Rest(2));
+                    Click(w[1]);
+                    Frame();
+                    break;
                 case "cell": ((Table)Resolve(w[1])).EditCell(int.Parse(w[2]), int.Parse(w[3]), Rest(4)); Frame(); break;
                 case "print": Print(w[1], Resolve(w[1]), output); Frame(); break;
                 case "frames": for (int i = int.Parse(w[1]); i > 0; i--) Frame(); break;
@@ -118,25 +122,23 @@ namespace UnityEngine
             else Input.SetKey(k, down);
         }
 
-        // "<Class>.<Method>": the public handler of the live component, args converted to its parameters;
-        // "<Class>.<button field>": the button's onClick listeners.
-        static void Click(string path, string[] args)
+        // What a button can press: "<Class>.<Method>", the live component's public handler with no parameters;
+        // "<Class>.<button field>", the button's onClick listeners.
+        static void Click(string path)
         {
             int dot = path.LastIndexOf('.');
             object owner = Resolve(path.Substring(0, dot));
             Type type = owner as Type ?? owner.GetType();
             if (owner is Type) owner = Live(type);
             string name = path.Substring(dot + 1);
-            MethodInfo m = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
-                .FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
+            BindingFlags handlers = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
+            MethodInfo m = type.GetMethod(name, handlers, null, Type.EmptyTypes, null);
+            if (m == null && type.GetMember(name, MemberTypes.Method, handlers).Length > 0)
+                throw new ArgumentException(path + " takes parameters: a button passes none");
             if (m == null) { ((Button)Resolve(path)).onClick.Invoke(); return; }
-            object[] values = m.GetParameters().Select((p, i) => Convert(args[i], p.ParameterType)).ToArray();
-            try { m.Invoke(owner, values); }
+            try { m.Invoke(owner, null); }
             catch (TargetInvocationException ex) { Behaviour.Report(ex.InnerException); }   // Unity logs it and goes on
         }
-
-        static object Convert(string s, Type t) =>
-            t == typeof(string) ? s : t.IsEnum ? Enum.Parse(t, s) : System.Convert.ChangeType(s, t, Inv);
 
         // "<Class>.<member>[.<member>...]": the live component of that class (a static member needs none), then its members.
         static object Resolve(string path)
