@@ -341,7 +341,7 @@ public class Girt : MonoBehaviour
     List<int> selGid = new List<int>();
     selGid.Clear();
 
-    // Selected Member ID
+    // Member ID of a girt
     List<int> selMid = new List<int>();
     selMid.Clear();
 
@@ -357,13 +357,9 @@ public class Girt : MonoBehaviour
           // The girt ID is the text after the first '-' in the plate name, so names must keep the
           // "GGIRT-<id>" form written by AddGirts; any other suffix makes int.Parse throw.
           int y = int.Parse(_view.GMP[j1].Split('-')[1].Trim());
-          int z = _view.MiscMember[j1];
 
           // Add Girt ID
           AddSelList(selGid, y);
-
-          // Add Member ID
-          AddSelList(selMid, z);
 
         }
 
@@ -387,6 +383,8 @@ public class Girt : MonoBehaviour
         List<int> listDelete = new List<int>();
         listDelete.Clear();
 
+        selMid.Clear();
+
         for (int i1 = 0; i1 < _view.NMiscPlates; i1++)
         {
           int id1 = _view.MPID[i1];
@@ -395,6 +393,7 @@ public class Girt : MonoBehaviour
           if (_view.MiscPLOn[i1] && _view.GMP[i1].Contains("GGIRT-" + girtId.ToString()) && i1+1>_view.NLockMiscPlates)
           {
             listDelete.Add(id1);
+            AddSelList(selMid, _view.MiscMember[i1]);
 
           }
         }

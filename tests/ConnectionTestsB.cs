@@ -275,17 +275,19 @@ public class ConnectionTestsB : SceneTest
         Frame();
         var g = Get<Girt>();
         Select("M-1");
+        Do("pick M-2");
         Open(14);
         Do("choose Girt.listGirtWT 5", "type Girt.inGirtLoc 1000", "type Girt.inGirtLeng 250", "tick Girt.ckGirtStrong on",
             "tick Girt.ckGirtLeft on", "tick Girt.ckGirtUp on", "choose Girt.listGirtAct 0", "click Girt.Apply");
         Assert.Equal(new[] { 1 }, g.GirtID);
-        Assert.Equal(new[] { "GGIRT-1", "GGIRT-1" }, V.GMP);                    // WT flange and stem
-        Assert.Equal(new[] { 1, 1 }, V.MiscMember);
+        Assert.Equal(new[] { "GGIRT-1", "GGIRT-1", "GGIRT-1", "GGIRT-1" }, V.GMP);  // WT flange and stem on each member
+        Assert.Equal(new[] { 1, 1, 2, 2 }, V.MiscMember);
         Assert.Equal(-(177.8f + 125f), V.MPZ0[0], 0.1f);                            // beside the column depth
-        Do("pick M-1");
+        Do("pick M-1", "pick M-2");
         Select("MP-" + V.MPID[0]);
         Do("type Girt.inGirtLoc 2000", "choose Girt.listGirtAct 1", "click Girt.Apply");
         Assert.Equal(new[] { 2000f }, g.GirtLoc);
+        Assert.Equal(new[] { 1, 1, 2, 2 }, V.MiscMember);                          // still on both members
         Assert.Equal(2000f + 9.652f / 2, V.MPY0[0], 0.1f);                        // WT6X13 flange, tf 0.38 in.
         Select("MP-" + V.MPID[0]);
         Do("click View.DeleteSelected");
