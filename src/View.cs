@@ -1025,6 +1025,7 @@ public class View : MonoBehaviour {
 			scale0 = ScreenWX;
 		if (ScreenHY > scale0)
 			scale0 = ScreenHY;
+		zoomSize = 3 * scale0;
 		Camera.main.orthographicSize = 3 * scale0;// adjust orthographic size
 		Camera.main.nearClipPlane = - scale0 * 3 / 2;
 		Camera.main.farClipPlane = scale0 * 3 / 2;
@@ -1055,6 +1056,7 @@ public class View : MonoBehaviour {
 		if (scale0 <= 1)
 			scale0 = 1000.0f;
 		Camera.main.transform.position = new Vector3(CenterX, CenterY, CenterZ);
+		zoomSize = ScreenHY / 2;
 		Camera.main.orthographicSize = ScreenHY / 2;
 		Camera.main.nearClipPlane = CenterZ - scale0 / 2;
 		Camera.main.farClipPlane = CenterZ + scale0 / 2;

@@ -183,7 +183,8 @@ public class SelectionTests : SceneTest
         Do("pick M-2", "pick MP-1", "choose View.listView 13", "click View.set3DView");
         Assert.Equal(GameObject.Find("MP-1").transform.rotation.eulerAngles, cam.rotation.eulerAngles);
         Assert.Equal(new Vector3(v.MPX0[0], v.MPY0[0], v.MPZ0[0]), v.dxfpt1);
-        // zoom to the whole model, then to the selection (the column M-2)
+        // zoom to the whole model, then to the selection (the column M-2); the sizes stay in pan mode
+        Do("click CanvasMenager.ClickMousePan");
         Do(FrontView);
         Assert.Equal((new Vector3(2500, 1500, 0), 15000f), (cam.position, Camera.main.orthographicSize));
         Do("pick MP-1", "pick M-2", "click View.ZoomSelected");
