@@ -886,11 +886,11 @@ public bool CheckJointIn(int id0)
 			angh = 360.0f + angh;
         }
 		// Example: a signed angle of −30 becomes 330, then 360−330 = 30. A signed angle of +100
-		// becomes 260, which is over 180, giving 180−260 = −80.
+		// becomes 260, which is over 180, giving 260−360 = −100.
 		angh = 360.0f - angh;
 		if (angh>180.0f)
         {
-			angh = 180.0f - angh;
+			angh = angh - 360.0f;
         }
 	}
 	//

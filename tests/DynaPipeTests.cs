@@ -22,8 +22,8 @@ public class DynaPipeTests : SceneTest
     void Joint(float x, float y, float z) =>
         Do("type View.inJx " + x, "type View.inJy " + y, "type View.inJz " + z, "click AddTools.AddJoint");
 
-    // Concrete, a 400x400 section, a 1 m plate type; a 3 x 6 m plate (the block, J1-J4), two piles 10 m long
-    // (colour 4, J1-J5 and J2-J6), and J7 above the block.
+    // Concrete, a 400x400 section, a 1 m plate type; a 3 x 6 m plate (the block, J1-J4), two piles 10 m deep
+    // (colour 4, J1-J5 and J2-J6) battered 1 m towards -X and +X, and J7 above the block.
     void Foundation()
     {
         Do("cell TableMat.table 0 1 CONC", "cell TableMat.table 0 2 30", "cell TableMat.table 0 3 25000",
@@ -33,7 +33,7 @@ public class DynaPipeTests : SceneTest
            "cell TableSect.table 0 8 0", "cell TableSect.table 0 9 0",
            "cell TablePLType.table 0 1 1", "cell TablePLType.table 0 3 1000");
         Joint(0, 0, 0); Joint(3000, 0, 0); Joint(3000, 0, 6000); Joint(0, 0, 6000);
-        Joint(0, -10000, 0); Joint(3000, -10000, 0); Joint(1500, 2000, 3000);
+        Joint(-1000, -10000, 0); Joint(4000, -10000, 0); Joint(1500, 2000, 3000);
         Do("click CanvasMenager.clickPlate", "pick J-1", "pick J-2", "pick J-3", "pick J-4", "click CanvasMenager.clickPlate",
            "choose View.listMColor 4", "click CanvasMenager.clickMember", "pick J-1", "pick J-5", "pick J-2", "pick J-6");
     }
@@ -84,7 +84,7 @@ public class DynaPipeTests : SceneTest
         Assert.Equal("4.000,6.000,1.500,3.000", csv[2]);
         Assert.Contains("0.000,0.000,-0.500,3.000,6.000,1.000,2400", csv);
         Assert.Contains("1.500,3.000,2.000,999", csv);
-        Assert.Equal(new[] { "0.000,0.000,0,0", "3.000,0.000,0,0" }, csv[^2..]);
+        Assert.Equal(new[] { "0.000,0.000,6,180", "3.000,0.000,6,0" }, csv[^2..]);   // tilt, plan direction
         shown = Do("choose CanvasMenager.listUnit 1", "click CanvasMenager.settingUnit", "print DYNAPileSection.table");
         Assert.Contains(shown, l => l.StartsWith("  1 | 16.4 | 7.874016 | 7.874016 | 248.0005 | "));   // ft, in, in2
     }
