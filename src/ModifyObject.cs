@@ -3030,8 +3030,10 @@ public class ModifyObject : MonoBehaviour {
 
         int i, l;
 
-        for (int k = 0; k < view.SelPL.Count; k++) {
-            l = view.SelPL[k];
+        // a copy: each meshed plate leaves SelPL
+        int[] selPL = view.SelPL.ToArray ();
+        for (int k = 0; k < selPL.Length; k++) {
+            l = selPL[k];
             i = view.PLID.IndexOf (l);
             if (view.PLJoint3[i] != view.PLJoint4[i] && view.PLOn[i] && i + 1 > view.NLockPlates) {
                 drawObject.MeshOnePlate (l, view.PLJoint1[i], view.PLJoint2[i], view.PLJoint3[i],

@@ -287,6 +287,10 @@ public class ModellingTests : SceneTest
         Assert.Null(GameObject.Find("PT-1"));
         Near(new Vector3(1250, 750, 0), Pos("PT-2"));
         Near(new Vector3(3750, 2250, 0), Pos("PT-5"));
+        // two selected plates meshed 3x2 at once: 6 pieces of each, beside PT-4 and PT-5
+        Run(Sel("PT-2", "PT-3"));
+        Run("type View.inN1 3", "click ModifyObject.MeshPlate");
+        Assert.Equal((14, 24), (V.NPlates, V.NJoints));
     }
 
     [Fact]
