@@ -57,24 +57,21 @@ public partial class Commons : MonoBehaviour
     /// </summary>
     public string StrFormu(string template, string[] names, float[] values, int[] decimals, int decimalPoints)
     {
-        formulaNames = names;
-        formulaValues = values;
-        formulaDecimals = decimals;
-        formulaCount = decimalPoints;
-        return Regex.Replace(template, @"\w+", new MatchEvaluator(ReplaceFormulaName));
-    }
-
-    // The names, values and decimals of the StrFormu call under way, for ReplaceFormulaName.
-    string[] formulaNames;
-    float[] formulaValues;
-    int[] formulaDecimals;
-    int formulaCount;
-
-    // One word of a StrFormu template: the value of the name it matches, or the word as it is.
-    string ReplaceFormulaName(Match m)
-    {
-        int i = System.Array.IndexOf(formulaNames, m.Value, 0, formulaCount);
-        return i < 0 ? m.Value : Format0(formulaValues[i], formulaDecimals[i]);
+        MatchCollection words = Regex.Matches(template, @"\w+");
+        string result = "";
+        int last = 0;
+        for (int k = 0; k < words.Count; k++)
+        {
+            Match m = words[k];
+            result += template.Substring(last, m.Index - last);
+            int i = System.Array.IndexOf(names, m.Value, 0, decimalPoints);
+            if (i < 0)
+                result += m.Value;
+            else
+                result += Format0(values[i], decimals[i]);
+            last = m.Index + m.Length;
+        }
+        return result + template.Substring(last);
     }
 
     /// <summary>
