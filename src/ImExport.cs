@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -16,67 +15,81 @@ using UnityEngine;
 public class ImExport : MonoBehaviour {
 
 	int NdxfLines; // segments kept by SaveDXFLines for the DXF being built
+	// the neutral model a reader fills (NewModel empties it): joints by file id (mm), materials {Fy, Es, nu, density} by name,
+	// members {id, joint1, joint2, section, material, roll angle}, the load cases the file declares, in its order, and the
+	// loads, one entry a load: J (joint), C (concentrated) or D (distributed), host id, load case, model direction, v1, v2
+	// (kN, kN.m, kN/m), d1, d2 (mm; d1 < 0 = midspan)
+	Dictionary<string, Vector3> jts = new Dictionary<string, Vector3>();
+	Dictionary<string, float[]> mats = new Dictionary<string, float[]>();
+	List<string[]> mems = new List<string[]>();
+	List<string> loadCases = new List<string>();
+	List<char> loadKind = new List<char>();
+	List<string> loadHost = new List<string>(), loadCase = new List<string>();
+	List<int> loadDir = new List<int>();
+	List<float> loadValue1 = new List<float>(), loadValue2 = new List<float>(), loadDist1 = new List<float>(), loadDist2 = new List<float>();
+	// the entities of the STEP file ReadStep has read: type and arguments by id
+	Dictionary<int, string> stepType = new Dictionary<int, string>();
+	Dictionary<int, List<object>> stepArgs = new Dictionary<int, List<object>>();
 
 	//------------------------------------------------------------------ import
 	public void ImportStaad(string path) {
 		Commons c = GameObject.Find("Main Camera").GetComponent<Commons>();
-		var jts = new Dictionary<string, Vector3>(); var mats = new Dictionary<string, float[]>();
-		var mems = new List<string[]>(); var lds = new List<(char, string, string, int, float, float, float, float)>();
-		var prop = new Dictionary<string, string>(); var mat = new Dictionary<string, string>(); var beta = new Dictionary<string, float>();
-		var mid = new List<string>();
+		Dictionary<string, string> prop = new Dictionary<string, string>();
+		Dictionary<string, string> mat = new Dictionary<string, string>();
+		Dictionary<string, float> beta = new Dictionary<string, float>();
+		List<string> mid = new List<string>();
 		float fkN = 1, fmm = 1000; // STAAD's units, set by UNIT
 		string mode = "", nat = "A", mname = "", blc = "";
+		NewModel();
 		// statements: '-' continues a line, ';' separates statements, '*' starts a comment line
-		string all = string.Join(" ", File.ReadAllLines(path).Where(l => !l.TrimStart().StartsWith("*")).Select(l => l.TrimEnd().EndsWith("-") ? l.TrimEnd().TrimEnd('-') + " \u0001" : l + " ;"));
+		List<string> lines = new List<string>();
+		foreach (string l in File.ReadAllLines(path)) {
+			if (l.TrimStart().StartsWith("*")) continue;
+			if (l.TrimEnd().EndsWith("-")) lines.Add(l.TrimEnd().TrimEnd('-') + " \u0001");
+			else lines.Add(l + " ;");
+		}
+		string all = string.Join(" ", lines);
 		foreach (string st0 in all.Replace(" \u0001 ", " ").Split(';')) {
 			string st = c.GetStringOneSpace(st0.Replace('\t', ' ')).ToUpper();
 			if (st == "") continue;
 			string[] t = st.Split(' ');
 			int k = 0;
-			List<string> Ids(ICollection<string> every) {
-				var ids = new List<string>();
-				for (; k < t.Length; k++) {
-					if (t[k] == "ALL") ids.AddRange(every);
-					else if ((t[k] == "TO" || t[k] == "BY") && k + 1 < t.Length) {
-						int a0 = int.Parse(ids.Last()), b0 = int.Parse(t[k + 1]), s0 = 1;
-						if (t[k] == "TO" && k + 3 < t.Length && t[k + 2] == "BY") s0 = int.Parse(t[k + 3]);
-						for (int i = a0 + s0; i <= b0; i += s0) ids.Add(i.ToString());
-						k += t[k] == "TO" && s0 > 1 ? 3 : 1;
-					}
-					else if (int.TryParse(t[k], out _)) ids.Add(t[k]);
-					else break;
-				}
-				return ids;
-			}
-			float F(int i) { return float.Parse(t[i], CultureInfo.InvariantCulture); }
-			bool Num(int i) { return i < t.Length && float.TryParse(t[i], NumberStyles.Float, CultureInfo.InvariantCulture, out _); }
 			if (t[0] == "UNIT") {
-				foreach (string u in t.Skip(1)) {
-					c.STAADUnit(u, out float f1, out float f2);
-					if (Regex.IsMatch(u, "^(KIP|POU|KG|MTO|NEW|KN|MNS|DNS)")) fkN = f1;
-					if (Regex.IsMatch(u, "^(INC|FEE|FT|FO|CM|MET|MM|DME|KM)")) fmm = f2;
+				for (int i = 1; i < t.Length; i++) {
+					c.STAADUnit(t[i], out float f1, out float f2);
+					if (Regex.IsMatch(t[i], "^(KIP|POU|KG|MTO|NEW|KN|MNS|DNS)")) fkN = f1;
+					if (Regex.IsMatch(t[i], "^(INC|FEE|FT|FO|CM|MET|MM|DME|KM)")) fmm = f2;
 				}
 			}
 			else if (st.StartsWith("JOINT COORD")) mode = "J";
 			else if (st.StartsWith("MEMBER INCI")) mode = "M";
-			else if (st.StartsWith("MEMBER PROP")) { mode = "P"; nat = st.Contains("CANAD") ? "C" : st.Contains("CHIN") ? "H" : "A"; }
+			else if (st.StartsWith("MEMBER PROP")) {
+				mode = "P";
+				nat = "A";
+				if (st.Contains("CANAD")) nat = "C";
+				else if (st.Contains("CHIN")) nat = "H";
+			}
 			else if (st.StartsWith("DEFINE MAT")) mode = "D";
 			else if (st.StartsWith("END DEFINE")) mode = "";
 			else if (st.StartsWith("CONSTANT")) mode = "K";
-			else if (t[0] == "LOAD" && t.Length > 1 && int.TryParse(t[1], out _)) {
+			else if (t[0] == "LOAD" && t.Length > 1 && int.TryParse(t[1], out int number)) {
 				mode = "";
 				blc = st.Contains(" TITLE ") ? st.Substring(st.IndexOf(" TITLE ") + 7) : "LOAD " + t[1];
+				loadCases.Add(blc);
 			}
 			else if (st.StartsWith("JOINT LOAD")) mode = "JL";
 			else if (st.StartsWith("MEMBER LOAD")) mode = "ML";
 			else if (mode == "D") {
-				if (t[0] == "ISOTROPIC") { mname = t.Length > 1 ? t[1] : "STEEL"; mats[mname] = new float[] { 350, 200000, 0.3f, 7850 }; }
+				if (t[0] == "ISOTROPIC") {
+					mname = t.Length > 1 ? t[1] : "STEEL";
+					mats[mname] = new float[] { 350, 200000, 0.3f, 7850 };
+				}
 				else if (mats.ContainsKey(mname)) {
-					if (t[0] == "E" && Num(1)) mats[mname][1] = F(1) * fkN / fmm / fmm * 1000;
-					if (t[0] == "POISSON" && Num(1)) mats[mname][2] = F(1);
-					if (t[0] == "DENSITY" && Num(1)) mats[mname][3] = F(1) * fkN / fmm / fmm / fmm * 1e12f / 9.80665f;
+					if (t[0] == "E" && IsFloat(t, 1)) mats[mname][1] = ToFloat(t, 1) * fkN / fmm / fmm * 1000;
+					if (t[0] == "POISSON" && IsFloat(t, 1)) mats[mname][2] = ToFloat(t, 1);
+					if (t[0] == "DENSITY" && IsFloat(t, 1)) mats[mname][3] = ToFloat(t, 1) * fkN / fmm / fmm / fmm * 1e12f / 9.80665f;
 					int fy = Array.IndexOf(t, "FY");
-					if (fy > 0 && Num(fy + 1)) mats[mname][0] = F(fy + 1) * fkN / fmm / fmm * 1000;
+					if (fy > 0 && IsFloat(t, fy + 1)) mats[mname][0] = ToFloat(t, fy + 1) * fkN / fmm / fmm * 1000;
 				}
 			}
 			else if (mode == "K" && Regex.IsMatch(t[0], "^(MATERIAL|BETA|E|POISSON|DENSITY|ALPHA|DAMP|CDAMP|G)$")) {
@@ -85,42 +98,53 @@ public class ImExport : MonoBehaviour {
 				k = Array.IndexOf(t, "MEMB") + 1;
 				if (k <= 0) k = Array.IndexOf(t, "ALL");
 				if (k < 0) continue;
-				foreach (string id in Ids(mid)) {
+				foreach (string id in ReadIds(t, ref k, mid)) {
 					if (t[0] == "MATERIAL") mat[id] = name;
-					else if (Num(1)) beta[id] = -F(1);
+					else if (IsFloat(t, 1)) beta[id] = -ToFloat(t, 1);
 				}
 			}
-			else if (!Num(0) && t[0] != "ALL") mode = "";
-			else if (mode == "J" && Num(3)) jts[t[0]] = new Vector3(F(1), F(2), -F(3)) * fmm;
-			else if (mode == "M" && t.Length > 2) { mid.Add(t[0]); mems.Add(new string[] { t[0], t[1], t[2], "", "", "0" }); }
+			else if (!IsFloat(t, 0) && t[0] != "ALL") mode = "";
+			else if (mode == "J" && IsFloat(t, 3)) jts[t[0]] = new Vector3(ToFloat(t, 1), ToFloat(t, 2), -ToFloat(t, 3)) * fmm;
+			else if (mode == "M" && t.Length > 2) {
+				mid.Add(t[0]);
+				mems.Add(new string[] { t[0], t[1], t[2], "", "", "0" });
+			}
 			else if (mode == "P") {
-				List<string> ids = Ids(mid);
-				string s = k + 2 < t.Length && t[k] == "TABLE" ? nat + "|" + t[k + 1] + "|" + t[k + 2]
-					: k < t.Length && t[k] == "PRIS" && Array.IndexOf(t, "ZD") > 0 ? "#S|R|R|" + N(F(Array.IndexOf(t, "YD") + 1) * fmm) + "|" + N(F(Array.IndexOf(t, "ZD") + 1) * fmm) + "|0|0"
-					: k < t.Length && t[k] == "PRIS" ? "#S|CY|CY|" + N(F(Array.IndexOf(t, "YD") + 1) * fmm) + "|0|0|0"
-					: k + 2 < t.Length && t[k] == "PIPE" ? "#S|P|P|" + N(F(k + 2) * fmm) + "|0|" + N((F(k + 2) - F(k + 4)) * fmm / 2) + "|0"
-					: k + 5 < t.Length && t[k] == "TAPERED" ? "#S|W|W|" + N(F(k + 1) * fmm) + "|" + N(F(k + 4) * fmm) + "|" + N(F(k + 5) * fmm) + "|" + N(F(k + 2) * fmm) : "";
+				List<string> ids = ReadIds(t, ref k, mid);
+				string s = "";
+				if (k + 2 < t.Length && t[k] == "TABLE") s = nat + "|" + t[k + 1] + "|" + t[k + 2];
+				else if (k < t.Length && t[k] == "PRIS" && Array.IndexOf(t, "ZD") > 0)
+					s = "#S|R|R|" + Number(ToFloat(t, Array.IndexOf(t, "YD") + 1) * fmm) + "|" + Number(ToFloat(t, Array.IndexOf(t, "ZD") + 1) * fmm) + "|0|0";
+				else if (k < t.Length && t[k] == "PRIS") s = "#S|CY|CY|" + Number(ToFloat(t, Array.IndexOf(t, "YD") + 1) * fmm) + "|0|0|0";
+				else if (k + 2 < t.Length && t[k] == "PIPE") s = "#S|P|P|" + Number(ToFloat(t, k + 2) * fmm) + "|0|" + Number((ToFloat(t, k + 2) - ToFloat(t, k + 4)) * fmm / 2) + "|0";
+				else if (k + 5 < t.Length && t[k] == "TAPERED")
+					s = "#S|W|W|" + Number(ToFloat(t, k + 1) * fmm) + "|" + Number(ToFloat(t, k + 4) * fmm) + "|" + Number(ToFloat(t, k + 5) * fmm) + "|" + Number(ToFloat(t, k + 2) * fmm);
 				foreach (string id in ids) prop[id] = s;
 			}
 			else if (mode == "JL" && blc != "") {
-				List<string> ids = Ids(jts.Keys);
+				List<string> ids = ReadIds(t, ref k, jts.Keys);
 				for (; k + 1 < t.Length; k += 2)
 					for (int dr = 1; dr <= 6; dr++)
-						if (Ax(false, true, dr, out float sg) == t[k])
-							foreach (string id in ids) lds.Add(('J', id, blc, dr, sg * F(k + 1) * fkN * (dr > 3 ? fmm / 1000 : 1), 0, 0, 0));
+						if (FileAxis(false, true, dr, out float sg) == t[k])
+							foreach (string id in ids) AddLoad('J', id, blc, dr, sg * ToFloat(t, k + 1) * fkN * (dr > 3 ? fmm / 1000 : 1), 0, 0, 0);
 			}
 			else if (mode == "ML" && blc != "" && k + 1 < t.Length) {
-				List<string> ids = Ids(mid);
+				List<string> ids = ReadIds(t, ref k, mid);
 				if (k + 2 >= t.Length) continue;
-				string ty = t[k], dn = t[k + 1].StartsWith("P") ? "G" + t[k + 1].Substring(1) : t[k + 1].StartsWith("G") ? t[k + 1] : (ty == "CMOM" ? "M" : "L") + t[k + 1];
+				string ty = t[k];
+				string dn = t[k + 1];
+				if (dn.StartsWith("P")) dn = "G" + dn.Substring(1);
+				else if (!dn.StartsWith("G")) dn = (ty == "CMOM" ? "M" : "L") + dn;
 				for (int dr = 1; dr <= 9; dr++) {
-					if (Ax(false, false, dr, out float sg) != dn) continue;
-					float w = F(k + 2) * sg * fkN, L1 = Num(k + 3) ? F(k + 3) * fmm : 0, L2 = Num(k + 4) ? F(k + 4) * fmm : 0;
+					if (FileAxis(false, false, dr, out float sg) != dn) continue;
+					float w = ToFloat(t, k + 2) * sg * fkN;
+					float L1 = IsFloat(t, k + 3) ? ToFloat(t, k + 3) * fmm : 0;
+					float L2 = IsFloat(t, k + 4) ? ToFloat(t, k + 4) * fmm : 0;
 					foreach (string id in ids) {
-						if (ty == "UNI") lds.Add(('D', id, blc, dr, w * 1000 / fmm, w * 1000 / fmm, L1, L2));
-						if (ty == "TRAP" || ty == "LIN") lds.Add(('D', id, blc, dr, w * 1000 / fmm, F(k + 3) * sg * fkN * 1000 / fmm, Num(k + 4) ? F(k + 4) * fmm : 0, Num(k + 5) ? F(k + 5) * fmm : 0));
-						if (ty == "CON") lds.Add(('C', id, blc, dr, w, 0, Num(k + 3) ? L1 : -1, 0));
-						if (ty == "CMOM") lds.Add(('C', id, blc, dr, w * fmm / 1000, 0, Num(k + 3) ? L1 : -1, 0));
+						if (ty == "UNI") AddLoad('D', id, blc, dr, w * 1000 / fmm, w * 1000 / fmm, L1, L2);
+						if (ty == "TRAP" || ty == "LIN") AddLoad('D', id, blc, dr, w * 1000 / fmm, ToFloat(t, k + 3) * sg * fkN * 1000 / fmm, L2, IsFloat(t, k + 5) ? ToFloat(t, k + 5) * fmm : 0);
+						if (ty == "CON") AddLoad('C', id, blc, dr, w, 0, IsFloat(t, k + 3) ? L1 : -1, 0);
+						if (ty == "CMOM") AddLoad('C', id, blc, dr, w * fmm / 1000, 0, IsFloat(t, k + 3) ? L1 : -1, 0);
 					}
 				}
 			}
@@ -130,152 +154,219 @@ public class ImExport : MonoBehaviour {
 			m[4] = mat.ContainsKey(m[0]) ? mat[m[0]] : "";
 			m[5] = (beta.ContainsKey(m[0]) ? beta[m[0]] : 0).ToString(CultureInfo.InvariantCulture);
 		}
-		Build(jts, mats, mems, lds, s => {
-			string[] p = s.Split('|');
-			string n = p.Length > 2 ? p[2] : s, tp = p.Length > 2 ? p[1] : "ST";
-			string sh = tp == "LD" || tp == "SD" ? tp : n.StartsWith("WWF") || n.StartsWith("WW") ? "WW" : Regex.IsMatch(n, "^(WT|MT|ST)") ? "WT"
-				: n.StartsWith("W") ? "W" : n.StartsWith("HP") ? "HP" : Regex.IsMatch(n, "^(HSS|TUB)") ? "HSS" : n.StartsWith("P") ? "P" : n.StartsWith("MC") ? "MC"
-				: n.StartsWith("M") ? "M" : n.StartsWith("S") ? "S" : n.StartsWith("C") ? "C" : n.StartsWith("L") ? "L" : n.StartsWith("H") ? "W" : "";
-			if (sh == "" || p.Length < 3) return new string[] { "CY", "S", n, "1" };
-			c.FindSTAADSection(n, p[0], sh, out string s1, out int loc);
-			return new string[] { sh == "WW" ? "WWF" : sh == "LD" || sh == "SD" ? "2L" : sh, p[0], s1, loc.ToString() };
-		});
+		Build("STAAD");
+	}
+
+	// member or joint ids of a STAAD list from t[k] on ("1 2 5 TO 9 BY 2", "ALL" = every one), k left at the first word after it
+	List<string> ReadIds(string[] t, ref int k, ICollection<string> every) {
+		List<string> ids = new List<string>();
+		for (; k < t.Length; k++) {
+			if (t[k] == "ALL") ids.AddRange(every);
+			else if ((t[k] == "TO" || t[k] == "BY") && k + 1 < t.Length) {
+				int a0 = int.Parse(ids[ids.Count - 1]), b0 = int.Parse(t[k + 1]), s0 = 1;
+				if (t[k] == "TO" && k + 3 < t.Length && t[k + 2] == "BY") s0 = int.Parse(t[k + 3]);
+				for (int i = a0 + s0; i <= b0; i += s0) ids.Add(i.ToString());
+				k += t[k] == "TO" && s0 > 1 ? 3 : 1;
+			}
+			else if (int.TryParse(t[k], out int id)) ids.Add(t[k]);
+			else break;
+		}
+		return ids;
+	}
+
+	// a STAAD section "nation|type|name" (MEMBER PROPERTY ... TABLE): its family by the name's start, then the table row
+	string[] FindStaadSection(string s) {
+		Commons c = GameObject.Find("Main Camera").GetComponent<Commons>();
+		string[] p = s.Split('|');
+		string n = p.Length > 2 ? p[2] : s, tp = p.Length > 2 ? p[1] : "ST";
+		string[] start = { "WW", "WT", "MT", "ST", "W", "HP", "HSS", "TUB", "P", "MC", "M", "S", "C", "L", "H" };
+		string[] family = { "WW", "WT", "WT", "WT", "W", "HP", "HSS", "HSS", "P", "MC", "M", "S", "C", "L", "W" };
+		string sh = "";
+		if (tp == "LD" || tp == "SD") sh = tp;
+		for (int i = 0; i < start.Length && sh == ""; i++)
+			if (n.StartsWith(start[i])) sh = family[i];
+		if (sh == "" || p.Length < 3) return new string[] { "CY", "S", n, "1" };
+		c.FindSTAADSection(n, p[0], sh, out string s1, out int loc);
+		if (sh == "WW") sh = "WWF";
+		if (sh == "LD" || sh == "SD") sh = "2L";
+		return new string[] { sh, p[0], s1, loc.ToString() };
 	}
 
 	public void ImportRISA(string path) {
 		Commons c = GameObject.Find("Main Camera").GetComponent<Commons>();
-		var jts = new Dictionary<string, Vector3>(); var mats = new Dictionary<string, float[]>();
-		var mems = new List<string[]>(); var lds = new List<(char, string, string, int, float, float, float, float)>();
-		var blcs = new List<string>();
 		string blk = "";
+		NewModel();
 		foreach (string l0 in File.ReadAllLines(path)) {
 			string l = l0.Trim();
-			if (l.StartsWith("[")) { blk = l.Substring(1, l.IndexOf(']') - 1).TrimStart('.'); continue; }
+			if (l.StartsWith("[")) {
+				blk = l.Substring(1, l.IndexOf(']') - 1).TrimStart('.');
+				continue;
+			}
 			if (c.GetNumSemi(l) <= 0) continue;
 			// a record: quoted labels and numbers separated by blanks, ended by ';'
-			string[] f = Regex.Matches(l.Substring(0, l.IndexOf(';')), "\"[^\"]*\"|\\S+").Cast<Match>().Select(m => m.Value.Trim('"')).ToArray();
-			float F(int i) { return float.Parse(f[i], CultureInfo.InvariantCulture); }
-			if (blk == "HOT_ROLLED_STEEL_PROPERTIES" && f.Length >= 7) mats[f[0]] = new float[] { F(6), F(1), F(3), F(5) };
-			else if (blk == "NODES" && f.Length >= 4) jts[f[0]] = new Vector3(F(1), F(2), -F(3)) * 1000;
-			else if (blk == "MEMBERS_MAIN_DATA" && f.Length >= 7) mems.Add(new string[] { f[0], f[1], f[2], f[5], f[6], (-F(4)).ToString(CultureInfo.InvariantCulture) });
-			else if (blk == "BASIC_LOAD_CASES" && f.Length >= 1) blcs.Add(f[0]);
+			MatchCollection words = Regex.Matches(l.Substring(0, l.IndexOf(';')), "\"[^\"]*\"|\\S+");
+			string[] f = new string[words.Count];
+			for (int i = 0; i < words.Count; i++) f[i] = words[i].Value.Trim('"');
+			if (blk == "HOT_ROLLED_STEEL_PROPERTIES" && f.Length >= 7) mats[f[0]] = new float[] { ToFloat(f, 6), ToFloat(f, 1), ToFloat(f, 3), ToFloat(f, 5) };
+			else if (blk == "NODES" && f.Length >= 4) jts[f[0]] = new Vector3(ToFloat(f, 1), ToFloat(f, 2), -ToFloat(f, 3)) * 1000;
+			else if (blk == "MEMBERS_MAIN_DATA" && f.Length >= 7) mems.Add(new string[] { f[0], f[1], f[2], f[5], f[6], (-ToFloat(f, 4)).ToString(CultureInfo.InvariantCulture) });
+			else if (blk == "BASIC_LOAD_CASES" && f.Length >= 1) loadCases.Add(f[0]);
 			else if (blk == "NODE_LOADS" && f.Length >= 5)
 				for (int dr = 1; dr <= 6; dr++)
-					if (Ax(false, true, dr, out float sg) == (f[1] == "M" ? "M" : "F") + f[2].ToUpper())
-						lds.Add(('J', f[0], blcs[(int)F(4) - 1], dr, sg * F(3), 0, 0, 0));
+					if (FileAxis(false, true, dr, out float sg) == (f[1] == "M" ? "M" : "F") + f[2].ToUpper())
+						AddLoad('J', f[0], loadCases[(int)ToFloat(f, 4) - 1], dr, sg * ToFloat(f, 3), 0, 0, 0);
 			if ((blk == "MEMBER_POINT_LOADS" && f.Length >= 5) || (blk == "MEMBER_DISTRIBUTED_LOADS" && f.Length >= 7)) {
 				string dn = f[1].StartsWith("M") ? "M" + f[1].Substring(1).ToUpper() : (char.IsUpper(f[1][0]) ? "G" : "L") + f[1].ToUpper();
-				for (int dr = 1; dr <= 9; dr++)
-					if (Ax(false, false, dr, out float sg) == dn) {
-						if (f.Length >= 7) lds.Add(('D', f[0], blcs[(int)F(6) - 1], dr, sg * F(2), sg * F(3), F(4) * 1000, F(5) * 1000));
-						else lds.Add(('C', f[0], blcs[(int)F(4) - 1], dr, sg * F(2), 0, F(3) * 1000, 0));
-					}
+				for (int dr = 1; dr <= 9; dr++) {
+					if (FileAxis(false, false, dr, out float sg) != dn) continue;
+					if (f.Length >= 7) AddLoad('D', f[0], loadCases[(int)ToFloat(f, 6) - 1], dr, sg * ToFloat(f, 2), sg * ToFloat(f, 3), ToFloat(f, 4) * 1000, ToFloat(f, 5) * 1000);
+					else AddLoad('C', f[0], loadCases[(int)ToFloat(f, 4) - 1], dr, sg * ToFloat(f, 2), 0, ToFloat(f, 3) * 1000, 0);
+				}
 			}
 		}
-		Build(jts, mats, mems, lds, s => BestOf(n => { c.FindRISASection(s, n, out string sh, out string s1, out int loc); return new string[] { sh, n, s1, loc.ToString() }; }));
+		Build("RISA");
 	}
 
 	public void ImportSFRAME(string path) {
 		Commons c = GameObject.Find("Main Camera").GetComponent<Commons>();
-		var jts = new Dictionary<string, Vector3>(); var mats = new Dictionary<string, float[]>();
-		var mems = new List<string[]>(); var lds = new List<(char, string, string, int, float, float, float, float)>();
-		var blcs = new Dictionary<string, string>();
+		Dictionary<string, string> blcs = new Dictionary<string, string>();
 		string blk = "";
 		float fm = 1000;
+		NewModel();
 		foreach (string l0 in File.ReadAllLines(path)) {
 			string[] f = c.GetStringOneSpace(l0.Replace('\t', ' ')).Split(' ');
-			float F(int i) { return float.Parse(f[i], CultureInfo.InvariantCulture); }
 			if (f[0] == "" || f[0].StartsWith("!")) continue;
-			if (f[0].ToUpper() == "UNITS") { fm = f[1].ToUpper() == "MM" ? 1 : f[1].ToUpper() == "FT" ? 304.8f : f[1].ToUpper() == "IN" ? 25.4f : 1000; continue; }
-			if (!char.IsDigit(f[0][0]) && f[0][0] != '-' && !(blk == "MATERIALS" && f.Length >= 5)) { blk = f[0].ToUpper(); continue; }
-			if (blk == "JOINTS" && f.Length >= 4) jts[f[0]] = new Vector3(F(1), F(3), F(2)) * fm;
-			else if (blk == "MATERIALS") mats[f[0]] = new float[] { F(4), F(1), F(2), F(3) };
-			else if (blk == "MEMBERS" && f.Length >= 6) mems.Add(new string[] { f[0], f[1], f[2], f[3], f[4], (-F(5)).ToString(CultureInfo.InvariantCulture) });
-			else if (blk == "LOADCASES" && f.Length >= 2) blcs[f[0]] = string.Join(" ", f.Skip(1));
+			if (f[0].ToUpper() == "UNITS") {
+				fm = 1000;
+				if (f[1].ToUpper() == "MM") fm = 1;
+				else if (f[1].ToUpper() == "FT") fm = 304.8f;
+				else if (f[1].ToUpper() == "IN") fm = 25.4f;
+				continue;
+			}
+			if (!char.IsDigit(f[0][0]) && f[0][0] != '-' && !(blk == "MATERIALS" && f.Length >= 5)) {
+				blk = f[0].ToUpper();
+				continue;
+			}
+			if (blk == "JOINTS" && f.Length >= 4) jts[f[0]] = new Vector3(ToFloat(f, 1), ToFloat(f, 3), ToFloat(f, 2)) * fm;
+			else if (blk == "MATERIALS") mats[f[0]] = new float[] { ToFloat(f, 4), ToFloat(f, 1), ToFloat(f, 2), ToFloat(f, 3) };
+			else if (blk == "MEMBERS" && f.Length >= 6) mems.Add(new string[] { f[0], f[1], f[2], f[3], f[4], (-ToFloat(f, 5)).ToString(CultureInfo.InvariantCulture) });
+			else if (blk == "LOADCASES" && f.Length >= 2) {
+				blcs[f[0]] = string.Join(" ", f, 1, f.Length - 1);
+				loadCases.Add(blcs[f[0]]);
+			}
 			else if (blk == "JOINTLOADS" && f.Length >= 4)
 				for (int dr = 1; dr <= 6; dr++)
-					if (Ax(true, true, dr, out float sg) == f[2].ToUpper()) lds.Add(('J', f[1], blcs[f[0]], dr, sg * F(3) * (dr > 3 ? fm / 1000 : 1), 0, 0, 0));
+					if (FileAxis(true, true, dr, out float sg) == f[2].ToUpper()) AddLoad('J', f[1], blcs[f[0]], dr, sg * ToFloat(f, 3) * (dr > 3 ? fm / 1000 : 1), 0, 0, 0);
 			if ((blk == "POINTLOADS" && f.Length >= 5) || (blk == "LINELOADS" && f.Length >= 7))
-				for (int dr = 1; dr <= 9; dr++)
-					if (Ax(true, false, dr, out float sg) == f[2].ToUpper()) {
-						if (f.Length >= 7) lds.Add(('D', f[1], blcs[f[0]], dr, sg * F(3) * 1000 / fm, sg * F(4) * 1000 / fm, F(5) * fm, F(6) * fm));
-						else lds.Add(('C', f[1], blcs[f[0]], dr, sg * F(3) * (dr > 6 ? fm / 1000 : 1), 0, F(4) * fm, 0));
-					}
+				for (int dr = 1; dr <= 9; dr++) {
+					if (FileAxis(true, false, dr, out float sg) != f[2].ToUpper()) continue;
+					if (f.Length >= 7) AddLoad('D', f[1], blcs[f[0]], dr, sg * ToFloat(f, 3) * 1000 / fm, sg * ToFloat(f, 4) * 1000 / fm, ToFloat(f, 5) * fm, ToFloat(f, 6) * fm);
+					else AddLoad('C', f[1], blcs[f[0]], dr, sg * ToFloat(f, 3) * (dr > 6 ? fm / 1000 : 1), 0, ToFloat(f, 4) * fm, 0);
+				}
 		}
-		Build(jts, mats, mems, lds, s => {
-			c.FindSFRAMESection(s, out string n, out string sh, out string s1, out int loc);
-			return new string[] { sh, n, s1, loc.ToString() };
-		});
+		Build("SFRAME");
 	}
 
 	/// <summary>IfcBeam, IfcColumn and IfcMember with a swept-solid body: the extrusion axis gives the member, the profile name its section.</summary>
 	public void ImportIFC(string path) {
-		var r = Step(path, out float fm);
-		var jts = new Dictionary<string, Vector3>(); var mats = new Dictionary<string, float[]>(); var mems = new List<string[]>();
-		var matOf = new Dictionary<int, string>();
-		foreach (var e in r.Where(e => e.Value.t == "IFCRELASSOCIATESMATERIAL"))
-			if (e.Value.a.Count > 5 && e.Value.a[4] is List<object> objs && r.TryGetValue(Ref(e.Value.a[5]), out var m) && m.t == "IFCMATERIAL")
-				foreach (object o in objs) matOf[Ref(o)] = Str(m.a[0]);
-		// placement of an IfcLocalPlacement chain or an IfcAxis2Placement3D: origin and axes
-		(Vector3 o, Vector3 x, Vector3 y, Vector3 z) Place(int id) {
-			if (!r.TryGetValue(id, out var p)) return (Vector3.zero, Vector3.right, Vector3.up, Vector3.forward);
-			if (p.t == "IFCLOCALPLACEMENT") {
-				var rel = Place(Ref(p.a[0])); var loc = Place(Ref(p.a[1]));
-				return (rel.o + rel.x * loc.o.x + rel.y * loc.o.y + rel.z * loc.o.z, rel.x * loc.x.x + rel.y * loc.x.y + rel.z * loc.x.z,
-					rel.x * loc.y.x + rel.y * loc.y.y + rel.z * loc.y.z, rel.x * loc.z.x + rel.y * loc.z.y + rel.z * loc.z.z);
-			}
-			Vector3 zz = p.a.Count > 1 && Ref(p.a[1]) > 0 ? Pt(r, Ref(p.a[1])).normalized : Vector3.forward;
-			Vector3 xx = p.a.Count > 2 && Ref(p.a[2]) > 0 ? Pt(r, Ref(p.a[2])) : Vector3.right;
-			xx = (xx - zz * Vector3.Dot(xx, zz)).normalized;
-			return (Pt(r, Ref(p.a[0])), xx, Vector3.Cross(zz, xx), zz);
+		float fm = ReadStep(path);
+		Dictionary<int, string> matOf = new Dictionary<int, string>();
+		NewModel();
+		foreach (int id in stepType.Keys) {
+			List<object> e = stepArgs[id];
+			if (stepType[id] != "IFCRELASSOCIATESMATERIAL" || e.Count <= 5 || !(e[4] is List<object>) || StepTypeOf(StepRef(e[5])) != "IFCMATERIAL") continue;
+			foreach (object o in (List<object>)e[4]) matOf[StepRef(o)] = StepText(stepArgs[StepRef(e[5])][0]);
 		}
-		string Key(Vector3 p) { return Mathf.Round(p.x) + "_" + Mathf.Round(p.y) + "_" + Mathf.Round(p.z); }
-		// roll angle (MAngle) that turns a member along u so that its local y lies along web (the Quaternion.Euler frame of GetMXYZ)
-		float Roll(Vector3 u, Vector3 web) {
-			Quaternion q = Quaternion.Euler(-Mathf.Atan2(u.y, Mathf.Sqrt(u.x * u.x + u.z * u.z)) * Mathf.Rad2Deg, Mathf.Atan2(u.x, u.z) * Mathf.Rad2Deg, 0);
-			return Mathf.Round(Mathf.Atan2(-Vector3.Dot(web, q * Vector3.right), Vector3.Dot(web, q * Vector3.up)) * Mathf.Rad2Deg * 1000) / 1000;
-		}
-		foreach (var e in r.Where(e => e.Value.t == "IFCBEAM" || e.Value.t == "IFCCOLUMN" || e.Value.t == "IFCMEMBER")) {
-			var pl = Place(Ref(e.Value.a[5]));
-			if (!r.TryGetValue(Ref(e.Value.a[6]), out var pds)) continue;
-			foreach (object rep in pds.a[2] as List<object>)
-				foreach (object it in r[Ref(rep)].a[3] as List<object>) {
-					if (!r.TryGetValue(Ref(it), out var sol) || sol.t != "IFCEXTRUDEDAREASOLID") continue;
-					var pr = r[Ref(sol.a[0])];
-					var sp = Place(Ref(sol.a[1]));
-					Vector3 W(Vector3 u) { return pl.x * u.x + pl.y * u.y + pl.z * u.z; }
-					Vector3 p1 = pl.o + W(sp.o), dir = W(sp.x * Pt(r, Ref(sol.a[2])).x + sp.y * Pt(r, Ref(sol.a[2])).y + sp.z * Pt(r, Ref(sol.a[2])).z).normalized;
-					Vector3 p2 = p1 + dir * Num(sol.a[3]), web = W(sp.y);
-					Vector3 a = new Vector3(p1.x, p1.z, p1.y) * fm, b = new Vector3(p2.x, p2.z, p2.y) * fm, yd = new Vector3(web.x, web.z, web.y);
-					string ja = Key(a), jb = Key(b);
-					jts[ja] = a; jts[jb] = b;
-					string name = pr.a.Count > 1 && Str(pr.a[1]) != "" ? Str(pr.a[1]) : Str(e.Value.a[4]);
-					mems.Add(new string[] { e.Key.ToString(), ja, jb, name, matOf.ContainsKey(e.Key) ? matOf[e.Key] : "", Roll(b - a, yd).ToString(CultureInfo.InvariantCulture) });
+		foreach (int id in stepType.Keys) {
+			if (stepType[id] != "IFCBEAM" && stepType[id] != "IFCCOLUMN" && stepType[id] != "IFCMEMBER") continue;
+			List<object> e = stepArgs[id];
+			Vector3[] pl = GetPlacement(StepRef(e[5]));
+			if (!stepArgs.ContainsKey(StepRef(e[6]))) continue;
+			foreach (object rep in stepArgs[StepRef(e[6])][2] as List<object>)
+				foreach (object it in stepArgs[StepRef(rep)][3] as List<object>) {
+					if (StepTypeOf(StepRef(it)) != "IFCEXTRUDEDAREASOLID") continue;
+					List<object> sol = stepArgs[StepRef(it)];
+					List<object> pr = stepArgs[StepRef(sol[0])];
+					Vector3[] sp = GetPlacement(StepRef(sol[1]));
+					Vector3 p1 = pl[0] + AlongAxes(pl, sp[0]);
+					Vector3 dir = AlongAxes(pl, AlongAxes(sp, StepPoint(StepRef(sol[2])))).normalized;
+					Vector3 p2 = p1 + dir * StepNumber(sol[3]);
+					Vector3 web = AlongAxes(pl, sp[2]);
+					Vector3 a = new Vector3(p1.x, p1.z, p1.y) * fm;
+					Vector3 b = new Vector3(p2.x, p2.z, p2.y) * fm;
+					Vector3 yd = new Vector3(web.x, web.z, web.y);
+					string ja = JointKey(a), jb = JointKey(b);
+					jts[ja] = a;
+					jts[jb] = b;
+					string name = pr.Count > 1 && StepText(pr[1]) != "" ? StepText(pr[1]) : StepText(e[4]);
+					mems.Add(new string[] { id.ToString(), ja, jb, name, matOf.ContainsKey(id) ? matOf[id] : "", RollAngle(b - a, yd).ToString(CultureInfo.InvariantCulture) });
 				}
 		}
-		Build(jts, mats, mems, new List<(char, string, string, int, float, float, float, float)>(), SP3D);
+		Build("SP3D");
+	}
+
+	// placement of an IfcLocalPlacement chain or an IfcAxis2Placement3D: origin and axes { o, x, y, z }
+	Vector3[] GetPlacement(int id) {
+		if (!stepArgs.ContainsKey(id)) return new Vector3[] { Vector3.zero, Vector3.right, Vector3.up, Vector3.forward };
+		List<object> a = stepArgs[id];
+		if (stepType[id] == "IFCLOCALPLACEMENT") {
+			Vector3[] rel = GetPlacement(StepRef(a[0]));
+			Vector3[] loc = GetPlacement(StepRef(a[1]));
+			Vector3 o = rel[0] + rel[1] * loc[0].x + rel[2] * loc[0].y + rel[3] * loc[0].z;
+			return new Vector3[] { o, AlongAxes(rel, loc[1]), AlongAxes(rel, loc[2]), AlongAxes(rel, loc[3]) };
+		}
+		Vector3 zz = a.Count > 1 && StepRef(a[1]) > 0 ? StepPoint(StepRef(a[1])).normalized : Vector3.forward;
+		Vector3 xx = a.Count > 2 && StepRef(a[2]) > 0 ? StepPoint(StepRef(a[2])) : Vector3.right;
+		xx = (xx - zz * Vector3.Dot(xx, zz)).normalized;
+		return new Vector3[] { StepPoint(StepRef(a[0])), xx, Vector3.Cross(zz, xx), zz };
+	}
+
+	// a vector u given on the axes of a placement, in the placement's frame
+	Vector3 AlongAxes(Vector3[] pl, Vector3 u) {
+		return pl[1] * u.x + pl[2] * u.y + pl[3] * u.z;
+	}
+
+	string JointKey(Vector3 p) {
+		return Mathf.Round(p.x) + "_" + Mathf.Round(p.y) + "_" + Mathf.Round(p.z);
+	}
+
+	// roll angle (MAngle) that turns a member along u so that its local y lies along web (the Quaternion.Euler frame of GetMXYZ)
+	float RollAngle(Vector3 u, Vector3 web) {
+		Quaternion q = Quaternion.Euler(-Mathf.Atan2(u.y, Mathf.Sqrt(u.x * u.x + u.z * u.z)) * Mathf.Rad2Deg, Mathf.Atan2(u.x, u.z) * Mathf.Rad2Deg, 0);
+		return Mathf.Round(Mathf.Atan2(-Vector3.Dot(web, q * Vector3.right), Vector3.Dot(web, q * Vector3.up)) * Mathf.Rad2Deg * 1000) / 1000;
 	}
 
 	/// <summary>CIS/2 analysis model: NODE points, ELEMENT_CURVE_SIMPLE sections, ELEMENT_NODE_CONNECTIVITY ends.</summary>
 	public void ImportCIS2(string path) {
-		var r = Step(path, out float fm);
-		var jts = new Dictionary<string, Vector3>(); var mems = new List<string[]>();
-		var ends = new Dictionary<int, SortedList<float, string>>();
-		T First<T>(List<object> a, Func<int, T> f, string type) { foreach (object o in a) if (r.TryGetValue(Ref(o), out var q) && q.t.StartsWith(type)) return f(Ref(o)); return default; }
-		foreach (var e in r.Where(e => e.Value.t == "NODE")) {
-			Vector3 p = First(e.Value.a, i => Pt(r, i), "CARTESIAN_POINT");
-			jts[e.Key.ToString()] = new Vector3(p.x, p.z, p.y) * fm;
+		float fm = ReadStep(path);
+		Dictionary<int, SortedList<float, string>> ends = new Dictionary<int, SortedList<float, string>>();
+		NewModel();
+		foreach (int id in stepType.Keys) {
+			if (stepType[id] != "NODE") continue;
+			Vector3 p = StepPoint(FirstOfType(stepArgs[id], "CARTESIAN_POINT"));
+			jts[id.ToString()] = new Vector3(p.x, p.z, p.y) * fm;
 		}
-		foreach (var e in r.Where(e => e.Value.t == "ELEMENT_NODE_CONNECTIVITY")) {
-			int el = First(e.Value.a, i => i, "ELEMENT"), nd = First(e.Value.a, i => i, "NODE");
+		foreach (int id in stepType.Keys) {
+			if (stepType[id] != "ELEMENT_NODE_CONNECTIVITY") continue;
+			List<object> e = stepArgs[id];
+			int el = FirstOfType(e, "ELEMENT"), nd = FirstOfType(e, "NODE");
 			if (!ends.ContainsKey(el)) ends[el] = new SortedList<float, string>();
-			ends[el][Num(e.Value.a[0]) + ends[el].Count * 1e-3f] = nd.ToString();
+			ends[el][StepNumber(e[0]) + ends[el].Count * 1e-3f] = nd.ToString();
 		}
-		foreach (var e in r.Where(e => e.Value.t.StartsWith("ELEMENT_CURVE") && ends.ContainsKey(e.Key) && ends[e.Key].Count >= 2)) {
-			string sect = First(e.Value.a, i => Str(r[i].a[1]), "SECTION_PROFILE") ?? "";
-			mems.Add(new string[] { e.Key.ToString(), ends[e.Key].Values[0], ends[e.Key].Values[ends[e.Key].Count - 1], sect, "", "0" });
+		foreach (int id in stepType.Keys) {
+			if (!stepType[id].StartsWith("ELEMENT_CURVE") || !ends.ContainsKey(id) || ends[id].Count < 2) continue;
+			int sp = FirstOfType(stepArgs[id], "SECTION_PROFILE");
+			string sect = sp > 0 ? StepText(stepArgs[sp][1]) : "";
+			mems.Add(new string[] { id.ToString(), ends[id].Values[0], ends[id].Values[ends[id].Count - 1], sect, "", "0" });
 		}
-		Build(jts, new Dictionary<string, float[]>(), mems, new List<(char, string, string, int, float, float, float, float)>(), SP3D);
+		Build("SP3D");
+	}
+
+	// the first reference among the arguments to an entity whose type starts with type; 0 when none
+	int FirstOfType(List<object> a, string type) {
+		foreach (object o in a)
+			if (StepTypeOf(StepRef(o)).StartsWith(type)) return StepRef(o);
+		return 0;
 	}
 
 	//------------------------------------------------------------------ export
@@ -304,11 +395,15 @@ public class ImExport : MonoBehaviour {
 			if (!v.MOn[i - 1]) continue;
 			string st = v.SType[v.MSection[i - 1] - 1];
 			bool cut = v.MNormal[i - 1] > 0;
-			if (st == "W") { if (cut) dl.DXFLinesWC2(i, P1, P2, L); else dl.DXFLinesW(i, P1, P2, L); }
-			else if (st == "C") { if (cut) dl.DXFLinesWC2(i, P1, P2, L); else dl.DXFLinesC(i, P1, P2, L); }
-			else if (st == "HSS") { if (cut) dl.DXFLinesHSS2(i, P1, P2, L); else dl.DXFLinesHSS(i, P1, P2, L); }
-			else if (st == "R") { if (cut) dl.DXFLinesRect2(i, P1, P2, L); else dl.DXFLinesRect(i, P1, P2, L); }
-			else if (st == "L") { if (cut) dl.DXFLinesL2(i, P1, P2, L); else dl.DXFLinesL(i, P1, P2, L); }
+			if (cut && (st == "W" || st == "C")) dl.DXFLinesWC2(i, P1, P2, L);
+			else if (cut && st == "HSS") dl.DXFLinesHSS2(i, P1, P2, L);
+			else if (cut && st == "R") dl.DXFLinesRect2(i, P1, P2, L);
+			else if (cut && st == "L") dl.DXFLinesL2(i, P1, P2, L);
+			else if (st == "W") dl.DXFLinesW(i, P1, P2, L);
+			else if (st == "C") dl.DXFLinesC(i, P1, P2, L);
+			else if (st == "HSS") dl.DXFLinesHSS(i, P1, P2, L);
+			else if (st == "R") dl.DXFLinesRect(i, P1, P2, L);
+			else if (st == "L") dl.DXFLinesL(i, P1, P2, L);
 			else if (st == "WT") dl.DXFLinesWT(i, P1, P2, L);
 			else if (st == "Z") dl.DXFLinesZ(i, P1, P2, L);
 			else if (st == "2L") dl.DXFLines2L(i, P1, P2, L);
@@ -317,7 +412,10 @@ public class ImExport : MonoBehaviour {
 			else dl.DXFLinesPipe(i, P1, P2, L);
 		}
 		for (int i = 1; i <= v.NMiscPlates; i++)
-			if (v.MiscPLOn[i - 1]) { if (v.MPNormal[i - 1] > 0) dl.DXFLinesMPlate2(i, P1, P2, L); else dl.DXFLinesMPlate(i, P1, P2, L); }
+			if (v.MiscPLOn[i - 1]) {
+				if (v.MPNormal[i - 1] > 0) dl.DXFLinesMPlate2(i, P1, P2, L);
+				else dl.DXFLinesMPlate(i, P1, P2, L);
+			}
 		for (int i = 1; i <= v.NPlates; i++) if (v.PLOn[i - 1]) dl.DXFLinesPlate(i, P1, P2, L);
 		for (int i = 1; i <= v.NHoles; i++) if (v.HoleOn[i - 1]) dl.DXFLinesHole(i, P1, P2, L);
 		for (int i = 1; i <= v.NOcts; i++) if (v.OctOn[i - 1]) dl.DXFLinesOctagon(i, P1, P2, L);
@@ -325,9 +423,15 @@ public class ImExport : MonoBehaviour {
 		for (int i = 1; i <= v.NLines; i++) if (v.LineOn[i - 1]) dl.DXFLinesLine(i, P1, P2, L);
 		// ties and rebar also write arcs from nArc on; a written arc has a diameter
 		for (int i = 1; i <= v.NTies; i++)
-			if (v.TieOn[i - 1]) { dl.DXFLinesTie(i, P1, P2, P3, dia, a1, a2, L, nArc); while (dia[nArc] > 0) nArc++; }
+			if (v.TieOn[i - 1]) {
+				dl.DXFLinesTie(i, P1, P2, P3, dia, a1, a2, L, nArc);
+				while (dia[nArc] > 0) nArc++;
+			}
 		for (int i = 1; i <= v.NBars; i++)
-			if (v.BarOn[i - 1]) { dl.DXFLinesRebar(i, P1, P2, P3, dia, a1, a2, L, nArc); while (dia[nArc] > 0) nArc++; }
+			if (v.BarOn[i - 1]) {
+				dl.DXFLinesRebar(i, P1, P2, P3, dia, a1, a2, L, nArc);
+				while (dia[nArc] > 0) nArc++;
+			}
 		for (int i = 0; i < v.NABolts; i++)
 			if (v.ABOn[i]) dl.Get2DCircleRect(new Vector3(v.ABX1[i], v.ABY1[i], v.ABZ1[i]), new Vector3(v.ABX2[i], v.ABY2[i], v.ABZ2[i]), v.ABdb[i], P1, P2, L, 0);
 		for (int i = 0; i < v.NSBolts; i++)
@@ -335,81 +439,85 @@ public class ImExport : MonoBehaviour {
 		string[] lay = { "0", "HIDDEN", "CENTER" };
 		StringBuilder b = new StringBuilder("0\nSECTION\n2\nENTITIES\n");
 		for (int i = 0; i < NdxfLines; i++)
-			b.Append("0\nLINE\n8\n" + lay[Mathf.Clamp(L[i], 0, 2)] + "\n10\n" + N(P1[i].x) + "\n20\n" + N(P1[i].y) + "\n30\n0\n11\n" + N(P2[i].x) + "\n21\n" + N(P2[i].y) + "\n31\n0\n");
+			b.Append("0\nLINE\n8\n" + lay[Mathf.Clamp(L[i], 0, 2)] + "\n10\n" + Number(P1[i].x) + "\n20\n" + Number(P1[i].y) + "\n30\n0\n11\n" + Number(P2[i].x) + "\n21\n" + Number(P2[i].y) + "\n31\n0\n");
 		for (int i = 0; i < nArc; i++)
-			b.Append((a2[i] - a1[i] >= 360 ? "0\nCIRCLE\n" : "0\nARC\n") + "8\n0\n10\n" + N(P3[i].x) + "\n20\n" + N(P3[i].y) + "\n30\n0\n40\n" + N(dia[i] / 2)
-				+ (a2[i] - a1[i] >= 360 ? "\n" : "\n50\n" + N(a1[i]) + "\n51\n" + N(a2[i]) + "\n"));
+			b.Append((a2[i] - a1[i] >= 360 ? "0\nCIRCLE\n" : "0\nARC\n") + "8\n0\n10\n" + Number(P3[i].x) + "\n20\n" + Number(P3[i].y) + "\n30\n0\n40\n" + Number(dia[i] / 2)
+				+ (a2[i] - a1[i] >= 360 ? "\n" : "\n50\n" + Number(a1[i]) + "\n51\n" + Number(a2[i]) + "\n"));
 		b.Append("0\nENDSEC\n0\nEOF\n");
 		Write(v, "DXF.dxf", b, "DXF drawing");
 	}
+
 
 	public void ToStaad() {
 		View v = GameObject.Find("Main Camera").GetComponent<View>();
 		StringBuilder b = new StringBuilder();
 		b.AppendLine("STAAD SPACE\nSTART JOB INFORMATION\nENGINEER DATE " + DateTime.Now.ToString("dd-MMM-yy", CultureInfo.InvariantCulture) + "\nEND JOB INFORMATION\nINPUT WIDTH 79\nUNIT METER KN\nJOINT COORDINATES");
-		for (int i = 0; i < v.NJoints; i++) b.AppendLine(v.JtID[i] + " " + N(v.JX[i] / 1000) + " " + N(v.JY[i] / 1000) + " " + N(-v.JZ[i] / 1000) + ";");
+		for (int i = 0; i < v.NJoints; i++) b.AppendLine(v.JtID[i] + " " + Number(v.JX[i] / 1000) + " " + Number(v.JY[i] / 1000) + " " + Number(-v.JZ[i] / 1000) + ";");
 		b.AppendLine("MEMBER INCIDENCES");
 		for (int i = 0; i < v.NMembers; i++) b.AppendLine(v.MemID[i] + " " + v.LJoint[i] + " " + v.RJoint[i] + ";");
 		b.AppendLine("DEFINE MATERIAL START");
 		for (int i = 0; i < v.NMats; i++)
-			b.AppendLine("ISOTROPIC " + Nm(v.MatTag[i]) + "\nE " + N(v.Es[i] * 1000) + "\nPOISSON " + N(v.u[i]) + "\nDENSITY " + N(v.uw[i] * 0.00980665f) + "\nTYPE STEEL\nSTRENGTH FY " + N(v.Fy[i] * 1000));
+			b.AppendLine("ISOTROPIC " + NoBlanks(v.MatTag[i]) + "\nE " + Number(v.Es[i] * 1000) + "\nPOISSON " + Number(v.u[i]) + "\nDENSITY " + Number(v.uw[i] * 0.00980665f) + "\nTYPE STEEL\nSTRENGTH FY " + Number(v.Fy[i] * 1000));
 		b.AppendLine("END DEFINE MATERIAL");
 		string[] nat = { "A", "C", "H", "S" }, head = { "AMERICAN", "CANADIAN", "CHINESE", "" };
 		for (int k = 0; k < 4; k++) {
-			var ms = Enumerable.Range(0, v.NMembers).Where(i => (Array.IndexOf(nat, v.SNation[v.MSection[i] - 1]) < 0 ? 3 : Array.IndexOf(nat, v.SNation[v.MSection[i] - 1])) == k).ToList();
+			List<int> ms = new List<int>();
+			for (int i = 0; i < v.NMembers; i++) {
+				int kn = Array.IndexOf(nat, v.SNation[v.MSection[i] - 1]);
+				if (kn == k || (kn < 0 && k == 3)) ms.Add(i);
+			}
 			if (ms.Count == 0) continue;
 			b.AppendLine(("MEMBER PROPERTY " + head[k]).Trim());
 			foreach (int i in ms) {
 				int s = v.MSection[i] - 1;
 				float d = (float)v.ds[s] / 1000, w = (float)v.bs[s] / 1000, tf = (float)v.ts[s] / 1000, tw = (float)v.ws[s] / 1000;
-				b.AppendLine(v.MemID[i] + " " + (k < 3 ? (v.SType[s] == "2L" ? "TABLE LD " + v.SShape[s].Substring(1) : "TABLE ST " + v.SShape[s])
-					: v.SType[s] == "CY" ? "PRIS YD " + N(d) : v.SType[s] == "P" ? "PIPE OD " + N(d) + " ID " + N(d - 2 * tf)
-					: v.SType[s] == "W" ? "TAPERED " + N(d) + " " + N(tw) + " " + N(d) + " " + N(w) + " " + N(tf) : "PRIS YD " + N(d) + " ZD " + N(w)));
+				string p = "PRIS YD " + Number(d) + " ZD " + Number(w);
+				if (k < 3 && v.SType[s] == "2L") p = "TABLE LD " + v.SShape[s].Substring(1);
+				else if (k < 3) p = "TABLE ST " + v.SShape[s];
+				else if (v.SType[s] == "CY") p = "PRIS YD " + Number(d);
+				else if (v.SType[s] == "P") p = "PIPE OD " + Number(d) + " ID " + Number(d - 2 * tf);
+				else if (v.SType[s] == "W") p = "TAPERED " + Number(d) + " " + Number(tw) + " " + Number(d) + " " + Number(w) + " " + Number(tf);
+				b.AppendLine(v.MemID[i] + " " + p);
 			}
 		}
 		b.AppendLine("CONSTANTS");
 		for (int i = 0; i < v.NMembers; i++) {
-			b.AppendLine("MATERIAL " + Nm(v.MatTag[v.MatType[v.MSection[i] - 1] - 1]) + " MEMB " + v.MemID[i]);
-			if (Mathf.Abs(v.MAngle[i]) > View.zero0) b.AppendLine("BETA " + N(-v.MAngle[i]) + " MEMB " + v.MemID[i]);
+			b.AppendLine("MATERIAL " + NoBlanks(v.MatTag[v.MatType[v.MSection[i] - 1] - 1]) + " MEMB " + v.MemID[i]);
+			if (Mathf.Abs(v.MAngle[i]) > View.zero0) b.AppendLine("BETA " + Number(-v.MAngle[i]) + " MEMB " + v.MemID[i]);
 		}
-		var jl = new List<string>(); var ml = new List<string>();
-		string Dn(string ax) { return (ax[0] == 'G' ? "G" : "") + ax[1]; }
-		Loads(v, false, blc => {
-				b.AppendLine("LOAD " + blc + " LOADTYPE None TITLE " + v.BLCTag[blc - 1]);
-				if (jl.Count > 0) b.AppendLine("JOINT LOAD\n" + string.Join("\n", jl));
-				if (ml.Count > 0) b.AppendLine("MEMBER LOAD\n" + string.Join("\n", ml));
-				jl.Clear(); ml.Clear();
-			},
-			(blc, id, ax, val) => jl.Add(id + " " + ax + " " + N(val)),
-			(k, blc, id, ax, v1, v2, d1, d2) => ml.Add(id + " " + (k == 'C' ? (ax[0] == 'M' ? "CMOM " : "CON ") + Dn(ax) + " " + N(v1) + " " + N(d1 / 1000)
-				: d1 == 0 && d2 == 0 && v1 == v2 ? "UNI " + Dn(ax) + " " + N(v1) : "TRAP " + Dn(ax) + " " + N(v1) + " " + N(v2) + " " + N(d1 / 1000) + " " + N(d2 / 1000))));
+		List<string> jl = new List<string>();
+		List<string> ml = new List<string>();
+		for (int blc = 1; blc <= v.NBLCs; blc++) {
+			jl.Clear();
+			ml.Clear();
+			ListLoads(v, "STAAD", blc, jl, ml, ml);
+			b.AppendLine("LOAD " + blc + " LOADTYPE None TITLE " + v.BLCTag[blc - 1]);
+			if (jl.Count > 0) b.AppendLine("JOINT LOAD\n" + string.Join("\n", jl));
+			if (ml.Count > 0) b.AppendLine("MEMBER LOAD\n" + string.Join("\n", ml));
+		}
 		b.AppendLine("PERFORM ANALYSIS\nFINISH");
 		Write(v, "STAAD.std", b, "STAAD model");
 	}
 
 	public void ToRISA() {
 		View v = GameObject.Find("Main Camera").GetComponent<View>();
-		StringBuilder b = new StringBuilder("RISA-3D [Structure3D export; m, kN, MPa, kg/m^3]\n");
+		StringBuilder b = new StringBuilder("RISA-3D [model export; m, kN, MPa, kg/m^3]\n");
 		b.AppendLine("[.HOT_ROLLED_STEEL_PROPERTIES] <" + v.NMats + ">");
 		for (int i = 0; i < v.NMats; i++)
-			b.AppendLine(Q(v.MatTag[i]) + " " + N(v.Es[i]) + " " + N(v.Es[i] / (2 * (1 + v.u[i]))) + " " + N(v.u[i]) + " 1.2 " + N(v.uw[i]) + " " + N(v.Fy[i]) + ";");
+			b.AppendLine(Quoted(v.MatTag[i]) + " " + Number(v.Es[i]) + " " + Number(v.Es[i] / (2 * (1 + v.u[i]))) + " " + Number(v.u[i]) + " 1.2 " + Number(v.uw[i]) + " " + Number(v.Fy[i]) + ";");
 		b.AppendLine("[NODES] <" + v.NJoints + ">");
-		for (int i = 0; i < v.NJoints; i++) b.AppendLine(Q("N" + v.JtID[i]) + " " + N(v.JX[i] / 1000) + " " + N(v.JY[i] / 1000) + " " + N(-v.JZ[i] / 1000) + ";");
+		for (int i = 0; i < v.NJoints; i++) b.AppendLine(Quoted("N" + v.JtID[i]) + " " + Number(v.JX[i] / 1000) + " " + Number(v.JY[i] / 1000) + " " + Number(-v.JZ[i] / 1000) + ";");
 		b.AppendLine("[.MEMBERS_MAIN_DATA] <" + v.NMembers + ">");
 		for (int i = 0; i < v.NMembers; i++) {
 			int s = v.MSection[i] - 1;
-			b.AppendLine(Q("M" + v.MemID[i]) + " " + Q("N" + v.LJoint[i]) + " " + Q("N" + v.RJoint[i]) + " \"\" " + N(-v.MAngle[i]) + " " + Q(v.SShape[s]) + " " + Q(v.MatTag[v.MatType[s] - 1]) + ";");
+			b.AppendLine(Quoted("M" + v.MemID[i]) + " " + Quoted("N" + v.LJoint[i]) + " " + Quoted("N" + v.RJoint[i]) + " \"\" " + Number(-v.MAngle[i]) + " " + Quoted(v.SShape[s]) + " " + Quoted(v.MatTag[v.MatType[s] - 1]) + ";");
 		}
 		b.AppendLine("[.BASIC_LOAD_CASES] <" + v.NBLCs + ">");
-		for (int i = 0; i < v.NBLCs; i++) b.AppendLine(Q(v.BLCTag[i]) + ";");
-		var jl = new List<string>(); var pl = new List<string>(); var dl = new List<string>();
-		string R(string ax) { return ax[0] == 'G' ? ax.Substring(1) : ax[0] == 'L' ? ax.Substring(1).ToLower() : "M" + ax.Substring(1).ToLower(); }
-		Loads(v, false, blc => { },
-			(blc, id, ax, val) => jl.Add(Q("N" + id) + " " + Q(ax[0] == 'M' ? "M" : "L") + " " + Q(ax.Substring(1)) + " " + N(val) + " " + blc + ";"),
-			(k, blc, id, ax, v1, v2, d1, d2) => {
-				if (k == 'C') pl.Add(Q("M" + id) + " " + Q(R(ax)) + " " + N(v1) + " " + N(d1 / 1000) + " " + blc + ";");
-				else dl.Add(Q("M" + id) + " " + Q(R(ax)) + " " + N(v1) + " " + N(v2) + " " + N(d1 / 1000) + " " + N(d2 / 1000) + " " + blc + ";");
-			});
+		for (int i = 0; i < v.NBLCs; i++) b.AppendLine(Quoted(v.BLCTag[i]) + ";");
+		List<string> jl = new List<string>();
+		List<string> pl = new List<string>();
+		List<string> dl = new List<string>();
+		for (int blc = 1; blc <= v.NBLCs; blc++) ListLoads(v, "RISA", blc, jl, pl, dl);
 		b.AppendLine("[.NODE_LOADS] <" + jl.Count + ">\n" + string.Join("\n", jl));
 		b.AppendLine("[.MEMBER_POINT_LOADS] <" + pl.Count + ">\n" + string.Join("\n", pl));
 		b.AppendLine("[.MEMBER_DISTRIBUTED_LOADS] <" + dl.Count + ">\n" + string.Join("\n", dl));
@@ -419,25 +527,22 @@ public class ImExport : MonoBehaviour {
 
 	public void ToSFRAME() {
 		View v = GameObject.Find("Main Camera").GetComponent<View>();
-		StringBuilder b = new StringBuilder("! S-FRAME text model from Structure3D, vertical = Z\nUNITS m kN\n");
+		StringBuilder b = new StringBuilder("! S-FRAME text model export, vertical = Z\nUNITS m kN\n");
 		b.AppendLine("JOINTS " + v.NJoints);
-		for (int i = 0; i < v.NJoints; i++) b.AppendLine(v.JtID[i] + " " + N(v.JX[i] / 1000) + " " + N(v.JZ[i] / 1000) + " " + N(v.JY[i] / 1000));
+		for (int i = 0; i < v.NJoints; i++) b.AppendLine(v.JtID[i] + " " + Number(v.JX[i] / 1000) + " " + Number(v.JZ[i] / 1000) + " " + Number(v.JY[i] / 1000));
 		b.AppendLine("MATERIALS " + v.NMats);
-		for (int i = 0; i < v.NMats; i++) b.AppendLine(Nm(v.MatTag[i]) + " " + N(v.Es[i]) + " " + N(v.u[i]) + " " + N(v.uw[i]) + " " + N(v.Fy[i]));
+		for (int i = 0; i < v.NMats; i++) b.AppendLine(NoBlanks(v.MatTag[i]) + " " + Number(v.Es[i]) + " " + Number(v.u[i]) + " " + Number(v.uw[i]) + " " + Number(v.Fy[i]));
 		b.AppendLine("MEMBERS " + v.NMembers);
 		for (int i = 0; i < v.NMembers; i++) {
 			int s = v.MSection[i] - 1;
-			b.AppendLine(v.MemID[i] + " " + v.LJoint[i] + " " + v.RJoint[i] + " " + Nm(v.SShape[s]) + " " + Nm(v.MatTag[v.MatType[s] - 1]) + " " + N(-v.MAngle[i]));
+			b.AppendLine(v.MemID[i] + " " + v.LJoint[i] + " " + v.RJoint[i] + " " + NoBlanks(v.SShape[s]) + " " + NoBlanks(v.MatTag[v.MatType[s] - 1]) + " " + Number(-v.MAngle[i]));
 		}
 		b.AppendLine("LOADCASES " + v.NBLCs);
 		for (int i = 0; i < v.NBLCs; i++) b.AppendLine((i + 1) + " " + v.BLCTag[i]);
-		var jl = new List<string>(); var pl = new List<string>(); var dl = new List<string>();
-		Loads(v, true, blc => { },
-			(blc, id, ax, val) => jl.Add(blc + " " + id + " " + ax + " " + N(val)),
-			(k, blc, id, ax, v1, v2, d1, d2) => {
-				if (k == 'C') pl.Add(blc + " " + id + " " + ax + " " + N(v1) + " " + N(d1 / 1000));
-				else dl.Add(blc + " " + id + " " + ax + " " + N(v1) + " " + N(v2) + " " + N(d1 / 1000) + " " + N(d2 / 1000));
-			});
+		List<string> jl = new List<string>();
+		List<string> pl = new List<string>();
+		List<string> dl = new List<string>();
+		for (int blc = 1; blc <= v.NBLCs; blc++) ListLoads(v, "SFRAME", blc, jl, pl, dl);
 		b.AppendLine("JOINTLOADS " + jl.Count + "\n" + string.Join("\n", jl));
 		b.AppendLine("POINTLOADS " + pl.Count + "\n" + string.Join("\n", pl));
 		b.AppendLine("LINELOADS " + dl.Count + "\n" + string.Join("\n", dl));
@@ -450,48 +555,45 @@ public class ImExport : MonoBehaviour {
 		StringBuilder b = new StringBuilder("TABLE:  \"PROGRAM CONTROL\"\n   ProgramName=SAP2000   Version=14.0.0   CurrUnits=\"KN, m, C\"\n");
 		b.AppendLine("TABLE:  \"JOINT COORDINATES\"");
 		for (int i = 0; i < v.NJoints; i++)
-			b.AppendLine("   Joint=" + v.JtID[i] + "   CoordSys=GLOBAL   CoordType=Cartesian   XorR=" + N(v.JX[i] / 1000) + "   Y=" + N(v.JZ[i] / 1000) + "   Z=" + N(v.JY[i] / 1000));
+			b.AppendLine("   Joint=" + v.JtID[i] + "   CoordSys=GLOBAL   CoordType=Cartesian   XorR=" + Number(v.JX[i] / 1000) + "   Y=" + Number(v.JZ[i] / 1000) + "   Z=" + Number(v.JY[i] / 1000));
 		b.AppendLine("TABLE:  \"CONNECTIVITY - FRAME\"");
 		for (int i = 0; i < v.NMembers; i++) b.AppendLine("   Frame=" + v.MemID[i] + "   JointI=" + v.LJoint[i] + "   JointJ=" + v.RJoint[i]);
 		b.AppendLine("TABLE:  \"MATERIAL PROPERTIES 01 - GENERAL\"");
-		for (int i = 0; i < v.NMats; i++) b.AppendLine("   Material=" + Q(v.MatTag[i]) + "   Type=Steel   SymType=Isotropic");
+		for (int i = 0; i < v.NMats; i++) b.AppendLine("   Material=" + Quoted(v.MatTag[i]) + "   Type=Steel   SymType=Isotropic");
 		b.AppendLine("TABLE:  \"MATERIAL PROPERTIES 02 - BASIC MECHANICAL PROPERTIES\"");
 		for (int i = 0; i < v.NMats; i++)
-			b.AppendLine("   Material=" + Q(v.MatTag[i]) + "   UnitWeight=" + N(v.uw[i] * 0.00980665f) + "   UnitMass=" + N(v.uw[i] / 1000) + "   E1=" + N(v.Es[i] * 1000) + "   U12=" + N(v.u[i]) + "   A1=1.17E-05");
+			b.AppendLine("   Material=" + Quoted(v.MatTag[i]) + "   UnitWeight=" + Number(v.uw[i] * 0.00980665f) + "   UnitMass=" + Number(v.uw[i] / 1000) + "   E1=" + Number(v.Es[i] * 1000) + "   U12=" + Number(v.u[i]) + "   A1=1.17E-05");
 		b.AppendLine("TABLE:  \"MATERIAL PROPERTIES 03A - STEEL DATA\"");
-		for (int i = 0; i < v.NMats; i++) b.AppendLine("   Material=" + Q(v.MatTag[i]) + "   Fy=" + N(v.Fy[i] * 1000) + "   Fu=" + N(v.Fy[i] * 1300));
+		for (int i = 0; i < v.NMats; i++) b.AppendLine("   Material=" + Quoted(v.MatTag[i]) + "   Fy=" + Number(v.Fy[i] * 1000) + "   Fu=" + Number(v.Fy[i] * 1300));
 		b.AppendLine("TABLE:  \"FRAME SECTION PROPERTIES 01 - GENERAL\"");
 		for (int s = 0; s < v.NSections; s++) {
-			string st = v.SType[s], m = "   SectionName=" + Q(v.SShape[s]) + "   Material=" + Q(v.MatTag[v.MatType[s] - 1]) + "   Shape=";
-			string d = N((float)v.ds[s] / 1000), w = N((float)v.bs[s] / 1000), tf = N((float)v.ts[s] / 1000), tw = N((float)v.ws[s] / 1000);
-			b.AppendLine(m + (st == "W" ? "\"I/Wide Flange\"   t3=" + d + "   t2=" + w + "   tf=" + tf + "   tw=" + tw + "   t2b=" + w + "   tfb=" + tf
-				: st == "C" ? "Channel   t3=" + d + "   t2=" + w + "   tf=" + tf + "   tw=" + tw : st == "WT" ? "Tee   t3=" + d + "   t2=" + w + "   tf=" + tf + "   tw=" + tw
-				: st == "L" ? "Angle   t3=" + d + "   t2=" + w + "   tf=" + tf + "   tw=" + tf : st == "2L" ? "\"Double Angle\"   t3=" + d + "   t2=" + N(2 * (float)v.bs[s] / 1000 + (float)v.ws[s] / 1000) + "   tf=" + tf + "   tw=" + tf + "   dis=" + tw
-				: st == "HSS" ? "Box/Tube   t3=" + d + "   t2=" + w + "   tf=" + tf + "   tw=" + tf : st == "P" ? "Pipe   t3=" + d + "   tw=" + tf
-				: st == "CY" ? "Circle   t3=" + d : "Rectangular   t3=" + d + "   t2=" + w));
+			string st = v.SType[s];
+			string d = Number((float)v.ds[s] / 1000), w = Number((float)v.bs[s] / 1000), tf = Number((float)v.ts[s] / 1000), tw = Number((float)v.ws[s] / 1000);
+			string shape = "Rectangular   t3=" + d + "   t2=" + w;
+			if (st == "W") shape = "\"I/Wide Flange\"   t3=" + d + "   t2=" + w + "   tf=" + tf + "   tw=" + tw + "   t2b=" + w + "   tfb=" + tf;
+			else if (st == "C") shape = "Channel   t3=" + d + "   t2=" + w + "   tf=" + tf + "   tw=" + tw;
+			else if (st == "WT") shape = "Tee   t3=" + d + "   t2=" + w + "   tf=" + tf + "   tw=" + tw;
+			else if (st == "L") shape = "Angle   t3=" + d + "   t2=" + w + "   tf=" + tf + "   tw=" + tf;
+			else if (st == "2L") shape = "\"Double Angle\"   t3=" + d + "   t2=" + Number(2 * (float)v.bs[s] / 1000 + (float)v.ws[s] / 1000) + "   tf=" + tf + "   tw=" + tf + "   dis=" + tw;
+			else if (st == "HSS") shape = "Box/Tube   t3=" + d + "   t2=" + w + "   tf=" + tf + "   tw=" + tf;
+			else if (st == "P") shape = "Pipe   t3=" + d + "   tw=" + tf;
+			else if (st == "CY") shape = "Circle   t3=" + d;
+			b.AppendLine("   SectionName=" + Quoted(v.SShape[s]) + "   Material=" + Quoted(v.MatTag[v.MatType[s] - 1]) + "   Shape=" + shape);
 		}
 		b.AppendLine("TABLE:  \"FRAME SECTION ASSIGNMENTS\"");
-		for (int i = 0; i < v.NMembers; i++) b.AppendLine("   Frame=" + v.MemID[i] + "   AutoSelect=N.A.   AnalSect=" + Q(v.SShape[v.MSection[i] - 1]) + "   MatProp=Default");
+		for (int i = 0; i < v.NMembers; i++) b.AppendLine("   Frame=" + v.MemID[i] + "   AutoSelect=N.A.   AnalSect=" + Quoted(v.SShape[v.MSection[i] - 1]) + "   MatProp=Default");
 		b.AppendLine("TABLE:  \"FRAME LOCAL AXES ASSIGNMENTS 1 - TYPICAL\"");
-		for (int i = 0; i < v.NMembers; i++) if (Mathf.Abs(v.MAngle[i]) > View.zero0) b.AppendLine("   Frame=" + v.MemID[i] + "   Angle=" + N(-v.MAngle[i]));
+		for (int i = 0; i < v.NMembers; i++) if (Mathf.Abs(v.MAngle[i]) > View.zero0) b.AppendLine("   Frame=" + v.MemID[i] + "   Angle=" + Number(-v.MAngle[i]));
 		b.AppendLine("TABLE:  \"LOAD PATTERN DEFINITIONS\"");
-		for (int i = 0; i < v.NBLCs; i++) b.AppendLine("   LoadPat=" + Q(v.BLCTag[i]) + "   DesignType=OTHER   SelfWtMult=0");
+		for (int i = 0; i < v.NBLCs; i++) b.AppendLine("   LoadPat=" + Quoted(v.BLCTag[i]) + "   DesignType=OTHER   SelfWtMult=0");
 		b.AppendLine("TABLE:  \"LOAD CASE DEFINITIONS\"");
-		for (int i = 0; i < v.NBLCs; i++) b.AppendLine("   Case=" + Q(v.BLCTag[i]) + "   Type=LinStatic   InitialCond=Zero   DesignType=OTHER   RunCase=Yes");
+		for (int i = 0; i < v.NBLCs; i++) b.AppendLine("   Case=" + Quoted(v.BLCTag[i]) + "   Type=LinStatic   InitialCond=Zero   DesignType=OTHER   RunCase=Yes");
 		b.AppendLine("TABLE:  \"CASE - STATIC 1 - LOAD ASSIGNMENTS\"");
-		for (int i = 0; i < v.NBLCs; i++) b.AppendLine("   Case=" + Q(v.BLCTag[i]) + "   LoadType=\"Load pattern\"   LoadName=" + Q(v.BLCTag[i]) + "   LoadSF=1");
-		var jl = new List<string>(); var pl = new List<string>(); var dl = new List<string>();
-		string F0(string ax, string want, float val) { return ax == want ? N(val) : "0"; }
-		string Sd(string ax) { return (ax[0] == 'G' ? "CoordSys=GLOBAL   Type=Force   Dir=" + ax[1] : "CoordSys=Local   Type=" + (ax[0] == 'M' ? "Moment" : "Force") + "   Dir=" + (ax[1] - 'X' + 1)); }
-		Loads(v, true, blc => { },
-			(blc, id, ax, val) => jl.Add("   Joint=" + id + "   LoadPat=" + Q(v.BLCTag[blc - 1]) + "   CoordSys=GLOBAL   F1=" + F0(ax, "FX", val) + "   F2=" + F0(ax, "FY", val) + "   F3=" + F0(ax, "FZ", val)
-				+ "   M1=" + F0(ax, "MX", val) + "   M2=" + F0(ax, "MY", val) + "   M3=" + F0(ax, "MZ", val)),
-			(k, blc, id, ax, v1, v2, d1, d2) => {
-				string h = "   Frame=" + id + "   LoadPat=" + Q(v.BLCTag[blc - 1]) + "   " + Sd(ax);
-				if (k == 'C') pl.Add(h + "   DistType=AbsDist   AbsDist=" + N(d1 / 1000) + "   Force=" + N(v1));
-				else if (d1 == 0 && d2 == 0) dl.Add(h + "   DistType=RelDist   RelDistA=0   RelDistB=1   FOverLA=" + N(v1) + "   FOverLB=" + N(v2));
-				else dl.Add(h + "   DistType=AbsDist   AbsDistA=" + N(d1 / 1000) + "   AbsDistB=" + N(d2 / 1000) + "   FOverLA=" + N(v1) + "   FOverLB=" + N(v2));
-			});
+		for (int i = 0; i < v.NBLCs; i++) b.AppendLine("   Case=" + Quoted(v.BLCTag[i]) + "   LoadType=\"Load pattern\"   LoadName=" + Quoted(v.BLCTag[i]) + "   LoadSF=1");
+		List<string> jl = new List<string>();
+		List<string> pl = new List<string>();
+		List<string> dl = new List<string>();
+		for (int blc = 1; blc <= v.NBLCs; blc++) ListLoads(v, "SAP2000", blc, jl, pl, dl);
 		b.AppendLine("TABLE:  \"JOINT LOADS - FORCE\"\n" + string.Join("\n", jl));
 		b.AppendLine("TABLE:  \"FRAME LOADS - POINT\"\n" + string.Join("\n", pl));
 		b.AppendLine("TABLE:  \"FRAME LOADS - DISTRIBUTED\"\n" + string.Join("\n", dl));
@@ -502,7 +604,7 @@ public class ImExport : MonoBehaviour {
 	//------------------------------------------------------------------ shared pieces
 	// model load direction (joint 1..6 = FX..MZ; member 1..3 global, 4..6 local x, y, z forces, 7..9 local moments) as the file's
 	// axis: FX..MZ (joint), GX..GZ (global), LX..LZ / MX..MZ (file local x = member axis, y = our y, z = our x), with its sign
-	string Ax(bool zUp, bool joint, int dir, out float sg) {
+	string FileAxis(bool zUp, bool joint, int dir, out float sg) {
 		if (joint || dir <= 3) {
 			int k = (dir - 1) % 3, fk = zUp && k > 0 ? 3 - k : k;
 			bool mom = joint && dir > 3;
@@ -513,36 +615,111 @@ public class ImExport : MonoBehaviour {
 		return (dir <= 6 ? "L" : "M") + "ZYX"[(dir - 4) % 3];
 	}
 
-	// walks the loads case by case in the file's axes and units (kN, kN.m, kN/m; distances in mm); endCase follows each case
-	void Loads(View v, bool zUp, Action<int> endCase, Action<int, int, string, float> onJoint, Action<char, int, int, string, float, float, float, float> onMember) {
-		for (int c = 1; c <= v.NBLCs; c++) {
-			for (int i = 0; i < v.NJLoads; i++)
-				if (v.JLBLC[i] == c) { string a = Ax(zUp, true, v.JLDirect[i], out float sg); onJoint(c, v.JLJoint[i], a, sg * v.JLValue[i]); }
-			for (int i = 0; i < v.NCLoads; i++)
-				if (v.CLBLC[i] == c) { string a = Ax(zUp, false, v.CLDirect[i], out float sg); onMember('C', c, v.CLMember[i], a, sg * v.CLValue[i], 0, v.CLDist[i], 0); }
-			for (int i = 0; i < v.NDLoads; i++)
-				if (v.DLBLC[i] == c && v.DLDirect[i] <= 6) {
-					string a = Ax(zUp, false, v.DLDirect[i], out float sg);
-					onMember('D', c, v.DLMember[i], a, sg * v.DLValue1[i], sg * v.DLValue2[i], v.DLDist1[i], v.DLDist2[i]);
-				}
-			endCase(c);
+	// the loads of case blc as the format's records (kN, kN.m, kN/m; distances in m): joint loads to jl, concentrated ones to
+	// pl, distributed ones to dl
+	void ListLoads(View v, string format, int blc, List<string> jl, List<string> pl, List<string> dl) {
+		bool zUp = format == "SFRAME" || format == "SAP2000";
+		for (int i = 0; i < v.NJLoads; i++) {
+			if (v.JLBLC[i] != blc) continue;
+			string ax = FileAxis(zUp, true, v.JLDirect[i], out float sg);
+			jl.Add(JointLoadText(v, format, blc, v.JLJoint[i], ax, sg * v.JLValue[i]));
+		}
+		for (int i = 0; i < v.NCLoads; i++) {
+			if (v.CLBLC[i] != blc) continue;
+			string ax = FileAxis(zUp, false, v.CLDirect[i], out float sg);
+			pl.Add(MemberLoadText(v, format, 'C', blc, v.CLMember[i], ax, sg * v.CLValue[i], 0, v.CLDist[i], 0));
+		}
+		for (int i = 0; i < v.NDLoads; i++) {
+			if (v.DLBLC[i] != blc || v.DLDirect[i] > 6) continue;
+			string ax = FileAxis(zUp, false, v.DLDirect[i], out float sg);
+			dl.Add(MemberLoadText(v, format, 'D', blc, v.DLMember[i], ax, sg * v.DLValue1[i], sg * v.DLValue2[i], v.DLDist1[i], v.DLDist2[i]));
 		}
 	}
 
-	// builds View's model from a reader's neutral model: joints by file id (mm), materials {Fy, Es, nu, density}, members
-	// {id, joint1, joint2, section, material, roll angle}, loads (J/C/D, host id, case, direction, v1, v2, d1, d2; d1 &lt; 0 = midspan)
-	void Build(Dictionary<string, Vector3> jts, Dictionary<string, float[]> mats, List<string[]> mems, List<(char k, string h, string c, int d, float v1, float v2, float d1, float d2)> lds, Func<string, string[]> find) {
+	string JointLoadText(View v, string format, int blc, int id, string ax, float val) {
+		if (format == "STAAD") return id + " " + ax + " " + Number(val);
+		if (format == "RISA") return Quoted("N" + id) + " " + Quoted(ax[0] == 'M' ? "M" : "L") + " " + Quoted(ax.Substring(1)) + " " + Number(val) + " " + blc + ";";
+		if (format == "SFRAME") return blc + " " + id + " " + ax + " " + Number(val);
+		string[] axes = { "FX", "FY", "FZ", "MX", "MY", "MZ" }, names = { "F1", "F2", "F3", "M1", "M2", "M3" };
+		string h = "   Joint=" + id + "   LoadPat=" + Quoted(v.BLCTag[blc - 1]) + "   CoordSys=GLOBAL";
+		for (int i = 0; i < 6; i++) h += "   " + names[i] + "=" + (ax == axes[i] ? Number(val) : "0");
+		return h;
+	}
+
+	// a concentrated (kind C: v1 at d1) or distributed (kind D: v1 at d1 to v2 at d2, 0 to 0 = the whole length) member load
+	string MemberLoadText(View v, string format, char kind, int blc, int id, string ax, float v1, float v2, float d1, float d2) {
+		if (format == "STAAD") {
+			string dn = (ax[0] == 'G' ? "G" : "") + ax[1];
+			if (kind == 'C') return id + " " + (ax[0] == 'M' ? "CMOM " : "CON ") + dn + " " + Number(v1) + " " + Number(d1 / 1000);
+			if (d1 == 0 && d2 == 0 && v1 == v2) return id + " UNI " + dn + " " + Number(v1);
+			return id + " TRAP " + dn + " " + Number(v1) + " " + Number(v2) + " " + Number(d1 / 1000) + " " + Number(d2 / 1000);
+		}
+		if (format == "RISA") {
+			string dn = "M" + ax.Substring(1).ToLower();
+			if (ax[0] == 'G') dn = ax.Substring(1);
+			if (ax[0] == 'L') dn = ax.Substring(1).ToLower();
+			string h = Quoted("M" + id) + " " + Quoted(dn) + " " + Number(v1) + " ";
+			if (kind == 'C') return h + Number(d1 / 1000) + " " + blc + ";";
+			return h + Number(v2) + " " + Number(d1 / 1000) + " " + Number(d2 / 1000) + " " + blc + ";";
+		}
+		if (format == "SFRAME") {
+			string h = blc + " " + id + " " + ax + " " + Number(v1) + " ";
+			if (kind == 'C') return h + Number(d1 / 1000);
+			return h + Number(v2) + " " + Number(d1 / 1000) + " " + Number(d2 / 1000);
+		}
+		string f = "   Frame=" + id + "   LoadPat=" + Quoted(v.BLCTag[blc - 1]) + "   ";
+		if (ax[0] == 'G') f += "CoordSys=GLOBAL   Type=Force   Dir=" + ax[1];
+		else f += "CoordSys=Local   Type=" + (ax[0] == 'M' ? "Moment" : "Force") + "   Dir=" + (ax[1] - 'X' + 1);
+		if (kind == 'C') return f + "   DistType=AbsDist   AbsDist=" + Number(d1 / 1000) + "   Force=" + Number(v1);
+		if (d1 == 0 && d2 == 0) return f + "   DistType=RelDist   RelDistA=0   RelDistB=1   FOverLA=" + Number(v1) + "   FOverLB=" + Number(v2);
+		return f + "   DistType=AbsDist   AbsDistA=" + Number(d1 / 1000) + "   AbsDistB=" + Number(d2 / 1000) + "   FOverLA=" + Number(v1) + "   FOverLB=" + Number(v2);
+	}
+
+	// empties the neutral model for a reader
+	void NewModel() {
+		jts.Clear();
+		mats.Clear();
+		mems.Clear();
+		loadCases.Clear();
+		loadKind.Clear();
+		loadHost.Clear();
+		loadCase.Clear();
+		loadDir.Clear();
+		loadValue1.Clear();
+		loadValue2.Clear();
+		loadDist1.Clear();
+		loadDist2.Clear();
+	}
+
+	void AddLoad(char kind, string host, string blc, int dir, float v1, float v2, float d1, float d2) {
+		loadKind.Add(kind);
+		loadHost.Add(host);
+		loadCase.Add(blc);
+		loadDir.Add(dir);
+		loadValue1.Add(v1);
+		loadValue2.Add(v2);
+		loadDist1.Add(d1);
+		loadDist2.Add(d2);
+	}
+
+	// builds View's model from the neutral model; format (STAAD, RISA, SFRAME, SP3D) names the reader's section tables
+	void Build(string format) {
 		View v = GameObject.Find("Main Camera").GetComponent<View>();
 		Commons c = GameObject.Find("Main Camera").GetComponent<Commons>();
 		AddTools a = GameObject.Find("Main Camera").GetComponent<AddTools>();
 		GetPoints g = GameObject.Find("Main Camera").GetComponent<GetPoints>();
 		DrawObject d = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		var mi = new Dictionary<string, int>(); var si = new Dictionary<string, int>(); var ji = new Dictionary<string, int>(); var mid = new Dictionary<string, int>();
-		foreach (var kv in jts) {
+		Dictionary<string, int> mi = new Dictionary<string, int>(), si = new Dictionary<string, int>();
+		Dictionary<string, int> ji = new Dictionary<string, int>(), mid = new Dictionary<string, int>();
+		foreach (KeyValuePair<string, Vector3> kv in jts) {
 			int n = d.iJointInAll(kv.Value.x, kv.Value.y, kv.Value.z);
 			if (n <= 0) {
-				v.JX.Add(kv.Value.x); v.JY.Add(kv.Value.y); v.JZ.Add(kv.Value.z);
-				v.JSelect.Add(false); v.JOn.Add(true); v.JLabelOn.Add(false);
+				v.JX.Add(kv.Value.x);
+				v.JY.Add(kv.Value.y);
+				v.JZ.Add(kv.Value.z);
+				v.JSelect.Add(false);
+				v.JOn.Add(true);
+				v.JLabelOn.Add(false);
 				v.maxJtID++;
 				v.JtID.Add(v.maxJtID);
 				v.NJoints++;
@@ -557,18 +734,28 @@ public class ImExport : MonoBehaviour {
 				string tag = m[4] == "" ? "STEEL" : m[4];
 				mt = c.FindSameMat(tag, f[0], f[1], f[2], f[3], 1f);
 				if (mt <= 0) {
-					v.MatTag[v.NMats] = tag; v.Fy[v.NMats] = f[0]; v.Es[v.NMats] = f[1]; v.u[v.NMats] = f[2]; v.uw[v.NMats] = f[3]; v.alfaT[v.NMats] = 1f;
+					v.MatTag[v.NMats] = tag;
+					v.Fy[v.NMats] = f[0];
+					v.Es[v.NMats] = f[1];
+					v.u[v.NMats] = f[2];
+					v.uw[v.NMats] = f[3];
+					v.alfaT[v.NMats] = 1f;
 					v.NMats++;
 					mt = v.NMats;
 				}
 				mi[m[4]] = mt;
 			}
-			if (!si.TryGetValue(m[3] + "|" + mt, out int s)) si[m[3] + "|" + mt] = s = Sect(v, c, m[3], mt, find);
-			v.LJoint.Add(ji[m[1]]); v.RJoint.Add(ji[m[2]]);
-			v.MSection.Add(s);
-			v.LOff.Add(0f); v.ROff.Add(0f); v.Eccx.Add(0f); v.Eccy.Add(0f);
+			if (!si.ContainsKey(m[3] + "|" + mt)) si[m[3] + "|" + mt] = AddSection(v, c, m[3], mt, format);
+			v.LJoint.Add(ji[m[1]]);
+			v.RJoint.Add(ji[m[2]]);
+			v.MSection.Add(si[m[3] + "|" + mt]);
+			v.LOff.Add(0f);
+			v.ROff.Add(0f);
+			v.Eccx.Add(0f);
+			v.Eccy.Add(0f);
 			v.MAngle.Add(float.Parse(m[5], CultureInfo.InvariantCulture));
-			v.LEndR.Add(1); v.REndR.Add(1);
+			v.LEndR.Add(1);
+			v.REndR.Add(1);
 			v.MColor.Add(9);
 			a.AddDefaultofMember();
 			v.maxMemID++;
@@ -577,72 +764,115 @@ public class ImExport : MonoBehaviour {
 			g.GetMXYZ(v.maxMemID);
 			mid[m[0]] = v.maxMemID;
 		}
-		foreach (var l in lds) {
-			int blc = c.FindSameBLC(l.c);
-			if (blc <= 0) {
-				v.BLCTag[v.NBLCs] = l.c.Trim().ToUpper();
-				v.NBLCs++;
-				blc = v.NBLCs;
-			}
-			if (l.k == 'J' && ji.ContainsKey(l.h)) {
-				v.JLBLC.Add(blc); v.JLJoint.Add(ji[l.h]); v.JLDirect.Add(l.d); v.JLValue.Add(l.v1);
-				v.JLSelect.Add(false); v.JLOn.Add(false);
+		// the declared load cases first, in the file's order, whether or not a load refers to them
+		foreach (string tag in loadCases) FindOrAddBLC(v, c, tag);
+		for (int i = 0; i < loadKind.Count; i++) {
+			int blc = FindOrAddBLC(v, c, loadCase[i]);
+			string h = loadHost[i];
+			float v1 = loadValue1[i];
+			if (loadKind[i] == 'J' && ji.ContainsKey(h)) {
+				v.JLBLC.Add(blc);
+				v.JLJoint.Add(ji[h]);
+				v.JLDirect.Add(loadDir[i]);
+				v.JLValue.Add(v1);
+				v.JLSelect.Add(false);
+				v.JLOn.Add(false);
 				v.maxJLID++;
 				v.JLID.Add(v.maxJLID);
 				v.NJLoads++;
-				v.maxJLValue = Mathf.Max(v.maxJLValue, Mathf.Abs(l.v1));
+				v.maxJLValue = Mathf.Max(v.maxJLValue, Mathf.Abs(v1));
 			}
-			else if (l.k == 'C' && mid.ContainsKey(l.h)) {
-				v.CLBLC.Add(blc); v.CLMember.Add(mid[l.h]); v.CLDirect.Add(l.d); v.CLValue.Add(l.v1);
-				v.CLDist.Add(l.d1 < 0 ? v.MLen0[v.MemID.IndexOf(mid[l.h])] / 2 : l.d1);
-				v.CLSelect.Add(false); v.CLOn.Add(false);
+			else if (loadKind[i] == 'C' && mid.ContainsKey(h)) {
+				v.CLBLC.Add(blc);
+				v.CLMember.Add(mid[h]);
+				v.CLDirect.Add(loadDir[i]);
+				v.CLValue.Add(v1);
+				v.CLDist.Add(loadDist1[i] < 0 ? v.MLen0[v.MemID.IndexOf(mid[h])] / 2 : loadDist1[i]);
+				v.CLSelect.Add(false);
+				v.CLOn.Add(false);
 				v.maxCLID++;
 				v.CLID.Add(v.maxCLID);
 				v.NCLoads++;
-				v.maxCLValue = Mathf.Max(v.maxCLValue, Mathf.Abs(l.v1));
+				v.maxCLValue = Mathf.Max(v.maxCLValue, Mathf.Abs(v1));
 			}
-			else if (l.k == 'D' && mid.ContainsKey(l.h)) {
-				v.DLBLC.Add(blc); v.DLMember.Add(mid[l.h]); v.DLDirect.Add(l.d);
-				v.DLValue1.Add(l.v1); v.DLDist1.Add(l.d1); v.DLValue2.Add(l.v2); v.DLDist2.Add(l.d2);
-				v.DLSelect.Add(false); v.DLOn.Add(false);
+			else if (loadKind[i] == 'D' && mid.ContainsKey(h)) {
+				v.DLBLC.Add(blc);
+				v.DLMember.Add(mid[h]);
+				v.DLDirect.Add(loadDir[i]);
+				v.DLValue1.Add(v1);
+				v.DLDist1.Add(loadDist1[i]);
+				v.DLValue2.Add(loadValue2[i]);
+				v.DLDist2.Add(loadDist2[i]);
+				v.DLSelect.Add(false);
+				v.DLOn.Add(false);
 				v.maxDLID++;
 				v.DLID.Add(v.maxDLID);
 				v.NDLoads++;
-				v.maxDLValue = Mathf.Max(v.maxDLValue, Mathf.Abs(l.v1), Mathf.Abs(l.v2));
+				v.maxDLValue = Mathf.Max(v.maxDLValue, Mathf.Abs(v1), Mathf.Abs(loadValue2[i]));
 			}
 		}
 		v.message0.text = v.NJoints + " joints, " + v.NMembers + " members and " + v.NBLCs + " load cases are imported";
 	}
 
-	// a section: "#S|type|name|d|b|t|w" (mm) is taken as given; any other name goes through the reader's table finder
+	// the model's load case of that tag; a new one when there is none
+	int FindOrAddBLC(View v, Commons c, string tag) {
+		int blc = c.FindSameBLC(tag);
+		if (blc <= 0) {
+			v.BLCTag[v.NBLCs] = tag.Trim().ToUpper();
+			v.NBLCs++;
+			blc = v.NBLCs;
+		}
+		return blc;
+	}
+
+	// a section: "#S|type|name|d|b|t|w" (mm) is taken as given; any other name goes through the format's table finder
 	// (family, nation, table name, 1-based row), whose table row gives d, b, t, w, mass, k and k1
-	int Sect(View v, Commons c, string name, int mt, Func<string, string[]> find) {
+	int AddSection(View v, Commons c, string name, int mt, string format) {
 		string st, sh, nat = "S";
 		float dd = 0, bb = 0, tt = 0, ww = 0, ms = 0, ks = 0, k1 = 0;
 		if (name.StartsWith("#S|")) {
 			string[] p = name.Split('|');
-			st = p[1]; sh = p[2] + "-" + Mathf.Round(float.Parse(p[3], CultureInfo.InvariantCulture));
-			dd = float.Parse(p[3], CultureInfo.InvariantCulture); bb = float.Parse(p[4], CultureInfo.InvariantCulture);
-			tt = float.Parse(p[5], CultureInfo.InvariantCulture); ww = float.Parse(p[6], CultureInfo.InvariantCulture);
+			st = p[1];
+			sh = p[2] + "-" + Mathf.Round(float.Parse(p[3], CultureInfo.InvariantCulture));
+			dd = float.Parse(p[3], CultureInfo.InvariantCulture);
+			bb = float.Parse(p[4], CultureInfo.InvariantCulture);
+			tt = float.Parse(p[5], CultureInfo.InvariantCulture);
+			ww = float.Parse(p[6], CultureInfo.InvariantCulture);
 		}
 		else {
-			string[] r = find(name.Trim().ToUpper());
+			string[] r = FindSection(format, name.Trim().ToUpper());
 			string fam = r[0];
 			sh = r[2].Replace("*", "").Trim();
-			st = fam == "HP" || fam == "S" || fam == "M" || fam == "WWF" ? "W" : fam == "MC" ? "C" : fam;
-			if (new[] { "W", "C", "WT", "L", "2L", "HSS", "P" }.Contains(st) && r[1] != "S") {
+			st = fam;
+			if (fam == "HP" || fam == "S" || fam == "M" || fam == "WWF") st = "W";
+			if (fam == "MC") st = "C";
+			string[] tabled = { "W", "C", "WT", "L", "2L", "HSS", "P" };
+			if (Array.IndexOf(tabled, st) >= 0 && r[1] != "S") {
 				nat = r[1];
-				string tb = fam == "P" ? "PIPE" : fam == "2L" ? "L" : fam;
+				string tb = fam;
+				if (fam == "P") tb = "PIPE";
+				if (fam == "2L") tb = "L";
 				if (fam == "2L" && sh.StartsWith("2")) sh = sh.Substring(1);
 				c.GetDBTW(tb, nat, int.Parse(r[3]), out dd, out bb, out tt, out ww);
 				c.GetMass(tb, nat, sh, out ms);
 				c.ImportKsK1s(st, nat, sh, tt, ww, out ks, out k1);
 				if (nat == "A") {
-					dd *= 25.4f; bb *= 25.4f; tt *= 25.4f; ww *= 25.4f; ms *= 1.488f;
-					if (v.isUnit) { ks *= 25.4f; k1 *= 25.4f; }
+					dd *= 25.4f;
+					bb *= 25.4f;
+					tt *= 25.4f;
+					ww *= 25.4f;
+					ms *= 1.488f;
+					if (v.isUnit) {
+						ks *= 25.4f;
+						k1 *= 25.4f;
+					}
 				}
 				if (st == "P" && nat != "H") sh = "PIP" + sh.Substring(Mathf.Min(3, sh.Length));
-				if (st == "2L") { sh = "2" + sh; ww = 10; ms *= 2; }
+				if (st == "2L") {
+					sh = "2" + sh;
+					ww = 10;
+					ms *= 2;
+				}
 			}
 			else {
 				// no table section: a rectangular bar "R<d>X<b>" or a round bar of the name's first number (100 when none)
@@ -655,95 +885,190 @@ public class ImExport : MonoBehaviour {
 		}
 		int k = c.FindSameSection(st, sh, nat, mt, dd, bb, tt, ww);
 		if (k > 0) return k;
-		v.SType[v.NSections] = st; v.SShape[v.NSections] = sh; v.SNation[v.NSections] = nat; v.MatType[v.NSections] = mt;
-		v.ds[v.NSections] = dd; v.bs[v.NSections] = bb; v.ts[v.NSections] = tt; v.ws[v.NSections] = ww;
-		v.mass[v.NSections] = ms; v.Ks[v.NSections] = ks; v.K1s[v.NSections] = k1;
+		v.SType[v.NSections] = st;
+		v.SShape[v.NSections] = sh;
+		v.SNation[v.NSections] = nat;
+		v.MatType[v.NSections] = mt;
+		v.ds[v.NSections] = dd;
+		v.bs[v.NSections] = bb;
+		v.ts[v.NSections] = tt;
+		v.ws[v.NSections] = ww;
+		v.mass[v.NSections] = ms;
+		v.Ks[v.NSections] = ks;
+		v.K1s[v.NSections] = k1;
 		v.NSections++;
 		return v.NSections;
 	}
 
-	// the American and Canadian tables are tried in turn: the first exact match wins, else the first nearest one
-	string[] BestOf(Func<string, string[]> f) {
+	// the format's table finder: family, nation, table name and 1-based row of a section name
+	string[] FindSection(string format, string s) {
+		Commons c = GameObject.Find("Main Camera").GetComponent<Commons>();
+		if (format == "STAAD") return FindStaadSection(s);
+		if (format == "RISA") return FindBestSection(s, false);
+		if (format == "SP3D") return FindSmartPlantSection(s);
+		c.FindSFRAMESection(s, out string n, out string sh, out string s1, out int loc);
+		return new string[] { sh, n, s1, loc.ToString() };
+	}
+
+	// RISA's or SmartPlant 3D's names in the American and Canadian tables in turn: the first exact match wins, else the first
+	// nearest one
+	string[] FindBestSection(string s, bool smartPlant) {
+		Commons c = GameObject.Find("Main Camera").GetComponent<Commons>();
 		string[] best = null;
-		foreach (string n in new[] { "A", "C" }) {
-			string[] r = f(n);
-			if (r[0] != "CY" && !r[2].Contains("*")) return r;
-			if (best == null && r[0] != "CY") best = r;
+		string[] nations = { "A", "C" };
+		foreach (string n in nations) {
+			string sh, s1;
+			int loc;
+			if (smartPlant) c.FindSP3DSection(s, n, out sh, out s1, out loc);
+			else c.FindRISASection(s, n, out sh, out s1, out loc);
+			if (sh != "CY" && !s1.Contains("*")) return new string[] { sh, n, s1, loc.ToString() };
+			if (best == null && sh != "CY") best = new string[] { sh, n, s1, loc.ToString() };
 		}
-		return best ?? new string[] { "CY", "S", "", "1" };
+		if (best == null) return new string[] { "CY", "S", "", "1" };
+		return best;
 	}
 
 	// SmartPlant 3D names (IFC, CIS/2): American, Canadian, then the Chinese tables
-	string[] SP3D(string s) {
+	string[] FindSmartPlantSection(string s) {
 		Commons c = GameObject.Find("Main Camera").GetComponent<Commons>();
-		string[] r = BestOf(n => { c.FindSP3DSection(s, n, out string sh, out string s1, out int loc); return new string[] { sh, n, s1, loc.ToString() }; });
+		string[] r = FindBestSection(s, true);
 		if (r[0] != "CY" && !r[2].Contains("*")) return r;
 		c.FindSP3DChineseSection(s, "H", out string sh2, out string s2, out int loc2);
-		return sh2 != "CY" && (r[0] == "CY" || !s2.Contains("*")) ? new string[] { sh2, "H", s2, loc2.ToString() } : r;
+		if (sh2 != "CY" && (r[0] == "CY" || !s2.Contains("*"))) return new string[] { sh2, "H", s2, loc2.ToString() };
+		return r;
 	}
 
-	// STEP (ISO 10303-21) data section: id -> (entity type, arguments); an argument is a token ("#12", "'text", "1.5", ".T.", "$")
-	// or a list; fm is the length unit in mm
-	Dictionary<int, (string t, List<object> a)> Step(string path, out float fm) {
+	// reads a STEP (ISO 10303-21) data section into stepType and stepArgs; an argument is a token ("#12", "'text", "1.5",
+	// ".T.", "$") or a list; returns the length unit in mm
+	float ReadStep(string path) {
 		string s = File.ReadAllText(path);
-		var r = new Dictionary<int, (string t, List<object> a)>();
-		List<object> Args(ref int p) {
-			var l = new List<object>();
-			p++;
-			while (p < s.Length && s[p] != ')') {
-				char ch = s[p];
-				if (ch == ',' || char.IsWhiteSpace(ch)) { p++; continue; }
-				if (ch == '(') { l.Add(Args(ref p)); continue; }
-				if (ch == '\'') {
-					StringBuilder t = new StringBuilder("'");
-					for (p++; p < s.Length && !(s[p] == '\'' && (p + 1 >= s.Length || s[p + 1] != '\'')); p++) { t.Append(s[p]); if (s[p] == '\'') p++; }
-					p++;
-					l.Add(t.ToString());
-					continue;
-				}
-				int q = p;
-				while (q < s.Length && s[q] != ',' && s[q] != ')' && s[q] != '(') q++;
-				string tok = s.Substring(p, q - p).Trim();
-				p = q;
-				if (q < s.Length && s[q] == '(') { List<object> inner = Args(ref p); l.Add(inner.Count == 1 && tok != "" && !tok.EndsWith("UNIT") ? inner[0] : (object)inner); }
-				else l.Add(tok);
-			}
-			p++;
-			return l;
-		}
-		fm = 1000;
+		float fm = 1000;
+		stepType.Clear();
+		stepArgs.Clear();
 		int k = s.IndexOf("DATA;");
-		while (k >= 0 && (k = s.IndexOf('#', k)) >= 0) {
-			int e = s.IndexOf('=', k), b = e < 0 ? -1 : s.IndexOf('(', e);
+		while (k >= 0) {
+			k = s.IndexOf('#', k);
+			if (k < 0) break;
+			int e = s.IndexOf('=', k);
+			int b = e < 0 ? -1 : s.IndexOf('(', e);
 			if (b < 0) break;
-			if (!int.TryParse(s.Substring(k + 1, e - k - 1).Trim(), out int id)) { k++; continue; }
+			if (!int.TryParse(s.Substring(k + 1, e - k - 1).Trim(), out int id)) {
+				k++;
+				continue;
+			}
 			string type = s.Substring(e + 1, b - e - 1).Trim().ToUpper();
 			int p0 = b;
-			r[id] = (type, Args(ref b));
+			stepType[id] = type;
+			stepArgs[id] = ReadStepArgs(s, ref b);
 			string raw = Regex.Replace(s.Substring(p0, b - p0).ToUpper(), "\\s", "");
-			if ((type == "IFCSIUNIT" && raw.Contains(".LENGTHUNIT.")) || (type == "" && raw.Contains("LENGTH_UNIT") && raw.Contains("SI_UNIT")))
-				fm = raw.Contains(".MILLI.") ? 1 : raw.Contains(".CENTI.") ? 10 : 1000;
+			if ((type == "IFCSIUNIT" && raw.Contains(".LENGTHUNIT.")) || (type == "" && raw.Contains("LENGTH_UNIT") && raw.Contains("SI_UNIT"))) {
+				fm = 1000;
+				if (raw.Contains(".MILLI.")) fm = 1;
+				else if (raw.Contains(".CENTI.")) fm = 10;
+			}
 			if (raw.Contains("LENGTH") && raw.Contains("'INCH'")) fm = 25.4f;
 			if (raw.Contains("LENGTH") && (raw.Contains("'FOOT'") || raw.Contains("'FEET'"))) fm = 304.8f;
 			k = b;
 		}
-		return r;
+		return fm;
 	}
 
-	int Ref(object o) { return o is string s && s.StartsWith("#") && int.TryParse(s.Substring(1), out int i) ? i : 0; }
-	float Num(object o) { return o is string s && float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : 0; }
-	string Str(object o) { return o is string s && s.StartsWith("'") ? s.Substring(1) : ""; }
+	// the arguments of the list that opens at s[p]; p is left past its ')'
+	List<object> ReadStepArgs(string s, ref int p) {
+		List<object> l = new List<object>();
+		p++;
+		while (p < s.Length && s[p] != ')') {
+			char ch = s[p];
+			if (ch == ',' || char.IsWhiteSpace(ch)) {
+				p++;
+				continue;
+			}
+			if (ch == '(') {
+				l.Add(ReadStepArgs(s, ref p));
+				continue;
+			}
+			if (ch == '\'') {
+				StringBuilder t = new StringBuilder("'");
+				for (p++; p < s.Length && !(s[p] == '\'' && (p + 1 >= s.Length || s[p + 1] != '\'')); p++) {
+					t.Append(s[p]);
+					if (s[p] == '\'') p++;
+				}
+				p++;
+				l.Add(t.ToString());
+				continue;
+			}
+			int q = p;
+			while (q < s.Length && s[q] != ',' && s[q] != ')' && s[q] != '(') q++;
+			string tok = s.Substring(p, q - p).Trim();
+			p = q;
+			if (q < s.Length && s[q] == '(') {
+				List<object> inner = ReadStepArgs(s, ref p);
+				if (inner.Count == 1 && tok != "" && !tok.EndsWith("UNIT")) l.Add(inner[0]);
+				else l.Add(inner);
+			}
+			else l.Add(tok);
+		}
+		p++;
+		return l;
+	}
+
+	string StepTypeOf(int id) {
+		if (!stepType.ContainsKey(id)) return "";
+		return stepType[id];
+	}
+
+	// the id of a reference "#12"; 0 for any other argument
+	int StepRef(object o) {
+		string s = o as string;
+		if (s != null && s.StartsWith("#") && int.TryParse(s.Substring(1), out int i)) return i;
+		return 0;
+	}
+
+	float StepNumber(object o) {
+		string s = o as string;
+		if (s != null && float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out float f)) return f;
+		return 0;
+	}
+
+	string StepText(object o) {
+		string s = o as string;
+		if (s != null && s.StartsWith("'")) return s.Substring(1);
+		return "";
+	}
 
 	// a CARTESIAN_POINT's or DIRECTION's coordinates (the first list among its arguments)
-	Vector3 Pt(Dictionary<int, (string t, List<object> a)> r, int id) {
-		if (!r.TryGetValue(id, out var e)) return Vector3.zero;
-		List<object> l = e.a.OfType<List<object>>().FirstOrDefault() ?? new List<object>();
-		return new Vector3(l.Count > 0 ? Num(l[0]) : 0, l.Count > 1 ? Num(l[1]) : 0, l.Count > 2 ? Num(l[2]) : 0);
+	Vector3 StepPoint(int id) {
+		if (!stepArgs.ContainsKey(id)) return Vector3.zero;
+		List<object> l = new List<object>();
+		foreach (object o in stepArgs[id]) {
+			if (o is List<object>) {
+				l = (List<object>)o;
+				break;
+			}
+		}
+		return new Vector3(l.Count > 0 ? StepNumber(l[0]) : 0, l.Count > 1 ? StepNumber(l[1]) : 0, l.Count > 2 ? StepNumber(l[2]) : 0);
 	}
 
-	string N(float f) { return (Mathf.Abs(f) < 5e-7f ? 0f : f).ToString("0.######", CultureInfo.InvariantCulture); }
-	string Nm(string s) { return Regex.Replace(s ?? "", "\\s+", "_"); }
-	string Q(string s) { return "\"" + s + "\""; }
+	float ToFloat(string[] f, int i) {
+		return float.Parse(f[i], CultureInfo.InvariantCulture);
+	}
+
+	bool IsFloat(string[] f, int i) {
+		return i < f.Length && float.TryParse(f[i], NumberStyles.Float, CultureInfo.InvariantCulture, out float x);
+	}
+
+	string Number(float f) {
+		return (Mathf.Abs(f) < 5e-7f ? 0f : f).ToString("0.######", CultureInfo.InvariantCulture);
+	}
+
+	string NoBlanks(string s) {
+		if (s == null) s = "";
+		return Regex.Replace(s, "\\s+", "_");
+	}
+
+	string Quoted(string s) {
+		return "\"" + s + "\"";
+	}
 
 	void Write(View v, string name, StringBuilder b, string what) {
 		string path = Application.dataPath + "_" + name;

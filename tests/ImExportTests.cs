@@ -7,10 +7,12 @@ using Xunit;
 
 public class ImExportTests : SceneTest
 {
-    // EditTests.Frame with the members turned 90 degrees, and load case DEAD: 5 kN along X on joint 2, -2 kN/m along Y on the beam.
+    // EditTests.Frame with the members turned 90 degrees, load case WIND with no loads, then DEAD: 5 kN along X on joint 2,
+    // -2 kN/m along Y on the beam.
     static readonly string[] Model = EditTests.Frame.SelectMany(c => c == "click CanvasMenager.clickMember" ? new[] { c, "type View.inMAngle 90" } : new[] { c })
         .Concat(new[] {
-        "click CanvasManager2.clickBLCTable", "cell TableBLC.table 0 1 DEAD", "click CanvasManager2.clickBLCTable",
+        "click CanvasManager2.clickBLCTable", "cell TableBLC.table 0 1 WIND", "cell TableBLC.table 1 1 DEAD",
+        "click CanvasManager2.clickBLCTable", "choose View.listBLC 1",
         "choose View.listWireFrame 2", "click View.ShowWireFrame",
         "click CanvasManager2.clickjLoadPanel", "choose View.listJLDirect 0", "type View.inJLValue 5", "pick J-2", "click CanvasManager2.clickjLoadPanel",
         "click CanvasManager2.clickDLoadPanel", "choose View.listDLDirect 1", "type View.inDLValue1 -2", "type View.inDLValue2 -2", "pick PLINE-2",
@@ -51,12 +53,12 @@ public class ImExportTests : SceneTest
     {
         Do(Model);
         string before = Snapshot();
-        Assert.Contains("1:2/1=5", before);
+        Assert.Contains("2:2/1=5", before);
         string[] lines = Export(format, file, what);
         foreach (string r in records) Assert.Contains(r, lines);
         Import(type, file);
         Assert.Empty(PlayerLoop.errors);
-        Assert.Equal("4 joints, 2 members and 1 load cases are imported", Message);
+        Assert.Equal("4 joints, 2 members and 2 load cases are imported", Message);
         Assert.Equal(before, Snapshot());
         Assert.NotNull(GameObject.Find("M-2"));
     }
