@@ -857,9 +857,9 @@ public class BasePL : MonoBehaviour
                 for (int j = 0; j < v0.NHoles; j++)
                 {
                     id = v0.HoleID[j];
-                    // Matching is by substring, so the tag "GBPL-1" is also found in "GBPL-10" and
+                    // Matching is by the whole tag, so "GBPL-1" does not match "GBPL-10" or
                     // "GBPL-12".
-                    if (v0.HoleOn[j] && v0.GHole[j].Contains("GBPL-" + listSelBPL[i].ToString()) 
+                    if (v0.HoleOn[j] && v0.GHole[j].Trim() == "GBPL-" + listSelBPL[i].ToString()
                         && (j + 1 > v0.NLockHoles))
                     {
                         listSelHole.Add(id);
@@ -881,7 +881,7 @@ public class BasePL : MonoBehaviour
                 for (int j = 0; j < v0.NABolts; j++)
                 {
                     id = v0.ABID[j];
-                    if (v0.ABOn[j] && v0.GABolt[j].Contains("GBPL-" + listSelBPL[i].ToString()) 
+                    if (v0.ABOn[j] && v0.GABolt[j].Trim() == "GBPL-" + listSelBPL[i].ToString()
                         && (j + 1 > v0.NLockABolts))
                     {
                         listSelAB.Add(id);
@@ -901,7 +901,7 @@ public class BasePL : MonoBehaviour
                 for (int j = 0; j < v0.NMiscPlates; j++)
                 {
                     id = v0.MPID[j];
-                    if (v0.MiscPLOn[j] && v0.GMP[j].Contains("GBPL-" + listSelBPL[i].ToString())
+                    if (v0.MiscPLOn[j] && v0.GMP[j].Trim() == "GBPL-" + listSelBPL[i].ToString()
                         && (j + 1 > v0.NLockMiscPlates))
                     {
                         listSelMP.Add(id);
