@@ -3562,7 +3562,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NSSize0];
+        string[] aa3 = new string[cs.NSections];
 
         for (int i = 0; i < cs.NSections; i++)
         {
@@ -5971,7 +5971,7 @@ public class CanvasMenager : MonoBehaviour
             cs.ReadChinese(StrSectName, "TAG", strTag2, out NN2);
         }
 
-        List<string> items2 = new List<string>(strTag2);
+        List<string> items2 = new List<string>(strTag2).GetRange(0, NN2);
         listDesignation.AddOptions(items2);
 
         strTag2 = null;
