@@ -135,7 +135,7 @@ public partial class Chevron : MonoBehaviour
             // The clear edge distance is e1 - dh/2. If e1 is less than dh/2, this value and the
             // resistance become negative; that negative value then wins the minimum below and
             // gives a negative ratio.
-            Vcb4 = 2 * 2 * 0.6f * 0.75f / 2 * (e1 - dh / 2) * tca1 * Fua;
+            Vcb4 = 2 * 2 * 0.6f * 0.75f * (e1 - dh / 2) * tca1 * Fua;
             strFormu = " 2 x  2 x 0.6 x 0.75 [e1 - dh / 2] x tca1 x Fua = ";
             strFormu3 = new string[] { "tca1", "dh", "Fua", "e1" };
             valArray3 = new float[] { tca1, dh, Fua, e1 };
