@@ -211,14 +211,14 @@ public partial class Chevron : MonoBehaviour
 		}
 
 		// x now holds alpha1 for the prying force; the earlier alpha prime was only used for the
-		// thickness check. Note that tp, not te, is the thickness in this ratio. A negative result
+		// thickness check. Note that te is the thickness in this ratio. A negative result
 		// means no prying, so it is clamped to zero below and q becomes zero.
-		x = (p / u * Pow0(z / tp, 2) - 1f) / s;          // Eq. 14-31
-		S99 = " [(Prb / Tcb) x (tc / tp)^2^ - 1] / Fa =";
-		names= new string[] {"tc", "tp", "Fa", "Prb", "Tcb"}; values= new float[]{ z, tp, s, p, u}; digits = new int[]{3, 3, 2, 1, 1} ;
+		x = (p / u * Pow0(z / te, 2) - 1f) / s;          // Eq. 14-31
+		S99 = " [(Prb / Tcb) x (tc / te)^2^ - 1] / Fa =";
+		names= new string[] {"tc", "te", "Fa", "Prb", "Tcb"}; values= new float[]{ z, te, s, p, u}; digits = new int[]{3, 3, 2, 1, 1} ;
 		formula = commons.StrFormu(S99, names, values, digits, 5);
 		commons.FormStr0(ref n3, str3,"  !a!@1@ = ", 
-						" [(P@rb@ / B) . (t@c@ / t@p@)^2^ - 1] / !j! = ", formula, commons.Format0(x, 2));
+						" [(P@rb@ / B) . (t@c@ / t@e@)^2^ - 1] / !j! = ", formula, commons.Format0(x, 2));
 		if (x < 0f) { 
 			x = 0;  commons.FormStr0(ref n3, str3, " !a!@1@ = 0 ");
 		}
