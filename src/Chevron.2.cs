@@ -448,21 +448,21 @@ public partial class Chevron : MonoBehaviour {
 				List<int> selCVN_0=new List<int>(); selCVN_0.Clear();//delete holes
 				for (int i2=0; i2<v0.NHoles; i2++) {			
 					int id1=v0.HoleID[i2];
-					if (v0.HoleOn[i2] && v0.GHole[i2].Contains("GCVN-"+id0.ToString()) && i2+1>v0.NLockHoles) { selCVN_0.Add(id1); }
+					if (v0.HoleOn[i2] && v0.GHole[i2].Trim()=="GCVN-"+id0.ToString() && i2+1>v0.NLockHoles) { selCVN_0.Add(id1); }
 				}	
 				while (selCVN_0.Count>0) { int id2=selCVN_0[0]; v1.DeleteOneHole(id2); selCVN_0.RemoveAt(0);  }
 				selCVN_0=null;
 				List<int> selCVN_1=new List<int>(); selCVN_1.Clear();//delete structural bolts
 				for (int i2=0; i2<v0.NSBolts; i2++) {			
 					int id1=v0.SBID[i2];
-					if (v0.SBOn[i2] && v0.GSBolt[i2].Contains("GCVN-"+id0.ToString()) && i2+1>v0.NLockSBolts) { selCVN_1.Add(id1); }
+					if (v0.SBOn[i2] && v0.GSBolt[i2].Trim()=="GCVN-"+id0.ToString() && i2+1>v0.NLockSBolts) { selCVN_1.Add(id1); }
 				}	
 				while (selCVN_1.Count>0) { int id2=selCVN_1[0]; v1.DeleteOneStructBolt(id2); selCVN_1.RemoveAt(0);  }
 				selCVN_1=null;
 				List<int> selCVN_2=new List<int>(); selCVN_2.Clear();//delete misc plates
 				for (int i2=0; i2<v0.NMiscPlates; i2++) {			
 					int id1=v0.MPID[i2];
-					if (v0.MiscPLOn[i2] && v0.GMP[i2].Contains("GCVN-"+id0.ToString())  && i2+1>v0.NLockMiscPlates) { selCVN_2.Add(id1); }
+					if (v0.MiscPLOn[i2] && v0.GMP[i2].Trim()=="GCVN-"+id0.ToString()  && i2+1>v0.NLockMiscPlates) { selCVN_2.Add(id1); }
 				}	
 				while (selCVN_2.Count>0) { int id2=selCVN_2[0]; v1.DeleteOneMiscPlate(id2); selCVN_2.RemoveAt(0);  }
 				selCVN_2=null;
@@ -499,7 +499,7 @@ public partial class Chevron : MonoBehaviour {
 				v4.GetMXYZ(CVNBracing_1);
 				v2.DrawMember(CVNBracing_1);
 				v2.DrawGridline(CVNBracing_1);
-				if (v0.SType[v0.MSection[n12]-1]=="W" && CPL2>0) {
+				if (v0.SType[v0.MSection[n12]-1]=="W") {
 					if (Claw2>0 && mdirc2=="Y") {
 						if (Bolted2>0) { Cu2=Cu2+2*e2+(n2c-1)*p2c+10; } else { Cu2=Cu2+p2c+10; }
 					} else if (Claw2<1 && CPL2>0 && mdirc2=="X") {
