@@ -89,10 +89,10 @@ public partial class Chevron : MonoBehaviour
 		Common3.FormStr0(ref n3, str3, " d@h@ = ", " d@0@ +2 = ", Common3.Format0(i, 0), " mm");
 
 		// Factored normal load per bolt
-		j = Mathf.Abs(Pf1 * Mathf.Sin(ang1 * 3.14159f / 180) + Pf2 * Mathf.Sin(ang2 * 3.14159f / 180)) / n3 / 2;
+		j = Mathf.Abs(Pf1 * Mathf.Sin(ang1 * 3.14159f / 180) + Pf2 * Mathf.Sin(ang2 * 3.14159f / 180)) / n33 / 2;
 		formula = " |Pf1 . sin(ang1) + Pf2 .sin(ang2)| / (2 x n3) =";
 		symbols = new string[] { "Pf1", "n3", "ang1", "Pf2", "ang2" };
-		values = new float[] { Pf1, n3, ang1, Pf2, ang2 };
+		values = new float[] { Pf1, n33, ang1, Pf2, ang2 };
 		decimals = new int[] { 1, 0, 1, 1, 1 };
 		formulaText = Common3.StrFormu(formula, symbols, values, decimals, 5);
 		Common3.FormStr0(ref n3, str3, " Applied factored tensile load per bolt:  P@fb@ = ", " [P@f1@. sin(!a!@1@) + P@f2@. sin(!a!@2@)] / (2 n@3@) = ", formulaText, Common3.Format0(j, 1), " kN");
@@ -329,7 +329,7 @@ public partial class Chevron : MonoBehaviour
 		formulaText = Common3.StrFormu(formula, symbols, values, decimals, 4);
 		Common3.FormStr0(ref n3, str3, " V@r@ = ", " 2(0.6).!f!@u@ .t@e@ . L@e@ . (F@yp@ + F@up@)/2 = ", formulaText, Common3.Format0(e, 1), " kN, *Cl. 13.11* ");
 		// The per-bolt shear is multiplied back by 2 x n3 to get the total shear on the plate.
-		float Qypp = 2 * n3 * w;  // For Normal force coming from the end connection
+		float Qypp = 2 * n33 * w;  // For Normal force coming from the end connection
 		if (Qypp / e <= 1) Common3.FormStr0(ref n3, str3, " P@f@ . cos(a) / V@r@  = " + Common3.Format0(Qypp / e, 2) + " &le; 1,  <b> OK</b> ");
 		else Common3.FormStr0(ref n3, str3, " P@f@ . cos(a) / V@r@  = " + Common3.Format0(Qypp / e, 2) + " &gt; 1,  <b>No</b> ");
 		// The line-shear ratio goes into Res0 here, before e is overwritten by the block-shear
@@ -341,10 +341,10 @@ public partial class Chevron : MonoBehaviour
 		Common3.FormStr0(ref n3, str3, "  #End Plate Block Shear Rupture Unity Check:#  *Cl. 13.11* ");
 
 		// Gross area in shear for block failure
-		f = Lev * te + (n3 - 1) * p3 * te;
+		f = Lev * te + (n33 - 1) * p3 * te;
 		formula = "  Lev x te + (n3 - 1) x p3 x te = ";
 		symbols = new string[] { "Lev", "te", "n3", "p3" };
-		values = new float[] { Lev, te, n3, p3 };
+		values = new float[] { Lev, te, n33, p3 };
 		decimals = new int[] { 1, 0, 0, 0 };
 		formulaText = Common3.StrFormu(formula, symbols, values, decimals, 4);
 		Common3.FormStr0(ref n3, str3, " Gross area in shear for block failure:   A@gv@ = ", " L@ev@ . t@e@ + (n@3@ - 1) . p@3@ . t@e@ = ", formulaText, Common3.Format0(f, 1), " mm^2^");
