@@ -213,7 +213,7 @@ public partial class Chevron : MonoBehaviour
             {
                 strNormal0 = "X";
             }
-            else if (Mathf.Abs(Vector3.Dot(vxb.normalized, v0.normalized)) < 1)
+            else if (Mathf.Abs(Vector3.Dot(vxb.normalized, v0.normalized)) < 0.1)
             {
                 strNormal0 = "Y";
             }
