@@ -222,12 +222,12 @@ public partial class ClipAngle : MonoBehaviour {
         mm.FormStr0(ref n3, str3, " I@p@ = ", " (8 L@x@^3^ + 6 L@x@ .L@y@^2^ + L@y@^3^)/12 - L@x@^4^ / (2 L@x@ + L@y@) = ", strTemp, mm.Format0(Ip0, 2), " in.^3^");
 
         // The x component at the farthest corner is the torsion term at distance Ly/2 plus the
-        // axial load spread evenly over the whole weld length. Pu uses its absolute value so that
-        // tension and compression count the same.
-        float rx = Tw * (c / 2.0f) / Ip0 + Mathf.Abs(Pu) / (2.0f * b + c);
-        sFormu = " Tw x (Ly / 2) / Ip0 + |Pu| / (2 x Lx + Ly) ="; sStr = new string[5] { "Tw", "Ly", "Ip0", "Lx", "Pu" }; e0 = new float[5] { Tw, c, Ip0, b, Pu }; e1 = new int[5] { 1, 2, 1, 2, 1 };
-        strTemp = mm.StrFormu(sFormu, sStr, e0, e1, decimalPoints: 5);
-        mm.FormStr0(ref n3, str3, " R@x@ = ", " T@w@ .(L@y@/2) / I@p@ + |P@u@| /(2 L@x@ + L@y@) = ", strTemp, mm.Format0(rx, 2), " kips/in.");
+        // axial load shared by the ns angles and spread evenly over the whole weld length. Pu uses
+        // its absolute value so that tension and compression count the same.
+        float rx = Tw * (c / 2.0f) / Ip0 + Mathf.Abs(Pu) / (2.0f * b + c) / ((float)ns);
+        sFormu = " Tw x (Ly / 2) / Ip0 + |Pu| / [ns x (2 x Lx + Ly)] ="; sStr = new string[6] { "Tw", "Ly", "Ip0", "Lx", "Pu", "ns" }; e0 = new float[6] { Tw, c, Ip0, b, Pu, ns }; e1 = new int[6] { 1, 2, 1, 2, 1, 0 };
+        strTemp = mm.StrFormu(sFormu, sStr, e0, e1, decimalPoints: 6);
+        mm.FormStr0(ref n3, str3, " R@x@ = ", " T@w@ .(L@y@/2) / I@p@ + |P@u@| /[n@s@. (2 L@x@ + L@y@)] = ", strTemp, mm.Format0(rx, 2), " kips/in.");
 
         // The y component of the torsion term uses the horizontal distance from the centroid to
         // the far end of an Lx leg, which is Lx - x0.
