@@ -90,7 +90,7 @@ public partial class ClipAngle : MonoBehaviour {
 			Q8=new int[] {1,1};
 			Q9=F03.StrFormu(Qa,Q5,Q3,Q8,2);
 			F03.FormStr0(ref n3,str3," V@fy@ / V@r@ = ",Q9,F03.Format0(Q,2));
-			Res1=Q;
+			if(Q>Res1)Res1=Q;
 			F03.FormStr0(ref n3,str3,"-");
 			
 			F03.FormStr0(ref n3,str3,"  #Beam Web Line Shear Yielding Unity Check:#");
@@ -191,14 +191,14 @@ public partial class ClipAngle : MonoBehaviour {
 			// buckling method.
 			if (dc1>0.2f*d2){
 				// Fy times 0.145 turns MPa into ksi, the unit the 475 and 280 constants expect.
-				// This step needs t2 and c to be non-zero.
-				Q2=t1*Pow0(Fy*0.145f,0.5f)/(10.0f*t2*Pow0(475.0f+280*Pow0(t1/c1,2.0f),0.5f));
-				Qa="" + " h0 x (Fy x 0.145)^0.5^ / {10 x t2 x [475 + 280 x (h0 / c)^2^]^0.5^} =";
-				Q5=new string[]{"h0","Fy","t2","c"};
-				Q3=new float[]{t1,Fy,t2,c1};
+				// This step needs w2 and c to be non-zero.
+				Q2=t1*Pow0(Fy*0.145f,0.5f)/(10.0f*w2*Pow0(475.0f+280*Pow0(t1/c1,2.0f),0.5f));
+				Qa="" + " h0 x (Fy x 0.145)^0.5^ / {10 x w2 x [475 + 280 x (h0 / c)^2^]^0.5^} =";
+				Q5=new string[]{"h0","Fy","w2","c"};
+				Q3=new float[]{t1,Fy,w2,c1};
 				Q8=new int[] {0,0,1,0};
 				Q9=F03.StrFormu(Qa,Q5,Q3,Q8,4);
-				F03.FormStr0(ref n3,str3," !l! ="," h@0@ .F@y@^0.5^ / {10 t@2@ [475 + 280 (h@0@ / c)^2^]^0.5^} = ",Q9,F03.Format0(Q2,2));
+				F03.FormStr0(ref n3,str3," !l! ="," h@0@ .F@y@^0.5^ / {10 w@2@ [475 + 280 (h@0@ / c)^2^]^0.5^} = ",Q9,F03.Format0(Q2,2));
 				// The three Q branches meet at their limits. At lambda = 0.7, 1.34 - 0.486 x 0.7 =
 				// 1.0, and at 1.41 both formulas give about 0.655.
 				if (Q2 <=0.7f) {Qh1=1.0f;
