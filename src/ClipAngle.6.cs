@@ -356,92 +356,98 @@ public partial class ClipAngle : MonoBehaviour
         // #######################################//
         //  Beam Web Block Tensile Rupture        //
         // #######################################//
-        common.FormStr0(ref n3, str3, "-");
-        common.FormStr0(ref n3, str3, "  #Beam Web Block Tensile Rupture Unity Check:#");
-
-        float Agtnv;
-        // Block shear on the beam web uses two shear planes, each of length g2 minus 0.4 in. For
-        // example, g2 = 3 and w2 = 0.3 give Agv = 2 × 2.6 × 0.3 = 1.56 in².
-        Agtnv = 2 * (bpn2 - 0.4f) * wb3;
-        strF1 = " 2 x (g2 - 0.4) x w2 =";
-        strFormu = new string[] { "g2", "w2" }; vFormu = new float[] { bpn2, wb3 }; nFormu = new int[] { 2, 3 };
-        strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
-        common.FormStr0(ref n3, str3, " Gross area in shear for block failure:  A@gv@ = ", " 2 (g@2@ - 0.4) . w@2@ = ", strF0, common.Format0(Agtnv, 2), " in.^2^");
-
-        float Antnv;
-        // One hole diameter is taken off the gross shear area. With dh = 0.875, this gives 1.56 -
-        // 0.2625 = 1.30 in².
-        Antnv = Agtnv - dh * wb3;
-        strF1 = " Agv - dh x w2 =";
-        strFormu = new string[] { "Agv", "dh", "w2" }; vFormu = new float[] { Agtnv, dh, wb3 }; nFormu = new int[] { 2, 3, 3 };
-        strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 3);
-        common.FormStr0(ref n3, str3, " Net area in shear for block failure:  A@nv@ = ", " A@gv@ - d@h@ . w@2@ = ", strF0, common.Format0(Antnv, 2), " in.^2^");
-
-        float Antnt;
-        // The tension path runs along the bolt line between the n rows. For example, n = 3, s = 3
-        // and dh = 0.875 give 2 × 2.125 × 0.3 = 1.28 in². With a single row, this value is 0.
-        Antnt = (n0 - 1) * (p - dh) * wb3;
-        strF1 = " (n - 1) x (s - dh) x w2 =";
-        strFormu = new string[] { "s", "dh", "w2", "n" }; vFormu = new float[] { p, dh, wb3, n0 }; nFormu = new int[] { 2, 3, 3, 0 };
-        strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 4);
-        common.FormStr0(ref n3, str3, " Net area in tension for block failure:  A@nt@ = ", " (n - 1) . (s - d@h@). w@2@ = ", strF0, common.Format0(Antnt, 2), " in.^2^");
-
+        // The block runs along the bolts through the beam web, so it is only checked when the
+        // beam leg is bolted (optBW 1); a welded beam leg has no such bolts.
         float Vc3a, Vc3b;
-        if (optLRFD)
+        float ratio1 = 0;
+        if (optBW == 1)
         {
-            // LRFD uses phi = 0.75 and ASD uses Omega = 2.0. Vc1 is based on shear yielding of the
-            // gross area and Vc2 on shear rupture of the net area; the smaller one governs.
-            Vc3a = 0.75f * (Antnt * Fub3 + 0.6f * Agtnv * Fyb3);
-            strF1 = " 0.75 x (Ant x Fu + 0.6 x Agv x Fy) =";
-            strFormu = new string[] { "Ant", "Fy", "Agv", "Fu" }; vFormu = new float[] { Antnt, Fyb3, Agtnv, Fub3 }; nFormu = new int[] { 2, 0, 2, 0 };
-            strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 4);
-            common.FormStr0(ref n3, str3, " V@c1@ = ", " !f!. (A@nt@ . F@u@ + 0.6 A@gv@ . F@y@) = ", strF0, common.Format0(Vc3a, 1), " kips, *J4-5* ");
+            common.FormStr0(ref n3, str3, "-");
+            common.FormStr0(ref n3, str3, "  #Beam Web Block Tensile Rupture Unity Check:#");
 
-            Vc3b = 0.75f * (Antnt * Fub3 + 0.6f * Antnv * Fub3);
-            strF1 = " 0.75 x (Ant x Fu + 0.6 x Anv x Fu) =";
-            strFormu = new string[] { "Ant", "Fu", "Anv", }; vFormu = new float[] { Antnt, Fub3, Antnv }; nFormu = new int[] { 2, 0, 2 };
+            float Agtnv;
+            // Block shear on the beam web uses two shear planes, each of length g2 minus 0.4 in. For
+            // example, g2 = 3 and w2 = 0.3 give Agv = 2 × 2.6 × 0.3 = 1.56 in².
+            Agtnv = 2 * (bpn2 - 0.4f) * wb3;
+            strF1 = " 2 x (g2 - 0.4) x w2 =";
+            strFormu = new string[] { "g2", "w2" }; vFormu = new float[] { bpn2, wb3 }; nFormu = new int[] { 2, 3 };
+            strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
+            common.FormStr0(ref n3, str3, " Gross area in shear for block failure:  A@gv@ = ", " 2 (g@2@ - 0.4) . w@2@ = ", strF0, common.Format0(Agtnv, 2), " in.^2^");
+
+            float Antnv;
+            // One hole diameter is taken off the gross shear area. With dh = 0.875, this gives 1.56 -
+            // 0.2625 = 1.30 in².
+            Antnv = Agtnv - dh * wb3;
+            strF1 = " Agv - dh x w2 =";
+            strFormu = new string[] { "Agv", "dh", "w2" }; vFormu = new float[] { Agtnv, dh, wb3 }; nFormu = new int[] { 2, 3, 3 };
             strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 3);
-            common.FormStr0(ref n3, str3, " V@c2@ = ", " !f!. (A@nt@ . F@u@ + 0.6 A@nv@ . F@u@) = ", strF0, common.Format0(Vc3b, 1), " kips, *J4-5* ");
-        }
-        else
-        {
-            Vc3a = (Antnt * Fub3 + 0.6f * Agtnv * Fyb3) / 2;
-            strF1 = " (Ant x Fu + 0.6 x Agv x Fy) / 2.0 =";
-            strFormu = new string[] { "Ant", "Fy", "Agv", "Fu" }; vFormu = new float[] { Antnt, Fyb3, Agtnv, Fub3 }; nFormu = new int[] { 2, 0, 2, 0 };
+            common.FormStr0(ref n3, str3, " Net area in shear for block failure:  A@nv@ = ", " A@gv@ - d@h@ . w@2@ = ", strF0, common.Format0(Antnv, 2), " in.^2^");
+
+            float Antnt;
+            // The tension path runs along the bolt line between the n rows. For example, n = 3, s = 3
+            // and dh = 0.875 give 2 × 2.125 × 0.3 = 1.28 in². With a single row, this value is 0.
+            Antnt = (n0 - 1) * (p - dh) * wb3;
+            strF1 = " (n - 1) x (s - dh) x w2 =";
+            strFormu = new string[] { "s", "dh", "w2", "n" }; vFormu = new float[] { p, dh, wb3, n0 }; nFormu = new int[] { 2, 3, 3, 0 };
             strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 4);
-            common.FormStr0(ref n3, str3, " V@c1@ = ", " (A@nt@ . F@u@ + 0.6 A@gv@ . F@y@) / &Omega; = ", strF0, common.Format0(Vc3a, 1), " kips, *J4-5* ");
+            common.FormStr0(ref n3, str3, " Net area in tension for block failure:  A@nt@ = ", " (n - 1) . (s - d@h@). w@2@ = ", strF0, common.Format0(Antnt, 2), " in.^2^");
 
-            Vc3b = (Antnt * Fub3 + 0.6f * Antnv * Fub3) / 2;
-            strF1 = " (Ant x Fu + 0.6 x Anv x Fu) / 2.0 =";
-            strFormu = new string[] { "Ant", "Fu", "Anv", }; vFormu = new float[] { Antnt, Fub3, Antnv }; nFormu = new int[] { 2, 0, 2 };
-            strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 3);
-            common.FormStr0(ref n3, str3, " V@c2@ = ", " (A@nt@ . F@u@ + 0.6 A@nv@ . F@u@) / &Omega; = ", strF0, common.Format0(Vc3b, 1), " kips, *J4-5* ");
-        }
+            if (optLRFD)
+            {
+                // LRFD uses phi = 0.75 and ASD uses Omega = 2.0. Vc1 is based on shear yielding of the
+                // gross area and Vc2 on shear rupture of the net area; the smaller one governs.
+                Vc3a = 0.75f * (Antnt * Fub3 + 0.6f * Agtnv * Fyb3);
+                strF1 = " 0.75 x (Ant x Fu + 0.6 x Agv x Fy) =";
+                strFormu = new string[] { "Ant", "Fy", "Agv", "Fu" }; vFormu = new float[] { Antnt, Fyb3, Agtnv, Fub3 }; nFormu = new int[] { 2, 0, 2, 0 };
+                strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 4);
+                common.FormStr0(ref n3, str3, " V@c1@ = ", " !f!. (A@nt@ . F@u@ + 0.6 A@gv@ . F@y@) = ", strF0, common.Format0(Vc3a, 1), " kips, *J4-5* ");
 
-        float Vc3c = Vc3a;
-        if (Vc3c > Vc3b) Vc3c = Vc3b;
-        strF1 = " Min. [ Vc1,  Vc2] =";
-        strFormu = new string[] { "Vc1", "Vc2" }; vFormu = new float[] { Vc3a, Vc3b }; nFormu = new int[] { 1, 1 };
-        strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
-        common.FormStr0(ref n3, str3, " V@c@ = ", " Min. [ V@c1@,  V@c2@ ] = ", strF0, common.Format0(Vc3c, 1), " kips");
+                Vc3b = 0.75f * (Antnt * Fub3 + 0.6f * Antnv * Fub3);
+                strF1 = " 0.75 x (Ant x Fu + 0.6 x Anv x Fu) =";
+                strFormu = new string[] { "Ant", "Fu", "Anv", }; vFormu = new float[] { Antnt, Fub3, Antnv }; nFormu = new int[] { 2, 0, 2 };
+                strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 3);
+                common.FormStr0(ref n3, str3, " V@c2@ = ", " !f!. (A@nt@ . F@u@ + 0.6 A@nv@ . F@u@) = ", strF0, common.Format0(Vc3b, 1), " kips, *J4-5* ");
+            }
+            else
+            {
+                Vc3a = (Antnt * Fub3 + 0.6f * Agtnv * Fyb3) / 2;
+                strF1 = " (Ant x Fu + 0.6 x Agv x Fy) / 2.0 =";
+                strFormu = new string[] { "Ant", "Fy", "Agv", "Fu" }; vFormu = new float[] { Antnt, Fyb3, Agtnv, Fub3 }; nFormu = new int[] { 2, 0, 2, 0 };
+                strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 4);
+                common.FormStr0(ref n3, str3, " V@c1@ = ", " (A@nt@ . F@u@ + 0.6 A@gv@ . F@y@) / &Omega; = ", strF0, common.Format0(Vc3a, 1), " kips, *J4-5* ");
 
-        // This block uses the axial force |Pu| as the demand, not the shear Vu.
-        float ratio1 = Abs(Pu) / Vc3c;
-        strF1 = " |Pu| / Vc =";
-        strFormu = new string[] { "Pu", "Vc" }; vFormu = new float[] { Pu, Vc3c }; nFormu = new int[] { 1, 1 };
-        strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
-        if (optLRFD)
-        {
-            common.FormStr0(ref n3, str3, "    P@u@ / V@c@ = ", strF0, common.Format0(ratio1, 2));
+                Vc3b = (Antnt * Fub3 + 0.6f * Antnv * Fub3) / 2;
+                strF1 = " (Ant x Fu + 0.6 x Anv x Fu) / 2.0 =";
+                strFormu = new string[] { "Ant", "Fu", "Anv", }; vFormu = new float[] { Antnt, Fub3, Antnv }; nFormu = new int[] { 2, 0, 2 };
+                strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 3);
+                common.FormStr0(ref n3, str3, " V@c2@ = ", " (A@nt@ . F@u@ + 0.6 A@nv@ . F@u@) / &Omega; = ", strF0, common.Format0(Vc3b, 1), " kips, *J4-5* ");
+            }
+
+            float Vc3c = Vc3a;
+            if (Vc3c > Vc3b) Vc3c = Vc3b;
+            strF1 = " Min. [ Vc1,  Vc2] =";
+            strFormu = new string[] { "Vc1", "Vc2" }; vFormu = new float[] { Vc3a, Vc3b }; nFormu = new int[] { 1, 1 };
+            strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
+            common.FormStr0(ref n3, str3, " V@c@ = ", " Min. [ V@c1@,  V@c2@ ] = ", strF0, common.Format0(Vc3c, 1), " kips");
+
+            // This block uses the axial force |Pu| as the demand, not the shear Vu.
+            ratio1 = Abs(Pu) / Vc3c;
+            strF1 = " |Pu| / Vc =";
+            strFormu = new string[] { "Pu", "Vc" }; vFormu = new float[] { Pu, Vc3c }; nFormu = new int[] { 1, 1 };
+            strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
+            if (optLRFD)
+            {
+                common.FormStr0(ref n3, str3, "    P@u@ / V@c@ = ", strF0, common.Format0(ratio1, 2));
+            }
+            else
+            {
+                common.FormStr0(ref n3, str3, "    P@a@ / V@c@ = ", strF0, common.Format0(ratio1, 2));
+            }
+            // Res1 keeps the largest ratio found so far and is what shows up as the unity ratio.
+            // Ratios worked out inside the helper methods go through Res1 only if those helpers update
+            // it.
+            if (ratio1 > Res1) Res1 = ratio1;
         }
-        else
-        {
-            common.FormStr0(ref n3, str3, "    P@a@ / V@c@ = ", strF0, common.Format0(ratio1, 2));
-        }
-        // Res1 keeps the largest ratio found so far and is what shows up as the unity ratio.
-        // Ratios worked out inside the helper methods go through Res1 only if those helpers update
-        // it.
-        if (ratio1 > Res1) Res1 = ratio1;
 
         // #######################################//
         //  Copes at the top                      //
@@ -534,6 +540,7 @@ public partial class ClipAngle : MonoBehaviour
                         common.FormStr0(ref n3, str3, " P@a@ &gt; P@c@,  * Add stiffener plates to the web of the supporting member*  ");
                     }
                 }
+                if (bAx1 <= 0) ratio1 = float.PositiveInfinity;
             }
             else
             {
