@@ -206,14 +206,28 @@ public partial class ClipAngle : MonoBehaviour {
 		}
 		//
 		cs.FormStr0(ref n3, str3, "  #Beam Web Line Shear Rupture Unity Check:#");//
-		// The gross web depth is used as Anv, with no bolt hole deduction.
-		b = (d2 - dc1 - dc2) * w2;// Computation of Anv, netwide shear area
-		sb = " (d2 - dc1 - dc2) x w2 =";
-		sa1 = new string[]{"d2","dc1","dc2","w2"};
-		va1 = new float[]{d2,dc1,dc2,w2};
-		ia1 = new int[]{2,2,2,3};
-		sc = cs.StrFormu(sb,sa1,va1,ia1,4);
-		cs.FormStr0(ref n3, str3," A@nv@ = "," (d@2@ - d@c1@ - d@c2@) . w@2@ = ",sc,cs.Format0(b,2)," in.^2^");// Net shear area
+		// With the beam leg bolted (bw1 == 1) the web depth less the n bolt holes is used as Anv;
+		// a welded beam leg has no holes in the web.
+		if(bw1 == 1)
+		{
+			b = (d2 - dc1 - dc2 - n * bw) * w2;// Computation of Anv, netwide shear area
+			sb = " (d2 - dc1 - dc2 - n x dh) x w2 =";
+			sa1 = new string[]{"d2","dc1","dc2","dh","w2","n"};
+			va1 = new float[]{d2,dc1,dc2,bw,w2,n};
+			ia1 = new int[]{2,2,2,3,3,0};
+			sc = cs.StrFormu(sb,sa1,va1,ia1,6);
+			cs.FormStr0(ref n3, str3," A@nv@ = "," (d@2@ - d@c1@ - d@c2@ - n . d@h@) . w@2@ = ",sc,cs.Format0(b,2)," in.^2^");// Net shear area
+		}
+		else
+		{
+			b = (d2 - dc1 - dc2) * w2;// Computation of Anv, netwide shear area
+			sb = " (d2 - dc1 - dc2) x w2 =";
+			sa1 = new string[]{"d2","dc1","dc2","w2"};
+			va1 = new float[]{d2,dc1,dc2,w2};
+			ia1 = new int[]{2,2,2,3};
+			sc = cs.StrFormu(sb,sa1,va1,ia1,4);
+			cs.FormStr0(ref n3, str3," A@nv@ = "," (d@2@ - d@c1@ - d@c2@) . w@2@ = ",sc,cs.Format0(b,2)," in.^2^");// Net shear area
+		}
 		if(optLRFD)//LRFD
 		{//J4-2
 			// For example, b = 4.5 and Fu = 65 gives 0.6 x 0.75 x 4.5 x 65 = 131.6 kips.
