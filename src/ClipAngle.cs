@@ -435,14 +435,14 @@ public partial class ClipAngle : MonoBehaviour
 
                 // Holes, bolts and plates tagged with this connection are deleted before
                 // AddClipAngle0 rebuilds them. Ids are gathered first so that the deletes don't
-                // shift the arrays being scanned. Contains("GCA-1") also matches "GCA-12" and
-                // similar tags.
+                // shift the arrays being scanned. The whole tag must match, so "GCA-1"
+                // does not match "GCA-12".
                 List<int> ListDelete = new List<int>();
                 ListDelete.Clear();
                 for (int i = 0; i<View2.NHoles; i++)
                 {
                     id = View2.HoleID[i];
-                    if (View2.HoleOn[i] && View2.GHole[i].Contains("GCA-" + myid.ToString()) && i + 1 > View2.NLockHoles)
+                    if (View2.HoleOn[i] && View2.GHole[i].Trim() == "GCA-" + myid.ToString() && i + 1 > View2.NLockHoles)
                     {
                         ListDelete.Add(id);
                     }
@@ -460,7 +460,7 @@ public partial class ClipAngle : MonoBehaviour
                 for (int i = 0; i < View2.NSBolts; i++)
                 {
                     id = View2.SBID[i];
-                    if (View2.SBOn[i] && View2.GSBolt[i].Contains("GCA-" + myid.ToString()) && i + 1 > View2.NLockSBolts)
+                    if (View2.SBOn[i] && View2.GSBolt[i].Trim() == "GCA-" + myid.ToString() && i + 1 > View2.NLockSBolts)
                     {
                         ListDelete2.Add(id);
                     }
@@ -478,7 +478,7 @@ public partial class ClipAngle : MonoBehaviour
                 for (int i = 0; i < View2.NMiscPlates; i++)
                 {
                     id = View2.MPID[i];
-                    if (View2.MiscPLOn[i] && View2.GMP[i].Contains("GCA-" + myid.ToString()) && i + 1 > View2.NLockMiscPlates)
+                    if (View2.MiscPLOn[i] && View2.GMP[i].Trim() == "GCA-" + myid.ToString() && i + 1 > View2.NLockMiscPlates)
                     {
                         ListDelete3.Add(id);
                     }
