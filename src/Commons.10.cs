@@ -104,7 +104,7 @@ public partial class Commons : MonoBehaviour
                             }
                             for (int i1 = 0; i1 < Lines; i1++)
                             {
-                                GetHtWt(strSects[i1].ToUpper(), 1, out Ht1, out Wt1);
+                                GetHtWt(strSects[i1].ToUpper(), 3, out Ht1, out Wt1);
 
 
                                 // Only rows whose height equals the chosen one within View.zero0
@@ -1618,7 +1618,7 @@ public partial class Commons : MonoBehaviour
                     if (founded1 == false)
                     {
                         bool RetOK = GetHtWtTk(strSect, 1, out Ht2, out Wt2, out Tk2);
-                        Tk2 = 16;
+                        Tk2 = Tk2 / 16;
                         DiffHt1 = 2345;
                         DiffWt1 = 2345;
                         DiffTk1 = 1000;
