@@ -344,12 +344,12 @@ public partial class Commons : MonoBehaviour
         iTR1 = 3;
         iTR2 = 4;
 
-        // Web points sit on the two web faces at x = -w1/2 and x = +w1/2, between the inner flange
+        // Web points sit on the two web faces at x = -w1 and x = 0, between the inner flange
         // faces at y = ±(d1/2 - t1).
-        Vector3 tempWL1 = new Vector3(-w1 / 2, d1 / 2 - t1, -L1 / 2), tempWL2 = new Vector3(-w1 / 2, -d1 / 2 + t1, -L1 / 2),
-                tempWR1 = new Vector3(-w1 / 2, -d1 / 2 + t1, L1 / 2), tempWR2 = new Vector3(-w1 / 2, d1 / 2 - t1, L1 / 2),
-                tempWB = new Vector3(w1 / 2, d1 / 2 - t1, -L1 / 2), tempWC = new Vector3(w1 / 2, -d1 / 2 + t1, -L1 / 2),
-                tempWD = new Vector3(w1 / 2, -d1 / 2 + t1, L1 / 2), tempWE = new Vector3(w1 / 2, d1 / 2 - t1, L1 / 2);
+        Vector3 tempWL1 = new Vector3(-w1, d1 / 2 - t1, -L1 / 2), tempWL2 = new Vector3(-w1, -d1 / 2 + t1, -L1 / 2),
+                tempWR1 = new Vector3(-w1, -d1 / 2 + t1, L1 / 2), tempWR2 = new Vector3(-w1, d1 / 2 - t1, L1 / 2),
+                tempWB = new Vector3(0, d1 / 2 - t1, -L1 / 2), tempWC = new Vector3(0, -d1 / 2 + t1, -L1 / 2),
+                tempWD = new Vector3(0, -d1 / 2 + t1, L1 / 2), tempWE = new Vector3(0, d1 / 2 - t1, L1 / 2);
 
         if (Mathf.Abs(angyL) > 0)
         {
