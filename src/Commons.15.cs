@@ -277,9 +277,9 @@ public partial class Commons : MonoBehaviour {
 			float len = objLoad.CopeLen[iLBlockP - 1];
 			float ht = objLoad.CopeHt[iLBlockP - 1];
 			Vector3 mid = (o1 + o2) / 2;
-			mid.y = mid.y + ht / 2;mid.z = mid.z + (o1.z - o2.z) / 2 * (ht / b1);
+			mid.y = mid.y + ht / 2;mid.z = mid.z + (o1.z - o2.z) / 2 * (ht / (d1 - 2 * t1));
 			Vector3 midr = (o1 + o2) / 2;
-			midr.y = midr.y - ht / 2;midr.z = midr.z - (o1.z - o2.z) / 2 * (ht / b1);
+			midr.y = midr.y - ht / 2;midr.z = midr.z - (o1.z - o2.z) / 2 * (ht / (d1 - 2 * t1));
 			Vector3 midl = (o1 + o2) / 2;
 			midl.y = midl.y + ht / 2;midl.z = -L1 / 2 + len;
 			Vector3 midlr = (o1 + o2) / 2;
@@ -288,9 +288,9 @@ public partial class Commons : MonoBehaviour {
 			WebL1.Insert(inL, midl);WebL1.Insert(inL, mid);
 			//中孔
 			mid = (p1 + p2) / 2;
-			mid.y = mid.y + ht / 2;mid.z = mid.z + (p1.z - p2.z) / 2 * (ht / b1);
+			mid.y = mid.y + ht / 2;mid.z = mid.z + (p1.z - p2.z) / 2 * (ht / (d1 - 2 * t1));
 			midr = (p1 + p2) / 2;
-			midr.y = midr.y - ht / 2;midr.z = midr.z - (p1.z - p2.z) / 2 * (ht / b1);
+			midr.y = midr.y - ht / 2;midr.z = midr.z - (p1.z - p2.z) / 2 * (ht / (d1 - 2 * t1));
 			midl = (p1 + p2) / 2;
 			midl.y = midl.y + ht / 2;midl.z = -L1 / 2 + len;
 			midlr = (p1 + p2) / 2;
@@ -304,9 +304,9 @@ public partial class Commons : MonoBehaviour {
 			float len = objLoad.CopeLen[iRBlockP - 1];
 			float ht = objLoad.CopeHt[iRBlockP - 1];
 			Vector3 mid = (o3 + o4) / 2;
-			mid.y = mid.y + ht / 2;mid.z = mid.z + (o4.z - o3.z) / 2 * (ht / b1);
+			mid.y = mid.y + ht / 2;mid.z = mid.z + (o4.z - o3.z) / 2 * (ht / (d1 - 2 * t1));
 			Vector3 midr = (o3 + o4) / 2;
-			midr.y = midr.y - ht / 2;midr.z = midr.z - (o4.z - o3.z) / 2 * (ht / b1);
+			midr.y = midr.y - ht / 2;midr.z = midr.z - (o4.z - o3.z) / 2 * (ht / (d1 - 2 * t1));
 			Vector3 midl = (o3 + o4) / 2;
 			midl.y = midl.y + ht / 2;midl.z = L1 / 2 - len;
 			Vector3 midlr = (o3 + o4) / 2;
@@ -315,9 +315,9 @@ public partial class Commons : MonoBehaviour {
 			WebL1.Insert(in3 - 1, midlr);WebL1.Insert(in3 - 1, midr);
 			//中孔
 			mid = (p3 + p4) / 2;
-			mid.y = mid.y + ht / 2;mid.z = mid.z + (p4.z - p3.z) / 2 * (ht / b1);
+			mid.y = mid.y + ht / 2;mid.z = mid.z + (p4.z - p3.z) / 2 * (ht / (d1 - 2 * t1));
 			midr = (p3 + p4) / 2;
-			midr.y = midr.y - ht / 2;midr.z = midr.z - (p4.z - p3.z) / 2 * (ht / b1);
+			midr.y = midr.y - ht / 2;midr.z = midr.z - (p4.z - p3.z) / 2 * (ht / (d1 - 2 * t1));
 			midl = (p3 + p4) / 2;
 			midl.y = midl.y + ht / 2;midl.z = L1 / 2 - len;
 			midlr = (p3 + p4) / 2;
@@ -339,16 +339,16 @@ public partial class Commons : MonoBehaviour {
 		// On the right side wall the points at x = b1/2 - t1 and x = b1/2 are shifted back, giving
 		// the opposite sign to the left wall for the same angyL.
 		if (Mathf.Abs(angyL) > 0) {
-			q1.z -= (b1 / 2 - t1) * Mathf.Tan(angyL);
-			q2.z -= (b1 / 2 - t1) * Mathf.Tan(angyL);
-			s1.z -= b1 / 2 * Mathf.Tan(angyL);
-			s2.z -= b1 / 2 * Mathf.Tan(angyL);
+			q1.z -= b1 / 2 * Mathf.Tan(angyL);
+			q2.z -= b1 / 2 * Mathf.Tan(angyL);
+			s1.z -= (b1 / 2 - t1) * Mathf.Tan(angyL);
+			s2.z -= (b1 / 2 - t1) * Mathf.Tan(angyL);
 		}
 		if (Mathf.Abs(angyR) > 0) {
-			q3.z -= (b1 / 2 - t1) * Mathf.Tan(angyR);
-			q4.z -= (b1 / 2 - t1) * Mathf.Tan(angyR);
-			s3.z -= b1 / 2 * Mathf.Tan(angyR);
-			s4.z -= b1 / 2 * Mathf.Tan(angyR);
+			q3.z -= b1 / 2 * Mathf.Tan(angyR);
+			q4.z -= b1 / 2 * Mathf.Tan(angyR);
+			s3.z -= (b1 / 2 - t1) * Mathf.Tan(angyR);
+			s4.z -= (b1 / 2 - t1) * Mathf.Tan(angyR);
 		}
 		if (Mathf.Abs(angxL) > 0) {
 			q1.z += (d1 / 2 - t1) * Mathf.Tan(angxL);
@@ -369,9 +369,9 @@ public partial class Commons : MonoBehaviour {
 			float len = objLoad.CopeLen[iLBlockP - 1];
 			float ht = objLoad.CopeHt[iLBlockP - 1];
 			Vector3 mid = (q1 + q2) / 2;
-			mid.y = mid.y + ht / 2;mid.z = mid.z + (q1.z - q2.z) / 2 * (ht / b1);
+			mid.y = mid.y + ht / 2;mid.z = mid.z + (q1.z - q2.z) / 2 * (ht / (d1 - 2 * t1));
 			Vector3 midr = (q1 + q2) / 2;
-			midr.y = midr.y - ht / 2;midr.z = midr.z - (q1.z - q2.z) / 2 * (ht / b1);
+			midr.y = midr.y - ht / 2;midr.z = midr.z - (q1.z - q2.z) / 2 * (ht / (d1 - 2 * t1));
 			Vector3 midl = (q1 + q2) / 2;
 			midl.y = midl.y + ht / 2;midl.z = -L1 / 2 + len;
 			Vector3 midlr = (q1 + q2) / 2;
@@ -380,9 +380,9 @@ public partial class Commons : MonoBehaviour {
 			WebR1.Insert(inL, midl);WebR1.Insert(inL, mid);
 			//中孔
 			mid = (s1 + s2) / 2;
-			mid.y = mid.y + ht / 2;mid.z = mid.z + (s1.z - s2.z) / 2 * (ht / b1);
+			mid.y = mid.y + ht / 2;mid.z = mid.z + (s1.z - s2.z) / 2 * (ht / (d1 - 2 * t1));
 			midr = (s1 + s2) / 2;
-			midr.y = midr.y - ht / 2;midr.z = midr.z - (s1.z - s2.z) / 2 * (ht / b1);
+			midr.y = midr.y - ht / 2;midr.z = midr.z - (s1.z - s2.z) / 2 * (ht / (d1 - 2 * t1));
 			midl = (s1 + s2) / 2;
 			midl.y = midl.y + ht / 2;midl.z = -L1 / 2 + len;
 			midlr = (s1 + s2) / 2;
@@ -396,9 +396,9 @@ public partial class Commons : MonoBehaviour {
 			float len = objLoad.CopeLen[iRBlockP - 1];
 			float ht = objLoad.CopeHt[iRBlockP - 1];
 			Vector3 mid = (q3 + q4) / 2;
-			mid.y = mid.y + ht / 2;mid.z = mid.z + (q4.z - q3.z) / 2 * (ht / b1);
+			mid.y = mid.y + ht / 2;mid.z = mid.z + (q4.z - q3.z) / 2 * (ht / (d1 - 2 * t1));
 			Vector3 midr = (q3 + q4) / 2;
-			midr.y = midr.y - ht / 2;midr.z = midr.z - (q4.z - q3.z) / 2 * (ht / b1);
+			midr.y = midr.y - ht / 2;midr.z = midr.z - (q4.z - q3.z) / 2 * (ht / (d1 - 2 * t1));
 			Vector3 midl = (q3 + q4) / 2;
 			midl.y = midl.y + ht / 2;midl.z = L1 / 2 - len;
 			Vector3 midlr = (q3 + q4) / 2;
@@ -407,9 +407,9 @@ public partial class Commons : MonoBehaviour {
 			WebR1.Insert(in3 - 1, midlr);WebR1.Insert(in3 - 1, midr);
 			//中孔
 			mid = (s3 + s4) / 2;
-			mid.y = mid.y + ht / 2;mid.z = mid.z + (s4.z - s3.z) / 2 * (ht / b1);
+			mid.y = mid.y + ht / 2;mid.z = mid.z + (s4.z - s3.z) / 2 * (ht / (d1 - 2 * t1));
 			midr = (s3 + s4) / 2;
-			midr.y = midr.y - ht / 2;midr.z = midr.z - (s4.z - s3.z) / 2 * (ht / b1);
+			midr.y = midr.y - ht / 2;midr.z = midr.z - (s4.z - s3.z) / 2 * (ht / (d1 - 2 * t1));
 			midl = (s3 + s4) / 2;
 			midl.y = midl.y + ht / 2;midl.z = L1 / 2 - len;
 			midlr = (s3 + s4) / 2;
