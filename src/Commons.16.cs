@@ -502,7 +502,7 @@ public partial class Commons : MonoBehaviour
 		float ang3 = Vector3.Angle(S2, f);
 		if (ang3 < 0.0f) ang3 = -ang3;
 
-		if ((ang1 + ang2 + ang3) < 360.0f) isIn = false;
+		if ((ang1 + ang2 + ang3) < 360.0f - 0.01f) isIn = false;
 
 		return isIn;
 	}
