@@ -290,7 +290,7 @@ public partial class Commons : MonoBehaviour
         _smain.BarHKA1.Clear();
         _smain.BarHKA2.Clear();
         _smain.BarHKL1.Clear();
-        _smain.BarHKA2.Clear();
+        _smain.BarHKL2.Clear();
         // BarSelect, BarOn and the display flags must be cleared along with the geometry lists, so
         // the index of each bar stays consistent across every list.
         _smain.BarSelect.Clear();
