@@ -156,7 +156,7 @@ public partial class Commons : MonoBehaviour
 
                     for (int i = 0; i < NumSect; i++)
                     {
-                        Commons.GetHtWt(strSect3[i].ToUpper(), 1, out bd, out wt);
+                        Commons.GetHtWt(strSect3[i].ToUpper(), 3, out bd, out wt);
                         // Rows count as the chosen depth when they lie within View.zero0 of it,
                         // not when they are exactly equal. This absorbs float rounding from
                         // parsing.
