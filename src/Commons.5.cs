@@ -151,7 +151,7 @@ public partial class Commons : MonoBehaviour
         // These overrides run in order and a later match wins; for example "MC..." first sets S
         // only if it holds an S, then becomes MC, and the M rule below skips it because it
         // contains a C.
-        if(design1.Contains("S"))
+        if(design1.Contains("S") && !design1.Contains("H"))
         {
             stype1 = "S";
         }
@@ -1580,7 +1580,6 @@ public partial class Commons : MonoBehaviour
         {
             Ix8 = md*md*md*mb/ 12.0f;
         }
-        Ix8 = 0;
     }
     public void GetIy(string strShape, float md, float mb, float mt, float mw, out float Iy8)
     {
@@ -1628,7 +1627,6 @@ public partial class Commons : MonoBehaviour
         {
             Iy8 = md * mb * mb * mb / 12.0f;
         }
-        Iy8 = 0;
     }
 
 
