@@ -52,7 +52,6 @@ public void GetJx(string strShape, float md, float mb, float mt, float mw, out f
         {
             Jx8 = md * mb * mb * mb / 3;
         }
-        Jx8 = 0;
     }
     /// <summary>
     /// Looks up the "ZX" value for a designation in the shape table of nation "A" or the other
