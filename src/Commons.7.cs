@@ -97,7 +97,7 @@ public partial class Commons : MonoBehaviour
                     }
                     for (int i = 0; i < Num; i++)
                     {
-                        GetHtWt(aTag[i].ToUpper(), 1, out Height2, out Weight2);
+                        GetHtWt(aTag[i].ToUpper(), 3, out Height2, out Weight2);
                         // The weight pass only considers entries whose depth matches the depth
                         // chosen in pass one within View.zero0. Because of the <=, the last entry
                         // with the closest weight is the one returned.
