@@ -148,9 +148,9 @@ public partial class Commons : MonoBehaviour
                     // the last entry on a tie wins.
                     for (int ii = 0; ii < nCnt; ii++)
                     {
-                        // This pass parses table tags with mode 1, while the depth pass above used
-                        // mode 3. The depths compared here come from this parse.
-                        GetHtWt(strSect3D[ii].ToUpper(), 1, out fHt1, out fWt1);
+                        // This pass parses table tags with mode 3, like the depth pass above. The
+                        // depths compared here come from this parse.
+                        GetHtWt(strSect3D[ii].ToUpper(), 3, out fHt1, out fWt1);
                         if (Mathf.Abs(fHt1 - fHt2) <= View.zero0)
                         {
                             if (Mathf.Abs(fWt1 - fWt) <= Mathf.Abs(fWt2 - fWt))
