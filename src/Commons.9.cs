@@ -22,10 +22,10 @@ public partial class Commons : MonoBehaviour
         // caller's text unchanged and position 1. The uppercased, trimmed copy is used only for
         // matching; strSect1 keeps the caller's casing until a table entry replaces it.
         strSect = strSect.ToUpper().Trim(); 
-        // Order matters because every test is a substring match: any name holding "H" is taken as
-        // W before the "CH" channel test runs, and "2L" names also contain "L", so the L test must
+        // Order matters because every test is a substring match: any name holding "H" but not "CH"
+        // is taken as W, and "2L" names also contain "L", so the L test must
         // exclude them explicitly.
-        if (strSect.Contains("H"))
+        if (strSect.Contains("H") && !strSect.Contains("CH"))
         {
             strShape = "W";
         }
@@ -155,10 +155,9 @@ public partial class Commons : MonoBehaviour
         {
             if (strNation == "H")
             {
-                // The exact-match pass for WT reads the Canadian table, while the nearest-size
-                // pass below reads the Chinese one, so Loc1 can index either table depending on
-                // which pass succeeded.
-                ReadCanadian("WT", "TAG", strPedia, out NumPedia);
+                // The exact-match pass and the nearest-size pass below both read the Chinese
+                // table, so Loc1 always indexes that table.
+                ReadChinese("WT", "TAG", strPedia, out NumPedia);
                 bool bFindType = false;
                 for (int l = 0; l < NumPedia; l++)
                 {
@@ -379,9 +378,11 @@ public partial class Commons : MonoBehaviour
 
     private string GetSub2L(string str1)  
     { 
-        // Expects the form "2LaXbXc" with at least three "X"-separated parts after the first
-        // character. Fewer parts throw an index exception, and parts beyond the third are dropped.
+        // Expects the form "2LaXbXc" or the equal-leg form "2LaXc" after the first character;
+        // the equal-leg form is returned with its leg repeated, "LaXaXc", as the tables write it.
+        // Fewer parts throw an index exception, and parts beyond the third are dropped.
         string[] A5 = str1.Substring(1,str1.Length-1).Trim().ToUpper().Split('X'); 
+        if (A5.Length == 2) return A5[0].Trim()+'X'+A5[0].Trim().Substring(1)+'X'+A5[1].Trim();
         return A5[0].Trim()+'X'+A5[1].Trim()+'X'+A5[2].Trim(); 
     }
 
