@@ -117,6 +117,35 @@ public class DYNALoadTable : MonoBehaviour
 				// An existing row is retargeted in place; otherwise the new load is appended, so
 				// loads stay packed from row 0 as long as rows are filled in order.
 				if(irow+1 <= tempDYNA.NDYNALoads){
+					int oldJoint = tempDYNA.iDYNALoad[irow];
+					if(oldJoint != joint1){
+						// Move this row's nonzero forces from the old joint to the new joint
+						for(int k = 1; k <= 3; k++){
+							float fOld = (k == 1) ? tempDYNA.DYNAFx[irow] : ((k == 2) ? tempDYNA.DYNAFy[irow] : tempDYNA.DYNAFz[irow]);
+							if(Mathf.Abs(fOld) > 0.0f){
+								existID = FindExistJLoad(oldJoint,k);
+								if(existID >= 0){
+									tempHideDelete.DeleteOneJointLoad(tempView.JLID[existID]);
+								}
+								existID = FindExistJLoad(joint1,k);
+								if(existID >= 0){
+									tempView.JLValue[existID] = fOld;
+								}
+								else{
+									tempView.JLBLC.Add(blcNO);
+									tempView.JLJoint.Add(joint1);
+									tempView.JLDirect.Add(k);
+									tempView.JLValue.Add(fOld);
+									tempView.JLSelect.Add(false);
+									tempView.JLOn.Add(false);
+									tempView.maxJLID =  tempView.maxJLID + 1;
+									tempView.JLID.Add (tempView.maxJLID);
+									tempView.NJLoads = tempView.NJLoads + 1;
+									tempDrawObj.DrawJointLoad(tempView.maxJLID);
+								}
+							}
+						}
+					}
 					tempDYNA.iDYNALoad[irow] = joint1;
 				}
 				else{
