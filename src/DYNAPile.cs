@@ -153,6 +153,11 @@ public class DYNAPile : MonoBehaviour
 		DYNA tempDYNA = GameObject.Find("Main Camera").GetComponent<DYNA>();
 		// retrive section
 		GetPileSection();
+		if(tempView.NSections <= 0){
+			tempView = null;
+			tempDYNA = null;
+			return;
+		}
 		// fill pile section for all layer soils
 		FillPileSections();
 		
@@ -325,6 +330,7 @@ public class DYNAPile : MonoBehaviour
 			tempDYNA.DYNAPileIx.Clear();
 			tempDYNA.DYNAPileIz.Clear();
 			tempDYNA.DYNAPileIy.Clear();
+			tempDYNA.NDYNAPileSections = 0;
 		}
 		if(tempDYNA.NDYNALayerSoils > 0)
 		{
