@@ -166,10 +166,10 @@ public class DYNASideSoil : MonoBehaviour
             bool ch = float.TryParse(newVal, out tUW);
             if (!mView.isUnit)
             {
-                // Imperial unit weight is divided by 156.834 to store the metric value, e.g. 0.12
-                // kips/ft^3 becomes about 0.00077 in the stored unit; UpdateTable multiplies by
+                // Imperial unit weight is multiplied by 156.834 to store the metric value, e.g. 0.12
+                // kips/ft^3 becomes about 18.8 in the stored unit; UpdateTable divides by
                 // the same factor.
-                tUW = tUW / 156.834f;
+                tUW = tUW * 156.834f;
             }
             if (ch && tUW >= 0.0f)
             {
@@ -376,11 +376,11 @@ public class DYNASideSoil : MonoBehaviour
 
             if (!mView.isUnit)
             {
-                // Stored values are metric; this is the inverse of the divisions in
+                // Stored values are metric; this is the inverse of the conversions in
                 // OnInputFieldChange.
                 vthick *= 3.28f;
                 vvs *= 3.28f;
-                vUW *= 156.834f;
+                vUW /= 156.834f;
             }
 
             // The row being filled in is skipped so its half-typed values are not wiped before the
