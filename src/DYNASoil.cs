@@ -110,7 +110,7 @@ public class DYNASoil : MonoBehaviour
     public void ckPRatio()
     {
         float sT;
-        if (!float.TryParse(inPRatio.text.ToString(), out sT) || sT <= 0.0f)
+        if (!float.TryParse(inPRatio.text.ToString(), out sT) || sT <= 0.0f || sT >= 0.5f)
         {
             txtMessage.text = " Paisson's ratio is not acceptable ";
             inPRatio.text = "0.35";
