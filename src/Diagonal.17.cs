@@ -234,14 +234,14 @@ public partial class Diagonal : MonoBehaviour
 		// alpha1 is reused here for the bolt-strength prying check and overwrites the alpha' used
 		// for tpmin. The tpmin result was already written to the report above, so this order must
 		// be kept. tc is the plate thickness needing no prying at full bolt capacity, and the
-		// check uses tp, not te2.
-		alfa1 = (Prb / Tcb * Pow0(tc / tp, 2) - 1) / Fa;
-		str1 = " [(Prb / Tcb) x (tc / tp)^2^ - 1] / Fa =";
-		symbol = new string[] { "tc", "tp", "Fa", "Prb", "Tcb" };
-		num1 = new float[] { tc, tp, Fa, Prb, Tcb };
+		// check uses the end plate thickness te2.
+		alfa1 = (Prb / Tcb * Pow0(tc / te2, 2) - 1) / Fa;
+		str1 = " [(Prb / Tcb) x (tc / te2)^2^ - 1] / Fa =";
+		symbol = new string[] { "tc", "te2", "Fa", "Prb", "Tcb" };
+		num1 = new float[] { tc, te2, Fa, Prb, Tcb };
 		num2 = new int[] { 3, 3, 2, 1, 1 };
 		str2 = cs.StrFormu(str1, symbol, num1, num2, 5);
-		cs.FormStr0(ref n3, str3, "  !a!@1@ = ", " [(P@rb@ / B) . (t@c@ / t@p@)^2^ - 1] / !j! = ", str2, cs.Format0(alfa1, 2));
+		cs.FormStr0(ref n3, str3, "  !a!@1@ = ", " [(P@rb@ / B) . (t@c@ / t@e2@)^2^ - 1] / !j! = ", str2, cs.Format0(alfa1, 2));
 		// A negative alpha1 means no prying force, so it is clamped to 0 to keep q from going
 		// negative.
 		if (alfa1 < 0)
