@@ -250,17 +250,22 @@ public partial class Diagonal : MonoBehaviour
         }
         // alpha1 is recomputed for the bolt-strength check and replaces the value from the
         // thickness check. Negative results are clamped to 0 below, which makes q zero.
-        alpha1 = (Prb / Tcb * Pow0(tc / tp, 2) - 1) / delta;
-        formula = " [(Prb / Tcb) x (tc / tp)^2^ - 1] / Fa =";
-        symbols = new string[] { "tc", "tp", "Fa", "Prb", "Tcb" };
-        values = new float[] { tc, tp, delta, Prb, Tcb };
+        alpha1 = (Prb / Tcb * Pow0(tc / te1, 2) - 1) / delta;
+        formula = " [(Prb / Tcb) x (tc / te1)^2^ - 1] / Fa =";
+        symbols = new string[] { "tc", "te1", "Fa", "Prb", "Tcb" };
+        values = new float[] { tc, te1, delta, Prb, Tcb };
         decimals = new int[] { 3, 3, 2, 1, 1 };
         substituted = ptr.StrFormu(formula, symbols, values, decimals, 5);
-        ptr.FormStr0(ref n3, str3, "  !a!@1@ = ", " [(P@rb@ / B) . (t@c@ / t@p@)^2^ - 1] / !j! = ", substituted, ptr.Format0(alpha1, 2));
+        ptr.FormStr0(ref n3, str3, "  !a!@1@ = ", " [(P@rb@ / B) . (t@c@ / t@e1@)^2^ - 1] / !j! = ", substituted, ptr.Format0(alpha1, 2));
         if (alpha1 < 0)
         {
             alpha1 = 0;
             ptr.FormStr0(ref n3, str3, " !a!@1@ = 0 ");
+        }
+        else if (alpha1 > 1)
+        {
+            alpha1 = 1;
+            ptr.FormStr0(ref n3, str3, " !a!@1@ = 1.0 ");
         }
         // The prying force per bolt. It grows with the square of te1/tc. For example, te1/tc = 1,
         // alpha1 = 1, delta = 0.73 and z1/a1 = 1.31 give q ≈ 0.95 Tcb.
