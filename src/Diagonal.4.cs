@@ -142,8 +142,8 @@ public partial class Diagonal : MonoBehaviour
             inw0b.text = ss;
             if (script.isUnit) { ss = Diagte2[CurrentDiag].ToString(); } else { ss = ( Mathf.Round(Diagte2[CurrentDiag] / 25.4f * 1000)/ 1000).ToString(); }
             inte2.text = ss;
-            if (script.isUnit) { ss = Diagwe1[CurrentDiag].ToString(); } else { ss = ( Mathf.Round(Diagwe1[CurrentDiag] / 25.4f * 1000)/ 1000).ToString(); }
-            inwe1.text = ss;
+            if (script.isUnit) { ss = Diagwe2[CurrentDiag].ToString(); } else { ss = ( Mathf.Round(Diagwe2[CurrentDiag] / 25.4f * 1000)/ 1000).ToString(); }
+            inwe2.text = ss;
             if (script.isUnit) { ss = Diagg2[CurrentDiag].ToString(); } else { ss = ( Mathf.Round(Diagg2[CurrentDiag] / 25.4f * 1000)/ 1000).ToString(); }
             ing2.text = ss;
             if (script.isUnit) { ss = Diagp2[CurrentDiag].ToString(); } else { ss = ( Mathf.Round(Diagp2[CurrentDiag] / 25.4f * 1000)/ 1000).ToString(); }
