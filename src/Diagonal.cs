@@ -247,10 +247,8 @@ public partial class Diagonal : MonoBehaviour
     void PopListMatBolt()
     {
         View V0 = GameObject.Find("Main Camera").GetComponent<View>();  //Read the data
-        // The array is sized to the fixed capacity NMATSize0, not NMats, so entries past NMats
-        // stay null and still go into the option list. Both the loop and the option indices expect
-        // NMats to be no greater than NMATSize0.
-        string[] strOptions = new string[View.NMATSize0];
+        // The array is sized to NMats, so only the defined materials go into the option list.
+        string[] strOptions = new string[V0.NMats];
         for (int k = 0; k < V0.NMats; k++)
             strOptions[k] = (k + 1).ToString() + " - (" + V0.MatTag[k] + ")";
         listMatBolt.ClearOptions();
@@ -262,7 +260,7 @@ public partial class Diagonal : MonoBehaviour
     void PopListMatWeld()
     {
         View V0 = GameObject.Find("Main Camera").GetComponent<View>();  //Read the data
-        string[] strOptions = new string[View.NMATSize0];
+        string[] strOptions = new string[V0.NMats];
         for (int k = 0; k < V0.NMats; k++)
             strOptions[k] = (k + 1).ToString() + " - (" + V0.MatTag[k] + ")";
         listMatWeld.ClearOptions();
@@ -274,7 +272,7 @@ public partial class Diagonal : MonoBehaviour
     void PopListMatPL()
     {
         View V0 = GameObject.Find("Main Camera").GetComponent<View>();  //Read the data
-        string[] strOptions = new string[View.NMATSize0];
+        string[] strOptions = new string[V0.NMats];
         for (int k = 0; k < V0.NMats; k++)
             strOptions[k] = (k + 1).ToString() + " - (" + V0.MatTag[k] + ")";
         listMatPL.ClearOptions();
