@@ -41,6 +41,7 @@ public partial class EndPL : MonoBehaviour
         float Fyc = obView.Fy[obView.MatType[obView.MSection[nPosi] - 1] - 1];
         // 0.145 converts MPa to ksi. For example, 345 MPa × 0.145 = 50.0 ksi.
         float Fy = Fyc * 0.145f;
+        float Fy2 = obView.Fy[obView.MatType[obView.MSection[jPosi] - 1] - 1] * 0.145f;
         // Fu of the beam and support, and Fup of the plate, are fixed at 65 ksi whatever material
         // is assigned. Only the yield, bolt and weld strengths come from the material table.
         float Fue = 65;
@@ -474,10 +475,10 @@ public partial class EndPL : MonoBehaviour
             {
                 // This is the yield-line web capacity from Kapp's formulation, with φ = 0.9 for
                 // LRFD. The ASD branch divides by Ω = 1.67 instead.
-                evc = 0.9f * Fy * Pow0(ws2, 2f) * (Eva1 / evb + 4 * Pow0(1 + Eva0 / 2 / evb, 0.5f));
+                evc = 0.9f * Fy2 * Pow0(ws2, 2f) * (Eva1 / evb + 4 * Pow0(1 + Eva0 / 2 / evb, 0.5f));
                 uStr1 = " 0.9 x Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} =";
                 string[] uString11 = { "Fy", "c", "w1", "L", "b" };
-                float[] uVal11 = { Fy, Eva0, ws2, Eva1, evb };
+                float[] uVal11 = { Fy2, Eva0, ws2, Eva1, evb };
                 int[] uNum11 = { 0, 2, 3, 2, 2 };
                 string uFormu11 = Cmm.StrFormu(uStr1, uString11, uVal11, uNum11, 5);
                 Cmm.FormStr0(ref n3, str3, "   Web resistance:  P@c@ = ", " !f! . F@y@ . w@1@^2^ {L / b + 4[1 + c / (2b)]^0.5^} = ", uFormu11, Cmm.Format0(evc, 1), " kips");
@@ -497,10 +498,10 @@ public partial class EndPL : MonoBehaviour
             }
             else
             {
-                evc = Fy * Pow0(ws2, 2f) * (Eva1 / evb + 4 * Pow0(1 + Eva0 / 2 / evb, 0.5f)) / 1.67f;
+                evc = Fy2 * Pow0(ws2, 2f) * (Eva1 / evb + 4 * Pow0(1 + Eva0 / 2 / evb, 0.5f)) / 1.67f;
                 uStr1 = " Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} / 1.67 =";
                 string[] uString11 = { "Fy", "c", "w1", "L", "b" };
-                float[] uVal11 = { Fy, Eva0, ws2, Eva1, evb };
+                float[] uVal11 = { Fy2, Eva0, ws2, Eva1, evb };
                 int[] uNum11 = { 0, 2, 3, 2, 2 };
                 string uFormu11 = Cmm.StrFormu(uStr1, uString11, uVal11, uNum11, 5);
                 Cmm.FormStr0(ref n3, str3, " Web resistance:  P@c@ = ", " F@y@ . w@1@^2^ {L / b + 4[1 + c / (2b)]^0.5^} / &Omega; = ", uFormu11, Cmm.Format0(evc, 1), " kips");
@@ -549,10 +550,10 @@ public partial class EndPL : MonoBehaviour
             float evc;
             if (optLRFD)
             {
-                evc = 0.9f * Fy * Pow0(ws2, 2f) * (Eva1 / evb + 4 * Pow0(1 + Eva0 / 2 / evb, 0.5f));
+                evc = 0.9f * Fy2 * Pow0(ws2, 2f) * (Eva1 / evb + 4 * Pow0(1 + Eva0 / 2 / evb, 0.5f));
                 uStr1 = " 0.9 x Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} =";
                 string[] uString11 = { "Fy", "c", "w1", "L", "b" };
-                float[] uVal11 = { Fy, Eva0, ws2, Eva1, evb };
+                float[] uVal11 = { Fy2, Eva0, ws2, Eva1, evb };
                 int[] uNum11 = { 0, 2, 3, 2, 2 };
                 string uFormu11 = Cmm.StrFormu(uStr1, uString11, uVal11, uNum11, 5);
                 Cmm.FormStr0(ref n3, str3, " Web resistance:  P@c@ = ", " !f! . F@y@ . w@1@^2^ {L / b + 4[1 + c / (2b)]^0.5^} = ", uFormu11, Cmm.Format0(evc, 1), " kips");
@@ -570,10 +571,10 @@ public partial class EndPL : MonoBehaviour
             }
             else
             {
-                evc = Fy * Pow0(ws2, 2f) * (Eva1 / evb + 4 * Pow0(1 + Eva0 / 2 / evb, 0.5f)) / 1.67f;
+                evc = Fy2 * Pow0(ws2, 2f) * (Eva1 / evb + 4 * Pow0(1 + Eva0 / 2 / evb, 0.5f)) / 1.67f;
                 uStr1 = " Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} / 1.67 =";
                 string[] uString11 = { "Fy", "c", "w1", "L", "b" };
-                float[] uVal11 = { Fy, Eva0, ws2, Eva1, evb };
+                float[] uVal11 = { Fy2, Eva0, ws2, Eva1, evb };
                 int[] uNum11 = { 0, 2, 3, 2, 2 };
                 string uFormu11 = Cmm.StrFormu(uStr1, uString11, uVal11, uNum11, 5);
                 Cmm.FormStr0(ref n3, str3, " Web resistance:  P@c@ = ", " F@y@ . w@1@^2^ {L / b + 4[1 + c / (2b)]^0.5^} / &Omega; = ", uFormu11, Cmm.Format0(evc, 1), " kips");
@@ -600,20 +601,20 @@ public partial class EndPL : MonoBehaviour
             {
                 // This is the flange local bending capacity of J10-1, 6.25 t1² Fy. For example, t1
                 // = 0.5 and Fy = 50 give 78.1 kips before φ or Ω is applied.
-                Eva0 = 0.9f * 6.25f * Pow0(ts2, 2f) * Fy;
+                Eva0 = 0.9f * 6.25f * Pow0(ts2, 2f) * Fy2;
                 uStr1 = " 0.9 x 6.25 x t1^2^ x fy =";
                 string[] uString13 = { "t1", "fy" };
-                float[] uVal13 = { ts2, Fy };
+                float[] uVal13 = { ts2, Fy2 };
                 int[] uNum13 = { 3, 0 };
                 string uFormu13 = Cmm.StrFormu(uStr1, uString13, uVal13, uNum13, 2);
                 Cmm.FormStr0(ref n3, str3, " Resistance:  T@c@ = ", " !f! (6.25) t@1@^2^. F@y@ = ", uFormu13, Cmm.Format0((float)Eva0, 1), "  kips, *J10-1* ");
             }
             else
             {
-                Eva0 = 6.25f * Pow0(ts2, 2f) * Fy / 1.67f;
+                Eva0 = 6.25f * Pow0(ts2, 2f) * Fy2 / 1.67f;
                 uStr1 = " 6.25 x t1^2^ x fy / 1.67 =";
                 string[] uString13 = { "t1", "fy" };
-                float[] uVal13 = { ts2, Fy };
+                float[] uVal13 = { ts2, Fy2 };
                 int[] uNum13 = { 3, 0 };
                 string uFormu13 = Cmm.StrFormu(uStr1, uString13, uVal13, uNum13, 2);
                 Cmm.FormStr0(ref n3, str3, " Resistance:  T@c@ = ", " 6.25 t@1@^2^. F@y@ / &Omega; = ", uFormu13, Cmm.Format0((float)Eva0, 1), "  kips, *J10-1* ");
