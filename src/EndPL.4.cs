@@ -145,6 +145,9 @@ public partial class EndPL : MonoBehaviour {
         if (alfa1 < 0) {
             alfa1 = 0;
             CS.FormStr0(ref n3, str3, " !a!@1@ = 0 ");
+        } else if (alfa1 > 1) {
+            alfa1 = 1;
+            CS.FormStr0(ref n3, str3, " !a!@1@ = 1.0 ");
         }
         // q grows with (tp / tc)^2. It is zero whenever alfa1 was clamped, whatever the plate
         // thickness.
