@@ -223,13 +223,13 @@ public partial class EndPL : MonoBehaviour {
       // plate-buckling formula.
       if (dc1 > 0.2f * d2) {
           // Compute lambda (Lam)
-          Lam = h0 * Pow0(Fy, 0.5f) / (10f * t2 * Pow0(475f + 280f * Pow0(h0 / c, 2f), 0.5f));
-          fmu = " h0 x Fy^0.5^ / {10 x t2 x [475 + 280 x (h0 / c)^2^]^0.5^} =";
-          string[] varNames7 = new string[] { "h0", "Fy", "t2", "c" };
-          float[] varVals7 = new float[] { h0, Fy, t2, c };
+          Lam = h0 * Pow0(Fy, 0.5f) / (10f * w2 * Pow0(475f + 280f * Pow0(h0 / c, 2f), 0.5f));
+          fmu = " h0 x Fy^0.5^ / {10 x w2 x [475 + 280 x (h0 / c)^2^]^0.5^} =";
+          string[] varNames7 = new string[] { "h0", "Fy", "w2", "c" };
+          float[] varVals7 = new float[] { h0, Fy, w2, c };
           int[] varFlags7 = new int[] { 2, 0, 3, 2 };
           string vx7 = commonsInst.StrFormu(fmu, varNames7, varVals7, varFlags7, 4);
-          commonsInst.FormStr0(ref n3, str3, " !l! =", " h@0@ .F@y@^0.5^ / {10 t@2@ [475 + 280 (h@0@ / c)^2^]^0.5^} = ", vx7, commonsInst.Format0(Lam, 2));
+          commonsInst.FormStr0(ref n3, str3, " !l! =", " h@0@ .F@y@^0.5^ / {10 w@2@ [475 + 280 (h@0@ / c)^2^]^0.5^} = ", vx7, commonsInst.Format0(Lam, 2));
 
           // The three Q ranges meet at their limits: at Lam = 0.7, 1.34 - 0.486 x 0.7 = 1.0, so Q
           // stays continuous.
