@@ -186,14 +186,14 @@ public partial class EndPL : MonoBehaviour {
 			// The factor 0.145 turns Fy from MPa to ksi (1 MPa is about 0.145 ksi), so lam keeps
 			// the scale of the formula it comes from; c is in the denominator of h0 / c, so Lc1
 			// must be non-zero.
-			n=b*Pow0(Fy*0.145f,0.5f)/(10*t2*Pow0(475+280*Pow0(b/a,2),0.5f));  //lam
-					st1=" h0 x (Fy x 0.145)^0.5^ / {10 x t2 x [475 + 280 x (h0 / c)^2^]^0.5^} =";
-					str4=new string[]{"h0","Fy","t2","c"};
-					num4=new float[]{b,Fy,t2,a};
+			n=b*Pow0(Fy*0.145f,0.5f)/(10*w2*Pow0(475+280*Pow0(b/a,2),0.5f));  //lam
+					st1=" h0 x (Fy x 0.145)^0.5^ / {10 x w2 x [475 + 280 x (h0 / c)^2^]^0.5^} =";
+					str4=new string[]{"h0","Fy","w2","c"};
+					num4=new float[]{b,Fy,w2,a};
 					cnt4=new int[]{0,0,1,0};
 					st2=Cs.StrFormu(st1,str4,num4, cnt4,4);
 					Cs.FormStr0(ref n3, str3, " !l! =",
-								" h@0@ .F@y@^0.5^ / {10 t@2@ [475 + 280 (h@0@ / c)^2^]^0.5^} = ",
+								" h@0@ .F@y@^0.5^ / {10 w@2@ [475 + 280 (h@0@ / c)^2^]^0.5^} = ",
 								st2,Cs.Format0(n,2));
 		
 			// The three Q ranges meet with no jump: at lam = 0.7, Q = 1.34 - 0.34 = 1.0, and at
