@@ -190,13 +190,12 @@ public partial class EndPL : MonoBehaviour
         }
     }
     /// <summary>
-    /// Every slot up to NMATSize0 becomes an option, so the entries after the first NMats are null
-    /// strings.
+    /// Only the first NMats slots become options, so every entry names a defined material.
     /// </summary>
     void PopListMatBolt()
     {
         View gv = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] matname = new string[View.NMATSize0];
+        string[] matname = new string[gv.NMats];
         for (int i = 0; i < gv.NMats; i++)
         {
             matname[i] = (i + 1).ToString() + " - (" + gv.MatTag[i] + ")";
@@ -209,7 +208,7 @@ public partial class EndPL : MonoBehaviour
     void PopListMatWeld()
     {
         View gv = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] matname = new string[View.NMATSize0];
+        string[] matname = new string[gv.NMats];
         for (int i = 0; i < gv.NMats; i++)
         {
             matname[i] = (i + 1).ToString() + " - (" + gv.MatTag[i] + ")";
@@ -222,7 +221,7 @@ public partial class EndPL : MonoBehaviour
     void PopListMatPL()
     {
         View gv = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] matname = new string[View.NMATSize0];
+        string[] matname = new string[gv.NMats];
         for (int i = 0; i < gv.NMats; i++)
         {
             matname[i] = (i + 1).ToString() + " - (" + gv.MatTag[i] + ")";
