@@ -388,9 +388,8 @@ public class Girt : MonoBehaviour
         for (int i1 = 0; i1 < _view.NMiscPlates; i1++)
         {
           int id1 = _view.MPID[i1];
-          // Contains also matches longer IDs with the same prefix, so girt 1 also picks up plates
-          // named "GGIRT-12".
-          if (_view.MiscPLOn[i1] && _view.GMP[i1].Contains("GGIRT-" + girtId.ToString()) && i1+1>_view.NLockMiscPlates)
+          // The whole name must match, so girt 1 does not pick up plates named "GGIRT-12".
+          if (_view.MiscPLOn[i1] && _view.GMP[i1].Trim() == "GGIRT-" + girtId.ToString() && i1+1>_view.NLockMiscPlates)
           {
             listDelete.Add(id1);
             AddSelList(selMid, _view.MiscMember[i1]);
