@@ -895,14 +895,14 @@ public partial class HSSKN : MonoBehaviour
         cm.FormStr0(ref n3, str3, " Moment of inertia about weak axis: I@cy@ = ", " 4 t@c@ .[0.149 r^3^ + 1.57 r .(0.637 r + b/2)^2^] + 2 a .t@c@ .(r + b/2)^2^ + b^3^ .t@c@ / 6.0 = ", strformula, cm.Format0(cInertia_y, 1), " mm^4^");
 
         float cSection_y = 0;
-        // The weak-axis modulus is also divided by A', not by B'.
-        cSection_y = (float)(2.0 * cInertia_y / mAA);
-        strf = " 2 x Icy / mAA  =";
-        VarC = new string[]{"Icy", "mAA"};
-        valC = new float[]{cInertia_y, mAA};
+        // The weak-axis modulus is divided by half the width B'.
+        cSection_y = (float)(2.0 * cInertia_y / mBB);
+        strf = " 2 x Icy / mBB  =";
+        VarC = new string[]{"Icy", "mBB"};
+        valC = new float[]{cInertia_y, mBB};
         condC = new int[]{1, 0};
         strformula = cm.StrFormu(strf, VarC, valC, condC, 2);
-        cm.FormStr0(ref n3, str3, " Elastic Section Modulus about weak axis: S@cy@ = ", " 2 I@cy@ / A' = ", strformula, cm.Format0(cSection_y, 1), " mm^3^");
+        cm.FormStr0(ref n3, str3, " Elastic Section Modulus about weak axis: S@cy@ = ", " 2 I@cy@ / B' = ", strformula, cm.Format0(cSection_y, 1), " mm^3^");
 
         float cSection = 0;
         // Only the modulus about the axis facing the bracing plane is passed to the chord strength
@@ -915,10 +915,10 @@ public partial class HSSKN : MonoBehaviour
         }
         else
         {
-            cSection = cSection_y;
+            cSection = cSection_x;
 
             cm.FormStr0(ref n3, str3, "chord weak axis connect to bracing");
-            cm.FormStr0(ref n3, str3, "S@c@ = S@cy@");
+            cm.FormStr0(ref n3, str3, "S@c@ = S@cx@");
         }
 
         cm.FormStr0(ref n3, str3, "-");
