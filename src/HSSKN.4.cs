@@ -47,12 +47,12 @@ public partial class HSSKN : MonoBehaviour
 			{
 				// This interpolates linearly between the two outer cases, so Lw is continuous at
 				// 50 and 60 degrees. For example, with d1 = 100, b1 = 100 and Ang1 = 55, Lw = 200
-				// / 0.819 + 100 - 50 ≈ 294 mm.
-				Lw = 2 * d1 / Mathf.Sin(Ang1 * Mathf.PI / 180) + b1 - b1 * (Ang1 - 50) / (10);
-				strS = " 2 x d1 / sin(Ang1) + b1 - b1 x (Ang1 - 50) / 10 =";
+				// / 0.819 + 200 - 50 ≈ 394 mm.
+				Lw = 2 * d1 / Mathf.Sin(Ang1 * Mathf.PI / 180) + 2 * b1 - b1 * (Ang1 - 50) / (10);
+				strS = " 2 x d1 / sin(Ang1) + 2 x b1 - b1 x (Ang1 - 50) / 10 =";
 				strV = new string[] { "d1", "b1", "Ang1" }; V = new float[] { d1, b1, Ang1 }; nP = new int[] { 0, 0, 1 };
 				strD = scrCom.StrFormu(strS, strV, V, nP, 3);
-				scrCom.FormStr0(ref n3, str3, " effective weld length(50 < !j! < 60): L@w@ = ", " 2 d@1@ / sin(!j!@1@) + b@1@ - b@1@ (!j!@1@ - 50) / (60 - 50) = ", strD, scrCom.Format0(Lw, 0), " mm");
+				scrCom.FormStr0(ref n3, str3, " effective weld length(50 < !j! < 60): L@w@ = ", " 2 d@1@ / sin(!j!@1@) + 2 b@1@ - b@1@ (!j!@1@ - 50) / (60 - 50) = ", strD, scrCom.Format0(Lw, 0), " mm");
 			}
 		}
 		else
@@ -168,11 +168,11 @@ public partial class HSSKN : MonoBehaviour
 			{
 				// Brace 2 uses the same interpolation between 50 and 60 degrees, so its Lw is also
 				// continuous at both limits.
-				Lw = 2 * d2 / Mathf.Sin(Ang2 * Mathf.PI / 180) + b2 - b2 * (Ang2 - 50) / (10);
-				strS = " 2 x d2 / sin(Ang2) + b2 - b2 x (Ang2 - 50) / 10 =";
+				Lw = 2 * d2 / Mathf.Sin(Ang2 * Mathf.PI / 180) + 2 * b2 - b2 * (Ang2 - 50) / (10);
+				strS = " 2 x d2 / sin(Ang2) + 2 x b2 - b2 x (Ang2 - 50) / 10 =";
 				strV = new string[] { "d2", "b2", "Ang2" }; V = new float[] { d2, b2, Ang2 }; nP = new int[] { 0, 0, 1 };
 				strD = scrCom.StrFormu(strS, strV, V, nP, 3);
-				scrCom.FormStr0(ref n3, str3, " effective weld length(50 < !j! < 60): L@w@ = ", " 2 d@2@ / sin(!j!@2@) + b@2@ - b@2@ (!j!@2@ - 50) / (60 - 50) = ", strD, scrCom.Format0(Lw, 0), " mm");
+				scrCom.FormStr0(ref n3, str3, " effective weld length(50 < !j! < 60): L@w@ = ", " 2 d@2@ / sin(!j!@2@) + 2 b@2@ - b@2@ (!j!@2@ - 50) / (60 - 50) = ", strD, scrCom.Format0(Lw, 0), " mm");
 			}
 		}
 		else
