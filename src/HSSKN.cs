@@ -57,9 +57,9 @@ public partial class HSSKN : MonoBehaviour
     public void PopListMatWeld()
     {
         View V1 = (View)GameObject.Find("Main Camera").GetComponent("View");
-        // The array is sized to NMATSize0, but only the first NMats entries are filled. Option i +
+        // The array is sized to NMats, one entry per existing material. Option i +
         // 1 stands for material number i + 1, which is why callers add 1 to the dropdown value.
-        string[] s = new string[View.NMATSize0];
+        string[] s = new string[V1.NMats];
         for (int i = 0; i < V1.NMats; i++)
         {
             s[i] = (i + 1).ToString() + " - (" + V1.MatTag[i] + ")";
@@ -450,9 +450,9 @@ public partial class HSSKN : MonoBehaviour
                 for (int k2 = 0; k2 < V1.NWelds; k2++)
                 {
                     id = V1.WeldID[k2];
-                    // Contains matches by prefix, so "GHKN-1" also matches the welds of joints 10,
+                    // The tag must match exactly, so "GHKN-1" does not match the welds of joints 10,
                     // 11 and so on.
-                    if (V1.WeldOn[k2] == true && V1.GWeld[k2].Contains("GHKN-" + id2.ToString()) && (k2 + 1) > V1.NLockWelds)
+                    if (V1.WeldOn[k2] == true && V1.GWeld[k2].Trim() == "GHKN-" + id2.ToString() && (k2 + 1) > V1.NLockWelds)
                     {
                         listWeld2.Add(id);
                     }
@@ -579,9 +579,9 @@ public partial class HSSKN : MonoBehaviour
         else v4 = end11 - end12;
 
         // chord0 picks the chord face: 0/1 is the sign of the brace direction along the chord's Y
-        // axis, and 2/3 is its sign along the chord's X axis. The guard Abs(...) > 0 is true for
-        // any non-zero dot.
-        if (Mathf.Abs(Vector3.Dot(v3.normalized, v10.normalized)) > 0)
+        // axis, and 2/3 is its sign along the chord's X axis. The guard picks the chord axis that
+        // v10 lies closer to.
+        if (Mathf.Abs(Vector3.Dot(v3.normalized, v10.normalized)) > Mathf.Abs(Vector3.Dot(v2.normalized, v10.normalized)))
         {
             if (Vector3.Dot(v2.normalized, v4.normalized) > 0)
             {
