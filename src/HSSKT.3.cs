@@ -57,17 +57,17 @@ public partial class HSSKT : MonoBehaviour {
 			}
 			else {
 				// Between 50 and 60 degrees the b1 term shrinks linearly with the angle. With d1 =
-				// 100, b1 = 100 and Ang1 = 55, sin is 0.819, so 200 / 0.819 = 244.1, plus 100 - 50
-				// = 50, gives L = 294 mm.
+				// 100, b1 = 100 and Ang1 = 55, sin is 0.819, so 200 / 0.819 = 244.1, plus 200 - 50
+				// = 150, gives L = 394 mm.
 				L = (2 * d1) / Mathf.Sin(Ang1 * Mathf.PI / 180) 
-					+ b1 - b1 * (Ang1 - 50) / 10;
-				str1 = " 2 x d1 / sin(Ang1) + b1 - b1 x (Ang1 - 50) / 10 =";
+					+ 2 * b1 - b1 * (Ang1 - 50) / 10;
+				str1 = " 2 x d1 / sin(Ang1) + 2 x b1 - b1 x (Ang1 - 50) / 10 =";
 				arr1 = new string[]{"d1", "b1", "Ang1"};
 				arr2 = new float[]{d1, b1, Ang1};
 				arr3 = new int[]{0, 0, 1};
 				str4 = cms.StrFormu(str1, arr1, arr2, arr3, 3);
 				cms.FormStr0 (ref n3, str3, " effective weld length(50 < !j!@1@ < 60): L@w@ = ",
-					" 2 d@1@ / sin(!j!@1@) + b@1@ - b@1@ (!j!@1@ - 50) / (60 - 50) = ",
+					" 2 d@1@ / sin(!j!@1@) + 2 b@1@ - b@1@ (!j!@1@ - 50) / (60 - 50) = ",
 					str4, cms.Format0(L, 0), " mm");
 			}
 		}
@@ -226,14 +226,14 @@ public partial class HSSKT : MonoBehaviour {
 				// Same interpolation between 50 and 60 degrees as for brace 1, using d2, b2 and
 				// Ang2.
 				L = (2 * d2) / Mathf.Sin(Ang2 * Mathf.PI / 180) 
-					+ b2 - b2 * (Ang2 - 50) / 10;
-				str1 = " 2 x d2 / sin(Ang2) + b2 - b2 x (Ang2 - 50) / 10 =";
+					+ 2 * b2 - b2 * (Ang2 - 50) / 10;
+				str1 = " 2 x d2 / sin(Ang2) + 2 x b2 - b2 x (Ang2 - 50) / 10 =";
 				arr1 = new string[]{"d2", "b2", "Ang2"};
 				arr2 = new float[]{d2, b2, Ang2};
 				arr3 = new int[]{0, 0, 1};
 				str4 = cms.StrFormu(str1, arr1, arr2, arr3, 3);
 				cms.FormStr0 (ref n3, str3, " effective weld length(50 < !j!@2@ < 60): L@w@ = ",
-					" 2 d@2@ / sin(!j!@2@) + b@2@ - b@2@ (!j!@2@ - 50) / (60 - 50) = ", str4, cms.Format0(L, 0), " mm");
+					" 2 d@2@ / sin(!j!@2@) + 2 b@2@ - b@2@ (!j!@2@ - 50) / (60 - 50) = ", str4, cms.Format0(L, 0), " mm");
 			}
 		}
 		else {
@@ -373,14 +373,14 @@ public partial class HSSKT : MonoBehaviour {
 			else {
 				// Interpolated band between 50 and 60 degrees for brace 3.
 				L = (2 * d3) / Mathf.Sin(Ang3 * Mathf.PI / 180) 
-					+ b3 - b3 * (Ang3 - 50) / 10;
-				str1 = " 2 x d3 / sin(Ang3) + b3 - b3 x (Ang3 - 50) / 10 =";
+					+ 2 * b3 - b3 * (Ang3 - 50) / 10;
+				str1 = " 2 x d3 / sin(Ang3) + 2 x b3 - b3 x (Ang3 - 50) / 10 =";
 				arr1 = new string[]{"d3", "b3", "Ang3"};
 				arr2 = new float[]{d3, b3, Ang3};
 				arr3 = new int[]{0, 0, 1};
 				str4 = cms.StrFormu(str1, arr1, arr2, arr3, 3);
 				cms.FormStr0 (ref n3, str3, " effective weld length(50 < !j!@3@ < 60): L@w@ = ",
-					" 2 d@3@ / sin(!j!@3@) + b@3@ - b@3@ (!j!@3@ - 50) / (60 - 50) = ", str4, cms.Format0(L, 0), " mm");
+					" 2 d@3@ / sin(!j!@3@) + 2 b@3@ - b@3@ (!j!@3@ - 50) / (60 - 50) = ", str4, cms.Format0(L, 0), " mm");
 			}
 		}
 		else {
