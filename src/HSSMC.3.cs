@@ -420,7 +420,6 @@ public partial class HSSMC : MonoBehaviour
         numb = new int[] { 0, 0, 0, 0, 0, 0 };
         strd = UnityEngine.GameObject.Find("Main Camera").GetComponent<Commons>().StrFormu(strc, stra, numa, numb, 6);
         UnityEngine.GameObject.Find("Main Camera").GetComponent<Commons>().FormStr0(ref n3, str3, " |N@fb@| / N@r@ + (M@fb@ / M@rin@)^2^ + M@fbo@ / M@rout@ = ", strd, UnityEngine.GameObject.Find("Main Camera").GetComponent<Commons>().Format0(Ratio, 2), " ,  Eq. 6.24");
-        Res1 = Ratio;
 
         if (Ratio > Res1)
         {
