@@ -419,13 +419,13 @@ public partial class HSSMC : MonoBehaviour
             s1 = new int[]{1, 1, 1, 1};
             str2 = Commons0.StrFormu(str0, Str1, Val1, s1, 4);
             Commons0.FormStr0(ref n3, str3, " Moment of inertia about weak axis: I@cy@ = ", " 4 t@c@ .[0.149 r^3^ + 1.57 r .(0.637 r + b/2)^2^] + 2 a .t@c@ .(r + b/2)^2^ + b^3^ .t@c@ / 6.0 = ",str2, Commons0.Format0(mIcy, 1), " mm^4^");
-            float mIs = 2 * mIcy / mAA;
-            str0 = " 2 x Icy / mAA  =";
-            Str1 = new string[]{"Icy", "mAA"};
-            Val1 = new float[]{mIcy, mAA};
+            float mIs = 2 * mIcy / mBB;
+            str0 = " 2 x Icy / mBB  =";
+            Str1 = new string[]{"Icy", "mBB"};
+            Val1 = new float[]{mIcy, mBB};
             s1 = new int[]{1, 0};
             str2 = Commons0.StrFormu(str0, Str1, Val1, s1, 2);
-            Commons0.FormStr0(ref n3, str3, " Elastic Section Modulus about weak axis: S@cy@ = ", " 2 I@cy@ / A' = ", str2,Commons0.Format0(mIs, 1), " mm^3^");
+            Commons0.FormStr0(ref n3, str3, " Elastic Section Modulus about weak axis: S@cy@ = ", " 2 I@cy@ / B' = ", str2,Commons0.Format0(mIs, 1), " mm^3^");
             float Smc = 0;
             if (iM1 < 2) {
                 Smc = ms;
