@@ -381,7 +381,7 @@ public class HSSTY : MonoBehaviour
                 for (int j = 0; j < v0.NWelds; j++)
                 {
                     n0 = v0.WeldID[j];
-                    if (v0.WeldOn[j] && v0.GWeld[j].Contains("GHTY-" + HTYID0.ToString()) && j+1 > v0.NLockWelds)
+                    if (v0.WeldOn[j] && v0.GWeld[j].Trim() == "GHTY-" + HTYID0.ToString() && j+1 > v0.NLockWelds)
                     {
                         listSelHTY1.Add(n0);
                     }
@@ -745,8 +745,9 @@ public class HSSTY : MonoBehaviour
         
         // Codes 0–1 mean the chord's strong face (local x) takes the bracing, and codes 2–3 the
         // weak face. Design runs test type < 2 to choose Mx and Sx, or My and Sy. The comparison
-        // is "> 0" on an absolute value, so any non-zero projection selects codes 0–1.
-        if (Mathf.Abs(Vector3.Dot(vectorBeam1.normalized, vectorBrace.normalized)) > 0f)
+        // uses the same 0.1 tolerance as the normal test above, so float noise on the weak face
+        // does not select codes 0–1.
+        if (Mathf.Abs(Vector3.Dot(vectorBeam1.normalized, vectorBrace.normalized)) > 0.1f)
         {
             if (Vector3.Dot(vectorBeam0.normalized, JVector.normalized) > 0f)
             {
@@ -1193,7 +1194,7 @@ public class HSSTY : MonoBehaviour
         cm0.FormStr0(ref n3, str3, " Moment of inertia about strong: I@cx@ = ", " 4 t@c@ .[0.149 r^3^ + 1.57 r .(0.637 r + a/2)^2^] + 2 b .t@c@ .(r + a/2)^2^ + a^3^ .t@c@ / 6.0 = "
                 , strAlternateForm6, cm0.Format0(ICX0, 1), " mm^4^");
 
-        // Both moduli divide by A' (dc), so the weak-axis modulus also uses dc as the depth.
+        // The strong-axis modulus divides by A' (dc) and the weak-axis modulus by B' (bc).
         float SCX0 = 2 * ICX0 / A010;
         strForm = " 2 x Icx / mAA  =";
         string[] strVar7 = { "Icx", "mAA" };
@@ -1213,14 +1214,14 @@ public class HSSTY : MonoBehaviour
         cm0.FormStr0(ref n3, str3, " Moment of inertia about weak axis: I@cy@ = ", " 4 t@c@ .[0.149 r^3^ + 1.57 r .(0.637 r + b/2)^2^] + 2 a .t@c@ .(r + b/2)^2^ + b^3^ .t@c@ / 6.0 = "
                 , strAlternateForm8, cm0.Format0(ICY0, 1), " mm^4^");
 
-        float SCY0 = 2 * ICY0 / A010;
-        strForm = " 2 x Icy / mAA  =";
-        string[] strVar9 = { "Icy", "mAA" };
-        float[] fVar9 = { ICY0, A010 };
+        float SCY0 = 2 * ICY0 / B010;
+        strForm = " 2 x Icy / mBB  =";
+        string[] strVar9 = { "Icy", "mBB" };
+        float[] fVar9 = { ICY0, B010 };
         int[] iVar9 = { 1, 0 };
         string strAlternateForm9 = cm0.StrFormu(strForm, strVar9, fVar9, iVar9, 2);
         cm0.FormStr0(ref n3, str3, " Elastic Section Modulus about weak axis: S@cy@ = "
-                    , " 2 I@cy@ / A' = ", strAlternateForm9, cm0.Format0(SCY0, 1), " mm^3^");
+                    , " 2 I@cy@ / B' = ", strAlternateForm9, cm0.Format0(SCY0, 1), " mm^3^");
 
         // Uses the modulus that matches the face the bracing lands on. It must agree with the
         // moment axis chosen for MxfC0.
@@ -2161,14 +2162,14 @@ public class HSSTY : MonoBehaviour
         cm0.FormStr0(ref n3, str3, " Moment of inertia about weak axis: I@cy@ = ", " 4 t@c@ .[0.149 r^3^ + 1.57 r .(0.637 r + b/2)^2^] + 2 a .t@c@ .(r + b/2)^2^ + b^3^ .t@c@ / 6.0 = "
                 , strAlternateForm8, cm0.Format0(ICY0, 2), " in.^4^");
 
-        float SCY0 = 2 * ICY0 / A010;
-        strForm = " 2 x Icy / mAA  =";
-        string[] strVar9 = { "Icy", "mAA" };
-        float[] fVar9 = { ICY0, A010 };
+        float SCY0 = 2 * ICY0 / B010;
+        strForm = " 2 x Icy / mBB  =";
+        string[] strVar9 = { "Icy", "mBB" };
+        float[] fVar9 = { ICY0, B010 };
         int[] iVar9 = { 2, 2 };
         string strAlternateForm9 = cm0.StrFormu(strForm, strVar9, fVar9, iVar9, 2);
         cm0.FormStr0(ref n3, str3, " Elastic Section Modulus about weak axis: S@cy@ = "
-                    , " 2 I@cy@ / A' = ", strAlternateForm9, cm0.Format0(SCY0, 2), " in.^3^");
+                    , " 2 I@cy@ / B' = ", strAlternateForm9, cm0.Format0(SCY0, 2), " in.^3^");
 
         float SC0 = 0;
         if (type < 2)
@@ -2223,9 +2224,9 @@ public class HSSTY : MonoBehaviour
         if (Nuc < 0)
         {
             cm0.FormStr0(ref n3, str3, " Chord in Compression ");
-            // U is taken as a magnitude. The negative compressive Nuc and the positive Muc are
-            // added before the absolute value.
-            float U0 = Mathf.Abs(Nuc / (Ac * Fyc) + Muc / (Sc * Fyc));
+            // U adds the magnitude of the compressive Nuc to the positive Muc term, so both
+            // raise U.
+            float U0 = Mathf.Abs(Nuc) / (Ac * Fyc) + Muc / (Sc * Fyc);
 
             strForm = " | Nuc| / (Ac x Fyc) + Muc / (Sc x Fyc) =";
             strVar = new string[] { "Nuc", "Muc", "Fyc", "Ac", "Sc" };
