@@ -1721,9 +1721,9 @@ public partial class InputOutput : MonoBehaviour {
 					wp.WPMatBolt.Add(matype[int.Parse(words[0].Trim()) - 1]);
 					wp.WPMatPL.Add(matype[int.Parse(words[1].Trim()) - 1]);
 					wp.WPMatWeld.Add(matype[int.Parse(words[2].Trim()) - 1]);
-					// This value goes through matype rather than SectAID. Its field must therefore
-					// be a valid file material number.
-					wp.WPSection.Add(matype[int.Parse(words[3].Trim()) - 1]);
+					// The section is a 1-based file section number, translated through
+					// SectAID.
+					wp.WPSection.Add(SectAID[int.Parse(words[3].Trim()) - 1]);
 					wp.WPCorner.Add(int.Parse(words[4].Trim()));
 					wp.WPFlip.Add(int.Parse(words[5].Trim()));
 					wp.WPLong.Add(int.Parse(words[6].Trim()));
