@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -17,7 +19,12 @@ public partial class InputOutput : MonoBehaviour
         // one kind of connection or label.
         View m_site_data = GameObject.Find("Main Camera").GetComponent<View>();
         string st, sts, sti, stf, stl, stk;
+        // Numbers are written with the invariant culture so the decimal separator is always a
+        // period and never collides with the comma field separator.
+        CultureInfo prevCulture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
 
+        try
         {
             // The file is truncated to empty first because File.OpenWrite does not shorten an
             // existing file. Without this step, saving a shorter model over a longer one would
@@ -1338,6 +1345,10 @@ public partial class InputOutput : MonoBehaviour
             // incomplete.
             objWrite.Close();
 
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = prevCulture;
         }
 
     }
