@@ -31,9 +31,8 @@ public class MemberLabel : MonoBehaviour
 
     public void PopListMemberLabel()
     {
-        // The array is fixed at 2000 entries, and slots past NMemberLabels stay null. They become
-        // null options after the numbered "j. label" entries, e.g. "0. beam".
-        string[] name1 = new string[2000];
+        // The array holds NMemberLabels entries, each a numbered "j. label" entry, e.g. "0. beam".
+        string[] name1 = new string[NMemberLabels];
         for (int j = 0; j < NMemberLabels; j++) name1[j] = j.ToString() + ". " + MemberLabels[j];
         listMemberLabel.ClearOptions();
         List<string> items1 = new List<string>(name1);
