@@ -423,7 +423,7 @@ public class ModifyObject : MonoBehaviour {
                     // used elsewhere.
                     float L2 = float.Parse (inModABLeng.text);
 
-                    if (L2 < 0 && -L2 > L1) {
+                    if (L2 < 0 && -L2 * (view.isUnit ? 1f : 25.4f) > L1) {
                         L2 = 0f;
                         inModABLeng.text = "0";
                     }
@@ -1203,8 +1203,8 @@ public class ModifyObject : MonoBehaviour {
                 int hType = 1;
                 int hFW = 0;
                 float hAngle = 0f;
-                float hX = 0f;
-                float hZ = 0f;
+                float hX = view.HoleX[ind];
+                float hZ = view.HoleZ[ind];
 
                 if (view.ckModHoleType.isOn) {
 
@@ -1805,7 +1805,7 @@ public class ModifyObject : MonoBehaviour {
 
             ind = view.PLID.IndexOf (iPl);
 
-            if (view.PLOn[ind]) {
+            if (view.PLOn[ind] && ind + 1 > view.NLockPlates) {
                 if (view.ckModType.isOn) {
                     int v1 = view.listModPLType.value;
                     view.PLType[ind] = v1 + 1;
@@ -2587,9 +2587,9 @@ public class ModifyObject : MonoBehaviour {
                                 if (view.CLDirect[i] == 4 || view.CLDirect[i] == 6 || view.CLDirect[i] == 7 || view.CLDirect[i] == 9)
                                 {
                                     view.CLValue[i] = -1.0f * view.CLValue[i];
-                                    view.CLDist[i] = mLen0 - view.CLDist[i];
-                                    drawObject.DrawConLoad (view.CLID[i]);
                                 }
+                                view.CLDist[i] = mLen0 - view.CLDist[i];
+                                drawObject.DrawConLoad (view.CLID[i]);
                             }
                         }
 
@@ -2601,10 +2601,16 @@ public class ModifyObject : MonoBehaviour {
                                 if (view.DLDirect[i] == 4 || view.DLDirect[i] == 6) {
                                     view.DLValue1[i] = -1.0f * view.DLValue1[i];
                                     view.DLValue2[i] = -1.0f * view.DLValue2[i];
-                                    view.DLDist1[i] = mLen0 - view.DLDist1[i];
-                                    view.DLDist2[i] = mLen0 - view.DLDist2[i];
-                                    drawObject.DrawDisLoad (view.DLID[i]);
                                 }
+                                // Mirrored ends swap, so the start stays before the end:
+                                // 1000-2000 on 6000 becomes 4000-5000, with the end values swapped.
+                                float fDist1 = view.DLDist1[i];
+                                float fValue1 = view.DLValue1[i];
+                                view.DLDist1[i] = mLen0 - view.DLDist2[i];
+                                view.DLDist2[i] = mLen0 - fDist1;
+                                view.DLValue1[i] = view.DLValue2[i];
+                                view.DLValue2[i] = fValue1;
+                                drawObject.DrawDisLoad (view.DLID[i]);
                             }
                         }
 
@@ -4386,7 +4392,7 @@ public class ModifyObject : MonoBehaviour {
             } else {
                 fFGap = -1.0f * fFGap - (view.ds[view.MSection[m3] - 1].Value / 2.0f);
             }
-        } else if (chord0 == 0) {
+        } else if (chord0 == 3) {
             if (Vector3.Dot ((vGap - pt0).normalized, v0) < 0) {
                 fFGap -= (view.bs[view.MSection[m3] - 1].Value / 2.0f);
             } else {
@@ -4637,7 +4643,7 @@ public class ModifyObject : MonoBehaviour {
         tanAng = Mathf.Sin (WebtoChordAngle (mid2, mid0) * Mathf.PI / 180f);
 
         // four points of left and right portions along the chord
-        if (strNormal1 == "X") {
+        if (strNormal2 == "X") {
             pt2L1 = vG11 + vChord10 * d2 / 2f / tanAng;
             pt2L2 = vG11 - vChord10 * d2 / 2f / tanAng;
             pt2R1 = vG12 + vChord10 * d2 / 2f / tanAng;
