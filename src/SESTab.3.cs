@@ -804,9 +804,9 @@ public partial class SESTab : MonoBehaviour
             Co.FormStr0(ref no0, str0, "-");
             Co.FormStr0(ref no0, str0, "  * Horizontal axial force on one bolt * ");
             //force due to axial
-            float RH = Pu / (cb * no2);
+            float RH = Mathf.Abs(Pu) / (cb * no2);
 
-            string str0f = " Pu / (cb x n) = ";
+            string str0f = " |Pu| / (cb x n) = ";
             string[] as0a1 = { "Pu", "cb", "n" };
             float[] as3 = { Pu, cb, no2 };
             int[] ad3 = { 1, 0, 0 };
@@ -823,9 +823,8 @@ public partial class SESTab : MonoBehaviour
             }
             Co.FormStr0(ref no0, str0, "-");
             float Vr = 0;
-            // RH is the axial share and is added to the horizontal moment component before the
-            // vector sum. A compressive Pu therefore reduces the horizontal resultant instead of
-            // adding to it.
+            // RH is the axial share and its magnitude is added to the horizontal moment component
+            // before the vector sum, so tension and compression both add to the resultant.
             Vr = Pow0(Pow0(Rx0 + RH, 2f) + Pow0(Ry0, 2f), 0.5f);
 
             string str0a3 = " [(Rux + RH)^2^ + Ruy^2^ ]^0.5^ = ";
@@ -3134,11 +3133,11 @@ public partial class SESTab : MonoBehaviour
         float V33 = 0;
 
         // The weak-axis shear on each stiffener is the couple force V*a/(d3 - ts) plus half the
-        // axial force, shared by two stiffeners, hence the outer /2. A negative Pu lowers this
-        // value here, while later checks use |Pu|.
-        V33 = (V1y * g / (ds3 - wt0) + Pu / 2.0f) / 2.0f;
+        // axial force, shared by two stiffeners, hence the outer /2. The axial magnitude |Pu| is
+        // used, as in the later checks.
+        V33 = (V1y * g / (ds3 - wt0) + Mathf.Abs(Pu) / 2.0f) / 2.0f;
 
-        string str0af63ws = " [Vuy x a / (d3 - ts) + Pu / 2] / 2 =";
+        string str0af63ws = " [Vuy x a / (d3 - ts) + |Pu| / 2] / 2 =";
         string[] AS00af63ws = { "Vuy", "Pu", "ts", "d3", "a" };
         float[] as2af63ws = { V1y, Pu, wt0, ds3, g };
         int[] ad2af63ws = { 0, 0, 3, 2, 2 };
