@@ -809,14 +809,13 @@ public partial class SESTab : MonoBehaviour
                 List<int> LsID = new List<int>();
                 LsID.Clear();
 
-                // Matching uses Contains, so the tag "GSESTAB-1" also matches "GSESTAB-12". Ids
-                // are collected first and deleted in a second pass, because deleting shifts the
-                // arrays being scanned.
+                // The whole tag must match, so "GSESTAB-1" does not match "GSESTAB-12". Ids are collected first and deleted in a second pass, because
+                // deleting shifts the arrays being scanned.
                 for (int j = 0; j < aView.NHoles; j++)
                 {
                     I1 = aView.HoleID[j];
                     if ((aView.HoleOn[j])
-                        && (aView.GHole[j].Contains("GSESTAB-" + SESTID[k1].ToString()))
+                        && (aView.GHole[j].Trim() == "GSESTAB-" + SESTID[k1].ToString())
                         && (j + 1 > aView.NLockHoles))
                     {
                         LsID.Add(I1);
@@ -838,7 +837,7 @@ public partial class SESTab : MonoBehaviour
                 {
                     I1 = aView.SBID[j];
                     if ((aView.SBOn[j])
-                        && (aView.GSBolt[j].Contains("GSESTAB-" + SESTID[k1].ToString()))
+                        && (aView.GSBolt[j].Trim() == "GSESTAB-" + SESTID[k1].ToString())
                         && (j + 1 > aView.NLockSBolts))
                     {
                         LsID.Add(I1);
@@ -860,7 +859,7 @@ public partial class SESTab : MonoBehaviour
                 {
                     I1 = aView.MPID[j];
                     if ((aView.MiscPLOn[j])
-                        && (aView.GMP[j].Contains("GSESTAB-" + SESTID[k1].ToString()))
+                        && (aView.GMP[j].Trim() == "GSESTAB-" + SESTID[k1].ToString())
                         && (j + 1 > aView.NLockMiscPlates))
                     {
                         LsID.Add(I1);
