@@ -685,13 +685,13 @@ public partial class SESTab : MonoBehaviour
 			new int[]{0, 1, 0}, 3), C.Format0(fey0, 0), " kN");
 			// The amplification factors use w1x = 0.6 and w1y = 0.4 and are not allowed below 1.0.
 			// The overall member check recomputes them without that floor.
-			float fUxx0 = 0.6f / (1f - fAf00 / fex0);
-			float fUuu0 = 0.4f / (1f - fAf00 / fey0);
-			C.FormStr0(ref k1, sStrSummary, "     U@1x@ = ", " !w!@1x@ / (1 - P@f@ / C@ex@) = ", C.StrFormu(" 0.6 / (1 - Pf  / Cex) =",
+			float fUxx0 = 0.6f / (1f - Mathf.Abs(fAf00) / fex0);
+			float fUuu0 = 0.4f / (1f - Mathf.Abs(fAf00) / fey0);
+			C.FormStr0(ref k1, sStrSummary, "     U@1x@ = ", " !w!@1x@ / (1 - P@f@ / C@ex@) = ", C.StrFormu(" 0.6 / (1 - |Pf| / Cex) =",
 			new string[]{"Pf", "Cex"},
 			new float[]{fAf00, fex0},
 			new int[]{1, 1}, 2), C.Format0(fUxx0, 2));
-			C.FormStr0(ref k1, sStrSummary, "     U@1y@ = ", " !w!@1y@ / (1 - P@f@ / C@ey@) = ", C.StrFormu(" 0.4 / (1 - Pf / Cey) =",
+			C.FormStr0(ref k1, sStrSummary, "     U@1y@ = ", " !w!@1y@ / (1 - P@f@ / C@ey@) = ", C.StrFormu(" 0.4 / (1 - |Pf| / Cey) =",
 			new string[]{"Pf", "Cey"},
 			new float[]{fAf00, fey0},
 			new int[]{1, 1}, 2), C.Format0(fUuu0, 2));
@@ -716,13 +716,13 @@ public partial class SESTab : MonoBehaviour
 			}
 			C.FormStr0(ref k1, sStrSummary, "-");
 			C.FormStr0(ref k1, sStrSummary, "   * Overall Member Strength *  ");
-			fUxx0 = 0.6f / (1f - fAf00 / fex0);
-			fUuu0 = 0.4f / (1f - fAf00 / fey0);
-			C.FormStr0(ref k1, sStrSummary, "     U@1x@ = ", " !w!@1x@ / (1 - P@f@ / C@ex@) = ", C.StrFormu(" 0.6 / (1 - Pf  / Cex) =",
+			fUxx0 = 0.6f / (1f - Mathf.Abs(fAf00) / fex0);
+			fUuu0 = 0.4f / (1f - Mathf.Abs(fAf00) / fey0);
+			C.FormStr0(ref k1, sStrSummary, "     U@1x@ = ", " !w!@1x@ / (1 - P@f@ / C@ex@) = ", C.StrFormu(" 0.6 / (1 - |Pf| / Cex) =",
 			new string[]{"Pf", "Cex"},
 			new float[]{fAf00, fex0},
 			new int[]{1, 1}, 2), C.Format0(fUxx0, 2));
-			C.FormStr0(ref k1, sStrSummary, "     U@1y@ = ", " !w!@1y@ / (1 - P@f@ / C@ey@) = ", C.StrFormu(" 0.4 / (1 - Pf / Cey) =",
+			C.FormStr0(ref k1, sStrSummary, "     U@1y@ = ", " !w!@1y@ / (1 - P@f@ / C@ey@) = ", C.StrFormu(" 0.4 / (1 - |Pf| / Cey) =",
 			new string[]{"Pf", "Cey"},
 			new float[]{fAf00, fey0},
 			new int[]{1, 1}, 2), C.Format0(fUuu0, 2));
@@ -1290,7 +1290,7 @@ public partial class SESTab : MonoBehaviour
 		// In tension, Pf0 / 2 is added to the top flange force. Otherwise |Pf0| / 2 is added to
 		// the bottom one. Each stiffener then carries only the excess over the column resistance,
 		// clamped at 0.
-		if (fAf00 > 0f)
+		if (fAf0 > 0f)
 		{
 			fK0_00 = fMMx * 1000f / (fz423 - fz32_2) + fAf0 / 2f;
 			C.FormStr0(ref k1, sStrSummary, " The Thrust: F = ", " M@f@ / (d@3@ - t@3@) + P@f0@ / 2 = ", C.StrFormu("  Mf x 1,000 / (d3 - t3) + Pf0 / 2 =",
