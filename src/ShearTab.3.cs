@@ -839,6 +839,8 @@ public partial class ShearTab : MonoBehaviour {
 				fLine2 = FunCom.StrFormu(" 1.67 x Mrx / Mn =", new string[]{"Mrx", "Mn"}, new float[]{Mrx, Mn}, new int[]{1, 1}, 2);
 			    FunCom.FormStr0(ref i, StrP, " &Omega; . M@rx@ / M@n@ = ", fLine2, FunCom.Format0(ratio, 2) );
 			}
+			if (ratio > maxuk) 
+				maxuk = ratio;
 		} else {
 		    FunCom.FormStr0(ref i, StrP, "-");
 		    FunCom.FormStr0(ref i, StrP, "  #Connection Plate, Flexure with the Von-Mises Shear Reduction:  AISC 13th Edition P10-103  #");
@@ -887,6 +889,8 @@ public partial class ShearTab : MonoBehaviour {
 				fLine2 = FunCom.StrFormu(" 1.67 x Mrx / Mn =", new string[]{"Mrx", "Mn"}, new float[]{Mrx, Mn}, new int[]{1, 1}, 2);
 			    FunCom.FormStr0(ref i, StrP, " &Omega; . M@rx@ / M@n@ = ", fLine2, FunCom.Format0(ratio, 2) );
 			}
+			if (ratio > maxuk) 
+				maxuk = ratio;
 		}
 
 
@@ -1361,6 +1365,8 @@ public partial class ShearTab : MonoBehaviour {
 							maxuk = ratio;
 		            }
 				}
+				if (ratio > maxuk) 
+					maxuk = ratio;
 			}
 		}
 		if (Bolted > 0) {
