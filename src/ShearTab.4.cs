@@ -1053,7 +1053,7 @@ public partial class ShearTab : MonoBehaviour
 			dectemp = new int[] { 1, 1 };
 			strformula = n.StrFormu(straa, stemp, xtemp, dectemp, 2);
 			n.FormStr0(ref iadt, Formulatemp, " M@n@ =", " F@cr@ . S@nx@ = ", strformula, n.Format0(mn, 1), " kN.m ");
-			// This ratio is only printed; it never feeds urMax.
+			// This ratio is printed and also feeds urMax.
 			ratio = mfx / (0.9f * mn);
 			straa = "  Mfx / (0.9 x Mn) =";
 			stemp = new string[] { "Mfx", "Mn" };
@@ -1061,6 +1061,7 @@ public partial class ShearTab : MonoBehaviour
 			dectemp = new int[] { 1, 1 };
 			strformula = n.StrFormu(straa, stemp, xtemp, dectemp, 2);
 			n.FormStr0(ref iadt, Formulatemp, " M@fx@ / (!f!. M@n@) = ", strformula, n.Format0(ratio, 2));
+			if (ratio > urMax) { urMax = ratio; }
 		}
 		else
 		{
@@ -1111,6 +1112,7 @@ public partial class ShearTab : MonoBehaviour
 			dectemp = new int[] { 1, 1 };
 			strformula = n.StrFormu(straa, stemp, xtemp, dectemp, 2);
 			n.FormStr0(ref iadt, Formulatemp, " M@fx@ / (!f!. M@n@) = ", strformula, n.Format0(ratio, 2));
+			if (ratio > urMax) { urMax = ratio; }
 		}
 		n.FormStr0(ref iadt, Formulatemp, "-");
 		n.FormStr0(ref iadt, Formulatemp, "  #Connection Plate Combined Shear Unity Check:#");
