@@ -165,10 +165,9 @@ public partial class ShearTab : MonoBehaviour
     private void PopListMatBolt()
     {
         View sViewS = GameObject.Find("Main Camera").GetComponent<View>();
-        // The array is sized to View.NMATSize0 but only the first NMats entries are filled, so the
-        // dropdown gets an option for each slot, the rest being null. Options are numbered from 1
-        // to match the material IDs stored by AddSTab as value + 1.
-        string[] s1 = new string[View.NMATSize0];
+        // The array is sized to NMats, so the dropdown gets one option per existing material.
+        // Options are numbered from 1 to match the material IDs stored by AddSTab as value + 1.
+        string[] s1 = new string[sViewS.NMats];
         for (int i = 0; i < sViewS.NMats; i++) s1[i] = (i + 1).ToString() + " - (" + sViewS.MatTag[i] + ")";
         listMatBolt.ClearOptions();
         List<string> items = new List<string>(s1);
@@ -179,7 +178,7 @@ public partial class ShearTab : MonoBehaviour
     private void PopListMatWeld()
     {
         View sViewS = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] s1 = new string[View.NMATSize0];
+        string[] s1 = new string[sViewS.NMats];
         for (int i = 0; i < sViewS.NMats; i++) s1[i] = (i + 1).ToString() + " - (" + sViewS.MatTag[i] + ")";
         listMatWeld.ClearOptions();
         List<string> items = new List<string>(s1);
@@ -190,7 +189,7 @@ public partial class ShearTab : MonoBehaviour
     private void PopListMatPL()
     {
         View sViewS = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] s1 = new string[View.NMATSize0];
+        string[] s1 = new string[sViewS.NMats];
         for (int i = 0; i < sViewS.NMats; i++) s1[i] = (i + 1).ToString() + " - (" + sViewS.MatTag[i] + ")";
         listMatPL.ClearOptions();
         List<string> items = new List<string>(s1);
@@ -517,9 +516,9 @@ public partial class ShearTab : MonoBehaviour
         if (Vector3.Dot(yc.normalized, vecb.normalized) < 0)
             flange0 = 2;
         yb_yc = 1;
-        // An exact float equality to -1 only holds for perfectly opposite directions; nearly
-        // opposite axes leave yb_yc at 1.
-        if (Vector3.Dot(refty.normalized, yc.normalized) == -1)
+        // The axes count as opposite when they are parallel within the TwoVectorii tolerance and
+        // point apart.
+        if (TwoVectorii(refty, yc) && Vector3.Dot(refty.normalized, yc.normalized) < 0)
             yb_yc = -1;
         zb_xc = 1;
         if (Vector3.Angle(vecb.normalized, zc.normalized) > 90)
