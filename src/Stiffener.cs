@@ -299,7 +299,7 @@ public class Stiffener : MonoBehaviour
 			for (int k = 0; k < component.NMiscPlates; k++)
 			{
 				int item = component.MPID[k];
-				if (component.MiscPLOn[k] && component.GMP[k].Contains("GSTIFF-" + StiffID[num4]) && k + 1 > component.NLockMiscPlates)
+				if (component.MiscPLOn[k] && component.GMP[k].Trim() == "GSTIFF-" + StiffID[num4] && k + 1 > component.NLockMiscPlates)
 				{
 					list2.Add(item);
 				}
