@@ -57,14 +57,18 @@ public class TableBLC : MonoBehaviour
 			if (newVal.Trim() != "")
 			{
 				// Tags are trimmed and upper-cased. Editing a row at or beyond NBLCs adds a new
-				// case, but the count grows by only one, whichever such row was edited.
+				// case; cases are counted in order, so the count grows over the filled rows that
+				// follow it and a row left empty is never counted.
 				component.BLCTag[num] = newVal.Trim().ToUpper();
 				if (num < component.NBLCs)
 				{
 					component.SaveView();
 					return;
 				}
-				component.NBLCs++;
+				while (component.NBLCs < View.NBLCSize0 && component.BLCTag[component.NBLCs] != null && component.BLCTag[component.NBLCs] != "")
+				{
+					component.NBLCs++;
+				}
 				component.SaveView();
 				message0.text = "NBLCs = " + component.NBLCs;
 			}
