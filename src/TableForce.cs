@@ -117,10 +117,8 @@ public class TableForce : MonoBehaviour {
 				scriptView.AlertPanel.SetActive(true);
 				return;
 			}
-			// A number above maxMemID clears the cell instead. IndexOf returns -1 for a number at
-			// or below maxMemID that is not in MemID, and the force arrays are then indexed with
-			// -1.
-			if ((Val_res)&&(val <= scriptView.maxMemID)) {
+			// A number above maxMemID, or one that is not in MemID, clears the cell instead.
+			if ((Val_res)&&(val <= scriptView.maxMemID)&&(scriptView.MemID.IndexOf (val) >= 0)) {
 				table.data [i].elements [0].value = newVal;
 				int findNum = scriptView.MemID.IndexOf (val);
 				table.data [i].elements [1].value = scriptView.MAxial1[findNum].ToString();
@@ -138,6 +136,13 @@ public class TableForce : MonoBehaviour {
 			} else {
 				table.data [i].elements [j].value = "";
 			}
+		}
+
+		int memNum = 0;
+		if (j > 0 && int.TryParse (table.data [i].elements [0].value, out memNum) && scriptView.MemID.IndexOf (memNum) < 0) {
+			scriptView.txtAlert.text = " # ["+i.ToString()+"] is not acceptable";
+			scriptView.AlertPanel.SetActive(true);
+			return;
 		}
 
 		if (j == 1) {
@@ -503,6 +508,9 @@ public class TableForce : MonoBehaviour {
 				break;
 			}
 			int findNum = scriptView.MemID.IndexOf (Num);
+			if (findNum < 0) {
+				continue;
+			}
 			for(int j=1;j<13;j++){
 				if (j == 1) {
 					if (table.data [i].elements [0].value != "") {
