@@ -87,15 +87,17 @@ public class TablePipeForce : MonoBehaviour
         int ia = importPipe0.list3DBLC.value;
         iBLC = importPipe0.BLC3D[ia];
 
-        // The row number doubles as the index into PipeSupportTag, so editing a row past the
-        // imported supports indexes beyond that list.
+        // The row number doubles as the index into PipeSupportTag, so edits on rows past the
+        // imported supports are ignored.
         j = int.Parse(d.uid.ToString());
         int idx = int.Parse(c.idx.ToString());
 
+        if (j < 0 || j >= importPipe0.NPipeSupports) return;
         sj = importPipe0.PipeSupportTag[j];
         // The joint number found here is the key for the load; UpdateTable treats a value of 0 or
         // less as an unmapped support.
         ij = importPipe0.FindJointofSupportPoint(sj);
+        if (ij <= 0) return;
         float newJL;
         // A failed parse leaves newJL at 0; the isfloatJL checks below route that case to the
         // alert rather than deleting a load.
