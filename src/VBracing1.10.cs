@@ -217,15 +217,20 @@ public partial class VBracing1 : MonoBehaviour
         }
 
         // Alfa1:
-        alfa1 = (Csb / Cgb * Pow0(b8 / tp, 2.0F) - 1.0F) / cdb;
-        ss = " [(Prb / Tcb) x (tc / tp)^2^ - 1] / Fa ="; sArr1 = new string[] { "tc", "tp", "Fa", "Prb", "Tcb" };
-        fArr1 = new float[] { b8, tp, cdb, Csb, Cgb }; iArr1 = new int[] { 3, 3, 2, 1, 1 };
+        alfa1 = (Csb / Cgb * Pow0(b8 / te, 2.0F) - 1.0F) / cdb;
+        ss = " [(Prb / Tcb) x (tc / te)^2^ - 1] / Fa ="; sArr1 = new string[] { "tc", "te", "Fa", "Prb", "Tcb" };
+        fArr1 = new float[] { b8, te, cdb, Csb, Cgb }; iArr1 = new int[] { 3, 3, 2, 1, 1 };
         ss2 = cm.StrFormu(ss, sArr1, fArr1, iArr1, 5);
-        cm.FormStr0(ref n3, str3, "  !a!@1@ = ", " [(P@rb@ / B) . (t@c@ / t@p@)^2^ - 1] / !j! = ", ss2, cm.Format0(alfa1, 2));
+        cm.FormStr0(ref n3, str3, "  !a!@1@ = ", " [(P@rb@ / B) . (t@c@ / t@e@)^2^ - 1] / !j! = ", ss2, cm.Format0(alfa1, 2));
         if (alfa1 < 0)
         {
             alfa1 = 0;
             cm.FormStr0(ref n3, str3, " !a!@1@ = 0 ");
+        }
+        else if (alfa1 > 1.0F)
+        {
+            alfa1 = 1.0F;
+            cm.FormStr0(ref n3, str3, " !a!@1@ = 1.0 ");
         }
 
         // Prying Force
