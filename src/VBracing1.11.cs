@@ -188,7 +188,7 @@ public partial class VBracing1 : MonoBehaviour {
         // Resultant angle in degrees measured from the weld axis. It feeds the
         // directional-strength factor (1 + 0.5 sin^1.5), which runs from 1.0 along the weld to 1.5
         // across it.
-        float Tz = Mathf.Atan(Fa1 / Fv) * 180 / 3.14f;
+        float Tz = Mathf.Atan2(Mathf.Abs(Fa1), Mathf.Abs(Fv)) * 180 / 3.14f;
         strInput0 = " tan^-1^[Fa1 / Fv] =";
         strVarName0 = new string[] { "Fa1", "Fv" };
         VarValue0 = new float[] { Fa1, Fv };
