@@ -527,10 +527,10 @@ public partial class VBracing1 : MonoBehaviour
         strForm_u = CS.StrFormu(strFormu, strS, fFInput, nChg, 2);
         CS.FormStr0(ref n3, str3, " Resultant weld unit force:  V@f@ = ", " [F@a@^2^ + F@v@^2^]^0.5^ = ", strForm_u, CS.Format0(k, 1), " N/mm");
 
-        // Atan of Fa / Fv gives the angle; when Fv = 0 (ang = 90) the division gives infinity and
+        // Atan of |Fa / Fv| gives the angle; when Fv = 0 (ang = 90) the division gives infinity and
         // Atan returns 90 degrees. The conversion uses 3.14, so the angle is slightly larger than
         // an exact value.
-        b = Mathf.Atan(e / f) * 180.0f / 3.14f;
+        b = Mathf.Atan(Mathf.Abs(e / f)) * 180.0f / 3.14f;
         strFormu = " tan^-1^[Fa1 / Fv] =";
         strS = new string[2] { "Fa1", "Fv" };
         fFInput = new float[2] { e, f };
