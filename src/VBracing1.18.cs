@@ -349,9 +349,9 @@ public void ConPlate(int bolt1, int claw2, float Pf, float tc, float wc, float d
 public void BoltShear(int mid0, int cplate1, int n0, float Pf, float d0, float e0, float Fub, float tp, float Fyp,
      float Fup, float Fy, float Fu, float t1, float w1, float tc, float d1, float A0, int claw2)
 {
-    // shp1, sRrep3 and sre7 start at 1.0 so they are definitely assigned. Branches that skip them
-    // leave 1.0 in place, and a 1.0 sRrep3 still enters the minimum below.
-    float sRv, sRp, shp1 = 1.0f, sre2, sRrep3 = 1.0f, sRrep4, sre6, sre7 = 1.0f, Rnsc;
+    // shp1 and sre7 start at 1.0 so they are definitely assigned. They enter the minimum below
+    // only for a W brace with connection plates, the one branch that sets them.
+    float sRv, sRp, shp1 = 1.0f, sre2, sRrep3, sRrep4, sre6, sre7 = 1.0f, Rnsc;
     float ei;
     string sfor0; string[] sv = new string[10];
     float[] fv = new float[10];
@@ -492,8 +492,7 @@ public void BoltShear(int mid0, int cplate1, int n0, float Pf, float d0, float e
 
     cmm.FormStr0(ref n3, str3, "-");
     cmm.FormStr0(ref n3, str3, "  * Bolt Tear Out of Bracing Edge * ");
-    // Sections that are not WT, L, 2L or W skip this step, so Vrb5 stays 1.0 kN and will govern
-    // the minimum.
+    // WT and angles tear out through t1; anything else, including W, uses w1.
     if (vew.SType[vew.MSection[k0] - 1] == "WT" || vew.SType[vew.MSection[k0] - 1] == "L" || vew.SType[vew.MSection[k0] - 1] == "2L")
     {
         sRrep3 = 2.0f * 0.6f * 0.75f * e0 * t1 * (Fy + Fu) / 2000.0f;
@@ -506,7 +505,7 @@ public void BoltShear(int mid0, int cplate1, int n0, float Pf, float d0, float e
         cmm.FormStr0(ref n3, str3, "  V@rb5@ = ",
             " 2(0.6). !f!@u@ . e .t@1@. (F@y@ + F@u@)/2 = ", sresu1, cmm.Format0(sRrep3, 0), " kN, *Cl. 13.11* ");
     }
-    else if (vew.SType[vew.MSection[k0] - 1] == "W")
+    else
     {
         sRrep3 = 2.0f * 0.6f * 0.75f * e0 * w1 * (Fy + Fu) / 2000.0f;
 
