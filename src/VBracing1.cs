@@ -251,9 +251,8 @@ public partial class VBracing1 : MonoBehaviour
 	private void PopListMatBolt()
 	{
 		View viewV = GameObject.Find("Main Camera").GetComponent<View>();
-		// The array is sized to the capacity NMATSize0, not to NMats. Entries past NMats stay null
-		// and are still added as options.
-		string[] MLstV = new string[View.NMATSize0];
+		// The array is sized to NMats, so only real materials are added as options.
+		string[] MLstV = new string[viewV.NMats];
 		for (int i = 0; i < viewV.NMats; i++) MLstV[i] = (i + 1).ToString() + " - (" + viewV.MatTag[i] + ")";
 		listMatBolt.ClearOptions();
 		List<string> itemV = new List<string>(MLstV);
@@ -266,7 +265,7 @@ public partial class VBracing1 : MonoBehaviour
 	private void PopListMatWeld()
 	{
 		View viewV = GameObject.Find("Main Camera").GetComponent<View>();
-		string[] MLstV = new string[View.NMATSize0];
+		string[] MLstV = new string[viewV.NMats];
 		for (int i = 0; i < viewV.NMats; i++) MLstV[i] = (i + 1).ToString() + " - (" + viewV.MatTag[i] + ")";
 		listMatWeld.ClearOptions();
 		List<string> itemV = new List<string>(MLstV);
@@ -279,7 +278,7 @@ public partial class VBracing1 : MonoBehaviour
 	private void PopListMatPL()
 	{
 		View viewV = GameObject.Find("Main Camera").GetComponent<View>();
-		string[] MLstV = new string[View.NMATSize0];
+		string[] MLstV = new string[viewV.NMats];
 		for (int i = 0; i < viewV.NMats; i++) MLstV[i] = (i + 1).ToString() + " - (" + viewV.MatTag[i] + ")";
 		listMatPL.ClearOptions();
 		List<string> itemV = new List<string>(MLstV);
