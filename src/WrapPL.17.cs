@@ -245,7 +245,7 @@ public partial class WrapPL : MonoBehaviour
     }
     /// <summary>
     /// This overload checks a weld of given size Dw2 and length LDw2 as a uniform shear per inch,
-    /// with no eccentricity. Unlike the first USWeldBeam2 overload, it uses the cosine component of
+    /// with no eccentricity. Like the first USWeldBeam2 overload, it uses the sine component of
     /// the load.
     /// </summary>
     public void USWeldBeam2
@@ -262,8 +262,8 @@ public partial class WrapPL : MonoBehaviour
         c.FormStr0(ref n3, str3, "-");
         c.FormStr0(ref n3, str3, "  # Welding Strength for Beam -2:#");
         float Pr2;
-        Pr2 = Mathf.Abs(Pu) * Mathf.Cos(a * 3.14f / 180f);
-        S1 = " |Pu| x cos(a) =";
+        Pr2 = Mathf.Abs(Pu) * Mathf.Sin(a * 3.14f / 180f);
+        S1 = " |Pu| x sin(a) =";
         n = new string[2] { "a", "Pu" };
         f = new float[2] { a, Pu };
         d = new int[2] { 0, 1 };
@@ -271,11 +271,11 @@ public partial class WrapPL : MonoBehaviour
 
         if (optLRFD)
         {
-            c.FormStr0(ref n3, str3, "    Loading on welding: P@r2@= ", " P@u@ . cos(!a!) = ", S2, c.Format0(Pr2, 1), " kips");
+            c.FormStr0(ref n3, str3, "    Loading on welding: P@r2@= ", " P@u@ . sin(!a!) = ", S2, c.Format0(Pr2, 1), " kips");
         }
         else
         {
-            c.FormStr0(ref n3, str3, "    Loading on welding: P@r2@= ", " P@a@ . cos(!a!) = ", S2, c.Format0(Pr2, 1), " kips");
+            c.FormStr0(ref n3, str3, "    Loading on welding: P@r2@= ", " P@a@ . sin(!a!) = ", S2, c.Format0(Pr2, 1), " kips");
         }
         // The demand per inch is the total load divided by the weld length. A zero LDw2 makes Vr
         // infinite.
