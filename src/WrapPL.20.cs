@@ -48,9 +48,10 @@ public partial class WrapPL : MonoBehaviour
             {
                 // Shear lag factor U = 1 - x0 / ((n0 - 1) p0), capped at 0.9. Example: x0 = 1.0,
                 // n0 = 3, p0 = 3.0 gives 1 - 1/6 = 0.83. n0 = 1 divides by zero, and a large x0
-                // can make U zero or negative.
+                // makes the term zero or negative; U is then taken as 0.
                 lample1 = 1.0f - dummy / (n0 - 1) / p0;
                 if (lample1 > 0.9f) lambda = 0.9f;
+                else if (!(lample1 > 0.0f)) lambda = 0.0f;
                 else lambda = lample1;
                 str1 = " Min. {1 - x0 / [(n0-1) x p0],   0.9} = Min [ z1,  0.9] =";
                 strArr = new string[] { "x0", "n0", "p0", "z1" };
@@ -139,6 +140,7 @@ public partial class WrapPL : MonoBehaviour
             {
                 lample1 = 1.0f - dummy / (n0 - 1) / p0;
                 if (lample1 > 0.9f) lambda = 0.9f;
+                else if (!(lample1 > 0.0f)) lambda = 0.0f;
                 else lambda = lample1;
                 str1 = " Min. {1 - x0 / [(n0-1) x p0],   0.9} = Min. [ z1,  0.9] =";
                 strArr = new string[] { "x0", "n0", "p0", "z1" };
