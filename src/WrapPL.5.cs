@@ -474,7 +474,7 @@ public partial class WrapPL : MonoBehaviour {
                     if (sign01>0) { clawAngle = -clawAngle; }
                     cc.HoleProjectOnMember(t10, mid0, sign01, out PJET1, out PJET2);
                     at.AddMiscPlate0(clawMPType2, mid0, 2, PJET2, clawThick, clawAngle, angg + 90f, 171, 2, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 0f, 0f, str0, blDraw);
-                    h22 = vv.NMiscPlates;
+                    h22 = vv.maxMPID;
 
                     t10 -= (-bhh / 2f - bww / 2f + g3) * vxb.normalized;
                     t10 += (sz0 * vzb * (5f + e0));
