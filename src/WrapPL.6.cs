@@ -180,9 +180,8 @@ public partial class WrapPL : MonoBehaviour {
 				for (j = 0; j < cs0.NHoles; j++)
 				{
 					id = cs0.HoleID[j];
-					// Contains("GWP-" + id) also matches longer IDs that start with the same
-					// digits, e.g. "GWP-1" is found inside "GWP-12".
-					if (cs0.HoleOn[j] && cs0.GHole[j].Contains("GWP-" + WPID[ixx].ToString()) && j + 1 > cs0.NLockHoles)
+					// The whole tag must match, so "GWP-1" does not pick up the parts of "GWP-12".
+					if (cs0.HoleOn[j] && cs0.GHole[j].Trim() == "GWP-" + WPID[ixx].ToString() && j + 1 > cs0.NLockHoles)
 					{
 						SelJoints.Add(id);
 					}
@@ -202,7 +201,7 @@ public partial class WrapPL : MonoBehaviour {
 				for (j = 0; j < cs0.NSBolts; j++)
 				{
 					id = cs0.SBID[j];
-					if (cs0.SBOn[j] && cs0.GSBolt[j].Contains("GWP-" + WPID[ixx].ToString()) && j + 1 > cs0.NLockSBolts)
+					if (cs0.SBOn[j] && cs0.GSBolt[j].Trim() == "GWP-" + WPID[ixx].ToString() && j + 1 > cs0.NLockSBolts)
 					{
 						SelSBolts.Add(id);
 					}
@@ -222,7 +221,7 @@ public partial class WrapPL : MonoBehaviour {
 				for (j = 0; j < cs0.NMiscPlates; j++)
 				{
 					id = cs0.MPID[j];
-					if (cs0.MiscPLOn[j] && cs0.GMP[j].Contains("GWP-" + WPID[ixx].ToString()) && j + 1 > cs0.NLockMiscPlates)
+					if (cs0.MiscPLOn[j] && cs0.GMP[j].Trim() == "GWP-" + WPID[ixx].ToString() && j + 1 > cs0.NLockMiscPlates)
 					{
 						SelPls.Add(id);
 					}
@@ -363,6 +362,12 @@ public partial class WrapPL : MonoBehaviour {
 				WPBolted1[ixx] = i180b1;
 				WPBolted2[ixx] = i180b2;
 				WPLink[ixx] = iWLink;
+				if (iExChange > 0)
+				{
+					int item = i180b1;
+					i180b1 = i180b2;
+					i180b2 = item;
+				}
 
 			}
 			// The view is saved once, after all selected wraps are rebuilt, and only when the
