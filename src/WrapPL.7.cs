@@ -642,7 +642,7 @@ public partial class WrapPL : MonoBehaviour
 
         if (View0.SType[View0.MSection[bracdx] - 1] == "W" && claw > 0)
         {
-            ClawAngle(caw, cat, gg3, gp3, ge0, gn3, gdbdh, dn, ds, b1, t1, ar0, s1, ka, Beamed1);
+            ClawAngle(caw, cat, gg3, gp3, ge0, gn3, gdbdh, dn, ds, b1, t1, ar0, s1, ka, Beamed0);
             if (Beamed0 > 0)
             {
                 if (s1 == "X")
