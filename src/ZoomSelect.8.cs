@@ -1,6 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 public partial class ZoomSelect : MonoBehaviour {
+	// True when the first pick of the current weld was a point rather than a joint.
+	private bool bWeldPick1IsPoint = false;
 	
 	/// <summary>
 	/// Handles one click: raycasts from the mouse, works out the picked element from its object
@@ -599,6 +601,7 @@ public partial class ZoomSelect : MonoBehaviour {
 								ccc.Pmt1.x = ccc.JX [k];
 								ccc.Pmt1.y = ccc.JY [k];
 								ccc.Pmt1.z = ccc.JZ [k];
+								bWeldPick1IsPoint = false;
 								ccc.message0.text = "[Add Weld] pick the second joint/point: ";
 							} else {
 								ccc.iJoint2 = iJointID;
@@ -806,11 +809,14 @@ public partial class ZoomSelect : MonoBehaviour {
 								ccc.Pmt1.x = ccc.PX [iPtID - 1];
 								ccc.Pmt1.y = ccc.PY [iPtID - 1];
 								ccc.Pmt1.z = ccc.PZ [iPtID - 1];
+								bWeldPick1IsPoint = true;
 								ccc.message0.text = "[Add Weld] pick the second joint/point: ";
 							} else {
 								ccc.iJoint2 = iPtID;
 								ccc.PSelect [iPtID - 1] = true;
-								ccc.PSelect [ccc.iJoint1 - 1] = false;
+								if (bWeldPick1IsPoint) {
+									ccc.PSelect [ccc.iJoint1 - 1] = false;
+								}
 								ccc.Pmt2.x = ccc.PX [iPtID - 1];
 								ccc.Pmt2.y = ccc.PY [iPtID - 1];
 								ccc.Pmt2.z = ccc.PZ [iPtID - 1];
