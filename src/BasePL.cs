@@ -233,9 +233,8 @@ public class BasePL : MonoBehaviour
     private void PopListMatBolt()
     {
         View v0 = GameObject.Find("Main Camera").GetComponent<View>();
-        // The array has the fixed size NMATSize0, so slots past NMats stay null and still become
-        // options in the list.
-        string[] tags = new string[View.NMATSize0];
+        // One option for each defined material.
+        string[] tags = new string[v0.NMats];
         List<string> itemList;
         for (int i = 0; i < v0.NMats; i++)
         {
@@ -252,7 +251,7 @@ public class BasePL : MonoBehaviour
     private void PopListMatPL()
     {
         View v0 = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] tags = new string[View.NMATSize0];
+        string[] tags = new string[v0.NMats];
         List<string> itemList;
         for (int i = 0; i < v0.NMats; i++)
         {
@@ -269,7 +268,7 @@ public class BasePL : MonoBehaviour
     public void PopListMatWeld()
     {
         View v0 = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] tags = new string[View.NMATSize0];
+        string[] tags = new string[v0.NMats];
         List<string> itemList;
         for (int i = 0; i < v0.NMats; i++)
         {

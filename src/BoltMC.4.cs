@@ -80,12 +80,12 @@ public partial class BoltMC : MonoBehaviour
         gv = null;
     }
 
-    // Option i stands for material i + 1; the slots past NMats stay null, as in the other panels.
+    // Option i stands for material i + 1.
     // The other connection panels written with this one fill their material lists through it too.
     public void PopListMat(Dropdown list0)
     {
         View gv = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] matname = new string[View.NMATSize0];
+        string[] matname = new string[gv.NMats];
         for (int i = 0; i < gv.NMats; i++)
         {
             matname[i] = (i + 1).ToString() + " - (" + gv.MatTag[i] + ")";

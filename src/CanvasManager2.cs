@@ -730,7 +730,7 @@ public class CanvasManager2 : MonoBehaviour
         }
 
         listHRSType.ClearOptions();
-        List<string> sectitems = new List<string>(SectName);
+        List<string> sectitems = new List<string>(SectName).GetRange(0, View.NSections);
         listHRSType.AddOptions(sectitems);
         // The dropdown is zero-based and label is 1-based. For example, label 4 selects option 3.
         listHRSType.value = label - 1;
@@ -1352,9 +1352,9 @@ public class CanvasManager2 : MonoBehaviour
     {
         var View = GameObject.Find("Main Camera").GetComponent<View>();
 
-        // The array is sized NMATSize0, but only the first NMats entries are filled. For example,
+        // One entry for each defined material. For example,
         // "1 - (tag)" numbers materials from 1 while list positions start at 0.
-        string[] MatList = new string[View.NMATSize0];
+        string[] MatList = new string[View.NMats];
 
         for (int i = 0; i < View.NMats; i++)
             MatList[i] = (i + 1).ToString() + " - (" + View.MatTag[i] + ")";
@@ -1469,7 +1469,7 @@ public class CanvasManager2 : MonoBehaviour
     {
         var View = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] MatList = new string[View.NMATSize0];
+        string[] MatList = new string[View.NMats];
 
         for (int i = 0; i < View.NMats; i++)
             MatList[i] = (i + 1).ToString() + " - (" + View.MatTag[i] + ")";
@@ -1520,7 +1520,7 @@ public class CanvasManager2 : MonoBehaviour
     {
         var View = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] MatList = new string[View.NMATSize0];
+        string[] MatList = new string[View.NMats];
 
         for (int i = 0; i < View.NMats; i++)
             MatList[i] = (i + 1).ToString() + " - (" + View.MatTag[i] + ")";
@@ -1570,7 +1570,7 @@ public class CanvasManager2 : MonoBehaviour
     {
         var View = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] MatList = new string[View.NMATSize0];
+        string[] MatList = new string[View.NMats];
 
         for (int i = 0; i < View.NMats; i++)
             MatList[i] = (i + 1).ToString() + " - (" + View.MatTag[i] + ")";
@@ -2921,7 +2921,7 @@ public class CanvasManager2 : MonoBehaviour
     {
         var View = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] HoleType = new string[View.NHoleTypeSize0];
+        string[] HoleType = new string[View.NHoleTypes];
 
         for (int i = 0; i < View.NHoleTypes; i++)
         {
@@ -2976,7 +2976,7 @@ public class CanvasManager2 : MonoBehaviour
     {
         var View = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] HoleType = new string[View.NHoleTypeSize0];
+        string[] HoleType = new string[View.NHoleTypes];
 
         for (int i = 0; i < View.NHoleTypes; i++)
         {
@@ -3132,7 +3132,7 @@ public class CanvasManager2 : MonoBehaviour
     {
         var View = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] MatList = new string[View.NMATSize0];
+        string[] MatList = new string[View.NMats];
 
         for (int i = 0; i < View.NMats; i++)
             MatList[i] = (i + 1).ToString() + " - (" + View.MatTag[i] + ")";
@@ -3182,7 +3182,7 @@ public class CanvasManager2 : MonoBehaviour
     {
         var View = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] MatList = new string[View.NMATSize0];
+        string[] MatList = new string[View.NMats];
 
         for (int i = 0; i < View.NMats; i++)
             MatList[i] = (i + 1).ToString() + " - (" + View.MatTag[i] + ")";

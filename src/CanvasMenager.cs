@@ -3583,7 +3583,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NSSize0];
+        string[] aa3 = new string[cs.NSections];
 
         for (int i = 0; i < cs.NSections; i++)
         {
@@ -3609,7 +3609,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
  
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3631,7 +3631,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3652,7 +3652,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3674,7 +3674,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3695,7 +3695,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3716,7 +3716,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3737,7 +3737,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3758,7 +3758,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3779,7 +3779,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3800,7 +3800,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3821,7 +3821,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3842,7 +3842,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3863,7 +3863,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3884,7 +3884,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3905,7 +3905,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3926,7 +3926,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NCSize0];
+        string[] aa3 = new string[cs.NCopeTypes + 1];
 
         for (int i = 0; i <= cs.NCopeTypes; i++)
         {
@@ -3950,7 +3950,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NPLTSize0];
+        string[] aa3 = new string[cs.NPLTypes];
 
         for (int i = 0; i < cs.NPLTypes; i++)
         {
@@ -3972,7 +3972,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NPLTSize0];
+        string[] aa3 = new string[cs.NPLTypes];
 
         for (int i = 0; i < cs.NPLTypes; i++)
         {
@@ -4724,7 +4724,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NMATSize0];
+        string[] aa3 = new string[cs.NMats];
 
         for (int i = 0; i < cs.NMats; i++)
         {
@@ -4746,7 +4746,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NMATSize0];
+        string[] aa3 = new string[cs.NMats];
 
         for (int i = 0; i < cs.NMats; i++)
         {
@@ -4767,7 +4767,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NMATSize0];
+        string[] aa3 = new string[cs.NMats];
 
         for (int i = 0; i < cs.NMats; i++)
         {
@@ -4789,7 +4789,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NMATSize0];
+        string[] aa3 = new string[cs.NMats];
 
         for (int i = 0; i < cs.NMats; i++)
         {
@@ -4811,7 +4811,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NMATSize0];
+        string[] aa3 = new string[cs.NMats];
 
         for (int i = 0; i < cs.NMats; i++)
         {
@@ -4833,7 +4833,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NMATSize0];
+        string[] aa3 = new string[cs.NMats];
 
         for (int i = 0; i < cs.NMats; i++)
         {
@@ -4854,7 +4854,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NMPTSize0];
+        string[] aa3 = new string[cs.NMiscPLTypes];
 
         for (int i = 0; i < cs.NMiscPLTypes; i++)
         {
@@ -4875,7 +4875,7 @@ public class CanvasMenager : MonoBehaviour
 
         View cs = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] aa3 = new string[View.NMPTSize0];
+        string[] aa3 = new string[cs.NMiscPLTypes];
 
         for (int i = 0; i < cs.NMiscPLTypes; i++)
         {

@@ -348,10 +348,9 @@ public partial class Chevron : MonoBehaviour
     public void PopListClawAngle1()
     {
         View v = GameObject.Find("Main Camera").GetComponent<View>();
-        // S is sized to the fixed capacity View.NSSize0, not to v.NSections, so every slot from
-        // NSections up stays null and is still handed to AddOptions; the dropdown index therefore
-        // matches the section index used by CheckClawAngle1.
-        string[] S = new string[View.NSSize0];
+        // S holds the v.NSections sections in order, so the dropdown index matches the section
+        // index used by CheckClawAngle1.
+        string[] S = new string[v.NSections];
         for (int F = 0; F < v.NSections; F++)
         {
             S[F] = v.SShape[F];
@@ -366,9 +365,9 @@ public partial class Chevron : MonoBehaviour
     public void PopListClawAngle2()
     {
         View v = GameObject.Find("Main Camera").GetComponent<View>();
-        // Same fixed-capacity sizing as list 1, so a dropdown value maps straight to the same
+        // Same sizing as list 1, so a dropdown value maps straight to the same
         // index in v.SType, v.ds and v.bs.
-        string[] S = new string[View.NSSize0];
+        string[] S = new string[v.NSections];
         for (int F = 0; F < v.NSections; F++)
         {
             S[F] = v.SShape[F];
@@ -453,9 +452,8 @@ public partial class Chevron : MonoBehaviour
     void PopListMatBolt()
     {
         View v = GameObject.Find("Main Camera").GetComponent<View>();
-        // Sized to View.NMATSize0 rather than v.NMats, so entries past NMats are null; the loop
-        // requires NMats to be no larger than that capacity or the write overflows the array.
-        string[] S = new string[View.NMATSize0];
+        // Sized to v.NMats, one option for each defined material.
+        string[] S = new string[v.NMats];
         for (int F = 0; F < v.NMats; F++)
         {
             // Labels are one-based for display while the dropdown value stays zero-based, e.g.
@@ -472,9 +470,9 @@ public partial class Chevron : MonoBehaviour
     void PopListMatWeld()
     {
         View v = GameObject.Find("Main Camera").GetComponent<View>();
-        // Same fixed-capacity array as the bolt material list, keeping dropdown value equal to
+        // Same sizing as the bolt material list, keeping dropdown value equal to
         // material index.
-        string[] S = new string[View.NMATSize0];
+        string[] S = new string[v.NMats];
         for (int F = 0; F < v.NMats; F++)
         {
             S[F] = (F + 1).ToString() + " - (" + v.MatTag[F] + ")";
@@ -489,9 +487,9 @@ public partial class Chevron : MonoBehaviour
     void PopListMatPL()
     {
         View v = GameObject.Find("Main Camera").GetComponent<View>();
-        // Same fixed-capacity array as the bolt material list, keeping dropdown value equal to
+        // Same sizing as the bolt material list, keeping dropdown value equal to
         // material index.
-        string[] S = new string[View.NMATSize0];
+        string[] S = new string[v.NMats];
         for (int F = 0; F < v.NMats; F++)
         {
             S[F] = (F + 1).ToString() + " - (" + v.MatTag[F] + ")";

@@ -97,9 +97,8 @@ public partial class ClipAngle : MonoBehaviour
     void PopListMatBolt()
     {
         var View2 = GameObject.Find("Main Camera").GetComponent<View>();
-        // The array is sized to NMATSize0, not NMats, so the entries after NMats stay null and are
-        // still added to the dropdown.
-        var options = new string[View.NMATSize0];
+        // One option for each defined material.
+        var options = new string[View2.NMats];
         for (var n = 0; n < View2.NMats; n++)
         {
             options[n] = (n + 1).ToString() + " - (" + View2.MatTag[n] + ")";
@@ -114,7 +113,7 @@ public partial class ClipAngle : MonoBehaviour
     void PopListMatWeld()
     {
         var View2 = GameObject.Find("Main Camera").GetComponent<View>();
-        var options = new string[View.NMATSize0];
+        var options = new string[View2.NMats];
         for (var n = 0; n < View2.NMats; n++)
         {
             options[n] = (n + 1).ToString() + " - (" + View2.MatTag[n] + ")";
@@ -129,7 +128,7 @@ public partial class ClipAngle : MonoBehaviour
     public void PopListSection()
     {
         var View2 = GameObject.Find("Main Camera").GetComponent<View>();
-        var options = new string[View.NSSize0];
+        var options = new string[View2.NSections];
         for (var n = 0; n < View2.NSections; n++)
         {
             options[n] = View2.SShape[n]; 

@@ -128,9 +128,8 @@ public class DYNAPile : MonoBehaviour
 	public void popListSection()
 	{
 		View tempView = GameObject.Find("Main Camera").GetComponent<View>();
-		// Sized to View.NSSize0, not NSections, so the option list has NSSize0 entries and those
-		// past NSections are null.
-		string[] list = new string[View.NSSize0]; 
+		// One option for each defined section.
+		string[] list = new string[tempView.NSections]; 
 		
 		int i;
 		for (i = 0; i < tempView.NSections; i++) {

@@ -284,10 +284,10 @@ public partial class Diagonal : MonoBehaviour
     public void PopListClawAngle() // claw angle in data base
     {
         View V0 = GameObject.Find("Main Camera").GetComponent<View>();  //Read the data
-        // Sized to NSSize0, so the option list can hold null entries past NSections.
+        // Sized to NSections, one option for each section.
         // CheckClawAngle reads section arrays at listClawAngle.value, so this list's order must
         // match those arrays.
-        string[] strOptions = new string[View.NSSize0];
+        string[] strOptions = new string[V0.NSections];
         for (int k = 0; k < V0.NSections; k++) strOptions[k] = V0.SShape[k];
         listClawAngle.ClearOptions();
         List<string> dataList1 = new List<string>(strOptions);

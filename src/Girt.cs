@@ -90,9 +90,8 @@ public class Girt : MonoBehaviour
   {
     View _view = GameObject.Find("Main Camera").GetComponent<View>();
 
-    // The array is sized to the full section capacity, so entries past NSections stay null and
-    // still go into the dropdown.
-    string[] WTSize = new string[View.NSSize0];
+    // One option for each defined section.
+    string[] WTSize = new string[_view.NSections];
 
     // Select Section List
     for (int i = 0; i < _view.NSections; i++)

@@ -55,7 +55,7 @@ public partial class HSSKT : MonoBehaviour
     {
         View V1 = (View)GameObject.Find("Main Camera").GetComponent("View");
         // Option i stands for material i + 1, which is why callers add 1 to the dropdown value.
-        string[] s = new string[View.NMATSize0];
+        string[] s = new string[V1.NMats];
         for (int i = 0; i < V1.NMats; i++)
         {
             s[i] = (i + 1).ToString() + " - (" + V1.MatTag[i] + ")";

@@ -123,9 +123,8 @@ public class HSSTY : MonoBehaviour
     public void PopListMatWeld()
     {
         View v0 = GameObject.Find("Main Camera").GetComponent<View>();
-        // The array is sized to View.NMATSize0 but only the first NMats entries are filled. The
-        // rest stay null, and the dropdown gets an option for each slot.
-        string[] sMat = new string[View.NMATSize0];
+        // One option for each defined material.
+        string[] sMat = new string[v0.NMats];
         for (int i = 0; i < v0.NMats; i++)
         {
             // Dropdown position i stands for material i+1. Code that reads the value therefore

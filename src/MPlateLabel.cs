@@ -25,7 +25,7 @@ public class MPlateLabel : MonoBehaviour
 
     public void PopListMPlateLabel()
     {
-        string[] name1 = new string[2000];
+        string[] name1 = new string[NMPlateLabels];
         for (int j = 0; j < NMPlateLabels; j++) name1[j] = j.ToString() + ". " + MPlateLabels[j];
         listMPlateLabel.ClearOptions();
         listMPlateLabel.AddOptions(new List<string>(name1));

@@ -69,7 +69,7 @@ public class Purlin : MonoBehaviour
   public void PopListSection()
   {
     View _view = GameObject.Find("Main Camera").GetComponent<View>();
-    string[] LSize = new string[View.NSSize0];
+    string[] LSize = new string[_view.NSections];
     for (int i = 0; i < _view.NSections; i++)
     {
       LSize[i] = _view.SShape[i];

@@ -220,9 +220,8 @@ public partial class SESTab : MonoBehaviour
     {
         View aView = GameObject.Find("Main Camera").GetComponent<View>();
 
-        // The array is sized to the material capacity, so slots past NMats stay null and still
-        // become options. Option index i maps to material number i + 1.
-        string[] stringarr = new string[View.NMATSize0];
+        // One option for each defined material. Option index i maps to material number i + 1.
+        string[] stringarr = new string[aView.NMats];
         for (int i = 0; i < aView.NMats; i++)
         {
             stringarr[i] = (i + 1).ToString() + " - (" + aView.MatTag[i] + ")";
@@ -240,7 +239,7 @@ public partial class SESTab : MonoBehaviour
     {
         View aView = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] stringarr = new string[View.NMATSize0];
+        string[] stringarr = new string[aView.NMats];
         for (int i = 0; i < aView.NMats; i++)
         {
             stringarr[i] = (i + 1).ToString() + " - (" + aView.MatTag[i] + ")";
@@ -259,7 +258,7 @@ public partial class SESTab : MonoBehaviour
     {
         View aView = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] stringarr = new string[View.NMATSize0];
+        string[] stringarr = new string[aView.NMats];
         for (int i = 0; i < aView.NMats; i++)
         {
             stringarr[i] = (i + 1).ToString() + " - (" + aView.MatTag[i] + ")";

@@ -194,9 +194,8 @@ public class Stiffener : MonoBehaviour
 	public void PopListMatStiff()
 	{
 		View component = GameObject.Find("Main Camera").GetComponent<View>();
-		// The array is sized to the full material capacity, so any slots past NMats stay null and
-		// still become dropdown options. Option index i maps to material number i + 1.
-		string[] array = new string[View.NMATSize0];
+		// One option for each defined material. Option index i maps to material number i + 1.
+		string[] array = new string[component.NMats];
 		for (int i = 0; i < component.NMats; i++)
 		{
 			array[i] = (i + 1) + " - (" + component.MatTag[i] + ")";
@@ -209,7 +208,7 @@ public class Stiffener : MonoBehaviour
 	public void PopListMatWeld()
 	{
 		View component = GameObject.Find("Main Camera").GetComponent<View>();
-		string[] array = new string[View.NMATSize0];
+		string[] array = new string[component.NMats];
 		for (int i = 0; i < component.NMats; i++)
 		{
 			array[i] = (i + 1) + " - (" + component.MatTag[i] + ")";

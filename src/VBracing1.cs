@@ -291,7 +291,7 @@ public partial class VBracing1 : MonoBehaviour
 	public void PopListClawAngle()
 	{
 		View viewV = GameObject.Find("Main Camera").GetComponent<View>();
-		string[] MLstV = new string[View.NSSize0];
+		string[] MLstV = new string[viewV.NSections];
 		for (int i = 0; i < viewV.NSections; i++) MLstV[i] = viewV.SShape[i];
 		listClawAngle.ClearOptions();
 		List<string> itemV = new List<string>(MLstV);

@@ -784,7 +784,7 @@ public partial class WrapPL : MonoBehaviour
     void PopListMatBolt()
     {
         View SC = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] Samples = new string[View.NMATSize0];
+        string[] Samples = new string[SC.NMats];
         for (int i = 0; i < SC.NMats; i++)
         {
             Samples[i] = (i + 1).ToString() + " - (" + SC.MatTag[i] + ")";
@@ -802,7 +802,7 @@ public partial class WrapPL : MonoBehaviour
     void PopListMatWeld()
     {
         View SC = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] Samples = new string[View.NMATSize0];
+        string[] Samples = new string[SC.NMats];
         for (int i = 0; i < SC.NMats; i++)
         {
             Samples[i] = (i + 1).ToString() + " - (" + SC.MatTag[i] + ")";
@@ -816,7 +816,7 @@ public partial class WrapPL : MonoBehaviour
     void PopListMatPL()
     {
         View SC = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] Samples = new string[View.NMATSize0];
+        string[] Samples = new string[SC.NMats];
         for (int i = 0; i < SC.NMats; i++)
         {
             Samples[i] = (i + 1).ToString() + " - (" + SC.MatTag[i] + ")";
@@ -834,7 +834,7 @@ public partial class WrapPL : MonoBehaviour
     public void PopListSection()
     {
         View SC = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] Samples = new string[View.NSSize0];
+        string[] Samples = new string[SC.NSections];
         for (int i = 0; i < SC.NSections; i++)
         {
             Samples[i] = SC.SShape[i];
@@ -873,7 +873,7 @@ public partial class WrapPL : MonoBehaviour
     public void PopListClawAngle()
     {
         View SC = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] Samples = new string[View.NSSize0];
+        string[] Samples = new string[SC.NSections];
         for (int i = 0; i < SC.NSections; i++)
         {
             Samples[i] = SC.SShape[i];
