@@ -594,10 +594,9 @@ public partial class Diagonal : MonoBehaviour
                 for (int j = 0; j < View3d.NHoles; j++)
                 {
                     int hid = View3d.HoleID[j];
-                    // Contains matches by substring, so the key "GDIAG-" + k also matches any ID
-                    // that starts with the same digits. For example, "GDIAG-1" is found inside
+                    // The whole tag must match, so "GDIAG-1" does not pick up the parts of
                     // "GDIAG-12".
-                    if (View3d.HoleOn[j] && View3d.GHole[j].Contains("GDIAG-" + k.ToString())
+                    if (View3d.HoleOn[j] && View3d.GHole[j].Trim() == "GDIAG-" + k.ToString()
                         && j + 1 > View3d.NLockHoles)
                     {
                         ModhidList.Add(hid);
@@ -618,7 +617,7 @@ public partial class Diagonal : MonoBehaviour
                 for (int j = 0; j < View3d.NSBolts; j++)
                 {
                     int hid = View3d.SBID[j];
-                    if (View3d.SBOn[j] && View3d.GSBolt[j].Contains("GDIAG-" + k.ToString())
+                    if (View3d.SBOn[j] && View3d.GSBolt[j].Trim() == "GDIAG-" + k.ToString()
                         && j + 1 > View3d.NLockSBolts)
                     {
                         ModsidList.Add(hid);
@@ -637,7 +636,7 @@ public partial class Diagonal : MonoBehaviour
                 for (int j = 0; j < View3d.NMiscPlates; j++)
                 {
                     int hid = View3d.MPID[j];
-                    if (View3d.MiscPLOn[j] && View3d.GMP[j].Contains("GDIAG-" + k.ToString())
+                    if (View3d.MiscPLOn[j] && View3d.GMP[j].Trim() == "GDIAG-" + k.ToString()
                         && j + 1 > View3d.NLockMiscPlates)
                     {
                         ModmidList.Add(hid);
