@@ -187,19 +187,19 @@ public partial class EndPL : MonoBehaviour
                 // ids are gathered first, since each delete shifts the lists being scanned
                 List<int> ls = new List<int>();
                 for (int i = 0; i < v.NHoles; i++)
-                    if (v.HoleOn[i] && v.GHole[i].Contains(tag) && i + 1 > v.NLockHoles) ls.Add(v.HoleID[i]);
+                    if (v.HoleOn[i] && v.GHole[i].Trim() == tag && i + 1 > v.NLockHoles) ls.Add(v.HoleID[i]);
                 foreach (int id in ls) hd.DeleteOneHole(id);
                 ls.Clear();
                 for (int i = 0; i < v.NSBolts; i++)
-                    if (v.SBOn[i] && v.GSBolt[i].Contains(tag) && i + 1 > v.NLockSBolts) ls.Add(v.SBID[i]);
+                    if (v.SBOn[i] && v.GSBolt[i].Trim() == tag && i + 1 > v.NLockSBolts) ls.Add(v.SBID[i]);
                 foreach (int id in ls) hd.DeleteOneStructBolt(id);
                 ls.Clear();
                 for (int i = 0; i < v.NMiscPlates; i++)
-                    if (v.MiscPLOn[i] && v.GMP[i].Contains(tag) && i + 1 > v.NLockMiscPlates) ls.Add(v.MPID[i]);
+                    if (v.MiscPLOn[i] && v.GMP[i].Trim() == tag && i + 1 > v.NLockMiscPlates) ls.Add(v.MPID[i]);
                 foreach (int id in ls) hd.DeleteOneMiscPlate(id);
                 ls.Clear();
                 for (int i = 0; i < v.NWelds; i++)
-                    if (v.WeldOn[i] && v.GWeld[i].Contains(tag) && i + 1 > v.NLockWelds) ls.Add(v.WeldID[i]);
+                    if (v.WeldOn[i] && v.GWeld[i].Trim() == tag && i + 1 > v.NLockWelds) ls.Add(v.WeldID[i]);
                 foreach (int id in ls) hd.DeleteOneWeld(id);
 
                 AddEndPL0(mid1, mid2, End0, type, flange0, fm, bm, ckb, XY, te0, Xe0, Ze0, db0, g0, p0, ed0, n0, Li, PLEv0, W10, tag, true);
