@@ -282,15 +282,15 @@ public partial class ShearTab : MonoBehaviour
                 // ids are gathered first, since each delete shifts the lists being scanned
                 List<int> ls = new List<int>();
                 for (int j = 0; j < v.NHoles; j++)
-                    if (v.HoleOn[j] && v.GHole[j].Contains(tag) && j + 1 > v.NLockHoles) ls.Add(v.HoleID[j]);
+                    if (v.HoleOn[j] && v.GHole[j].Trim() == tag && j + 1 > v.NLockHoles) ls.Add(v.HoleID[j]);
                 foreach (int id in ls) hd.DeleteOneHole(id);
                 ls.Clear();
                 for (int j = 0; j < v.NSBolts; j++)
-                    if (v.SBOn[j] && v.GSBolt[j].Contains(tag) && j + 1 > v.NLockSBolts) ls.Add(v.SBID[j]);
+                    if (v.SBOn[j] && v.GSBolt[j].Trim() == tag && j + 1 > v.NLockSBolts) ls.Add(v.SBID[j]);
                 foreach (int id in ls) hd.DeleteOneStructBolt(id);
                 ls.Clear();
                 for (int j = 0; j < v.NMiscPlates; j++)
-                    if (v.MiscPLOn[j] && v.GMP[j].Contains(tag) && j + 1 > v.NLockMiscPlates) ls.Add(v.MPID[j]);
+                    if (v.MiscPLOn[j] && v.GMP[j].Trim() == tag && j + 1 > v.NLockMiscPlates) ls.Add(v.MPID[j]);
                 foreach (int id in ls) hd.DeleteOneMiscPlate(id);
 
                 float nSlope = 0, nSkew = 0;
