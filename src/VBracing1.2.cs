@@ -163,9 +163,8 @@ public partial class VBracing1 : MonoBehaviour
                 for (int j = 0; j < Chan.NHoles; j++)
                 {
                     int index1 = Chan.HoleID[j];
-                    // Contains("GVB1-" + id) also matches longer IDs with the same prefix, e.g.
-                    // GVB1-1 matches GVB1-12.
-                    if (Chan.HoleOn[j] && Chan.GHole[j].Contains("GVB1-" + id.ToString()) && j+1 > Chan.NLockHoles)
+                    // The whole tag must match, so GVB1-1 does not match GVB1-12.
+                    if (Chan.HoleOn[j] && Chan.GHole[j].Trim() == "GVB1-" + id.ToString() && j+1 > Chan.NLockHoles)
                     {
                         DelList.Add(index1);
                     }
@@ -185,7 +184,7 @@ public partial class VBracing1 : MonoBehaviour
                 for (int j = 0; j < Chan.NSBolts; j++)
                 {
                     int index1 = Chan.SBID[j];
-                    if (Chan.SBOn[j] && Chan.GSBolt[j].Contains("GVB1-" + id.ToString()) && j + 1 > Chan.NLockSBolts)
+                    if (Chan.SBOn[j] && Chan.GSBolt[j].Trim() == "GVB1-" + id.ToString() && j + 1 > Chan.NLockSBolts)
                     {
                         DelList.Add(index1);
                     }
@@ -205,7 +204,7 @@ public partial class VBracing1 : MonoBehaviour
                 for (int j = 0; j < Chan.NMiscPlates; j++)
                 {
                     int index1 = Chan.MPID[j];
-                    if (Chan.MiscPLOn[j] && Chan.GMP[j].Contains("GVB1-" + id.ToString()) && j + 1 > Chan.NLockMiscPlates)
+                    if (Chan.MiscPLOn[j] && Chan.GMP[j].Trim() == "GVB1-" + id.ToString() && j + 1 > Chan.NLockMiscPlates)
                     {
                         DelList.Add(index1);
                     }
