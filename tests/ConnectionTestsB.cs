@@ -339,6 +339,18 @@ public class ConnectionTestsB : SceneTest
         Do("click View.DeleteSelected");
         Assert.Empty(s.StiffID);
         Assert.False(Tagged("GSTIFF"));
+        // stiffeners 2 to 21, one on each member per apply: modifying 2 leaves the plates of 20 and 21 alone
+        Select("M-1");
+        Do("pick M-2", "choose Stiffener.listStiffAct 0");
+        for (int k = 0; k < 10; k++) Do("click Stiffener.StiffApply");
+        Assert.Equal(Enumerable.Range(2, 20), s.StiffID);
+        Do("pick M-1", "pick M-2");
+        Select("MP-" + V.MPID[V.GMP.IndexOf("GSTIFF-2")]);
+        Do("type Stiffener.inSLoc 1500", "choose Stiffener.listStiffAct 1", "click Stiffener.StiffApply");
+        Assert.Equal(1500f, s.StiffLoc[0]);
+        Assert.Equal(2, V.GMP.Count(g => g == "GSTIFF-2"));
+        Assert.Equal(2, V.GMP.Count(g => g == "GSTIFF-20"));
+        Assert.Equal(2, V.GMP.Count(g => g == "GSTIFF-21"));
         Assert.Empty(PlayerLoop.errors);
     }
 
