@@ -206,7 +206,7 @@ public partial class SESTab : MonoBehaviour
         if (V1y < View.zero0) V1y = 2; // (no less than 2 kip) 
 
         // Pu2 feeds only the strong-axis thrust and doubler shear terms. A near-zero value becomes
-        // +2 kips, which also selects the Pu2/2 tension form of the thrust in the Pu > 0 branch.
+        // +2 kips, which also selects the Pu2/2 tension form of the thrust in the Pu2 > 0 branch.
         if (Mathf.Abs(Pu2) < View.zero0) Pu2 = 2;
 
         //header
@@ -2682,9 +2682,9 @@ public partial class SESTab : MonoBehaviour
 
         // The stiffener welds take the beam shear couple over the stiffener spacing d3 - 2ts plus
         // half the axial force. The result is a required leg size, not a unity ratio.
-        V22 = V1y * g / (ds3 - 2.0f * wt0) + Pu / 2.0f;
+        V22 = V1y * g / (ds3 - 2.0f * wt0) + Mathf.Abs(Pu) / 2.0f;
 
-        string str0af63w = " Vuy x a / (d3 - 2 x ts) + Pu / 2 =";
+        string str0af63w = " Vuy x a / (d3 - 2 x ts) + |Pu| / 2 =";
         string[] AS00af63w = { "Vuy", "Pu", "d3", "a", "ts" };
         float[] as2af63w = { V1y, Pu, ds3, g, wt0 };
         int[] ad2af63w = { 0, 0, 2, 2, 2 };
@@ -2836,7 +2836,7 @@ public partial class SESTab : MonoBehaviour
         float T111 = 0f;
         float T113 = 0f;
 
-        if (Pu > 0f)
+        if (Pu2 > 0f)
         {
 
             // In tension the top flange force includes +Pu0/2. The bottom-flange thrust below is
