@@ -509,8 +509,8 @@ public partial class SESTab : MonoBehaviour
 			C.FormStr0(ref k1, sStrSummary, "  * Horizontal axial force on one bolt * ");
 			// The axial force is shared equally among all bolts and added to the horizontal
 			// torsional component before the resultant is taken.
-			float fRHBolt0 = fAf00 / (iBolts0 * iBoltRows0);
-			C.FormStr0(ref k1, sStrSummary, " R@h@ = ", " P@f@ / (c@b@ . n) = ", C.StrFormu(" Pf / (cb x n) = ",
+			float fRHBolt0 = Mathf.Abs(fAf00) / (iBolts0 * iBoltRows0);
+			C.FormStr0(ref k1, sStrSummary, " R@h@ = ", " P@f@ / (c@b@ . n) = ", C.StrFormu(" |Pf| / (cb x n) = ",
 			new string[]{"Pf", "cb", "n"},
 			new float[]{fAf00, iBolts0, iBoltRows0},
 			new int[]{1, 0, 0}, 3), C.Format0(fRHBolt0, 1), " kN");
@@ -602,14 +602,14 @@ public partial class SESTab : MonoBehaviour
 		// Mfx is the vertical shear times a, in kN.m. Mfy is halved because both ends of the tab
 		// are treated as fixed.
 		float fV5 = fV10 * fa0 / 1000f;
-		float fV26 = (fz13 * fa0 + fAf00 * fXe0) / 2000f;
+		float fV26 = (fz13 * fa0 + Mathf.Abs(fAf00) * fXe0) / 2000f;
 		float fplate_gross_My00 = 0.9f * Fyp0 * fO0 / 1000000f;
 		float fplate_gross_Mx00 = 0.9f * Fyp0 * fIxx0 / 1000000f;
 		C.FormStr0(ref k1, sStrSummary, " M@fx@ = ", " V@fy@ . a = ", C.StrFormu(" Vfy x a /1,000 =",
 		new string[]{"Vfy", "a"},
 		new float[]{fV10, fa0},
 		new int[]{1, 0}, 2), C.Format0(fV5, 1), " kN.m");
-		C.FormStr0(ref k1, sStrSummary, " M@fy@ = ", " (V@fx@ . a + P@f@ . e@pw@) / 2 = ", C.StrFormu("  (Vfx x a + Pf x epw)/ 2,000 =",
+		C.FormStr0(ref k1, sStrSummary, " M@fy@ = ", " (V@fx@ . a + P@f@ . e@pw@) / 2 = ", C.StrFormu("  (Vfx x a + |Pf| x epw)/ 2,000 =",
 		new string[]{"Vfx", "epw", "a", "Pf"},
 		new float[]{fz13, fXe0, fa0, fAf00},
 		new int[]{1, 1, 0, 1}, 4), C.Format0(fV26, 1), " kN.m");
@@ -1230,8 +1230,8 @@ public partial class SESTab : MonoBehaviour
 		new int[2], 2), C.Format0(fVr0, 1), " N/mm, *Cl. 13.13.2.2* ");
 		// The stiffener welds take the couple Vfy * a over the stiffener spacing plus half the
 		// axial force. Units mix kN with a in mm here.
-		fRu0 = fV10 * fa0 / (fz423 - 2f * fBMts) + fAf00 / 2f;
-		C.FormStr0(ref k1, sStrSummary, " Total shear force on welds:   V@f@ = ", " V@fy@ . a/ (d@3@ - 2 t@s@) + P@f@ / 2 = ", C.StrFormu(" Vfy x a / (d3 - 2 x ts) + Pf / 2 =",
+		fRu0 = fV10 * fa0 / (fz423 - 2f * fBMts) + Mathf.Abs(fAf00) / 2f;
+		C.FormStr0(ref k1, sStrSummary, " Total shear force on welds:   V@f@ = ", " V@fy@ . a/ (d@3@ - 2 t@s@) + P@f@ / 2 = ", C.StrFormu(" Vfy x a / (d3 - 2 x ts) + |Pf| / 2 =",
 		new string[]{"Vfy", "Pf", "d3", "a", "ts"},
 		new float[]{fV10, fAf00, fz423, fa0, fBMts},
 		new int[5], 5), C.Format0(fRu0, 1), " kN ");
@@ -1416,8 +1416,8 @@ public partial class SESTab : MonoBehaviour
 		C.FormStr0(ref k1, sStrSummary, "-");
 		C.FormStr0(ref k1, sStrSummary, "  #Stiffeners under Shear Load in column Weak Axis# ");
 		// The shear on each stiffener is half of the couple plus half the axial force.
-		fRu0 = (fV10 * fa0 / (fz423 - fBMts) + fAf00 / 2f) / 2f;
-		C.FormStr0(ref k1, sStrSummary, " Shear force on stiffener:   V@f@ = ", " [V@fy@ . a / (d@3@ - t@s@) + P@f@ / 2] / 2 = ", C.StrFormu(" [Vfy x a / (d3 - ts) + Pf / 2] / 2 =",
+		fRu0 = (fV10 * fa0 / (fz423 - fBMts) + Mathf.Abs(fAf00) / 2f) / 2f;
+		C.FormStr0(ref k1, sStrSummary, " Shear force on stiffener:   V@f@ = ", " [V@fy@ . a / (d@3@ - t@s@) + P@f@ / 2] / 2 = ", C.StrFormu(" [Vfy x a / (d3 - ts) + |Pf| / 2] / 2 =",
 		new string[]{"Vfy", "Pf", "ts", "d3", "a"},
 		new float[]{fV10, fAf00, fBMts, fz423, fa0},
 		new int[]{0, 0, 1, 0, 0}, 5), C.Format0(fRu0, 1), " kN ");
