@@ -1554,13 +1554,11 @@ public partial class ShearTab : MonoBehaviour
 				dectemp = new int[] { 0, 0 };
 				strformula = n.StrFormu(straa, stemp, xtemp, dectemp, 2);
 				n.FormStr0(ref iadt, Formulatemp, "   P@f@ / P@r@ = ", strformula, n.Format0(ratio, 2));
-				// Web bending raises urMax only when it fails. A passing value below 1 never
-				// governs.
 				if (ratio > 1f)
 				{
 					n.FormStr0(ref iadt, Formulatemp, " P@f@ &gt; P@r@,  * Add stiffener plates to the web of the supporting member*  ");
-					if (ratio > urMax) { urMax = ratio; }
 				}
+				if (ratio > urMax) { urMax = ratio; }
 			}
 			//3) Local web bending due to shear tab eccentricity
 			if (actionflag != 1 && s.SType[s.MSection[mck] - 1] != "HSS")
@@ -1605,8 +1603,8 @@ public partial class ShearTab : MonoBehaviour
 				if (ratio > 1f)
 				{
 					n.FormStr0(ref iadt, Formulatemp, " P@f@ &gt; P@r@,  * Add stiffener plates to the web of the supporting member*  ");
-					if (ratio > urMax) { urMax = ratio; }
 				}
+				if (ratio > urMax) { urMax = ratio; }
 			}
 		}
 		if (ubolt0 > 0)
