@@ -165,6 +165,11 @@ public partial class WrapPL : MonoBehaviour
                 // Shear lag term 1 - x0/((n0-1)·p0). Example: x0=30, n0=3, p0=75 gives 1 - 30/2/75
                 // = 0.8, so U = min(0.85, 0.8) = 0.8.
                 float z1 = 1 - (x0 / (n0 - 1) / p0);
+                // n0 = 1 or a large x0 makes the term infinite, zero or negative; U is then 0.
+                if (!(z1 > 0))
+                {
+                    z1 = 0;
+                }
                 // WT with three or more bolts per line caps U at 0.85. Fewer bolts cap it at 0.75.
                 if (n0 >= 3)
                 {
@@ -261,6 +266,10 @@ public partial class WrapPL : MonoBehaviour
                 // and at 0.6 for fewer. Example: x0=25, n0=4, p0=80 gives 1 - 25/3/80 ≈ 0.896, so
                 // U = 0.8.
                 float z0 = 1 - (x0 / (n0 - 1) / p0);
+                if (!(z0 > 0))
+                {
+                    z0 = 0;
+                }
                 if (n0 >= 4)
                 {
                     u = 0.8f;
