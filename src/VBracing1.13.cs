@@ -380,10 +380,10 @@ public partial class VBracing1 : MonoBehaviour {
       Ag = A0;
       Sc00.FormStr0(ref n3, str3, "    Gross section area:  A@g@ = ", " A@0@ = ", Sc00.Format0(Ag, 2), " in.^2^");
       // Shear lag factor from the connection length (n0 - 1) x p0, capped at 0.9. Example: x0 = 1,
-      // n0 = 3 and p0 = 3 give 1 - 1/6 ≈ 0.83. n0 must exceed 1, since n0 = 1 divides by zero and
-      // the float result is infinite, not an exception.
+      // n0 = 3 and p0 = 3 give 1 - 1/6 ≈ 0.83. n0 = 1 divides by zero and a large x0 makes the
+      // term zero or negative; U is then taken as 0.
       float Ut = (1f - x0 / (n0 - 1f) / p0);
-      if(Ut>0.9f) U = 0.9f; else U = Ut;
+      if(Ut>0.9f) U = 0.9f; else if(!(Ut>0f)) U = 0f; else U = Ut;
       Sf2=" Min. {1 - x0 / [(n0-1) x p0],   0.9} = Min [ z1,  0.9] =";
       As2 = new string[] {"x0", "n0", "p0", "z1"};
       Af2 = new float[] {x0, n0, p0, Ut};
@@ -453,7 +453,7 @@ public partial class VBracing1 : MonoBehaviour {
         // For angles, U is computed only when bolted, because it is used only in Ae.
         float Ut = (1f - x0 / (n0 - 1f) / p0);
         
-        if(Ut>0.9f) U = 0.9f; else U = Ut;
+        if(Ut>0.9f) U = 0.9f; else if(!(Ut>0f)) U = 0f; else U = Ut;
 
         Sf2=" Min. {1 - x0 / [(n0-1) x p0],   0.9} = Min. [ z1,  0.9] =";
         As2 = new string[] {"x0", "n0", "p0", "z1"};
