@@ -314,6 +314,11 @@ public partial class VBracing1 : MonoBehaviour
             // or more bolts and at 0.75 otherwise. For example, x0 = 20, n0 = 3 and p0 = 75 give 1
             // - 20/150 = 0.867, which is capped to 0.85.
             res1 = 1f - x0 / (n0 - 1) / p0;
+            // n0 = 1 or a large x0 makes the term infinite, zero or negative; U is then 0.
+            if (!(res1 > 0f))
+            {
+                res1 = 0f;
+            }
             if (n0 >= 3)
             {
                 res2 = 0.85f;
@@ -413,6 +418,10 @@ public partial class VBracing1 : MonoBehaviour
                 // bolts and at 0.6 otherwise. For example, x0 = 30, n0 = 4 and p0 = 80 give 1 -
                 // 30/240 = 0.875, which is capped to 0.8.
                 res1 = 1f - x0 / (n0 - 1) / p0;
+                if (!(res1 > 0f))
+                {
+                    res1 = 0f;
+                }
                 if (n0 >= 4)
                 {
                     res2 = 0.8f;
