@@ -393,7 +393,7 @@ public partial class WrapPL : MonoBehaviour
         }
         if (fm.SType[fm.MSection[iBR] - 1] == "W" && m3 > 0)
         {
-            USClawAngle(optLRFD, dim1, dim4, s3, p3, e0, nca, diam0, fyp, fUp, dimb1Br1, dimt1Br1, dimw1Br1, axBr1, LT11X, axBr2, kt);
+            USClawAngle(optLRFD, dim1, dim4, s3, p3, e0, nca, diam0, fyp, fUp, dimb1Br1, dimt1Br1, dimw1Br1, axBr1, LT11X, axBr2, kr);
             if (kr > 0)
             {
                 if (LT11X == "X")
