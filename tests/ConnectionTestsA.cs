@@ -121,6 +121,14 @@ public class ConnectionTestsA : SceneTest
         Do("click HideDelete.Delete_Selected");
         Assert.Equal(0, t.NSTabs);
         Assert.False(Tagged("GSTAB"));
+        // a thin tab far from the support: the plate flexure check governs, so its ratio is the UR
+        Do("type ShearTab.indb 19", "type ShearTab.inte 6", "type ShearTab.ina 120", "type ShearTab.inn 2",
+            "choose ShearTab.listSTabAct 0", "click ShearTab.Apply", "pick M-3", "pick M-1");
+        SelectFirstPlate();
+        string s16 = Report("ShearTab", "listSTabAct", 2, "STabReport");
+        Assert.Matches(@"Mfx / \(φ\. Mn\) = [^\n]*=" + Regex.Escape(t.inSTabUR.text) + @"\n", s16);
+        string lrfd = Report("ShearTab", "listSTabAct", 3, "STabReport");
+        Assert.Matches(@"Mrx / \(φ\. Mn\) = [^\n]*=" + Regex.Escape(t.inSTabUR.text) + @"\n", lrfd);
         Assert.Empty(PlayerLoop.errors);
     }
 
