@@ -61,7 +61,7 @@ public partial class HSSMC : MonoBehaviour {
 		
 		
 		c23.FormStr0 (ref n3, str3, "-");
-		float h, Nry1, Da, Ny2, DM1, MNb1, My1, MDy1, Res3;
+		float h, Nry1, Da, Ny2, DM1, MNb1, My1, MDy1, Nr1, Res3;
 		float hnn = d1 / b0;
 		strFunction0 = " d1 / b0 ="; 
 		Dstring0 = new string[]{ "d1", "b0" }; 
@@ -145,20 +145,20 @@ public partial class HSSMC : MonoBehaviour {
 		// When Beta is between 0.85 and 1, Nr1 is a straight-line blend of Nr11 and Nr12. For
 		// example, Beta = 0.925 lies halfway and gives the mean of the two.
 		if (Beta <= 0.85f) {
-			Res1 = h;
-			c23.FormStr0 (ref n3, str3, " !b!<= 0.85:  N@r1@ = ", " N@r11@ = ", c23.Format0 (Res1, 0), " kN");
+			Nr1 = h;
+			c23.FormStr0 (ref n3, str3, " !b!<= 0.85:  N@r1@ = ", " N@r11@ = ", c23.Format0 (Nr1, 0), " kN");
 		} else if (Beta >= 1) {
-			Res1 = Ny2;
-			c23.FormStr0 (ref n3, str3, " !b! >= 1:  N@r1@ = ", " N@r12@ = ", c23.Format0 (Res1, 0), " kN");
+			Nr1 = Ny2;
+			c23.FormStr0 (ref n3, str3, " !b! >= 1:  N@r1@ = ", " N@r12@ = ", c23.Format0 (Nr1, 0), " kN");
 		} else {
 			
-			Res1 = h + (Ny2 - h) * (Beta - 0.85f) / (1 - 0.85f);
+			Nr1 = h + (Ny2 - h) * (Beta - 0.85f) / (1 - 0.85f);
 			strFunction0 = " Nr11 + (Nr12 - Nr11) x (Beta - 0.85) / (1 - 0.85) ="; 
 			Dstring0 = new string[]{ "Nr11", "Nr12", "Beta" }; 
 			Dvalue0 = new float[]{ h, Ny2, Beta }; 
 			DSvalue0 = new int[]{ 0, 0, 2 };
 			StrOut0 = c23.StrFormu (strFunction0, Dstring0, Dvalue0, DSvalue0, 3);
-			c23.FormStr0 (ref n3, str3, " 0.85 < !b! < 1:  N@r1@ = ", " N@r11@ + (N@r12@ - N@r11@).(!b! - 0.85) / (1 - 0.85) = ", StrOut0, c23.Format0 (Res1, 0), " kN");
+			c23.FormStr0 (ref n3, str3, " 0.85 < !b! < 1:  N@r1@ = ", " N@r11@ + (N@r12@ - N@r11@).(!b! - 0.85) / (1 - 0.85) = ", StrOut0, c23.Format0 (Nr1, 0), " kN");
 		}
 		
 		// Nr2 applies only when Beta > 0.85. Otherwise it is set to 0, and it is never used in the
@@ -217,21 +217,21 @@ public partial class HSSMC : MonoBehaviour {
 		// The governing axial resistance is the smallest of the modes that apply in each Beta
 		// range.
 		if (Beta <= 0.85f) {
-			Res3 = Res1;
+			Res3 = Nr1;
 			c23.FormStr0 (ref n3, str3, " N@r@ = ", " N@r1@ = ", c23.Format0 (Res3, 0), " kN");
 		} else if (Beta <= 1 - 1 / Gama) {
-			Res3 = Res1;
+			Res3 = Nr1;
 			if (Res3 > My1) {Res3 = My1;}
 			if (Res3 > MDy1) {Res3 = MDy1;}
 			strFunction0 = " Min.[Nr1, Nr2, Nr3] ="; 
-			Dstring0 = new string[]{ "Nr1", "Nr2", "Nr3" }; Dvalue0 = new float[]{ Res1, My1, MDy1 }; DSvalue0 = new int[]{ 0, 0, 0};
+			Dstring0 = new string[]{ "Nr1", "Nr2", "Nr3" }; Dvalue0 = new float[]{ Nr1, My1, MDy1 }; DSvalue0 = new int[]{ 0, 0, 0};
 			StrOut0 = c23.StrFormu (strFunction0,Dstring0,Dvalue0,DSvalue0,3);
 			c23.FormStr0 (ref n3, str3, " N@r@ = ", " Min.[N@r1@, N@r2@, N@r3@] = ", StrOut0, c23.Format0 (Res3, 0), " kN");
 		} else {
-			Res3 = Res1;
+			Res3 = Nr1;
 			if (Res3 > My1) {Res3 = My1;}
 			strFunction0 = " Min.[Nr1, Nr2] ="; 
-			Dstring0 = new string[]{ "Nr1", "Nr2" }; Dvalue0 = new float[]{ Res1, My1 }; DSvalue0 = new int[]{ 0, 0 };
+			Dstring0 = new string[]{ "Nr1", "Nr2" }; Dvalue0 = new float[]{ Nr1, My1 }; DSvalue0 = new int[]{ 0, 0 };
 			StrOut0 = c23.StrFormu (strFunction0,Dstring0,Dvalue0,DSvalue0,2);
 			c23.FormStr0 (ref n3, str3, " N@r@ = ", " Min.[N@r1@, N@r2@] = ", StrOut0, c23.Format0 (Res3, 0), " kN");
 		}
