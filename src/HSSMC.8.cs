@@ -210,8 +210,8 @@ public partial class HSSMC : MonoBehaviour
         txt0 = inf_CM.StrFormu(form, vars, nums, signs, 6);
         inf_CM.FormStr0(ref n3, str3, " |N@fb@| / N@r@ + (M@fb@ / M@rin@)^2^ + M@fbo@ / M@rout@ = ", txt0, inf_CM.Format0(YldR, 2), " ,  Eq. 6.24");
 
-        // Res1 holds the ratio from this check for use elsewhere in the class.
-        Res1 = YldR; if (YldR > Res1) { Res1 = YldR; }
+        // Res1 keeps the largest ratio of the checks run so far.
+        if (YldR > Res1) { Res1 = YldR; }
     }
 
 }
