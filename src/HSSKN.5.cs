@@ -926,15 +926,14 @@ cm.FormStr0(ref n3, str3, "* bracing-2 is overlapping member, bracing-1 is overl
 			Ani0 = new int[] { 2, 3, 2,2 };
 			strvalue = cm.StrFormu(strpara, AStr0, AVal0, Ani0, 4);
 			cm.FormStr0(ref n3, str3, " Moment of inertia about weak axis: I@cy@ = " , " 4 t@c@ .[0.149 r^3^ + 1.57 r .(0.637 r + b/2)^2^] + 2 a .t@c@ .(r + b/2)^2^ + b^3^ .t@c@ / 6.0 = " , strvalue , cm.Format0(mIcy), " in.^4^");
-			// The weak-axis modulus also divides by A' rather than B', which is the same as the
-			// strong-axis case.
-			mScy = 2 * mIcy / mAA;
-			strpara = " 2 x Icy / mAA  =";
-				AStr0 = new string[] { "Icy" , "mAA" };
-			AVal0  = new float[] { mIcy, mAA};
+			// The weak-axis modulus divides by half the width B'.
+			mScy = 2 * mIcy / BWMy;
+			strpara = " 2 x Icy / mBB  =";
+				AStr0 = new string[] { "Icy" , "mBB" };
+			AVal0  = new float[] { mIcy, BWMy};
 			Ani0 = new int[] { 2,2 };
 			strvalue = cm.StrFormu(strpara, AStr0, AVal0, Ani0, 2);
-			cm.FormStr0(ref n3, str3, " Elastic Section Modulus about weak axis: S@cy@ = " , " 2 I@cy@ / A' = " , strvalue , cm.Format0(mScy), " in.^3^");
+			cm.FormStr0(ref n3, str3, " Elastic Section Modulus about weak axis: S@cy@ = " , " 2 I@cy@ / B' = " , strvalue , cm.Format0(mScy), " in.^3^");
 			// Sc follows the chord face the bracings land on, matching the choice of moment above.
 			float mScc;
 			if (ChordFace < 2)
