@@ -1103,13 +1103,13 @@ public void HKTS16()
             flags = new int[] { 1, 1, 1, 1 };
             formulaStr = commons.StrFormu(formula, names, values, flags, 4);
             commons.FormStr0(ref n3, str3, " Moment of inertia about weak axis: I@cy@ = ", " 4 t@c@ .[0.149 r^3^ + 1.57 r .(0.637 r + b/2)^2^] + 2 a .t@c@ .(r + b/2)^2^ + b^3^ .t@c@ / 6.0 = ", formulaStr, commons.Format0(iyC, 1), " mm^4^");
-            float syC = 2f * iyC / secA;
-            formula = " 2 x Icy / mAA  =";
-            names = new string[] { "Icy", "mAA" };
-            values = new float[] { iyC, secA };
+            float syC = 2f * iyC / secB;
+            formula = " 2 x Icy / mBB  =";
+            names = new string[] { "Icy", "mBB" };
+            values = new float[] { iyC, secB };
             flags = new int[] { 1, 0 };
             formulaStr = commons.StrFormu(formula, names, values, flags, 2);
-            commons.FormStr0(ref n3, str3, " Elastic Section Modulus about weak axis: S@cy@ = ", " 2 I@cy@ / A' = ", formulaStr, commons.Format0(syC, 1), " mm^3^");
+            commons.FormStr0(ref n3, str3, " Elastic Section Modulus about weak axis: S@cy@ = ", " 2 I@cy@ / B' = ", formulaStr, commons.Format0(syC, 1), " mm^3^");
             float sc = 0f;
             // The chord modulus follows the face the braces land on, matching the moment axis
             // chosen above.
