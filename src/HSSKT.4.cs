@@ -1233,14 +1233,14 @@ public partial class HSSKT : MonoBehaviour
         cm.FormStr0(ref n3, str3, " Moment of inertia about weak axis: I@cy@ = ", 
             " 4 t@c@ .[0.149 r^3^ + 1.57 r .(0.637 r + b/2)^2^] + 2 a .t@c@ .(r + b/2)^2^ + b^3^ .t@c@ / 6.0 = ", ee, cm.Format0(II1, 2), " in.^4^");
 
-        // The weak-axis modulus divides by A' as well.
-        SSy = 2f * II1 / AA0;
-        Formu = " 2 x Icy / mAA  =";
-        StrV = new string[] { "Icy", "mAA" };
-        VV = new float[] { II1, AA0 };
+        // The weak-axis modulus divides by half the width B'.
+        SSy = 2f * II1 / BB0;
+        Formu = " 2 x Icy / mBB  =";
+        StrV = new string[] { "Icy", "mBB" };
+        VV = new float[] { II1, BB0 };
         dd = new int[] { 2, 2 };
         ee = cm.StrFormu(Formu, StrV, VV, dd, 2);
-        cm.FormStr0(ref n3, str3, " Elastic Section Modulus about weak axis: S@cy@ = ", " 2 I@cy@ / A' = ", ee, cm.Format0(SSy, 2), " in.^3^");
+        cm.FormStr0(ref n3, str3, " Elastic Section Modulus about weak axis: S@cy@ = ", " 2 I@cy@ / B' = ", ee, cm.Format0(SSy, 2), " in.^3^");
 
         // Sc follows the same face choice as d0 and b0, so the chord stress uses the axis that
         // matches Muc.
