@@ -472,13 +472,13 @@ public partial class HSSMC : MonoBehaviour
             bb = new int[] { 2, 3, 2, 2 };
             sResult = form1.StrFormu(s, ss, aa, bb, 4);
             form1.FormStr0(ref n3, str3, " Moment of inertia about weak axis: I@cy@ = ", " 4 t@c@ .[0.149 r^3^ + 1.57 r .(0.637 r + b/2)^2^] + 2 a .t@c@ .(r + b/2)^2^ + b^3^ .t@c@ / 6.0 = ", sResult, form1.Format0(icy, 2), " in.^4^");
-            float scy = 2.0f * icy / sw;
-            s = " 2 x Icy / mAA  =";
-            ss = new string[] { "Icy", "mAA" };
-            aa = new float[] { icy, sw };
+            float scy = 2.0f * icy / sb;
+            s = " 2 x Icy / mBB  =";
+            ss = new string[] { "Icy", "mBB" };
+            aa = new float[] { icy, sb };
             bb = new int[] { 2, 2 };
             sResult = form1.StrFormu(s, ss, aa, bb, 2);
-            form1.FormStr0(ref n3, str3, " Elastic Section Modulus about weak axis: S@cy@ = ", " 2 I@cy@ / A' = ", sResult, form1.Format0(scy, 2), " in.^3^");
+            form1.FormStr0(ref n3, str3, " Elastic Section Modulus about weak axis: S@cy@ = ", " 2 I@cy@ / B' = ", sResult, form1.Format0(scy, 2), " in.^3^");
 
             // zx is the column's elastic modulus about the loaded axis. It follows jDir, as d0 and
             // b0 do.
