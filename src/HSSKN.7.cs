@@ -82,17 +82,17 @@ public partial class HSSKN : MonoBehaviour
             }
             else
             {
-                // Covers angles strictly between 50 and 60. The b1 term shrinks linearly by (Ang1
-                // - 50) / 10, so at 55 degrees only half of b1 is added.
-                Lw = (2 * d1 / Mathf.Sin(Ang1 * Mathf.PI / 180) + b1 - b1* (Ang1 - 50) / 10);
-                Str1 = " 2 x d1 / sin(Ang1) + b1 - b1 x (Ang1 - 50) / 10 =";
+                // Covers angles strictly between 50 and 60. The b1 term goes linearly from 2 b1
+                // down to b1, so Lw meets both outer cases; at 55 degrees 1.5 b1 is added.
+                Lw = (2 * d1 / Mathf.Sin(Ang1 * Mathf.PI / 180) + 2 * b1 - b1* (Ang1 - 50) / 10);
+                Str1 = " 2 x d1 / sin(Ang1) + 2 x b1 - b1 x (Ang1 - 50) / 10 =";
                 strVar = new string[3] { "d1", "b1", "Ang1" };
                 Var1 = new float[3] { d1, b1, Ang1 };
                 Digit1 = new int[3] { 2, 2, 1 };
                 Str2 = Comp0.StrFormu(Str1, strVar, Var1, Digit1, 3);
 
                 Comp0.FormStr0(ref n3, str3, " effective weld length (50 < !j! < 60): L@w@ = ",
-                    " 2 d@1@ / sin(!j!@1@) + b@1@ - b@1@ (!j!@1@ - 50) / (60 - 50) = ",
+                    " 2 d@1@ / sin(!j!@1@) + 2 b@1@ - b@1@ (!j!@1@ - 50) / (60 - 50) = ",
                     Str2, Comp0.Format0(Lw, 2), " in.");
             }
         }
@@ -239,15 +239,15 @@ public partial class HSSKN : MonoBehaviour
             else
             {
                 // Uses the same linear reduction of b2 between 50 and 60 degrees as member 1.
-                Lw = (2 * d2 / Mathf.Sin(Ang2 * Mathf.PI / 180) + b2 - b2 * (Ang2 - 50) / 10);
-                Str1 = " 2 x d2 / sin(Ang2) + b2 - b2 x (Ang2 - 50) / 10 =";
+                Lw = (2 * d2 / Mathf.Sin(Ang2 * Mathf.PI / 180) + 2 * b2 - b2 * (Ang2 - 50) / 10);
+                Str1 = " 2 x d2 / sin(Ang2) + 2 x b2 - b2 x (Ang2 - 50) / 10 =";
                 strVar = new string[3] { "d2", "b2", "Ang2" };
                 Var1 = new float[3] { d2, b2, Ang2 };
                 Digit1 = new int[3] { 2, 2, 1 };
                 Str2 = Comp0.StrFormu(Str1, strVar, Var1, Digit1, 3);
 
                 Comp0.FormStr0(ref n3, str3, " effective weld length (50 < !j! < 60): L@w@ = ",
-                    " 2 d@2@ / sin(!j!@2@) + b@2@ - b@2@ (!j!@2@ - 50) / (60 - 50) = ",
+                    " 2 d@2@ / sin(!j!@2@) + 2 b@2@ - b@2@ (!j!@2@ - 50) / (60 - 50) = ",
                     Str2, Comp0.Format0(Lw, 2), " in.");
             }
         }
