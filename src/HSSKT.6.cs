@@ -117,16 +117,16 @@ public partial class HSSKT: MonoBehaviour
                 }
                 else
                 {
-                    // Between 50 and 60 degrees the b-term is scaled down linearly by (Ang1 - 50)
-                    // / 10. Worked example: d1 = 6, b1 = 4, Ang1 = 55 gives sin = 0.819 and 12 /
-                    // 0.819 = 14.65, then 14.65 + 4 - 2 = 16.65 in.
-                    Lw=2f*d1/Mathf.Sin(Ang1*Mathf.PI/180f)+b1-b1*(Ang1-50f)/10f;
-                    str1=" 2 x d1 / sin(Ang1) + b1 - b1 x (Ang1 - 50) / 10 =";                        
+                    // Between 50 and 60 degrees the b-term goes linearly from 2 b1 down to b1.
+                    // Worked example: d1 = 6, b1 = 4, Ang1 = 55 gives sin = 0.819 and 12 /
+                    // 0.819 = 14.65, then 14.65 + 8 - 2 = 20.65 in.
+                    Lw=2f*d1/Mathf.Sin(Ang1*Mathf.PI/180f)+2f*b1-b1*(Ang1-50f)/10f;
+                    str1=" 2 x d1 / sin(Ang1) + 2 x b1 - b1 x (Ang1 - 50) / 10 =";                        
                     strVA1[0]="d1"; strVA1[1]="b1"; strVA1[2]="Ang1"; 
                     strVN1[0]=d1; strVN1[1]=b1; strVN1[2]=Ang1; 
                     naV1[0]=2; naV1[1]=2; naV1[2]=1;
                     strFormu1=scriptCode.StrFormu(str1,strVA1,strVN1,naV1,3);
-                    scriptCode.FormStr0(ref n3,str3," effective weld length (50 < !j!@1@ < 60): L@w@ = "," 2 d@1@ / sin(!j!@1@) + b@1@ - b@1@ (!j!@1@ - 50) / (60 - 50) = ",strFormu1, scriptCode.Format0(Lw,2) ," in.");                                                             
+                    scriptCode.FormStr0(ref n3,str3," effective weld length (50 < !j!@1@ < 60): L@w@ = "," 2 d@1@ / sin(!j!@1@) + 2 b@1@ - b@1@ (!j!@1@ - 50) / (60 - 50) = ",strFormu1, scriptCode.Format0(Lw,2) ," in.");                                                             
                 }
             }
             else 
@@ -291,13 +291,13 @@ public partial class HSSKT: MonoBehaviour
                 }
                 else
                 {
-                    Lw=2f*d2/Mathf.Sin(Ang2*Mathf.PI/180f)+b2-b2*(Ang2-50f)/10f;
-                    str1=" 2 x d2 / sin(Ang2) + b2 - b2 x (Ang2 - 50) / 10 =";                        
+                    Lw=2f*d2/Mathf.Sin(Ang2*Mathf.PI/180f)+2f*b2-b2*(Ang2-50f)/10f;
+                    str1=" 2 x d2 / sin(Ang2) + 2 x b2 - b2 x (Ang2 - 50) / 10 =";                        
                     strVA1[0]="d2"; strVA1[1]="b2"; strVA1[2]="Ang2"; 
                     strVN1[0]=d2; strVN1[1]=b2; strVN1[2]=Ang2; 
                     naV1[0]=2; naV1[1]=2; naV1[2]=1;
                     strFormu1=scriptCode.StrFormu(str1,strVA1,strVN1,naV1,3);
-                    scriptCode.FormStr0(ref n3,str3," effective weld length (50 < !j!@2@ < 60): L@w@ = "," 2 d@2@ / sin(!j!@2@) + b@1@ - b@2@ (!j!@2@ - 50) / (60 - 50) = ",strFormu1, scriptCode.Format0(Lw,2) ," in.");                                         
+                    scriptCode.FormStr0(ref n3,str3," effective weld length (50 < !j!@2@ < 60): L@w@ = "," 2 d@2@ / sin(!j!@2@) + 2 b@2@ - b@2@ (!j!@2@ - 50) / (60 - 50) = ",strFormu1, scriptCode.Format0(Lw,2) ," in.");                                         
                 }
             }
             else 
@@ -444,13 +444,13 @@ public partial class HSSKT: MonoBehaviour
                 }
                 else
                 {
-                    Lw=2f*d3/Mathf.Sin(Ang3*Mathf.PI/180f)+b3-b3*(Ang3-50f)/10f;
-                    str1=" 2 x d3 / sin(Ang3) + b3 - b3 x (Ang3 - 50) / 10 =";                        
+                    Lw=2f*d3/Mathf.Sin(Ang3*Mathf.PI/180f)+2f*b3-b3*(Ang3-50f)/10f;
+                    str1=" 2 x d3 / sin(Ang3) + 2 x b3 - b3 x (Ang3 - 50) / 10 =";                        
                     strVA1[0]="d3"; strVA1[1]="b3"; strVA1[2]="Ang3"; 
                     strVN1[0]=d3; strVN1[1]=b3; strVN1[2]=Ang3; 
                     naV1[0]=2; naV1[1]=2; naV1[2]=1;
                     strFormu1=scriptCode.StrFormu(str1,strVA1,strVN1,naV1,3);
-                    scriptCode.FormStr0(ref n3,str3," effective weld length (50 < !j!@3@ < 60): L@w@ = "," 2 d@3@ / sin(!j!@3@) + b@3@ - b@3@ (!j!@3@ - 50) / (60 - 50) = ",strFormu1, scriptCode.Format0(Lw,2) ," in.");          
+                    scriptCode.FormStr0(ref n3,str3," effective weld length (50 < !j!@3@ < 60): L@w@ = "," 2 d@3@ / sin(!j!@3@) + 2 b@3@ - b@3@ (!j!@3@ - 50) / (60 - 50) = ",strFormu1, scriptCode.Format0(Lw,2) ," in.");          
                 }
             }
             else 
