@@ -372,7 +372,8 @@ public partial class HSSKT : MonoBehaviour
         // v4 runs from the intersecting end back along the brace.
         Vector3 v4 = (e == 1) ? end12 - end11 : end11 - end12;
         // chord0: 0/1 is the sign of the brace direction along the chord's Y axis, 2/3 along its X axis.
-        if (Mathf.Abs(Vector3.Dot(v3, v10.normalized)) > 0)
+        // The chord axis that v10 lies closer to picks the pair.
+        if (Mathf.Abs(Vector3.Dot(v3, v10.normalized)) > Mathf.Abs(Vector3.Dot(v2, v10.normalized)))
         {
             chord0 = (Vector3.Dot(v2, v4.normalized) > 0) ? 0 : 1;
         }
