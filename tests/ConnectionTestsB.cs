@@ -186,7 +186,8 @@ public class ConnectionTestsB : SceneTest
         Select("W-" + V.WeldID[0]);
         Report("HSSTY", "listHSSTYAct", 2, "HTYReport", t.inHSSTYUR, "Design for T & Y HSS Connection", "Nfb = 100 kN", "Chord Face Yielding", "w0 = 8 mm");
         Assert.StartsWith("for demo version", t.txtMessage.text);
-        Report("HSSTY", "listHSSTYAct", 3, "HTYReport", t.inHSSTYUR, "(LRFD)", "Nub = 100.0 kips");
+        Report("HSSTY", "listHSSTYAct", 3, "HTYReport", t.inHSSTYUR, "(LRFD)", "Nub = 100.0 kips",
+            "100.0 / (31.06 x 50.0) =0.21 ,AISC K1-6");                              // the compression and the moment both raise U
         Do("click View.DeleteSelected");
         Assert.Empty(t.HTYID);
         Assert.False(Tagged("GHTY"));
@@ -245,7 +246,7 @@ public class ConnectionTestsB : SceneTest
     [Fact]
     public void HssMomentConnectionAddedModifiedReportedDeleted()
     {
-        Model("0 0 0; 0 4000 0; 6000 4000 0", "3 1 2", "2 2 3");                   // HSS column, W beam
+        Model("0 0 0; 0 4000 0; 6000 4000 0; -6000 4000 0", "3 1 2", "2 2 3", "4 2 4");   // HSS column, W beam, HSS beam
         var h = Get<HSSMC>();
         Open(17);
         Do("type HSSMC.inRRatio 2.0", "type HSSMC.inw0 8", "type HSSMC.intp 20", "type HSSMC.inWp 250", "type HSSMC.inLp 500",
@@ -266,6 +267,10 @@ public class ConnectionTestsB : SceneTest
         Do("click View.DeleteSelected");
         Assert.Empty(h.HMCID);
         Assert.False(Tagged("GHMC"));
+        Do("tick HSSMC.ckEndPL off", "choose HSSMC.listHSSMCAct 0", "click HSSMC.Apply", "pick M-3", "pick M-1");   // HSS beam welded to the column
+        Select("W-" + V.WeldID[0]);
+        Do("choose HSSMC.listHSSMCAct 2", "click HSSMC.Apply");
+        Assert.Equal("4.82", h.inHSSMCUR.text);                                   // Eq. 6.24 governs, not the capacity Nr1 (301 kN)
         Assert.Empty(PlayerLoop.errors);
     }
 
