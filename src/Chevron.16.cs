@@ -212,7 +212,8 @@ public partial class Chevron : MonoBehaviour
 
 		// x now holds alpha1 for the prying force; the earlier alpha prime was only used for the
 		// thickness check. Note that te is the thickness in this ratio. A negative result
-		// means no prying, so it is clamped to zero below and q becomes zero.
+		// means no prying, so it is clamped to zero below and q becomes zero; above 1 it is
+		// limited to 1.
 		x = (p / u * Pow0(z / te, 2) - 1f) / s;          // Eq. 14-31
 		S99 = " [(Prb / Tcb) x (tc / te)^2^ - 1] / Fa =";
 		names= new string[] {"tc", "te", "Fa", "Prb", "Tcb"}; values= new float[]{ z, te, s, p, u}; digits = new int[]{3, 3, 2, 1, 1} ;
@@ -221,6 +222,8 @@ public partial class Chevron : MonoBehaviour
 						" [(P@rb@ / B) . (t@c@ / t@e@)^2^ - 1] / !j! = ", formula, commons.Format0(x, 2));
 		if (x < 0f) { 
 			x = 0;  commons.FormStr0(ref n3, str3, " !a!@1@ = 0 ");
+		} else if (x > 1f) {
+			x = 1.0f;  commons.FormStr0(ref n3, str3, " !a!@1@ = 1.0 ");
 		}
 
 		// Prying force per bolt. For example, B = 30, delta = 0.7, alpha1 = 0.5, z1/a1 = 0.6 and
