@@ -243,11 +243,16 @@ public partial class Diagonal : MonoBehaviour
 		str2 = cs.StrFormu(str1, symbol, num1, num2, 5);
 		cs.FormStr0(ref n3, str3, "  !a!@1@ = ", " [(P@rb@ / B) . (t@c@ / t@e2@)^2^ - 1] / !j! = ", str2, cs.Format0(alfa1, 2));
 		// A negative alpha1 means no prying force, so it is clamped to 0 to keep q from going
-		// negative.
+		// negative; above 1 it is limited to 1.
 		if (alfa1 < 0)
 		{
 			alfa1 = 0;
 			cs.FormStr0(ref n3, str3, " !a!@1@ = 0 ");
+		}
+		else if (alfa1 > 1)
+		{
+			alfa1 = 1;
+			cs.FormStr0(ref n3, str3, " !a!@1@ = 1.0 ");
 		}
 		// Prying force per bolt, scaled by (te2/tc)^2. Trb = Prb + q is the tension later used in
 		// the combined check.
