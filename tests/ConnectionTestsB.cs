@@ -134,6 +134,12 @@ public class ConnectionTestsB : SceneTest
         Do("click View.DeleteSelected");
         Assert.Empty(c.CVNID);
         Assert.False(Tagged("GCVN"));
+        // With an end plate: the plate's two bolt rows (n3 = 2) share the tension and set the block-shear area (S16),
+        // and the prying ratio uses the end plate thickness te = 16 mm (AISC).
+        Do("tick Chevron.ckEndPL on", "choose Chevron.listCVNAct 0", "click Chevron.Apply", "pick M-3", "pick M-4", "pick M-2");
+        Select("MP-" + V.MPID[0]);
+        Report("Chevron", "listCVNAct", 2, "CVNReport", c.inCVNUR, "(2 x 2) =20.0 kN", "(2 - 1) x 90 x 16 = 8841.5");
+        Report("Chevron", "listCVNAct", 3, "CVNReport", c.inCVNUR, "x (0.271 / 0.630)");
         Assert.Empty(PlayerLoop.errors);
     }
 
@@ -154,9 +160,13 @@ public class ConnectionTestsB : SceneTest
         Assert.Equal((3, 1, 2), (d.DiagBracing[0], d.DiagColumn[0], d.DiagBeam[0]));
         Assert.Equal(3, V.GMP.Count(g => g == "GDIAG-1"));                      // gusset, column and beam end plates
         Assert.Equal(2 + 4 + 4, V.GSBolt.Count(g => g == "GDIAG-1"));
+        Do("type Diagonal.inwe2 100");
         Select("MP-" + V.MPID[0]);
+        Do("click Diagonal.ReadInfoDiag0");                                     // the selected brace's own values fill the form
+        Assert.Equal("150", d.inwe2.text);
         Do("type Diagonal.inn0 3", "choose Diagonal.listDiagAct 1", "click Diagonal.Apply");
         Assert.Equal(3, d.Diagn0[0]);
+        Assert.Equal(150, d.Diagwe2[0]);
         Assert.Equal(3 + 4 + 4, V.GSBolt.Count(g => g == "GDIAG-1"));
         Select("MP-" + V.MPID[0]);
         Report("Diagonal", "listDiagAct", 2, "DiagReport", d.inDiagUR, "Diagonal Bracing Connection Design", "CSA S16", "Pf = 50.0 kN",
