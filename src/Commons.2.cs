@@ -202,20 +202,20 @@ public partial class Commons : MonoBehaviour
         _smain.MLen0.Clear();
         _smain.MLen0a.Clear();
         _smain.MNormal.Clear();
-        // MAxial1 to MTz1 hold per-member results. Emptying them keeps old results from being read
-        // against new members at the same indices.
+        // MAxial1 to MTz2 hold per-member end forces. Emptying them keeps old results from being
+        // read against new members at the same indices.
         _smain.MAxial1.Clear();
         _smain.MVx1.Clear();
         _smain.MVy1.Clear();
         _smain.MMx1.Clear();
         _smain.MMy1.Clear();
         _smain.MTz1.Clear();
-        _smain.MAxial1.Clear();
-        _smain.MVx1.Clear();
-        _smain.MVy1.Clear();
-        _smain.MMx1.Clear();
-        _smain.MMy1.Clear();
-        _smain.MTz1.Clear();
+        _smain.MAxial2.Clear();
+        _smain.MVx2.Clear();
+        _smain.MVy2.Clear();
+        _smain.MMx2.Clear();
+        _smain.MMy2.Clear();
+        _smain.MTz2.Clear();
         _smain.MLabel.Clear();
         // The label tables go too; a new model seeds "All_Labels" (View.Init0), a file brings its own.
         GameObject.Find("Main Camera").GetComponent<MemberLabel>().MemberLabels.Clear();
