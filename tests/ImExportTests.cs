@@ -76,6 +76,16 @@ public class ImExportTests : SceneTest
         RoundTrip(3, 2, "Assembly-CSharp_Data_SFRAME.tel", "S-FRAME model", "3 4 0 3", "2 2 3 W8X31 A992 -90");
 
     [Fact]
+    public void StaadWeldedSectionWithNoExactRowTakesTheNearestRow()
+    {
+        File.WriteAllText("frame.std", string.Join("\n", "STAAD SPACE", "UNIT METER KN", "JOINT COORDINATES", "1 0 0 0; 2 6 0 0;",
+            "MEMBER INCIDENCES", "1 1 2;", "MEMBER PROPERTY CANADIAN", "1 TABLE ST WW1000X220", "FINISH"));
+        Import(0, "frame.std");
+        Assert.Empty(PlayerLoop.errors);
+        Assert.Equal("W,WWF1000X223,C,1,1000", Snapshot().Split('\n')[2]);
+    }
+
+    [Fact]
     public void Sap2000ExportWritesJointsFramesSectionsAndLoads()
     {
         Do(Model);
@@ -150,6 +160,19 @@ public class ImExportTests : SceneTest
         Assert.Equal("1:1-2/1/0 2:2-3/1/0", s[1]);
         Assert.Equal("W,W8X31,A,1,203.2", s[2]);
         Assert.NotNull(GameObject.Find("M-2"));
+    }
+
+    [Fact]
+    public void Cis2EqualLegDoubleAngleFindsItsChineseRow()
+    {
+        File.WriteAllText("brace.stp", string.Join("\n", "ISO-10303-21;", "HEADER;", "FILE_SCHEMA(('STRUCTURAL_FRAME_SCHEMA'));", "ENDSEC;", "DATA;",
+            "#1=(LENGTH_UNIT()NAMED_UNIT(*)SI_UNIT(.MILLI.,.METRE.));", "#2=CARTESIAN_POINT('',(0.,0.,0.));",
+            "#3=CARTESIAN_POINT('',(4000.,0.,3000.));", "#5=NODE(1,'N1',#2,$);", "#6=NODE(2,'N2',#3,$);",
+            "#8=SECTION_PROFILE_ANGLE(1,'2L63X5',$,$,5,.F.);", "#9=ELEMENT_CURVE_SIMPLE(1,'E1',$,1,$,#8,$);",
+            "#11=ELEMENT_NODE_CONNECTIVITY(1,'',#5,#9,$,$);", "#12=ELEMENT_NODE_CONNECTIVITY(2,'',#6,#9,$,$);", "ENDSEC;", "END-ISO-10303-21;"));
+        Import(4, "brace.stp");
+        Assert.Empty(PlayerLoop.errors);
+        Assert.Equal("2L,2L63X63X5,H,1,63", Snapshot().Split('\n')[2]);
     }
 
     [Fact]

@@ -169,6 +169,18 @@ public class LoadsTablesTests : SceneTest
     }
 
     [Fact]
+    public void SectionTableTakesAStandardHssShapeWithoutAnAlert()
+    {
+        Do(Model);
+        Do("click CanvasMenager.clickSect", "choose CanvasMenager.listShape 7", "click CanvasMenager.popListDesignation",
+            "choose CanvasMenager.listDesignation 4", "cell TableSect.table 1 13 Y", "cell TableSect.table 1 4 1",
+            "cell TableSect.table 1 3 HSS8X8X1/2");
+        Assert.Empty(PlayerLoop.errors);
+        Assert.Equal(("HSS", "HSS8X8X1/2", "A"), (V.SType[1], V.SShape[1], V.SNation[1]));
+        Assert.DoesNotContain("not standard", V.txtAlert.text);
+    }
+
+    [Fact]
     public void PlateTypeTableChangesTheThicknessOfItsPlates()
     {
         Do(Model);
@@ -215,6 +227,18 @@ public class LoadsTablesTests : SceneTest
         Assert.Equal((50f, 12.5f), (V.MAxial1[0], V.MMx1[0]));
         Table t = Tab<TableForce>();
         Assert.Equal(("Axial Force1\n (kips)", "11.24", "110.64"), (t.columns[1].headerValue, t.data[0].elements[1].value, t.data[0].elements[4].value));
+    }
+
+    [Fact]
+    public void ANewModelStartsWithoutTheOldEndForces()
+    {
+        Do(Model);
+        Do("click CanvasMenager.clickForcePanel", "cell TableForce.table 0 0 1", "cell TableForce.table 0 7 50", "click CanvasMenager.clickForcePanel");
+        Assert.Equal(50f, V.MAxial2[0]);
+        Do("click View.NewFile0");
+        Do(Model);
+        Assert.Empty(PlayerLoop.errors);
+        Assert.Equal(new[] { 0f }, V.MAxial2);
     }
 
     [Fact]
