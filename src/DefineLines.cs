@@ -2566,9 +2566,8 @@ public class DefineLines : MonoBehaviour
         if (a2 < 0.0f)
             a2 = -a2;
 
-        // The test is a strict floating-point comparison. A sum that rounds just under 360, for a
-        // point on an edge or a corner, counts as outside.
-        if ((a0 + a1 + a2) < 360.0f)
+        // A small tolerance keeps a point inside whose angles sum just under 360 by rounding.
+        if ((a0 + a1 + a2) < 360.0f - 0.01f)
             r = false;
 
         return r;
