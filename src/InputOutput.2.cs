@@ -1,6 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 
 public partial class InputOutput : MonoBehaviour
 {
@@ -13,6 +15,22 @@ public partial class InputOutput : MonoBehaviour
 	/// below has to match the writer line for line, or all later sections go out of step.
 	/// </summary>
 	public void ReadInput(string file8)
+	{
+		// Numbers are read with the invariant culture, as SaveInput writes them, so a period is
+		// the decimal separator whatever the machine's locale.
+		CultureInfo prevCulture = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+		try
+		{
+			ReadModel(file8);
+		}
+		finally
+		{
+			Thread.CurrentThread.CurrentCulture = prevCulture;
+		}
+	}
+
+	void ReadModel(string file8)
 	{
 		//Load input file into data structure
 		string[] mystring;
