@@ -1,11 +1,26 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 
 public partial class InputOutput : MonoBehaviour {
 
 	//----- Input data from a specified file -----
 	public void AppendInput(string file8){
+		// Numbers are read with the invariant culture, as SaveInput writes them, so a period is
+		// the decimal separator whatever the machine's locale.
+		CultureInfo prevCulture = Thread.CurrentThread.CurrentCulture;
+		Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+		try{
+			AppendModel(file8);
+		}
+		finally{
+			Thread.CurrentThread.CurrentCulture = prevCulture;
+		}
+	}
+
+	void AppendModel(string file8){
 
 		// Every model list this method extends lives on the View component of the main camera, so
 		// new items go straight into the open model.
