@@ -157,9 +157,9 @@ public class DYNALayerSoil : MonoBehaviour {
 			
 			bool isUW = float.TryParse (newVal, out uw);
 			if (view.isUnit == false) {
-				// Imperial unit weight is divided by 156.834 to store kN/m^3; UpdateTable
-				// multiplies by the same factor.
-				uw = uw / 156.834f;
+				// Imperial unit weight is multiplied by 156.834 to store kN/m^3; UpdateTable
+				// divides by the same factor.
+				uw = uw * 156.834f;
 			}
 			if (isUW == true && uw >= 0f) {
 				
@@ -179,9 +179,9 @@ public class DYNALayerSoil : MonoBehaviour {
 		}
 		
 		if (col == 4) {
-			// Poisson's ratio must be strictly positive, while velocity, unit weight and damping
-			// accept zero.
-			if (float.TryParse (newVal, out prat) == true && prat > 0f) {
+			// Poisson's ratio must be strictly positive and below 0.5, while velocity, unit weight
+			// and damping accept zero.
+			if (float.TryParse (newVal, out prat) == true && prat > 0f && prat < 0.5f) {
 				if (row + 1 <= dyna.NDYNALayerSoils) {
 					dyna.DYNALayerPRatio [row] = prat;
 					view.SaveView ();
@@ -350,7 +350,7 @@ public class DYNALayerSoil : MonoBehaviour {
 			if (view.isUnit == false) {
 				th = th * 3.28f;
 				vs = vs * 3.28f;
-				uw = uw * 156.834f;
+				uw = uw / 156.834f;
 			}
 			// The row being filled is skipped so partial entries are not wiped by the per-frame
 			// refresh.
