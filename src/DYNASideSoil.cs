@@ -199,8 +199,8 @@ public class DYNASideSoil : MonoBehaviour
         {
             bool ch = float.TryParse(newVal, out tPRatio);
             // Poisson's ratio must be strictly positive, matching the > 0 display test in
-            // UpdateTable.
-            if (ch && tPRatio > 0.0f)
+            // UpdateTable, and below 0.5 as for the soil below.
+            if (ch && tPRatio > 0.0f && tPRatio < 0.5f)
             {
                 if (idd + 1 <= mdyna.NDYNASideSoils)
                 {
