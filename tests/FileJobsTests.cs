@@ -1,5 +1,6 @@
 // The program's file jobs from the start: start, new (with its modal), save/open, append (refused in the demo),
 // undo/redo, the member take-off and screenshot exports, and the settings (units, grid lines, line width, text height).
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -109,6 +110,14 @@ public class FileJobsTests : SceneTest
         Do("type View.inJx 9000", "click CanvasMenager.clickJxyzPanel", "click AddTools.AddJoint", "click View.SaveFile0");
         Assert.Equal(V.strFileName + " is saved", Message);          // a named model saves without the browser
         Assert.Contains("9000,0,3000,0,1,0,5", File.ReadAllLines("frame.s3d"));
+
+        // on a machine whose numbers have a decimal comma the model is saved and opened the same
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try { Do("click View.SaveFile0", "click View.NewFile0", "click View.noButton"); Open("frame.s3d"); }
+        finally { CultureInfo.CurrentCulture = culture; }
+        Assert.EndsWith("frame.s3d is opened", Message);
+        Assert.Equal((5, 9000f, 0.3f), (V.NJoints, V.JX[4], V.u[0]));
         Assert.Empty(PlayerLoop.errors);
     }
 
