@@ -215,6 +215,10 @@ public class LoadsTablesTests : SceneTest
         Assert.Equal((1, 22f, 0f), (V.NHoleTypes, V.HoleL[0], V.HoleW[0].Value));
         Assert.Equal((1, "WIND"), (V.NBLCs, V.BLCTag[0]));
         Assert.Equal("22", Tab<TableHole>().data[0].elements[1].value);
+        Do("cell TableBLC.table 2 1 live");                           // a row below an empty one waits for it
+        Assert.Equal(1, V.NBLCs);
+        Do("cell TableBLC.table 1 1 snow");
+        Assert.Equal((3, "SNOW", "LIVE"), (V.NBLCs, V.BLCTag[1], V.BLCTag[2]));
     }
 
     [Fact]
@@ -227,6 +231,11 @@ public class LoadsTablesTests : SceneTest
         Assert.Equal((50f, 12.5f), (V.MAxial1[0], V.MMx1[0]));
         Table t = Tab<TableForce>();
         Assert.Equal(("Axial Force1\n (kips)", "11.24", "110.64"), (t.columns[1].headerValue, t.data[0].elements[1].value, t.data[0].elements[4].value));
+        Do("click CanvasMenager.ClickSelObject", "pick M-1", "click HideDelete.Delete_Selected", "cell TableForce.table 0 1 5");
+        Assert.Equal(" # [0] is not acceptable", V.txtAlert.text);    // the row's member is gone
+        Do("cell TableForce.table 1 0 1");
+        Assert.Equal("", t.data[1].elements[0].value);
+        Assert.Empty(PlayerLoop.errors);
     }
 
     [Fact]
