@@ -87,13 +87,18 @@ public class DynaPipeTests : SceneTest
         Assert.Equal(new[] { "0.000,0.000,6,180", "3.000,0.000,6,0" }, csv[^2..]);   // tilt, plan direction
         shown = Do("choose CanvasMenager.listUnit 1", "click CanvasMenager.settingUnit", "print DYNAPileSection.table");
         Assert.Contains(shown, l => l.StartsWith("  1 | 16.4 | 7.874016 | 7.874016 | 248.0005 | "));   // ft, in, in2
+        Do("cell DYNASideSoil.table 0 3 0.12");                         // kips/ft3, kept in kN/m3
+        Assert.Equal(18.82f, D.DYNASideUW[0], 0.01f);
     }
 
     [Fact]
     public void DynaHalfSpaceExportLeavesOutThePiles()
     {
         Dyna();
+        Do("cell DYNALoadTable.table 0 2 3");                           // the load row moves to J-3 with its forces
+        Assert.Equal(new[] { (3, 1, 10f), (3, 2, -5f) }, V.JLJoint.Select((j, i) => (j, V.JLDirect[i], V.JLValue[i])));
         Do("choose DYNA.listDYNAType 1", "click DYNA.SetType", "click DYNA.ExportDYNA");
+        Assert.Equal((3, 10f, -5f), (D.iDYNALoad[0], D.DYNAFx[0], D.DYNAFy[0]));
         Assert.False(Get<DYNASoil>().bnLayerSoil.gameObject.activeSelf);
         string[] deck = Lines("_DYNA.in"), csv = Lines("_DYNA_Tables.csv");
         Assert.Contains("FOUNDATION=HALF-SPACE", deck);
