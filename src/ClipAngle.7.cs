@@ -365,17 +365,17 @@ public partial class ClipAngle : MonoBehaviour {
 		//
 		if(dc1 > 0.2f * d2)// Cope Depth is greater than 20% of the beam height
 		{
-			// For example, h0 = 18, Fy = 50, t2 = 0.25, c = 4.5 gives 18 x 7.07 / (2.5 x (475 +
+			// For example, h0 = 18, Fy = 50, w2 = 0.25, c = 4.5 gives 18 x 7.07 / (2.5 x (475 +
 			// 280 x 16)^0.5), which is about 0.72. A value of c = 0 divides by zero inside (j /
 			// p).
-			v = (j * Pow0(Fy,0.5f)) / (10 * t2 * Pow0(475 + 280 * Pow0((j / p),2),0.5f));// 10.3-1
+			v = (j * Pow0(Fy,0.5f)) / (10 * w2 * Pow0(475 + 280 * Pow0((j / p),2),0.5f));// 10.3-1
 			//h0:length of web=d2 - dc1 - dc2=24-6-0=18 in.(if no top cope)
-			sb = " h0 x Fy^0.5^ / {10 x t2 x [475 + 280 x (h0 / c)^2^]^0.5^} =";
-			sa1 = new string[]{"h0","Fy","t2","c"};
-			va1 = new float[]{j,Fy,t2,p};
+			sb = " h0 x Fy^0.5^ / {10 x w2 x [475 + 280 x (h0 / c)^2^]^0.5^} =";
+			sa1 = new string[]{"h0","Fy","w2","c"};
+			va1 = new float[]{j,Fy,w2,p};
 			ia1 = new int[]{2,0,3,2};
 			sc = cs.StrFormu(sb,sa1,va1,ia1,4);
-			cs.FormStr0(ref n3, str3," !l! =", " h@0@ .F@y@^0.5^ / {10 t@2@ [475 + 280 (h@0@ / c)^2^]^0.5^} = ",sc,cs.Format0(v,2));//
+			cs.FormStr0(ref n3, str3," !l! =", " h@0@ .F@y@^0.5^ / {10 w@2@ [475 + 280 (h@0@ / c)^2^]^0.5^} = ",sc,cs.Format0(v,2));//
 			// The Q branches meet at their boundaries. At lambda = 0.7, 1.34 - 0.486 x 0.7 is
 			// about 1.0. At lambda = 1.41, 1.3 / 1.41^2 and 1.34 - 0.486 x 1.41 are both about
 			// 0.65.
