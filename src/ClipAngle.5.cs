@@ -114,18 +114,18 @@ public partial class ClipAngle : MonoBehaviour
         com0.FormStr0(ref n3, str3, " I@p@ = ", " (8 L@x@^3^ + 6 L@x@ .L@y@^2^ + L@y@^3^)/12 - L@x@^4^ / (2 L@x@ + L@y@) = ", strValue, com0.Format0(Ip, 1), " mm^3^");
 
         // Horizontal component at the far corner: torsion at a lever of Ly / 2 plus the axial
-        // force Pf shared over the weld length. Abs makes tension and compression add the same
-        // way; Pf is not divided by ns here.
-        Rfx = (Tw * (Ly / 2)) / Ip + Mathf.Abs(Pf) / (2 * Lx + Ly);
+        // force Pf shared by the ns angles over the weld length. Abs makes tension and compression
+        // add the same way.
+        Rfx = (Tw * (Ly / 2)) / Ip + Mathf.Abs(Pf) / (2 * Lx + Ly) / ns;
 
         //***out0 
-        strFormu = " Tw x (Ly / 2) / Ip0 + |Pf| / (2 x Lx + Ly) =";
-        variable = new string[] { "Tw", "Ly", "Ip0", "Lx", "Pf" };
-        value = new float[] { Tw, Ly, Ip, Lx, Pf };
-        iPrec = new int[] { 1, 0, 1, 0, 1 };
-        strValue = com0.StrFormu(strFormu, variable, value, iPrec, 5);
+        strFormu = " Tw x (Ly / 2) / Ip0 + |Pf| / [ns x (2 x Lx + Ly)] =";
+        variable = new string[] { "Tw", "Ly", "Ip0", "Lx", "Pf", "ns" };
+        value = new float[] { Tw, Ly, Ip, Lx, Pf, ns };
+        iPrec = new int[] { 1, 0, 1, 0, 1, 0 };
+        strValue = com0.StrFormu(strFormu, variable, value, iPrec, 6);
 
-        com0.FormStr0(ref n3, str3, " R@fx@ = ", " T@w@ .(L@y@/2) / I@p@ + P@f@ /(2 L@x@ + L@y@) = ", strValue, com0.Format0(Rfx, 2), " kN/mm");
+        com0.FormStr0(ref n3, str3, " R@fx@ = ", " T@w@ .(L@y@/2) / I@p@ + P@f@ /[n@s@. (2 L@x@ + L@y@)] = ", strValue, com0.Format0(Rfx, 2), " kN/mm");
 
         // Vertical component at the same corner, lever Lx - x0 from the centroid to the tip of the
         // leg; it acts in the same direction as Rfv, so the two are summed before squaring.
