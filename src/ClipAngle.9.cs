@@ -216,10 +216,16 @@ public partial class ClipAngle : MonoBehaviour
         fx1 = cdF.StrFormu(fw, fs, ft, fv, 5);
         cdF.FormStr0(ref n3, str3, "  !a!@1@ = ", " [(P@rb@ / B) . (t@c@ / t@p@)^2^ - 1] / !j! = ", fx1, cdF.Format0(z, 2));
         // A negative alpha1 means no prying force develops, so it is clamped to 0 and q becomes 0.
+        // Above 1 it is held at 1, as in the plate step.
         if (z < 0F)
         {
             z = 0f;
             cdF.FormStr0(ref n3, str3, " !a!@1@ = 0 ");
+        }
+        else if (z > 1f)
+        {
+            z = 1f;
+            cdF.FormStr0(ref n3, str3, " !a!@1@ = 1.0 ");
         }
         // The prying force q uses the alpha1 from this second step, not from the plate-thickness
         // step. With alpha1 = 0, Trb equals Prb.
