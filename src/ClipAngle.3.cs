@@ -68,15 +68,26 @@ public partial class ClipAngle : MonoBehaviour {
 				if(Q>Res1)Res1=Q;
 			}
 			F03.FormStr0(ref n3,str3,"  #Beam Web Line Shear Rupture Unity Check:#");
-			c4=(d2-dc1-dc2)*w2;
-			// c3 uses c4 from the previous line, so that line must come first.
+			// With the beam leg bolted (bw1 == 1) the n bolt holes come off the web depth.
+			if( bw1==1){
+				c4=(d2-dc1-dc2-n*dh)*w2;
+				Qa="" + " (d2 - dc1 - dc2 - n x dh) x w2 =";
+				Q5=new string[]{"d2","dc1","dc2","dh","w2","n"};
+				Q3=new float[]{d2,dc1,dc2,dh,w2,n};
+				Q8=new int[] {0,1,1,1,1,0};
+				Q9=F03.StrFormu(Qa,Q5,Q3,Q8,6);
+				F03.FormStr0(ref n3,str3," A@nv@ = "," (d@2@ - d@c1@ - d@c2@ - n . d@h@) . w@2@ = ",Q9,F03.Format0(c4,1)," mm^2^");
+			}else{
+				c4=(d2-dc1-dc2)*w2;
+				Qa="" + " (d2 - dc1 - dc2) x w2 =";
+				Q5=new string[]{"d2","dc1","dc2","w2"};
+				Q3=new float[]{d2,dc1,dc2,w2};
+				Q8=new int[] {0,1,1,1};
+				Q9=F03.StrFormu(Qa,Q5,Q3,Q8,4);
+				F03.FormStr0(ref n3,str3," A@nv@ = "," (d@2@ - d@c1@ - d@c2@) . w@2@ = ",Q9,F03.Format0(c4,1)," mm^2^");
+			}
+			// c3 uses c4 from the lines above, so they must come first.
 			c3=0.6f*0.9f*c4*Fu/1000;
-			Qa="" + " (d2 - dc1 - dc2) x w2 =";
-			Q5=new string[]{"d2","dc1","dc2","w2"};
-			Q3=new float[]{d2,dc1,dc2,w2};
-			Q8=new int[] {0,1,1,1};
-			Q9=F03.StrFormu(Qa,Q5,Q3,Q8,4);
-			F03.FormStr0(ref n3,str3," A@nv@ = "," (d@2@ - d@c1@ - d@c2@) . w@2@ = ",Q9,F03.Format0(c4,1)," mm^2^");
 				Qa="" + " 0.6 x 0.9 x Anv x Fu / 1,000 =";
 				Q5=new string[]{"Fu","Anv"};
 				Q3=new float[]{Fu,c4};
