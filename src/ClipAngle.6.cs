@@ -65,6 +65,8 @@ public partial class ClipAngle : MonoBehaviour
         // The stored yield strength is multiplied by 0.145 to go from MPa to ksi, since 1 MPa is
         // about 0.145 ksi. For example, 345 MPa gives about 50.0 ksi.
         Fyb3 = ifrm.Fy[ifrm.MatType[ifrm.MSection[iB] - 1] - 1] * 0.145f;
+        // The supporting member may be of another steel; its yield strength serves the support checks.
+        float Fyz3 = ifrm.Fy[ifrm.MatType[ifrm.MSection[iZ] - 1] - 1] * 0.145f;
         // The tensile strength of the beam and the angles is fixed at 65 ksi here, whatever
         // material is selected.
         Fub3 = 65;
@@ -502,11 +504,11 @@ public partial class ClipAngle : MonoBehaviour
                 if (optLRFD)
                 {
                     // This is Kapp's yield-line capacity: phi·Fy·w1²·(L/b + 4·√(1 + c/(2b))). LRFD
-                    // uses phi = 0.9 and ASD uses Omega = 1.67. Fy here is the beam steel's yield
-                    // strength, Fyb3.
-                    Vc3a = 0.9f * Fyb3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f));
+                    // uses phi = 0.9 and ASD uses Omega = 1.67. Fy here is the supporting member's
+                    // yield strength, Fyz3.
+                    Vc3a = 0.9f * Fyz3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f));
                     strF1 = " 0.9 x Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} =";
-                    strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyb3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
+                    strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyz3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
                     strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 5);
                     common.FormStr0(ref n3, str3, " Web resistance:  P@c@ = ", " !f! . F@y@ . w@1@^2^ {L / b + 4[1 + c / (2b)]^0.5^ } = ", strF0, common.Format0(Vc3a, 1), " kips");
 
@@ -523,9 +525,9 @@ public partial class ClipAngle : MonoBehaviour
                 }
                 else
                 {
-                    Vc3a = Fyb3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f)) / 1.67f;
+                    Vc3a = Fyz3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f)) / 1.67f;
                     strF1 = " Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} / 1.67 =";
-                    strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyb3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
+                    strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyz3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
                     strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 5);
                     common.FormStr0(ref n3, str3, "   Web resistance:  P@c@ = ", " F@y@ . w@1@^2^ {L / b + 4[1 + c / (2b)]^0.5^} / &Omega; = ", strF0, common.Format0(Vc3a, 1), " kips");
 
@@ -567,9 +569,9 @@ public partial class ClipAngle : MonoBehaviour
 
                     if (optLRFD)
                     {
-                        Vc3a = 0.9f * Fyb3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f));
+                        Vc3a = 0.9f * Fyz3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f));
                         strF1 = " 0.9 x Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} =";
-                        strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyb3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
+                        strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyz3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
                         strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 5);
                         common.FormStr0(ref n3, str3, "   Web resistance:  P@c@ = ", " !f! . F@y@ . w@1@^2^ {L / b + 4[1 + c / (2b)]^0.5^ } = ", strF0, common.Format0(Vc3a, 1), " kips");
 
@@ -586,9 +588,9 @@ public partial class ClipAngle : MonoBehaviour
                     }
                     else
                     {
-                        Vc3a = Fyb3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f)) / 1.67f;
+                        Vc3a = Fyz3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f)) / 1.67f;
                         strF1 = " Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} / 1.67 =";
-                        strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyb3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
+                        strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyz3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
                         strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 5);
                         common.FormStr0(ref n3, str3, "   Web resistance:  P@c@ = ", " F@y@ . w@1@^2^ {L / b + 4[1 + c / (2b)]^0.5^} / &Omega; = ", strF0, common.Format0(Vc3a, 1), " kips");
 
@@ -618,18 +620,18 @@ public partial class ClipAngle : MonoBehaviour
                             // For flange local bending, the capacity is 6.25·t1²·Fy, using phi =
                             // 0.9 or Omega = 1.67. For example, t1 = 0.5 and Fy = 50 give 0.9 ×
                             // 6.25 × 0.25 × 50 = 70.3 kips.
-                            colst = 0.9f * 6.25f * tz3 * tz3 * Fyb3;
+                            colst = 0.9f * 6.25f * tz3 * tz3 * Fyz3;
                             strF1 = " 0.9 x 6.25 x t1^2^ x fy =";
-                            strFormu = new string[] { "t1", "fy" }; vFormu = new float[] { tz3, Fyb3 }; nFormu = new int[] { 3, 0 };
+                            strFormu = new string[] { "t1", "fy" }; vFormu = new float[] { tz3, Fyz3 }; nFormu = new int[] { 3, 0 };
                             strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
                             common.FormStr0(ref n3, str3, " Resistance:  T@c@ = ", " !f! (6.25) t@1@^2^. F@y@ = ", strF0, common.Format0(colst, 1), "  kips, *J10-1* ");
 
                         }
                         else
                         {
-                            colst = 6.25f * tz3 * tz3 * Fyb3 / 1.67f;
+                            colst = 6.25f * tz3 * tz3 * Fyz3 / 1.67f;
                             strF1 = " 6.25 x t1^2^ x fy / 1.67 =";
-                            strFormu = new string[] { "t1", "fy" }; vFormu = new float[] { tz3, Fyb3 }; nFormu = new int[] { 3, 0 };
+                            strFormu = new string[] { "t1", "fy" }; vFormu = new float[] { tz3, Fyz3 }; nFormu = new int[] { 3, 0 };
                             strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
                             common.FormStr0(ref n3, str3, " Resistance:  T@c@ = ", " 6.25 t@1@^2^. F@y@ / &Omega; = ", strF0, common.Format0(colst, 1), "  kips, *J10-1* ");
 
