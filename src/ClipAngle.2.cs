@@ -73,6 +73,8 @@ public partial class ClipAngle : MonoBehaviour
         // The column yield strength is read from the beam's material type, and Fu for column, beam
         // and angle is fixed at 450 MPa.
         Fycol = v.Fy[v.MatType[v.MSection[MBeam] - 1] - 1];
+        // Fycol above is the beam's steel; the support checks use the supporting member's own.
+        float Fysupport = v.Fy[v.MatType[v.MSection[MCol] - 1] - 1];
         Fucol = 450.0f;
 
         float dbeam, bbeam, twbeam, wwbeam, kbeam, Fu, Fy;
@@ -337,30 +339,36 @@ public partial class ClipAngle : MonoBehaviour
         f1.FormStr0(ref n3, str3, "#Results:#");
         f1.FormStr0(ref n3, str3, "-");
 
-        f1.FormStr0(ref n3, str3, "-");
-        f1.FormStr0(ref n3, str3, "  #Beam Web Block Tensile Rupture Unity Check:# *Cl. 13.11(b)* ");
+        // The block runs along the bolts through the beam web, so it is only checked when the
+        // beam leg is bolted (BWType 1); a welded beam leg has no such bolts.
+        float Tr;
+        float dRatio0 = 0.0f;
+        if (BWType == 1)
+        {
+            f1.FormStr0(ref n3, str3, "-");
+            f1.FormStr0(ref n3, str3, "  #Beam Web Block Tensile Rupture Unity Check:# *Cl. 13.11(b)* ");
 
-        // Shear area uses g2 less 10 mm on each of the two angle lines; e.g. g2 = 50, w2 = 8 gives
-        // 2 x 40 x 8 = 640 mm^2.
-        float Agv = 2.0f * (g2 - 10.0f) * wwbeam;
-        f1.FormStr0(ref n3, str3, " Gross area in shear for block failure:   A@gv@ = ", " 2 (g@2@ - 10).  w@2@ = ", f1.StrFormu("  2 x (g2 - 10) x w2 = ", new[] { "w2", "g2" }, new[] { wwbeam, g2 }, new[] { 1, 1 }, 2), f1.Format0(Agv, 1), " mm^2^");
+            // Shear area uses g2 less 10 mm on each of the two angle lines; e.g. g2 = 50, w2 = 8 gives
+            // 2 x 40 x 8 = 640 mm^2.
+            float Agv = 2.0f * (g2 - 10.0f) * wwbeam;
+            f1.FormStr0(ref n3, str3, " Gross area in shear for block failure:   A@gv@ = ", " 2 (g@2@ - 10).  w@2@ = ", f1.StrFormu("  2 x (g2 - 10) x w2 = ", new[] { "w2", "g2" }, new[] { wwbeam, g2 }, new[] { 1, 1 }, 2), f1.Format0(Agv, 1), " mm^2^");
 
-        // Tension area spans the n - 1 gaps between bolt rows, each less one hole; e.g. n = 3, s =
-        // 75, dh = 22, w2 = 8 gives 2 x 53 x 8 = 848 mm^2.
-        float Ant = (float)(n - 1) * (p - dh) * wwbeam;
-        f1.FormStr0(ref n3, str3, " Net area in tension for block failure:  A@nt@ = ", " (n - 1) (s - d@h@) . w@2@ = ", f1.StrFormu(" (n - 1) x (s - dh) x w2 =", new[] { "s", "dh", "w2", "n" }, new[] { p, dh, wwbeam, n }, new[] { 1, 1, 1, 0 }, 4), f1.Format0(Ant, 1), " mm^2^");
+            // Tension area spans the n - 1 gaps between bolt rows, each less one hole; e.g. n = 3, s =
+            // 75, dh = 22, w2 = 8 gives 2 x 53 x 8 = 848 mm^2.
+            float Ant = (float)(n - 1) * (p - dh) * wwbeam;
+            f1.FormStr0(ref n3, str3, " Net area in tension for block failure:  A@nt@ = ", " (n - 1) (s - d@h@) . w@2@ = ", f1.StrFormu(" (n - 1) x (s - dh) x w2 =", new[] { "s", "dh", "w2", "n" }, new[] { p, dh, wwbeam, n }, new[] { 1, 1, 1, 0 }, 4), f1.Format0(Ant, 1), " mm^2^");
 
-        // Resistance is in kN (/1000); the tension term uses a factor of 0.6 while the report text
-        // shows Ut.
-        float Tr = 0.75f * (0.6f * Ant * Fucol + 0.6f * Agv * (Fycol + Fucol) / 2.0f) / 1000.0f;
-        f1.FormStr0(ref n3, str3, " V@r@ = ", " !f!@u@ . [U@t@ .A@nt@ . F@u@ + 0.6 A@gv@ . (F@y@ + F@u@)/2 ] = ", f1.StrFormu(" 0.75 x [0.6 x Ant x Fu + 0.6 x Agv x (Fy + Fu)/2 ] / 1,000 =", new[] { "Ant", "Fu", "Agv", "Fy" }, new[] { Ant, Fucol, Agv, Fycol }, new[] { 1, 0, 1, 0 }, 4), f1.Format0(Tr, 1), " kN, *Cl. 13.11* ");
+            // Resistance is in kN (/1000); the tension term uses a factor of 0.6 while the report text
+            // shows Ut.
+            Tr = 0.75f * (0.6f * Ant * Fucol + 0.6f * Agv * (Fycol + Fucol) / 2.0f) / 1000.0f;
+            f1.FormStr0(ref n3, str3, " V@r@ = ", " !f!@u@ . [U@t@ .A@nt@ . F@u@ + 0.6 A@gv@ . (F@y@ + F@u@)/2 ] = ", f1.StrFormu(" 0.75 x [0.6 x Ant x Fu + 0.6 x Agv x (Fy + Fu)/2 ] / 1,000 =", new[] { "Ant", "Fu", "Agv", "Fy" }, new[] { Ant, Fucol, Agv, Fycol }, new[] { 1, 0, 1, 0 }, 4), f1.Format0(Tr, 1), " kN, *Cl. 13.11* ");
 
-        float dRatio0;
-        // Tension governs this block check, so only |Pf| is compared; shear on the web is left to
-        // the cope and bolt routines.
-        dRatio0 = Mathf.Abs(Axial) / Tr;
-        f1.FormStr0(ref n3, str3, " P@f@ / T@r@ = ", f1.StrFormu("  |Pf| / Tr =", new[] { "Pf", "Tr" }, new[] { Axial, Tr }, new[] { 1, 1 }, 2), f1.Format0(dRatio0, 2));
-        if (dRatio0 > Res1) Res1 = dRatio0;
+            // Tension governs this block check, so only |Pf| is compared; shear on the web is left to
+            // the cope and bolt routines.
+            dRatio0 = Mathf.Abs(Axial) / Tr;
+            f1.FormStr0(ref n3, str3, " P@f@ / T@r@ = ", f1.StrFormu("  |Pf| / Tr =", new[] { "Pf", "Tr" }, new[] { Axial, Tr }, new[] { 1, 1 }, 2), f1.Format0(dRatio0, 2));
+            if (dRatio0 > Res1) Res1 = dRatio0;
+        }
         //=====
 
         // dcop
@@ -418,8 +426,8 @@ public partial class ClipAngle : MonoBehaviour
                 f1.FormStr0(ref n3, str3, "   Yielding line dimension:  b = ", " [(d@1@ - 2 k@1@) - c] / 2 = ", f1.StrFormu(" [(d1 - 2 x k1) - c] / 2 =", new[] { "d1", "k1", "c" }, new[] { dcol, kcol, dlength }, new[] { 0, 0, 0 }, 3), f1.Format0(bweb, 0), " mm");
 
                 float Pr;
-                Pr = (float)(0.9f * Fycol * wwcol * wwcol * (LPlate / bweb + 4.0f * Pow0(1.0f + dlength / 2.0f / bweb, 0.5f)) / 1000.0f);
-                f1.FormStr0(ref n3, str3, "   Web resistance:  P@r@ = ", " !f! . F@y@ . w@1@^2^{L / b + 4[1 + c / (2b)]^0.5^ } = ", f1.StrFormu(" 0.9 x Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} / 1,000 =", new[] { "Fy", "c", "w1", "L", "b" }, new[] { Fycol, dlength, wwcol, LPlate, bweb }, new[] { 0, 0, 1, 0, 0 }, 5), f1.Format0(Pr, 0), " kN");
+                Pr = (float)(0.9f * Fysupport * wwcol * wwcol * (LPlate / bweb + 4.0f * Pow0(1.0f + dlength / 2.0f / bweb, 0.5f)) / 1000.0f);
+                f1.FormStr0(ref n3, str3, "   Web resistance:  P@r@ = ", " !f! . F@y@ . w@1@^2^{L / b + 4[1 + c / (2b)]^0.5^ } = ", f1.StrFormu(" 0.9 x Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} / 1,000 =", new[] { "Fy", "c", "w1", "L", "b" }, new[] { Fysupport, dlength, wwcol, LPlate, bweb }, new[] { 0, 0, 1, 0, 0 }, 5), f1.Format0(Pr, 0), " kN");
 
                 dRatio0 = Mathf.Abs(Axial) / Pr;
                 f1.FormStr0(ref n3, str3, "   P@f@ / P@r@ = ", f1.StrFormu(" |Pf| / Pr =", new[] { "Pf", "Pr" }, new[] { Axial, Pr }, new[] { 0, 0 }, 2), f1.Format0(dRatio0, 2));
@@ -427,6 +435,8 @@ public partial class ClipAngle : MonoBehaviour
                 {
                     f1.FormStr0(ref n3, str3, " P@f@ &gt; P@r@,  * Add stiffener plates to the web of the supporting member*  ");
                 }
+                // A b of zero or less leaves no yield line, so the check fails.
+                if (bweb <= 0) dRatio0 = float.PositiveInfinity;
             }
             else if (LR1 == 2 && v.SType[v.MSection[MCol] - 1] != "HSS")
             {
@@ -448,8 +458,8 @@ public partial class ClipAngle : MonoBehaviour
                 f1.FormStr0(ref n3, str3, " Yielding line dimension:  b = ", " [(d@1@ - 2 k@1@) - c] / 2 = ", f1.StrFormu(" [(d1 - 2 x k1) - c] / 2 =", new[] { "d1", "k1", "c" }, new[] { dcol, kcol, LPlate }, new[] { 0, 0, 0 }, 3), f1.Format0(bweb, 0), " mm");
 
                 float Pr;
-                Pr = (float)(0.9f * Fycol * wwcol * wwcol * (dlength / bweb + 4.0f * Pow0(1.0f + LPlate / 2.0f / bweb, 0.5f)) / 1000.0f);
-                f1.FormStr0(ref n3, str3, "   Web resistance:  P@r@ = ", " !f! . F@y@ . w@1@^2^{L / b + 4[1 + c / (2b)]^0.5^ } = ", f1.StrFormu(" 0.9 x Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} / 1,000 =", new[] { "Fy", "c", "w1", "L", "b" }, new[] { Fycol, LPlate, wwcol, dlength, bweb }, new[] { 0, 0, 1, 0, 0 }, 5), f1.Format0(Pr, 0), " kN");
+                Pr = (float)(0.9f * Fysupport * wwcol * wwcol * (dlength / bweb + 4.0f * Pow0(1.0f + LPlate / 2.0f / bweb, 0.5f)) / 1000.0f);
+                f1.FormStr0(ref n3, str3, "   Web resistance:  P@r@ = ", " !f! . F@y@ . w@1@^2^{L / b + 4[1 + c / (2b)]^0.5^ } = ", f1.StrFormu(" 0.9 x Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} / 1,000 =", new[] { "Fy", "c", "w1", "L", "b" }, new[] { Fysupport, LPlate, wwcol, dlength, bweb }, new[] { 0, 0, 1, 0, 0 }, 5), f1.Format0(Pr, 0), " kN");
 
                 dRatio0 = Mathf.Abs(Axial) / Pr;
                 f1.FormStr0(ref n3, str3, "   P@f@ / P@r@ = ", f1.StrFormu(" |Pf| / Pr =", new[] { "Pf", "Pr" }, new[] { Axial, Pr }, new[] { 0, 0 }, 2), f1.Format0(dRatio0, 2));
@@ -465,8 +475,8 @@ public partial class ClipAngle : MonoBehaviour
 
                 // 6.3 is 0.9 x 7, so Tr = 0.9 x 7 x t1^2 x Fy / 1000 in kN; e.g. t1 = 15, Fy = 350
                 // gives 496.1 kN.
-                Tr = 6.3f * tfcol * tfcol * Fycol / 1000.0f;
-                f1.FormStr0(ref n3, str3, " Factored resistance for the column flange: T@r@ = ", " !f!(7) t@1@^2^.F@y@ = ", f1.StrFormu(" 0.9 x 7 x t1^2^ x fy / 1,000 =", new[] { "t1", "fy" }, new[] { tfcol, Fycol }, new[] { 1, 0 }, 2), f1.Format0(Tr, 1), "  kN");
+                Tr = 6.3f * tfcol * tfcol * Fysupport / 1000.0f;
+                f1.FormStr0(ref n3, str3, " Factored resistance for the column flange: T@r@ = ", " !f!(7) t@1@^2^.F@y@ = ", f1.StrFormu(" 0.9 x 7 x t1^2^ x fy / 1,000 =", new[] { "t1", "fy" }, new[] { tfcol, Fysupport }, new[] { 1, 0 }, 2), f1.Format0(Tr, 1), "  kN");
 
                 dRatio0 = Mathf.Abs(Axial) / Tr;
                 f1.FormStr0(ref n3, str3, "   P@f@ / P@r@ = ", f1.StrFormu(" |Pf| / Tr =", new[] { "Pf", "Tr" }, new[] { Axial, Tr }, new[] { 0, 1 }, 2), f1.Format0(dRatio0, 2));
