@@ -517,6 +517,8 @@ public partial class EndPL : MonoBehaviour
                     Cmm.FormStr0(ref n3, str3, " P@a@ &gt; P@c@,  * Add stiffener plates to the web of the supporting member*  ");
                 }
             }
+            // A b of zero or less leaves no yield line, so the check fails.
+            if (evb <= 0) qq3 = float.PositiveInfinity;
             if (qq3 > Res1) Res1 = qq3;
         }
         else if (opts == 2)
