@@ -62,6 +62,8 @@ public partial class EndPL : MonoBehaviour
 		int n0;		
 //-----------End Other variables----------		
 		fyb = m_View.Fy[m_View.MatType[m_View.MSection[im0]-1]-1]; 
+		// fyb is the beam's steel; the support checks use the supporting member's own.
+		float fysupport = m_View.Fy[m_View.MatType[m_View.MSection[im1]-1]-1];
 		fudb = 450f;
 		fy = m_View.Fy[EndPLMatPL[iconn0]-1];
 		fu = 450f;			
@@ -488,11 +490,11 @@ public partial class EndPL : MonoBehaviour
 			
 			S10 = " 0.9 x Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} / 1,000 ="; 
 	        paraS = new string[5] { "Fy","c","w1", "L", "b" };
-	        paraV = new float[5] { fyb,bw,tau,De,he };
+	        paraV = new float[5] { fysupport,bw,tau,De,he };
 	        paraI = new int[5] { 0, 0, 1,0,0 };
 	        S00 = m_Commons.StrFormu(S10, paraS, paraV, paraI, 5);							
 			// The resistance is divided by 1000 to give kN, so it matches BT.
-			float Deon = (float)(0.9f * fyb * Pow0(tau, 2f) * (De/he + 4f * Pow0((1f+bw/2f/he),0.5f))/1000.0f);
+			float Deon = (float)(0.9f * fysupport * Pow0(tau, 2f) * (De/he + 4f * Pow0((1f+bw/2f/he),0.5f))/1000.0f);
             m_Commons.FormStr0(ref n3, str3, " Web resistance:  P@r@ = ", " !f! . F@y@ . w@1@^2^{L / b + 4[1 + c / (2b)]^0.5^ } = ", S00, 
 				m_Commons.Format0(Deon,0), " kN");	
 
@@ -510,6 +512,8 @@ public partial class EndPL : MonoBehaviour
                 m_Commons.FormStr0(ref n3, str3, " P@f@ &gt; P@r@,  * Add stiffener plates to the web of the supporting member*  ");				
                 txtMessage.text = "Add stiffener plates to the web of the supporting member";
 			}
+			// A b of zero or less leaves no yield line, so the check fails.
+			if (he <= 0) Fyf = float.PositiveInfinity;
 			if(Fyf>Res1) 
 				Res1 = Fyf;		
 		}
@@ -547,10 +551,10 @@ public partial class EndPL : MonoBehaviour
 
 			S10 = " 0.9 x Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} / 1,000 ="; 
 	        paraS = new string[5] { "Fy","c","w1", "L", "b" };
-	        paraV = new float[5] { fyb,De,tau,bw,he };
+	        paraV = new float[5] { fysupport,De,tau,bw,he };
 	        paraI = new int[5] { 0, 0, 1,0,0 };
 	        S00 = m_Commons.StrFormu(S10, paraS, paraV, paraI, 5);	
-			float DeOne = (float)(0.9f * fyb * Pow0(tau, 2f) * ((bw) / he + 4.0f * Pow0(1.0f + De / 2.0f / he, 0.5f))) / 1000.0f;
+			float DeOne = (float)(0.9f * fysupport * Pow0(tau, 2f) * ((bw) / he + 4.0f * Pow0(1.0f + De / 2.0f / he, 0.5f))) / 1000.0f;
             m_Commons.FormStr0(ref n3, str3, " Web resistance:  P@r@ = ", " !f! . F@y@ . w@1@^2^{L / b + 4[1 + c / (2b)]^0.5^ } = ", S00, 
 				m_Commons.Format0(DeOne,0), " kN");	
 
@@ -578,11 +582,11 @@ public partial class EndPL : MonoBehaviour
 	            m_Commons.FormStr0(ref n3, str3, "  #Supporting Column Flange under Tension:#");
 	            // The column flange tension capacity is 0.9 x 7 x t1^2 x Fy. For example, t1 = 15
 	            // and Fy = 350 give 0.9 x 7 x 225 x 350 / 1000 = 496 kN.
-	            Pr = (float)(0.9f * 7.0f * Pow0(tb, 2.0f) * fyb / 1000.0f);
+	            Pr = (float)(0.9f * 7.0f * Pow0(tb, 2.0f) * fysupport / 1000.0f);
 
 	            S10 = " 0.9 x 7 x t1^2^ x fy / 1,000 ="; 
 	            paraS = new string[2] { "t1","fy" };
-	            paraV = new float[2] { tb, fyb };
+	            paraV = new float[2] { tb, fysupport };
 	            paraI = new int[2] { 1, 0};
 	            S00 = m_Commons.StrFormu(S10, paraS, paraV, paraI, 2);				
 	            m_Commons.FormStr0(ref n3, str3, " Factored resistance for the column flange: T@r@ = ", " !f!(7) t@1@^2^.F@y@ = ", S00, 
@@ -613,7 +617,7 @@ public partial class EndPL : MonoBehaviour
         if ((EndPLBolted[iconn0]>0 && de0 == 1) && (m_View.SType[m_View.MSection[im1]-1] == "W"))
 		{		
 			ColumnFlange(EDg, tau, brade, bf, BT, n0, PlW, 
-					fyb, tb);
+					fysupport, tb);
 		}
 														
 		if(de0 == 3)
