@@ -148,6 +148,15 @@ public class ConnectionTestsA : SceneTest
         AssertReport(Report("ClipAngle", "listCAngleAct", 2, "ClipAngleReport"), a.inCAngleUR.text, "Angle Connection", "CSA S16", "L102X76X9.5", "d0 = 22 mm");
         AssertReport(Report("ClipAngle", "listCAngleAct", 3, "ClipAngleReport"), a.inCAngleUR.text, "LRFD");
         AssertReport(Report("ClipAngle", "listCAngleAct", 4, "ClipAngleReport"), a.inCAngleUR.text, "ASD");
+        Do("choose ClipAngle.listBWType 2", "choose ClipAngle.listSide 2", "choose ClipAngle.listCAngleAct 1", "click ClipAngle.Apply");
+        SelectFirstPlate();
+        // angles on both sides, bolted to the column and welded to the beam: no bolts through the beam web, and the
+        // axial load is shared by the two weld groups (demo loads Vu 20, Pu 15 kips: 0.996 from torsion
+        // + 15 / [2 x (2 x 2.62 + 5.91)])
+        string welded = Report("ClipAngle", "listCAngleAct", 3, "ClipAngleReport");
+        AssertReport(welded, a.inCAngleUR.text, "LRFD", "ns = 2");
+        Assert.DoesNotMatch("Beam Web Block Tensile Rupture", welded);
+        Assert.Matches(@"Rx = [^\n]*=1\.67 kips/in\.", welded);
         Do("click HideDelete.Delete_Selected");
         Assert.Equal(0, a.NCAngles);
         Assert.False(Tagged("GCA"));
