@@ -1,8 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 public partial class ZoomSelect : MonoBehaviour {
-	// True when the first pick of the current weld was a point rather than a joint.
-	private bool bWeldPick1IsPoint = false;
+	// True when the first pick of the current weld or line was a point rather than a joint.
+	private bool bPick1IsPoint = false;
 	
 	/// <summary>
 	/// Handles one click: raycasts from the mouse, works out the picked element from its object
@@ -581,6 +581,7 @@ public partial class ZoomSelect : MonoBehaviour {
 								ccc.Pmt1.x = ccc.JX [k];
 								ccc.Pmt1.y = ccc.JY [k];
 								ccc.Pmt1.z = ccc.JZ [k];
+								bPick1IsPoint = false;
 								ccc.message0.text = "[Line] click screen (hold left SHIFT) for the second point: ";
 							} else {
 								ccc.iJoint2 = iJointID;
@@ -601,7 +602,7 @@ public partial class ZoomSelect : MonoBehaviour {
 								ccc.Pmt1.x = ccc.JX [k];
 								ccc.Pmt1.y = ccc.JY [k];
 								ccc.Pmt1.z = ccc.JZ [k];
-								bWeldPick1IsPoint = false;
+								bPick1IsPoint = false;
 								ccc.message0.text = "[Add Weld] pick the second joint/point: ";
 							} else {
 								ccc.iJoint2 = iJointID;
@@ -784,13 +785,16 @@ public partial class ZoomSelect : MonoBehaviour {
 								ccc.Pmt1.x = ccc.PX [iPtID - 1];
 								ccc.Pmt1.y = ccc.PY [iPtID - 1];
 								ccc.Pmt1.z = ccc.PZ [iPtID - 1];
+								bPick1IsPoint = true;
 								ccc.message0.text = "[Line] click screen (hold left SHIFT) for the second point: ";
 							} else {
 								ccc.iJoint2 = iPtID;
 								ccc.PSelect [iPtID - 1] = true;
 								// Once the second point is taken, the first point's highlight is
 								// dropped so that only the latest pick stays marked.
-								ccc.PSelect [ccc.iJoint1 - 1] = false;
+								if (bPick1IsPoint) {
+									ccc.PSelect [ccc.iJoint1 - 1] = false;
+								}
 								ccc.Pmt2.x = ccc.PX [iPtID - 1];
 								ccc.Pmt2.y = ccc.PY [iPtID - 1];
 								ccc.Pmt2.z = ccc.PZ [iPtID - 1];
@@ -809,12 +813,12 @@ public partial class ZoomSelect : MonoBehaviour {
 								ccc.Pmt1.x = ccc.PX [iPtID - 1];
 								ccc.Pmt1.y = ccc.PY [iPtID - 1];
 								ccc.Pmt1.z = ccc.PZ [iPtID - 1];
-								bWeldPick1IsPoint = true;
+								bPick1IsPoint = true;
 								ccc.message0.text = "[Add Weld] pick the second joint/point: ";
 							} else {
 								ccc.iJoint2 = iPtID;
 								ccc.PSelect [iPtID - 1] = true;
-								if (bWeldPick1IsPoint) {
+								if (bPick1IsPoint) {
 									ccc.PSelect [ccc.iJoint1 - 1] = false;
 								}
 								ccc.Pmt2.x = ccc.PX [iPtID - 1];
