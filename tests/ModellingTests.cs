@@ -260,6 +260,18 @@ public class ModellingTests : SceneTest
         Assert.Equal((2, 1000f, 2, 30f, 8f, "BYE"), (V.PLType[0], V.MiscLoc[0], V.HoleType[0], V.Bardb[0], V.WeldSize[0], V.TxtString[0]));
         Assert.Equal(1000f, V.MPY0[0], 1);
         Assert.Equal(Color.blue, Colour("J-3"));
+        // reversing member 2 (now 3500 long) mirrors its global-direction loads along it
+        Run("click CanvasManager2.clickBLCTable", "cell TableBLC.table 0 1 dead", "click CanvasManager2.clickBLCTable",
+            "choose CanvasManager2.listWireFrame 2", "click View.ShowWireFrame",
+            "click CanvasManager2.clickCLoadPanel", "type View.inCLValue 5", "type View.inCLDist 1000", "pick PLINE-2",
+            "click CanvasManager2.clickCLoadPanel", "click CanvasManager2.clickDLoadPanel", "type View.inDLValue1 2",
+            "type View.inDLValue2 3", "type View.inDLDist1 500", "type View.inDLDist2 1000", "pick PLINE-2", "click CanvasManager2.clickDLoadPanel",
+            "choose CanvasManager2.listWireFrame 0", "click View.ShowWireFrame");
+        Assert.Equal((1, 1), (V.NCLoads, V.NDLoads));
+        Run(Sel("M-2"));
+        Run("click CanvasMenager.clickModMember", "tick View.ckReverse on", "click ModifyObject.ModifyMember", "click CanvasMenager.clickModMember");
+        Assert.Equal(new[] { 4, 3 }, new[] { V.LJoint[1], V.RJoint[1] });
+        Assert.Equal((2500f, 2500f, 3000f, 3f, 2f), (V.CLDist[0], V.DLDist1[0], V.DLDist2[0], V.DLValue1[0], V.DLValue2[0]));
     }
 
     [Fact]
