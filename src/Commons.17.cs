@@ -42,8 +42,8 @@ public partial class Commons : MonoBehaviour
         y = mb / 2;
         z = Len0a * v.scale0 / 2;
 
-        // These three calls fill slots 2, 3 and 5, which are overwritten again below with the same
-        // values. The slots that B and A read (1, 2 and 4) are therefore not all set here.
+        // RotatePoint writes point n into slot n - 1, so these three calls fill slots 1, 2 and 4,
+        // which B and A read below.
         dobj.RotatePoint( x0, y0, z0, x, y, z, angx, angy, angz, 2);
         x = -mh / 2;
         y = mb / 2;
@@ -58,14 +58,13 @@ public partial class Commons : MonoBehaviour
 
 
         Vector3 B, A;
-        // B and A are read before points 1 to 26 are rewritten, so they use the values that
-        // earlier RotatePoint calls left in slots 1, 2 and 4.
+        // B and A are read from slots 1, 2 and 4, set just above, before the points are rewritten.
         B = new Vector3(v.PX[2] - v.PX[4], v.PY[2] - v.PY[4], v.PZ[2] - v.PZ[4]);
         A = new Vector3(v.PX[1] - v.PX[2], v.PY[1] - v.PY[2], v.PZ[1] - v.PZ[2]);
 
         
-        // Twenty-six points are written (slots 1 to 26), but the loop below runs from 0 to NPoints
-        // - 1. Slot 0 is offset by the eccentricity too, and slot 26 is not offset.
+        // Twenty-six points are written (points 1 to 26, slots 0 to 25), and the loop below runs over
+        // those slots.
         v.NPoints = 26;
 
 
