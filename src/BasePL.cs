@@ -233,9 +233,8 @@ public class BasePL : MonoBehaviour
     private void PopListMatBolt()
     {
         View v0 = GameObject.Find("Main Camera").GetComponent<View>();
-        // The array has the fixed size NMATSize0, so slots past NMats stay null and still become
-        // options in the list.
-        string[] tags = new string[View.NMATSize0];
+        // One option for each defined material.
+        string[] tags = new string[v0.NMats];
         List<string> itemList;
         for (int i = 0; i < v0.NMats; i++)
         {
@@ -252,7 +251,7 @@ public class BasePL : MonoBehaviour
     private void PopListMatPL()
     {
         View v0 = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] tags = new string[View.NMATSize0];
+        string[] tags = new string[v0.NMats];
         List<string> itemList;
         for (int i = 0; i < v0.NMats; i++)
         {
@@ -269,7 +268,7 @@ public class BasePL : MonoBehaviour
     public void PopListMatWeld()
     {
         View v0 = GameObject.Find("Main Camera").GetComponent<View>();
-        string[] tags = new string[View.NMATSize0];
+        string[] tags = new string[v0.NMats];
         List<string> itemList;
         for (int i = 0; i < v0.NMats; i++)
         {
@@ -857,9 +856,9 @@ public class BasePL : MonoBehaviour
                 for (int j = 0; j < v0.NHoles; j++)
                 {
                     id = v0.HoleID[j];
-                    // Matching is by substring, so the tag "GBPL-1" is also found in "GBPL-10" and
+                    // Matching is by the whole tag, so "GBPL-1" does not match "GBPL-10" or
                     // "GBPL-12".
-                    if (v0.HoleOn[j] && v0.GHole[j].Contains("GBPL-" + listSelBPL[i].ToString()) 
+                    if (v0.HoleOn[j] && v0.GHole[j].Trim() == "GBPL-" + listSelBPL[i].ToString()
                         && (j + 1 > v0.NLockHoles))
                     {
                         listSelHole.Add(id);
@@ -881,7 +880,7 @@ public class BasePL : MonoBehaviour
                 for (int j = 0; j < v0.NABolts; j++)
                 {
                     id = v0.ABID[j];
-                    if (v0.ABOn[j] && v0.GABolt[j].Contains("GBPL-" + listSelBPL[i].ToString()) 
+                    if (v0.ABOn[j] && v0.GABolt[j].Trim() == "GBPL-" + listSelBPL[i].ToString()
                         && (j + 1 > v0.NLockABolts))
                     {
                         listSelAB.Add(id);
@@ -901,7 +900,7 @@ public class BasePL : MonoBehaviour
                 for (int j = 0; j < v0.NMiscPlates; j++)
                 {
                     id = v0.MPID[j];
-                    if (v0.MiscPLOn[j] && v0.GMP[j].Contains("GBPL-" + listSelBPL[i].ToString())
+                    if (v0.MiscPLOn[j] && v0.GMP[j].Trim() == "GBPL-" + listSelBPL[i].ToString()
                         && (j + 1 > v0.NLockMiscPlates))
                     {
                         listSelMP.Add(id);

@@ -65,6 +65,8 @@ public partial class ClipAngle : MonoBehaviour
         // The stored yield strength is multiplied by 0.145 to go from MPa to ksi, since 1 MPa is
         // about 0.145 ksi. For example, 345 MPa gives about 50.0 ksi.
         Fyb3 = ifrm.Fy[ifrm.MatType[ifrm.MSection[iB] - 1] - 1] * 0.145f;
+        // The supporting member may be of another steel; its yield strength serves the support checks.
+        float Fyz3 = ifrm.Fy[ifrm.MatType[ifrm.MSection[iZ] - 1] - 1] * 0.145f;
         // The tensile strength of the beam and the angles is fixed at 65 ksi here, whatever
         // material is selected.
         Fub3 = 65;
@@ -356,92 +358,98 @@ public partial class ClipAngle : MonoBehaviour
         // #######################################//
         //  Beam Web Block Tensile Rupture        //
         // #######################################//
-        common.FormStr0(ref n3, str3, "-");
-        common.FormStr0(ref n3, str3, "  #Beam Web Block Tensile Rupture Unity Check:#");
-
-        float Agtnv;
-        // Block shear on the beam web uses two shear planes, each of length g2 minus 0.4 in. For
-        // example, g2 = 3 and w2 = 0.3 give Agv = 2 × 2.6 × 0.3 = 1.56 in².
-        Agtnv = 2 * (bpn2 - 0.4f) * wb3;
-        strF1 = " 2 x (g2 - 0.4) x w2 =";
-        strFormu = new string[] { "g2", "w2" }; vFormu = new float[] { bpn2, wb3 }; nFormu = new int[] { 2, 3 };
-        strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
-        common.FormStr0(ref n3, str3, " Gross area in shear for block failure:  A@gv@ = ", " 2 (g@2@ - 0.4) . w@2@ = ", strF0, common.Format0(Agtnv, 2), " in.^2^");
-
-        float Antnv;
-        // One hole diameter is taken off the gross shear area. With dh = 0.875, this gives 1.56 -
-        // 0.2625 = 1.30 in².
-        Antnv = Agtnv - dh * wb3;
-        strF1 = " Agv - dh x w2 =";
-        strFormu = new string[] { "Agv", "dh", "w2" }; vFormu = new float[] { Agtnv, dh, wb3 }; nFormu = new int[] { 2, 3, 3 };
-        strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 3);
-        common.FormStr0(ref n3, str3, " Net area in shear for block failure:  A@nv@ = ", " A@gv@ - d@h@ . w@2@ = ", strF0, common.Format0(Antnv, 2), " in.^2^");
-
-        float Antnt;
-        // The tension path runs along the bolt line between the n rows. For example, n = 3, s = 3
-        // and dh = 0.875 give 2 × 2.125 × 0.3 = 1.28 in². With a single row, this value is 0.
-        Antnt = (n0 - 1) * (p - dh) * wb3;
-        strF1 = " (n - 1) x (s - dh) x w2 =";
-        strFormu = new string[] { "s", "dh", "w2", "n" }; vFormu = new float[] { p, dh, wb3, n0 }; nFormu = new int[] { 2, 3, 3, 0 };
-        strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 4);
-        common.FormStr0(ref n3, str3, " Net area in tension for block failure:  A@nt@ = ", " (n - 1) . (s - d@h@). w@2@ = ", strF0, common.Format0(Antnt, 2), " in.^2^");
-
+        // The block runs along the bolts through the beam web, so it is only checked when the
+        // beam leg is bolted (optBW 1); a welded beam leg has no such bolts.
         float Vc3a, Vc3b;
-        if (optLRFD)
+        float ratio1 = 0;
+        if (optBW == 1)
         {
-            // LRFD uses phi = 0.75 and ASD uses Omega = 2.0. Vc1 is based on shear yielding of the
-            // gross area and Vc2 on shear rupture of the net area; the smaller one governs.
-            Vc3a = 0.75f * (Antnt * Fub3 + 0.6f * Agtnv * Fyb3);
-            strF1 = " 0.75 x (Ant x Fu + 0.6 x Agv x Fy) =";
-            strFormu = new string[] { "Ant", "Fy", "Agv", "Fu" }; vFormu = new float[] { Antnt, Fyb3, Agtnv, Fub3 }; nFormu = new int[] { 2, 0, 2, 0 };
-            strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 4);
-            common.FormStr0(ref n3, str3, " V@c1@ = ", " !f!. (A@nt@ . F@u@ + 0.6 A@gv@ . F@y@) = ", strF0, common.Format0(Vc3a, 1), " kips, *J4-5* ");
+            common.FormStr0(ref n3, str3, "-");
+            common.FormStr0(ref n3, str3, "  #Beam Web Block Tensile Rupture Unity Check:#");
 
-            Vc3b = 0.75f * (Antnt * Fub3 + 0.6f * Antnv * Fub3);
-            strF1 = " 0.75 x (Ant x Fu + 0.6 x Anv x Fu) =";
-            strFormu = new string[] { "Ant", "Fu", "Anv", }; vFormu = new float[] { Antnt, Fub3, Antnv }; nFormu = new int[] { 2, 0, 2 };
+            float Agtnv;
+            // Block shear on the beam web uses two shear planes, each of length g2 minus 0.4 in. For
+            // example, g2 = 3 and w2 = 0.3 give Agv = 2 × 2.6 × 0.3 = 1.56 in².
+            Agtnv = 2 * (bpn2 - 0.4f) * wb3;
+            strF1 = " 2 x (g2 - 0.4) x w2 =";
+            strFormu = new string[] { "g2", "w2" }; vFormu = new float[] { bpn2, wb3 }; nFormu = new int[] { 2, 3 };
+            strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
+            common.FormStr0(ref n3, str3, " Gross area in shear for block failure:  A@gv@ = ", " 2 (g@2@ - 0.4) . w@2@ = ", strF0, common.Format0(Agtnv, 2), " in.^2^");
+
+            float Antnv;
+            // One hole diameter is taken off the gross shear area. With dh = 0.875, this gives 1.56 -
+            // 0.2625 = 1.30 in².
+            Antnv = Agtnv - dh * wb3;
+            strF1 = " Agv - dh x w2 =";
+            strFormu = new string[] { "Agv", "dh", "w2" }; vFormu = new float[] { Agtnv, dh, wb3 }; nFormu = new int[] { 2, 3, 3 };
             strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 3);
-            common.FormStr0(ref n3, str3, " V@c2@ = ", " !f!. (A@nt@ . F@u@ + 0.6 A@nv@ . F@u@) = ", strF0, common.Format0(Vc3b, 1), " kips, *J4-5* ");
-        }
-        else
-        {
-            Vc3a = (Antnt * Fub3 + 0.6f * Agtnv * Fyb3) / 2;
-            strF1 = " (Ant x Fu + 0.6 x Agv x Fy) / 2.0 =";
-            strFormu = new string[] { "Ant", "Fy", "Agv", "Fu" }; vFormu = new float[] { Antnt, Fyb3, Agtnv, Fub3 }; nFormu = new int[] { 2, 0, 2, 0 };
+            common.FormStr0(ref n3, str3, " Net area in shear for block failure:  A@nv@ = ", " A@gv@ - d@h@ . w@2@ = ", strF0, common.Format0(Antnv, 2), " in.^2^");
+
+            float Antnt;
+            // The tension path runs along the bolt line between the n rows. For example, n = 3, s = 3
+            // and dh = 0.875 give 2 × 2.125 × 0.3 = 1.28 in². With a single row, this value is 0.
+            Antnt = (n0 - 1) * (p - dh) * wb3;
+            strF1 = " (n - 1) x (s - dh) x w2 =";
+            strFormu = new string[] { "s", "dh", "w2", "n" }; vFormu = new float[] { p, dh, wb3, n0 }; nFormu = new int[] { 2, 3, 3, 0 };
             strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 4);
-            common.FormStr0(ref n3, str3, " V@c1@ = ", " (A@nt@ . F@u@ + 0.6 A@gv@ . F@y@) / &Omega; = ", strF0, common.Format0(Vc3a, 1), " kips, *J4-5* ");
+            common.FormStr0(ref n3, str3, " Net area in tension for block failure:  A@nt@ = ", " (n - 1) . (s - d@h@). w@2@ = ", strF0, common.Format0(Antnt, 2), " in.^2^");
 
-            Vc3b = (Antnt * Fub3 + 0.6f * Antnv * Fub3) / 2;
-            strF1 = " (Ant x Fu + 0.6 x Anv x Fu) / 2.0 =";
-            strFormu = new string[] { "Ant", "Fu", "Anv", }; vFormu = new float[] { Antnt, Fub3, Antnv }; nFormu = new int[] { 2, 0, 2 };
-            strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 3);
-            common.FormStr0(ref n3, str3, " V@c2@ = ", " (A@nt@ . F@u@ + 0.6 A@nv@ . F@u@) / &Omega; = ", strF0, common.Format0(Vc3b, 1), " kips, *J4-5* ");
-        }
+            if (optLRFD)
+            {
+                // LRFD uses phi = 0.75 and ASD uses Omega = 2.0. Vc1 is based on shear yielding of the
+                // gross area and Vc2 on shear rupture of the net area; the smaller one governs.
+                Vc3a = 0.75f * (Antnt * Fub3 + 0.6f * Agtnv * Fyb3);
+                strF1 = " 0.75 x (Ant x Fu + 0.6 x Agv x Fy) =";
+                strFormu = new string[] { "Ant", "Fy", "Agv", "Fu" }; vFormu = new float[] { Antnt, Fyb3, Agtnv, Fub3 }; nFormu = new int[] { 2, 0, 2, 0 };
+                strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 4);
+                common.FormStr0(ref n3, str3, " V@c1@ = ", " !f!. (A@nt@ . F@u@ + 0.6 A@gv@ . F@y@) = ", strF0, common.Format0(Vc3a, 1), " kips, *J4-5* ");
 
-        float Vc3c = Vc3a;
-        if (Vc3c > Vc3b) Vc3c = Vc3b;
-        strF1 = " Min. [ Vc1,  Vc2] =";
-        strFormu = new string[] { "Vc1", "Vc2" }; vFormu = new float[] { Vc3a, Vc3b }; nFormu = new int[] { 1, 1 };
-        strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
-        common.FormStr0(ref n3, str3, " V@c@ = ", " Min. [ V@c1@,  V@c2@ ] = ", strF0, common.Format0(Vc3c, 1), " kips");
+                Vc3b = 0.75f * (Antnt * Fub3 + 0.6f * Antnv * Fub3);
+                strF1 = " 0.75 x (Ant x Fu + 0.6 x Anv x Fu) =";
+                strFormu = new string[] { "Ant", "Fu", "Anv", }; vFormu = new float[] { Antnt, Fub3, Antnv }; nFormu = new int[] { 2, 0, 2 };
+                strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 3);
+                common.FormStr0(ref n3, str3, " V@c2@ = ", " !f!. (A@nt@ . F@u@ + 0.6 A@nv@ . F@u@) = ", strF0, common.Format0(Vc3b, 1), " kips, *J4-5* ");
+            }
+            else
+            {
+                Vc3a = (Antnt * Fub3 + 0.6f * Agtnv * Fyb3) / 2;
+                strF1 = " (Ant x Fu + 0.6 x Agv x Fy) / 2.0 =";
+                strFormu = new string[] { "Ant", "Fy", "Agv", "Fu" }; vFormu = new float[] { Antnt, Fyb3, Agtnv, Fub3 }; nFormu = new int[] { 2, 0, 2, 0 };
+                strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 4);
+                common.FormStr0(ref n3, str3, " V@c1@ = ", " (A@nt@ . F@u@ + 0.6 A@gv@ . F@y@) / &Omega; = ", strF0, common.Format0(Vc3a, 1), " kips, *J4-5* ");
 
-        // This block uses the axial force |Pu| as the demand, not the shear Vu.
-        float ratio1 = Abs(Pu) / Vc3c;
-        strF1 = " |Pu| / Vc =";
-        strFormu = new string[] { "Pu", "Vc" }; vFormu = new float[] { Pu, Vc3c }; nFormu = new int[] { 1, 1 };
-        strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
-        if (optLRFD)
-        {
-            common.FormStr0(ref n3, str3, "    P@u@ / V@c@ = ", strF0, common.Format0(ratio1, 2));
+                Vc3b = (Antnt * Fub3 + 0.6f * Antnv * Fub3) / 2;
+                strF1 = " (Ant x Fu + 0.6 x Anv x Fu) / 2.0 =";
+                strFormu = new string[] { "Ant", "Fu", "Anv", }; vFormu = new float[] { Antnt, Fub3, Antnv }; nFormu = new int[] { 2, 0, 2 };
+                strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 3);
+                common.FormStr0(ref n3, str3, " V@c2@ = ", " (A@nt@ . F@u@ + 0.6 A@nv@ . F@u@) / &Omega; = ", strF0, common.Format0(Vc3b, 1), " kips, *J4-5* ");
+            }
+
+            float Vc3c = Vc3a;
+            if (Vc3c > Vc3b) Vc3c = Vc3b;
+            strF1 = " Min. [ Vc1,  Vc2] =";
+            strFormu = new string[] { "Vc1", "Vc2" }; vFormu = new float[] { Vc3a, Vc3b }; nFormu = new int[] { 1, 1 };
+            strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
+            common.FormStr0(ref n3, str3, " V@c@ = ", " Min. [ V@c1@,  V@c2@ ] = ", strF0, common.Format0(Vc3c, 1), " kips");
+
+            // This block uses the axial force |Pu| as the demand, not the shear Vu.
+            ratio1 = Abs(Pu) / Vc3c;
+            strF1 = " |Pu| / Vc =";
+            strFormu = new string[] { "Pu", "Vc" }; vFormu = new float[] { Pu, Vc3c }; nFormu = new int[] { 1, 1 };
+            strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
+            if (optLRFD)
+            {
+                common.FormStr0(ref n3, str3, "    P@u@ / V@c@ = ", strF0, common.Format0(ratio1, 2));
+            }
+            else
+            {
+                common.FormStr0(ref n3, str3, "    P@a@ / V@c@ = ", strF0, common.Format0(ratio1, 2));
+            }
+            // Res1 keeps the largest ratio found so far and is what shows up as the unity ratio.
+            // Ratios worked out inside the helper methods go through Res1 only if those helpers update
+            // it.
+            if (ratio1 > Res1) Res1 = ratio1;
         }
-        else
-        {
-            common.FormStr0(ref n3, str3, "    P@a@ / V@c@ = ", strF0, common.Format0(ratio1, 2));
-        }
-        // Res1 keeps the largest ratio found so far and is what shows up as the unity ratio.
-        // Ratios worked out inside the helper methods go through Res1 only if those helpers update
-        // it.
-        if (ratio1 > Res1) Res1 = ratio1;
 
         // #######################################//
         //  Copes at the top                      //
@@ -496,11 +504,11 @@ public partial class ClipAngle : MonoBehaviour
                 if (optLRFD)
                 {
                     // This is Kapp's yield-line capacity: phi·Fy·w1²·(L/b + 4·√(1 + c/(2b))). LRFD
-                    // uses phi = 0.9 and ASD uses Omega = 1.67. Fy here is the beam steel's yield
-                    // strength, Fyb3.
-                    Vc3a = 0.9f * Fyb3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f));
+                    // uses phi = 0.9 and ASD uses Omega = 1.67. Fy here is the supporting member's
+                    // yield strength, Fyz3.
+                    Vc3a = 0.9f * Fyz3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f));
                     strF1 = " 0.9 x Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} =";
-                    strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyb3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
+                    strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyz3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
                     strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 5);
                     common.FormStr0(ref n3, str3, " Web resistance:  P@c@ = ", " !f! . F@y@ . w@1@^2^ {L / b + 4[1 + c / (2b)]^0.5^ } = ", strF0, common.Format0(Vc3a, 1), " kips");
 
@@ -517,9 +525,9 @@ public partial class ClipAngle : MonoBehaviour
                 }
                 else
                 {
-                    Vc3a = Fyb3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f)) / 1.67f;
+                    Vc3a = Fyz3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f)) / 1.67f;
                     strF1 = " Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} / 1.67 =";
-                    strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyb3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
+                    strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyz3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
                     strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 5);
                     common.FormStr0(ref n3, str3, "   Web resistance:  P@c@ = ", " F@y@ . w@1@^2^ {L / b + 4[1 + c / (2b)]^0.5^} / &Omega; = ", strF0, common.Format0(Vc3a, 1), " kips");
 
@@ -534,6 +542,7 @@ public partial class ClipAngle : MonoBehaviour
                         common.FormStr0(ref n3, str3, " P@a@ &gt; P@c@,  * Add stiffener plates to the web of the supporting member*  ");
                     }
                 }
+                if (bAx1 <= 0) ratio1 = float.PositiveInfinity;
             }
             else
             {
@@ -560,9 +569,9 @@ public partial class ClipAngle : MonoBehaviour
 
                     if (optLRFD)
                     {
-                        Vc3a = 0.9f * Fyb3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f));
+                        Vc3a = 0.9f * Fyz3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f));
                         strF1 = " 0.9 x Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} =";
-                        strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyb3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
+                        strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyz3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
                         strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 5);
                         common.FormStr0(ref n3, str3, "   Web resistance:  P@c@ = ", " !f! . F@y@ . w@1@^2^ {L / b + 4[1 + c / (2b)]^0.5^ } = ", strF0, common.Format0(Vc3a, 1), " kips");
 
@@ -579,9 +588,9 @@ public partial class ClipAngle : MonoBehaviour
                     }
                     else
                     {
-                        Vc3a = Fyb3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f)) / 1.67f;
+                        Vc3a = Fyz3 * wz3 * wz3 * (Aw0 / bAx1 + 4 * Pow0(1f + c03 / 2f / bAx1, 0.5f)) / 1.67f;
                         strF1 = " Fy x w1^2^ x {L / b + 4 x [1 + c / (2 x b)]^0.5^} / 1.67 =";
-                        strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyb3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
+                        strFormu = new string[] { "Fy", "c", "w1", "L", "b" }; vFormu = new float[] { Fyz3, c03, wz3, Aw0, bAx1 }; nFormu = new int[] { 0, 2, 3, 2, 2 };
                         strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 5);
                         common.FormStr0(ref n3, str3, "   Web resistance:  P@c@ = ", " F@y@ . w@1@^2^ {L / b + 4[1 + c / (2b)]^0.5^} / &Omega; = ", strF0, common.Format0(Vc3a, 1), " kips");
 
@@ -611,18 +620,18 @@ public partial class ClipAngle : MonoBehaviour
                             // For flange local bending, the capacity is 6.25·t1²·Fy, using phi =
                             // 0.9 or Omega = 1.67. For example, t1 = 0.5 and Fy = 50 give 0.9 ×
                             // 6.25 × 0.25 × 50 = 70.3 kips.
-                            colst = 0.9f * 6.25f * tz3 * tz3 * Fyb3;
+                            colst = 0.9f * 6.25f * tz3 * tz3 * Fyz3;
                             strF1 = " 0.9 x 6.25 x t1^2^ x fy =";
-                            strFormu = new string[] { "t1", "fy" }; vFormu = new float[] { tz3, Fyb3 }; nFormu = new int[] { 3, 0 };
+                            strFormu = new string[] { "t1", "fy" }; vFormu = new float[] { tz3, Fyz3 }; nFormu = new int[] { 3, 0 };
                             strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
                             common.FormStr0(ref n3, str3, " Resistance:  T@c@ = ", " !f! (6.25) t@1@^2^. F@y@ = ", strF0, common.Format0(colst, 1), "  kips, *J10-1* ");
 
                         }
                         else
                         {
-                            colst = 6.25f * tz3 * tz3 * Fyb3 / 1.67f;
+                            colst = 6.25f * tz3 * tz3 * Fyz3 / 1.67f;
                             strF1 = " 6.25 x t1^2^ x fy / 1.67 =";
-                            strFormu = new string[] { "t1", "fy" }; vFormu = new float[] { tz3, Fyb3 }; nFormu = new int[] { 3, 0 };
+                            strFormu = new string[] { "t1", "fy" }; vFormu = new float[] { tz3, Fyz3 }; nFormu = new int[] { 3, 0 };
                             strF0 = common.StrFormu(strF1, strFormu, vFormu, nFormu, 2);
                             common.FormStr0(ref n3, str3, " Resistance:  T@c@ = ", " 6.25 t@1@^2^. F@y@ / &Omega; = ", strF0, common.Format0(colst, 1), "  kips, *J10-1* ");
 

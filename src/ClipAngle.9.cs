@@ -216,10 +216,16 @@ public partial class ClipAngle : MonoBehaviour
         fx1 = cdF.StrFormu(fw, fs, ft, fv, 5);
         cdF.FormStr0(ref n3, str3, "  !a!@1@ = ", " [(P@rb@ / B) . (t@c@ / t@p@)^2^ - 1] / !j! = ", fx1, cdF.Format0(z, 2));
         // A negative alpha1 means no prying force develops, so it is clamped to 0 and q becomes 0.
+        // Above 1 it is held at 1, as in the plate step.
         if (z < 0F)
         {
             z = 0f;
             cdF.FormStr0(ref n3, str3, " !a!@1@ = 0 ");
+        }
+        else if (z > 1f)
+        {
+            z = 1f;
+            cdF.FormStr0(ref n3, str3, " !a!@1@ = 1.0 ");
         }
         // The prying force q uses the alpha1 from this second step, not from the plate-thickness
         // step. With alpha1 = 0, Trb equals Prb.
@@ -585,13 +591,13 @@ public partial class ClipAngle : MonoBehaviour
                 cdF.FormStr0(ref n3, str3, " Shear resistance per bolt:  V@cb1@ = ", " 0.4 (2).F@ub@.!p!.d@0@^2^ / (4 &Omega;) = ", fx1, cdF.Format0(ba, 1), " kips, *J3-1* ");
                 cdF.FormStr0(ref n3, str3, "-");
                 cdF.FormStr0(ref n3, str3, "  * Angle Bearing Resistance * ");
-                bb = 2f * (2.4f * tp * d0 * Fup) / 2f;
-                fw = " 2[2.4 x tp x d0 x Fup] / 2.0 = ";
-                fs = new string[3] { "tp", "d0", "Fup" }; ;
-                ft = new float[3] { tp, d0, Fup };
-                fv = new int[3] { 3, 3, 0 };
-                fx1 = cdF.StrFormu(fw, fs, ft, fv, 3);
-                cdF.FormStr0(ref n3, str3, " Two angles:  V@cb2@ = ", " 2[2.4 t@p@. d@0@ .F@up@] / &Omega; = ", fx1, cdF.Format0(bb, 1), " kips, *J3-6a* ");
+                bb = ns * (2.4f * tp * d0 * Fup) / 2f;
+                fw = " ns x [2.4 x tp x d0 x Fup] / 2.0 = ";
+                fs = new string[4] { "tp", "d0", "Fup", "ns" }; ;
+                ft = new float[4] { tp, d0, Fup, ns };
+                fv = new int[4] { 3, 3, 0, 0 };
+                fx1 = cdF.StrFormu(fw, fs, ft, fv, 4);
+                cdF.FormStr0(ref n3, str3, " Two angles:  V@cb2@ = ", " n@s@. [2.4 t@p@. d@0@ .F@up@] / &Omega; = ", fx1, cdF.Format0(bb, 1), " kips, *J3-6a* ");
                 cdF.FormStr0(ref n3, str3, "-");
                 cdF.FormStr0(ref n3, str3, "  * Beam Web Bearing Resistance * ");
                 bs = 2.4f * w2 * d0 * Fu / 2f;

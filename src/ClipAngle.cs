@@ -97,9 +97,8 @@ public partial class ClipAngle : MonoBehaviour
     void PopListMatBolt()
     {
         var View2 = GameObject.Find("Main Camera").GetComponent<View>();
-        // The array is sized to NMATSize0, not NMats, so the entries after NMats stay null and are
-        // still added to the dropdown.
-        var options = new string[View.NMATSize0];
+        // One option for each defined material.
+        var options = new string[View2.NMats];
         for (var n = 0; n < View2.NMats; n++)
         {
             options[n] = (n + 1).ToString() + " - (" + View2.MatTag[n] + ")";
@@ -114,7 +113,7 @@ public partial class ClipAngle : MonoBehaviour
     void PopListMatWeld()
     {
         var View2 = GameObject.Find("Main Camera").GetComponent<View>();
-        var options = new string[View.NMATSize0];
+        var options = new string[View2.NMats];
         for (var n = 0; n < View2.NMats; n++)
         {
             options[n] = (n + 1).ToString() + " - (" + View2.MatTag[n] + ")";
@@ -129,7 +128,7 @@ public partial class ClipAngle : MonoBehaviour
     public void PopListSection()
     {
         var View2 = GameObject.Find("Main Camera").GetComponent<View>();
-        var options = new string[View.NSSize0];
+        var options = new string[View2.NSections];
         for (var n = 0; n < View2.NSections; n++)
         {
             options[n] = View2.SShape[n]; 
@@ -435,14 +434,14 @@ public partial class ClipAngle : MonoBehaviour
 
                 // Holes, bolts and plates tagged with this connection are deleted before
                 // AddClipAngle0 rebuilds them. Ids are gathered first so that the deletes don't
-                // shift the arrays being scanned. Contains("GCA-1") also matches "GCA-12" and
-                // similar tags.
+                // shift the arrays being scanned. The whole tag must match, so "GCA-1"
+                // does not match "GCA-12".
                 List<int> ListDelete = new List<int>();
                 ListDelete.Clear();
                 for (int i = 0; i<View2.NHoles; i++)
                 {
                     id = View2.HoleID[i];
-                    if (View2.HoleOn[i] && View2.GHole[i].Contains("GCA-" + myid.ToString()) && i + 1 > View2.NLockHoles)
+                    if (View2.HoleOn[i] && View2.GHole[i].Trim() == "GCA-" + myid.ToString() && i + 1 > View2.NLockHoles)
                     {
                         ListDelete.Add(id);
                     }
@@ -460,7 +459,7 @@ public partial class ClipAngle : MonoBehaviour
                 for (int i = 0; i < View2.NSBolts; i++)
                 {
                     id = View2.SBID[i];
-                    if (View2.SBOn[i] && View2.GSBolt[i].Contains("GCA-" + myid.ToString()) && i + 1 > View2.NLockSBolts)
+                    if (View2.SBOn[i] && View2.GSBolt[i].Trim() == "GCA-" + myid.ToString() && i + 1 > View2.NLockSBolts)
                     {
                         ListDelete2.Add(id);
                     }
@@ -478,7 +477,7 @@ public partial class ClipAngle : MonoBehaviour
                 for (int i = 0; i < View2.NMiscPlates; i++)
                 {
                     id = View2.MPID[i];
-                    if (View2.MiscPLOn[i] && View2.GMP[i].Contains("GCA-" + myid.ToString()) && i + 1 > View2.NLockMiscPlates)
+                    if (View2.MiscPLOn[i] && View2.GMP[i].Trim() == "GCA-" + myid.ToString() && i + 1 > View2.NLockMiscPlates)
                     {
                         ListDelete3.Add(id);
                     }

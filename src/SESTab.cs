@@ -220,9 +220,8 @@ public partial class SESTab : MonoBehaviour
     {
         View aView = GameObject.Find("Main Camera").GetComponent<View>();
 
-        // The array is sized to the material capacity, so slots past NMats stay null and still
-        // become options. Option index i maps to material number i + 1.
-        string[] stringarr = new string[View.NMATSize0];
+        // One option for each defined material. Option index i maps to material number i + 1.
+        string[] stringarr = new string[aView.NMats];
         for (int i = 0; i < aView.NMats; i++)
         {
             stringarr[i] = (i + 1).ToString() + " - (" + aView.MatTag[i] + ")";
@@ -240,7 +239,7 @@ public partial class SESTab : MonoBehaviour
     {
         View aView = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] stringarr = new string[View.NMATSize0];
+        string[] stringarr = new string[aView.NMats];
         for (int i = 0; i < aView.NMats; i++)
         {
             stringarr[i] = (i + 1).ToString() + " - (" + aView.MatTag[i] + ")";
@@ -259,7 +258,7 @@ public partial class SESTab : MonoBehaviour
     {
         View aView = GameObject.Find("Main Camera").GetComponent<View>();
 
-        string[] stringarr = new string[View.NMATSize0];
+        string[] stringarr = new string[aView.NMats];
         for (int i = 0; i < aView.NMats; i++)
         {
             stringarr[i] = (i + 1).ToString() + " - (" + aView.MatTag[i] + ")";
@@ -809,14 +808,13 @@ public partial class SESTab : MonoBehaviour
                 List<int> LsID = new List<int>();
                 LsID.Clear();
 
-                // Matching uses Contains, so the tag "GSESTAB-1" also matches "GSESTAB-12". Ids
-                // are collected first and deleted in a second pass, because deleting shifts the
-                // arrays being scanned.
+                // The whole tag must match, so "GSESTAB-1" does not match "GSESTAB-12". Ids are collected first and deleted in a second pass, because
+                // deleting shifts the arrays being scanned.
                 for (int j = 0; j < aView.NHoles; j++)
                 {
                     I1 = aView.HoleID[j];
                     if ((aView.HoleOn[j])
-                        && (aView.GHole[j].Contains("GSESTAB-" + SESTID[k1].ToString()))
+                        && (aView.GHole[j].Trim() == "GSESTAB-" + SESTID[k1].ToString())
                         && (j + 1 > aView.NLockHoles))
                     {
                         LsID.Add(I1);
@@ -838,7 +836,7 @@ public partial class SESTab : MonoBehaviour
                 {
                     I1 = aView.SBID[j];
                     if ((aView.SBOn[j])
-                        && (aView.GSBolt[j].Contains("GSESTAB-" + SESTID[k1].ToString()))
+                        && (aView.GSBolt[j].Trim() == "GSESTAB-" + SESTID[k1].ToString())
                         && (j + 1 > aView.NLockSBolts))
                     {
                         LsID.Add(I1);
@@ -860,7 +858,7 @@ public partial class SESTab : MonoBehaviour
                 {
                     I1 = aView.MPID[j];
                     if ((aView.MiscPLOn[j])
-                        && (aView.GMP[j].Contains("GSESTAB-" + SESTID[k1].ToString()))
+                        && (aView.GMP[j].Trim() == "GSESTAB-" + SESTID[k1].ToString())
                         && (j + 1 > aView.NLockMiscPlates))
                     {
                         LsID.Add(I1);

@@ -134,6 +134,12 @@ public class ConnectionTestsB : SceneTest
         Do("click View.DeleteSelected");
         Assert.Empty(c.CVNID);
         Assert.False(Tagged("GCVN"));
+        // With an end plate: the plate's two bolt rows (n3 = 2) share the tension and set the block-shear area (S16),
+        // and the prying ratio uses the end plate thickness te = 16 mm (AISC).
+        Do("tick Chevron.ckEndPL on", "choose Chevron.listCVNAct 0", "click Chevron.Apply", "pick M-3", "pick M-4", "pick M-2");
+        Select("MP-" + V.MPID[0]);
+        Report("Chevron", "listCVNAct", 2, "CVNReport", c.inCVNUR, "(2 x 2) =20.0 kN", "(2 - 1) x 90 x 16 = 8841.5");
+        Report("Chevron", "listCVNAct", 3, "CVNReport", c.inCVNUR, "x (0.271 / 0.630)");
         Assert.Empty(PlayerLoop.errors);
     }
 
@@ -154,9 +160,13 @@ public class ConnectionTestsB : SceneTest
         Assert.Equal((3, 1, 2), (d.DiagBracing[0], d.DiagColumn[0], d.DiagBeam[0]));
         Assert.Equal(3, V.GMP.Count(g => g == "GDIAG-1"));                      // gusset, column and beam end plates
         Assert.Equal(2 + 4 + 4, V.GSBolt.Count(g => g == "GDIAG-1"));
+        Do("type Diagonal.inwe2 100");
         Select("MP-" + V.MPID[0]);
+        Do("click Diagonal.ReadInfoDiag0");                                     // the selected brace's own values fill the form
+        Assert.Equal("150", d.inwe2.text);
         Do("type Diagonal.inn0 3", "choose Diagonal.listDiagAct 1", "click Diagonal.Apply");
         Assert.Equal(3, d.Diagn0[0]);
+        Assert.Equal(150, d.Diagwe2[0]);
         Assert.Equal(3 + 4 + 4, V.GSBolt.Count(g => g == "GDIAG-1"));
         Select("MP-" + V.MPID[0]);
         Report("Diagonal", "listDiagAct", 2, "DiagReport", d.inDiagUR, "Diagonal Bracing Connection Design", "CSA S16", "Pf = 50.0 kN",
@@ -186,7 +196,8 @@ public class ConnectionTestsB : SceneTest
         Select("W-" + V.WeldID[0]);
         Report("HSSTY", "listHSSTYAct", 2, "HTYReport", t.inHSSTYUR, "Design for T & Y HSS Connection", "Nfb = 100 kN", "Chord Face Yielding", "w0 = 8 mm");
         Assert.StartsWith("for demo version", t.txtMessage.text);
-        Report("HSSTY", "listHSSTYAct", 3, "HTYReport", t.inHSSTYUR, "(LRFD)", "Nub = 100.0 kips");
+        Report("HSSTY", "listHSSTYAct", 3, "HTYReport", t.inHSSTYUR, "(LRFD)", "Nub = 100.0 kips",
+            "100.0 / (31.06 x 50.0) =0.21 ,AISC K1-6");                              // the compression and the moment both raise U
         Do("click View.DeleteSelected");
         Assert.Empty(t.HTYID);
         Assert.False(Tagged("GHTY"));
@@ -245,7 +256,7 @@ public class ConnectionTestsB : SceneTest
     [Fact]
     public void HssMomentConnectionAddedModifiedReportedDeleted()
     {
-        Model("0 0 0; 0 4000 0; 6000 4000 0", "3 1 2", "2 2 3");                   // HSS column, W beam
+        Model("0 0 0; 0 4000 0; 6000 4000 0; -6000 4000 0", "3 1 2", "2 2 3", "4 2 4");   // HSS column, W beam, HSS beam
         var h = Get<HSSMC>();
         Open(17);
         Do("type HSSMC.inRRatio 2.0", "type HSSMC.inw0 8", "type HSSMC.intp 20", "type HSSMC.inWp 250", "type HSSMC.inLp 500",
@@ -266,6 +277,10 @@ public class ConnectionTestsB : SceneTest
         Do("click View.DeleteSelected");
         Assert.Empty(h.HMCID);
         Assert.False(Tagged("GHMC"));
+        Do("tick HSSMC.ckEndPL off", "choose HSSMC.listHSSMCAct 0", "click HSSMC.Apply", "pick M-3", "pick M-1");   // HSS beam welded to the column
+        Select("W-" + V.WeldID[0]);
+        Do("choose HSSMC.listHSSMCAct 2", "click HSSMC.Apply");
+        Assert.Equal("4.82", h.inHSSMCUR.text);                                   // Eq. 6.24 governs, not the capacity Nr1 (301 kN)
         Assert.Empty(PlayerLoop.errors);
     }
 
@@ -339,6 +354,18 @@ public class ConnectionTestsB : SceneTest
         Do("click View.DeleteSelected");
         Assert.Empty(s.StiffID);
         Assert.False(Tagged("GSTIFF"));
+        // stiffeners 2 to 21, one on each member per apply: modifying 2 leaves the plates of 20 and 21 alone
+        Select("M-1");
+        Do("pick M-2", "choose Stiffener.listStiffAct 0");
+        for (int k = 0; k < 10; k++) Do("click Stiffener.StiffApply");
+        Assert.Equal(Enumerable.Range(2, 20), s.StiffID);
+        Do("pick M-1", "pick M-2");
+        Select("MP-" + V.MPID[V.GMP.IndexOf("GSTIFF-2")]);
+        Do("type Stiffener.inSLoc 1500", "choose Stiffener.listStiffAct 1", "click Stiffener.StiffApply");
+        Assert.Equal(1500f, s.StiffLoc[0]);
+        Assert.Equal(2, V.GMP.Count(g => g == "GSTIFF-2"));
+        Assert.Equal(2, V.GMP.Count(g => g == "GSTIFF-20"));
+        Assert.Equal(2, V.GMP.Count(g => g == "GSTIFF-21"));
         Assert.Empty(PlayerLoop.errors);
     }
 
