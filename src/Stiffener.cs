@@ -78,8 +78,8 @@ public class Stiffener : MonoBehaviour
 
 	public void SetUnit3()
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
-		if (component.isUnit)
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
+		if (view.isUnit)
 		{
 			txtmSThick.text = "mm";
 			txtmSLoc.text = "mm";
@@ -113,8 +113,8 @@ public class Stiffener : MonoBehaviour
 
 	public void StiffenerPanelDrag()
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
-		if (component.listPan == 2)
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
+		if (view.listPan == 2)
 		{
 			stiffenerPanel.transform.position = Input.mousePosition;
 		}
@@ -122,67 +122,67 @@ public class Stiffener : MonoBehaviour
 
 	public void ckSThick()
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		if (!float.TryParse(inSThick.text, out var result) || !(result > 0f))
 		{
-			component.txtAlert.text = " stiffener thickness is not acceptable ";
-			component.AlertPanel.SetActive(value: true);
+			view.txtAlert.text = " stiffener thickness is not acceptable ";
+			view.AlertPanel.SetActive(value: true);
 			inSThick.text = "10";
 		}
 	}
 
 	public void ckSLocation()
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		if (!float.TryParse(inSLoc.text, out var _))
 		{
-			component.txtAlert.text = " stiffener location is not acceptable ";
-			component.AlertPanel.SetActive(value: true);
+			view.txtAlert.text = " stiffener location is not acceptable ";
+			view.AlertPanel.SetActive(value: true);
 			inSLoc.text = "500";
 		}
 	}
 
 	public void ckSW1()
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		if (!float.TryParse(inSW1.text, out var result) || !(result > 0f))
 		{
-			component.txtAlert.text = " weld size between stiffener and flanges is not acceptable ";
-			component.AlertPanel.SetActive(value: true);
+			view.txtAlert.text = " weld size between stiffener and flanges is not acceptable ";
+			view.AlertPanel.SetActive(value: true);
 			inSW1.text = "6";
 		}
 	}
 
 	public void ckSW2()
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		if (!float.TryParse(inSW2.text, out var result) || !(result > 0f))
 		{
-			component.txtAlert.text = " weld size between stiffener and web is not acceptable ";
-			component.AlertPanel.SetActive(value: true);
+			view.txtAlert.text = " weld size between stiffener and web is not acceptable ";
+			view.AlertPanel.SetActive(value: true);
 			inSW2.text = "6";
 		}
 	}
 
 	public void GetStiffSize(int id, out float x1, out float z1, out float c1, out float e1)
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		GameObject.Find("Main Camera").GetComponent<Commons>();
-		int index = component.MemID.IndexOf(id);
-		int index2 = component.MSection[index] - 1;
-		string s = component.SType[index2];
-		_ = component.SNation[index2];
-		_ = component.SShape[index2];
-		float num = component.ws[index2].Value;
-		float num2 = component.ds[index2].Value;
-		float num3 = component.bs[index2].Value;
-		float num4 = component.ts[index2].Value;
+		int index = view.MemID.IndexOf(id);
+		int index2 = view.MSection[index] - 1;
+		string s = view.SType[index2];
+		_ = view.SNation[index2];
+		_ = view.SShape[index2];
+		float num = view.ws[index2].Value;
+		float num2 = view.ds[index2].Value;
+		float num3 = view.bs[index2].Value;
+		float num4 = view.ts[index2].Value;
 		// For a W section the plate width is half of (flange width minus web thickness), e.g. (200
 		// - 10) / 2 = 95. For any other type it is the full flange width minus web thickness.
 		x1 = ((!(s == "W")) ? (num3 - num) : (num3 / 2f - num / 2f));
 		// Clear height between the flanges, e.g. 400 - 2 * 15 = 370.
 		z1 = num2 - 2f * num4;
-		float num5 = component.Ks[index2];
+		float num5 = view.Ks[index2];
 		c1 = Mathf.Round(num5);
 		// Plate centre offset from the web axis, halfway across the outstand: (200 / 4) + (10 / 4)
 		// = 52.5, which rounds to 52 or 53 depending on the rounding mode.
@@ -193,12 +193,12 @@ public class Stiffener : MonoBehaviour
 
 	public void PopListMatStiff()
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		// One option for each defined material. Option index i maps to material number i + 1.
-		string[] array = new string[component.NMats];
-		for (int i = 0; i < component.NMats; i++)
+		string[] array = new string[view.NMats];
+		for (int i = 0; i < view.NMats; i++)
 		{
-			array[i] = (i + 1) + " - (" + component.MatTag[i] + ")";
+			array[i] = (i + 1) + " - (" + view.MatTag[i] + ")";
 		}
 		listMatStiff.ClearOptions();
 		System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>(array);
@@ -207,11 +207,11 @@ public class Stiffener : MonoBehaviour
 
 	public void PopListMatWeld()
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
-		string[] array = new string[component.NMats];
-		for (int i = 0; i < component.NMats; i++)
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
+		string[] array = new string[view.NMats];
+		for (int i = 0; i < view.NMats; i++)
 		{
-			array[i] = (i + 1) + " - (" + component.MatTag[i] + ")";
+			array[i] = (i + 1) + " - (" + view.MatTag[i] + ")";
 		}
 		listMatWeld.ClearOptions();
 		System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>(array);
@@ -220,11 +220,11 @@ public class Stiffener : MonoBehaviour
 
 	public void StiffApply()
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
-		if (component.IsOutOfLimits())
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
+		if (view.IsOutOfLimits())
 		{
-			component.txtAlert.text = "Not Applicable, Please purchase the license...";
-			component.AlertPanel.SetActive(value: true);
+			view.txtAlert.text = "Not Applicable, Please purchase the license...";
+			view.AlertPanel.SetActive(value: true);
 			return;
 		}
 		if (listStiffAct.value == 0)
@@ -239,21 +239,21 @@ public class Stiffener : MonoBehaviour
 
 	public void ModifyStiffs()
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		// Does nothing when there are no plates or when every plate is locked, since only plates
 		// above the locked count may change.
-		if (component.NMiscPlates <= 0 || component.NMiscPlates == component.NLockMiscPlates)
+		if (view.NMiscPlates <= 0 || view.NMiscPlates == view.NLockMiscPlates)
 		{
 			return;
 		}
-		HideDelete component2 = GameObject.Find("Main Camera").GetComponent<HideDelete>();
+		HideDelete hideDelete = GameObject.Find("Main Camera").GetComponent<HideDelete>();
 		// The parse results are not checked here. Input is expected to have passed the ckS* field
 		// checks already, and a failed parse leaves 0.
 		float.TryParse(inSThick.text, out var result);
 		float.TryParse(inSLoc.text, out var result2);
 		float.TryParse(inSW1.text, out var result3);
 		float.TryParse(inSW2.text, out var result4);
-		if (!component.isUnit)
+		if (!view.isUnit)
 		{
 			// Values are stored in mm; inch input is converted at 25.4 mm per inch.
 			result *= 25.4f;
@@ -266,17 +266,17 @@ public class Stiffener : MonoBehaviour
 		int num2 = listMatWeld.value + 1;
 		System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
 		list.Clear();
-		if (component.SelMP.Count > 0)
+		if (view.SelMP.Count > 0)
 		{
-			for (int i = 0; i < component.SelMP.Count; i++)
+			for (int i = 0; i < view.SelMP.Count; i++)
 			{
-				int num3 = component.SelMP[i];
-				int index = component.MPID.IndexOf(num3);
+				int num3 = view.SelMP[i];
+				int index = view.MPID.IndexOf(num3);
 				// Plates count as locked when their 1-based index is at or below NLockMiscPlates.
 				// The stiffener ID is read back from the tag text after the first '-'.
-				if (index + 1 > component.NLockMiscPlates && component.MiscPLOn[index] && component.GMP[index].Contains("GSTIFF"))
+				if (index + 1 > view.NLockMiscPlates && view.MiscPLOn[index] && view.GMP[index].Contains("GSTIFF"))
 				{
-					num3 = int.Parse(component.GMP[index].Split('-')[1].Trim());
+					num3 = int.Parse(view.GMP[index].Split('-')[1].Trim());
 					// A stiffener has up to two plates, so picking both sides must not edit it
 					// twice.
 					AddSelList(list, num3);
@@ -295,10 +295,10 @@ public class Stiffener : MonoBehaviour
 			list2.Clear();
 			// Collect first and delete afterwards, because deleting inside this scan would shift
 			// the plate indices being walked.
-			for (int k = 0; k < component.NMiscPlates; k++)
+			for (int k = 0; k < view.NMiscPlates; k++)
 			{
-				int item = component.MPID[k];
-				if (component.MiscPLOn[k] && component.GMP[k].Trim() == "GSTIFF-" + StiffID[num4] && k + 1 > component.NLockMiscPlates)
+				int item = view.MPID[k];
+				if (view.MiscPLOn[k] && view.GMP[k].Trim() == "GSTIFF-" + StiffID[num4] && k + 1 > view.NLockMiscPlates)
 				{
 					list2.Add(item);
 				}
@@ -306,7 +306,7 @@ public class Stiffener : MonoBehaviour
 			while (list2.Count > 0)
 			{
 				int num5 = list2[0];
-				component2.DeleteOneMiscPlate(num5);
+				hideDelete.DeleteOneMiscPlate(num5);
 				list2.RemoveAt(0);
 			}
 			// The old plates are deleted and then rebuilt from the new inputs, keeping the same
@@ -320,13 +320,13 @@ public class Stiffener : MonoBehaviour
 			Stiffw1[num4] = result3;
 			Stiffw2[num4] = result4;
 		}
-		component.SaveView();
+		view.SaveView();
 	}
 
 	public void AddStiffeners()
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
-		if (component.SelMem.Count <= 0)
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
+		if (view.SelMem.Count <= 0)
 		{
 			return;
 		}
@@ -334,7 +334,7 @@ public class Stiffener : MonoBehaviour
 		float.TryParse(inSLoc.text, out var result2);
 		float.TryParse(inSW1.text, out var result3);
 		float.TryParse(inSW2.text, out var result4);
-		if (!component.isUnit)
+		if (!view.isUnit)
 		{
 			result *= 25.4f;
 			result2 *= 25.4f;
@@ -344,13 +344,13 @@ public class Stiffener : MonoBehaviour
 		int value = listStiff.value;
 		int mat = listMatStiff.value + 1;
 		int num = listMatWeld.value + 1;
-		for (int i = 0; i < component.SelMem.Count; i++)
+		for (int i = 0; i < view.SelMem.Count; i++)
 		{
-			int num2 = component.SelMem[i];
-			int num3 = component.MemID.IndexOf(num2);
+			int num2 = view.SelMem[i];
+			int num3 = view.MemID.IndexOf(num2);
 			// Only unlocked, visible members whose section type is W or C receive stiffeners.
 			// Other selected members are skipped silently.
-			if (num3 + 1 > component.NLockMembers && component.MOn[num3] && (component.SType[component.MSection[num3] - 1] == "W" || component.SType[component.MSection[num3] - 1] == "C"))
+			if (num3 + 1 > view.NLockMembers && view.MOn[num3] && (view.SType[view.MSection[num3] - 1] == "W" || view.SType[view.MSection[num3] - 1] == "C"))
 			{
 				StiffSides.Add(value);
 				StiffMat.Add(mat);
@@ -368,26 +368,26 @@ public class Stiffener : MonoBehaviour
 				AddStiffeners1(num2, mat, num, result, result2, result3, result4, value, "GSTIFF-" + maxStiffID, blDraw: true);
 			}
 		}
-		component.SaveView();
+		view.SaveView();
 	}
 
 	public void AddStiffeners1(int id, int mat1, int mweld1, float t1, float L1, float w1, float w2, int k1, string str1, bool blDraw)
 	{
-		AddTools component = GameObject.Find("Main Camera").GetComponent<AddTools>();
+		AddTools addTools = GameObject.Find("Main Camera").GetComponent<AddTools>();
 		GetStiffSize(id, out var x, out var z, out var c, out var e);
 		// One plate type is shared by both sides of the same stiffener.
-		int num = component.AddMiscPLType(mat1, x, z, t1);
-		View component2 = GameObject.Find("Main Camera").GetComponent<View>();
-		float angle = component2.MAngle[component2.MemID.IndexOf(id)];
+		int num = addTools.AddMiscPLType(mat1, x, z, t1);
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
+		float angle = view.MAngle[view.MemID.IndexOf(id)];
 		if (k1 == 0 || k1 == 1)
 		{
 			// The -e side plate. The two calls mirror each other: they swap which pair of corner
 			// cut arguments gets the c, c clip values.
-			component.AddMiscPlate0(num, id, 1, L1, -e, 0f, angle, 70, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 2, c, c, 2, c, c, 0f, 0f, str1, blDraw);
+			addTools.AddMiscPlate0(num, id, 1, L1, -e, 0f, angle, 70, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 2, c, c, 2, c, c, 0f, 0f, str1, blDraw);
 		}
 		if (k1 == 0 || k1 == 2)
 		{
-			component.AddMiscPlate0(num, id, 1, L1, e, 0f, angle, 70, 0, 0f, 0f, 2, c, c, 2, c, c, 0, 0f, 0f, 0, 0f, 0f, 0f, 0f, str1, blDraw);
+			addTools.AddMiscPlate0(num, id, 1, L1, e, 0f, angle, 70, 0, 0f, 0f, 2, c, c, 2, c, c, 0, 0f, 0f, 0, 0f, 0f, 0f, 0f, str1, blDraw);
 		}
 	}
 
@@ -425,19 +425,19 @@ public class Stiffener : MonoBehaviour
 
 	public void ReadInfoSelStiff()
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		string text = "";
 		int num = 0;
-		if (component.SelMP.Count <= 0)
+		if (view.SelMP.Count <= 0)
 		{
 			return;
 		}
-		for (int i = 0; i < component.SelMP.Count; i++)
+		for (int i = 0; i < view.SelMP.Count; i++)
 		{
-			int index = component.MPID.IndexOf(component.SelMP[i]);
-			if (component.MiscPLOn[index] && component.GMP[index].Contains("GSTIFF") && index + 1 > component.NLockMiscPlates)
+			int index = view.MPID.IndexOf(view.SelMP[i]);
+			if (view.MiscPLOn[index] && view.GMP[index].Contains("GSTIFF") && index + 1 > view.NLockMiscPlates)
 			{
-				text = component.GMP[index];
+				text = view.GMP[index];
 				// Only the first matching selected stiffener fills the panel. Inch display rounds
 				// to 3 decimals.
 				num = int.Parse(text.Split('-')[1].Trim());
@@ -446,13 +446,13 @@ public class Stiffener : MonoBehaviour
 				listMatStiff.value = StiffMat[index2] - 1;
 				listMatWeld.value = StiffMatWeld[index2] - 1;
 				// For example, 10 mm shows as 0.394 in.
-				text = ((!component.isUnit) ? ((Mathf.Round(StiffThk[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : StiffThk[index2].ToString());
+				text = ((!view.isUnit) ? ((Mathf.Round(StiffThk[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : StiffThk[index2].ToString());
 				inSThick.text = text;
-				text = ((!component.isUnit) ? ((Mathf.Round(StiffLoc[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : StiffLoc[index2].ToString());
+				text = ((!view.isUnit) ? ((Mathf.Round(StiffLoc[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : StiffLoc[index2].ToString());
 				inSLoc.text = text;
-				text = ((!component.isUnit) ? ((Mathf.Round(Stiffw1[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : Stiffw1[index2].ToString());
+				text = ((!view.isUnit) ? ((Mathf.Round(Stiffw1[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : Stiffw1[index2].ToString());
 				inSW1.text = text;
-				text = ((!component.isUnit) ? ((Mathf.Round(Stiffw2[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : Stiffw2[index2].ToString());
+				text = ((!view.isUnit) ? ((Mathf.Round(Stiffw2[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : Stiffw2[index2].ToString());
 				inSW2.text = text;
 				break;
 			}
