@@ -18,8 +18,8 @@ public class TableCope : MonoBehaviour
 
 	private void Update()
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
-		if (component.CopeTypePanel.activeSelf)
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
+		if (view.CopeTypePanel.activeSelf)
 		{
 			UpdateTable();
 		}
@@ -46,15 +46,15 @@ public class TableCope : MonoBehaviour
 
 	private void OnInputFieldChange(Datum d, Column c, string oldVal, string newVal)
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		message0.text = "";
 		int num = int.Parse(d.uid.ToString());
 		int num2 = int.Parse(c.idx.ToString());
 		// A type used by any locked member cannot be edited, whatever the column.
 		if (CheckjCopeLocked(num))
 		{
-			component.txtAlert.text = "the cope/block type is used for locked members, you couldn't modify it";
-			component.AlertPanel.SetActive(value: true);
+			view.txtAlert.text = "the cope/block type is used for locked members, you couldn't modify it";
+			view.AlertPanel.SetActive(value: true);
 			return;
 		}
 		if (num2 == 1)
@@ -62,63 +62,63 @@ public class TableCope : MonoBehaviour
 			bool flag = float.TryParse(newVal, out var result);
 			// The value is converted before checking, so a failed parse still gives 0 and is
 			// rejected by the > 0 test.
-			if (!component.isUnit)
+			if (!view.isUnit)
 			{
 				result *= 25.4f;
 			}
 			if (flag && result > 0f)
 			{
-				component.CopeLen[num] = result;
+				view.CopeLen[num] = result;
 				// Only types already counted are redrawn. A new row is counted once both of its
 				// sizes are set.
-				if (num < component.NCopeTypes)
+				if (num < view.NCopeTypes)
 				{
-					component.SaveView();
+					view.SaveView();
 					DrawjCope(num);
 				}
 			}
 			else
 			{
-				component.txtAlert.text = "length [" + (num + 1) + "] is not acceptable";
-				component.AlertPanel.SetActive(value: true);
+				view.txtAlert.text = "length [" + (num + 1) + "] is not acceptable";
+				view.AlertPanel.SetActive(value: true);
 			}
 		}
 		if (num2 == 2)
 		{
 			bool flag2 = float.TryParse(newVal, out var result2);
-			if (!component.isUnit)
+			if (!view.isUnit)
 			{
 				result2 *= 25.4f;
 			}
 			if (flag2 && result2 > 0f)
 			{
-				component.CopeHt[num] = result2;
-				if (num < component.NCopeTypes)
+				view.CopeHt[num] = result2;
+				if (num < view.NCopeTypes)
 				{
-					component.SaveView();
+					view.SaveView();
 					DrawjCope(num);
 				}
 			}
 			else
 			{
-				component.txtAlert.text = "width [" + (num + 1) + "] is not acceptable";
-				component.AlertPanel.SetActive(value: true);
+				view.txtAlert.text = "width [" + (num + 1) + "] is not acceptable";
+				view.AlertPanel.SetActive(value: true);
 			}
 		}
 		// Checks only the first uncounted slot, index NCopeTypes. New types must therefore be
 		// filled in order; a row further down never raises the count.
-		if (component.CopeLen[component.NCopeTypes] > 0f && component.CopeHt[component.NCopeTypes] > 0f)
+		if (view.CopeLen[view.NCopeTypes] > 0f && view.CopeHt[view.NCopeTypes] > 0f)
 		{
-			component.NCopeTypes++;
-			component.SaveView();
-			message0.text = "Number of Cope Types = " + component.NCopeTypes;
+			view.NCopeTypes++;
+			view.SaveView();
+			message0.text = "Number of Cope Types = " + view.NCopeTypes;
 		}
 	}
 
 	private void UpdateTable()
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
-		if (component.isUnit)
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
+		if (view.isUnit)
 		{
 			table.columns[1].headerValue = "Cope or Block Length \n (mm)";
 			table.columns[2].headerValue = "Cope height or Block Width \n (mm)";
@@ -134,10 +134,10 @@ public class TableCope : MonoBehaviour
 			{
 				if (j == 1)
 				{
-					if (component.CopeLen[i] > 0f)
+					if (view.CopeLen[i] > 0f)
 					{
 						// Inch display is rounded to 3 decimals, e.g. 50 mm shows as 1.969.
-						string value = ((!component.isUnit) ? ((Mathf.Round(component.CopeLen[i] / 25.4f * 1000f) / 1000f).ToString() ?? "") : component.CopeLen[i].ToString());
+						string value = ((!view.isUnit) ? ((Mathf.Round(view.CopeLen[i] / 25.4f * 1000f) / 1000f).ToString() ?? "") : view.CopeLen[i].ToString());
 						table.data[i].elements[j].value = value;
 					}
 					else
@@ -145,9 +145,9 @@ public class TableCope : MonoBehaviour
 						table.data[i].elements[j].value = "";
 					}
 				}
-				else if (component.CopeHt[i] > 0f)
+				else if (view.CopeHt[i] > 0f)
 				{
-					string value2 = ((!component.isUnit) ? ((Mathf.Round(component.CopeHt[i] / 25.4f * 1000f) / 1000f).ToString() ?? "") : component.CopeHt[i].ToString());
+					string value2 = ((!view.isUnit) ? ((Mathf.Round(view.CopeHt[i] / 25.4f * 1000f) / 1000f).ToString() ?? "") : view.CopeHt[i].ToString());
 					table.data[i].elements[j].value = value2;
 				}
 				else
@@ -160,22 +160,22 @@ public class TableCope : MonoBehaviour
 
 	private void DrawjCope(int j)
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
-		DrawObject component2 = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		GetPoints component3 = GameObject.Find("Main Camera").GetComponent<GetPoints>();
-		if (component.NMembers <= 0 || component.NMembers <= component.NLockMembers)
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
+		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
+		GetPoints getPoints = GameObject.Find("Main Camera").GetComponent<GetPoints>();
+		if (view.NMembers <= 0 || view.NMembers <= view.NLockMembers)
 		{
 			return;
 		}
 		// Only unlocked members are redrawn, covering any of the eight cope or block references to
 		// type j + 1.
-		for (int i = component.NLockMembers; i < component.NMembers; i++)
+		for (int i = view.NLockMembers; i < view.NMembers; i++)
 		{
-			if (j + 1 == component.LCopeT[i] || j + 1 == component.LCopeB[i] || j + 1 == component.RCopeT[i] || j + 1 == component.RCopeB[i] || j + 1 == component.LBlockN[i] || j + 1 == component.LBlockP[i] || j + 1 == component.RBlockN[i] || j + 1 == component.RBlockP[i])
+			if (j + 1 == view.LCopeT[i] || j + 1 == view.LCopeB[i] || j + 1 == view.RCopeT[i] || j + 1 == view.RCopeB[i] || j + 1 == view.LBlockN[i] || j + 1 == view.LBlockP[i] || j + 1 == view.RBlockN[i] || j + 1 == view.RBlockP[i])
 			{
-				component3.GetMXYZ(component.MemID[i]);
-				component2.DrawMember(component.MemID[i]);
-				component2.DrawGridline(component.MemID[i]);
+				getPoints.GetMXYZ(view.MemID[i]);
+				drawObject.DrawMember(view.MemID[i]);
+				drawObject.DrawGridline(view.MemID[i]);
 			}
 		}
 	}
@@ -186,15 +186,15 @@ public class TableCope : MonoBehaviour
 	/// </summary>
 	private bool CheckjCopeLocked(int j)
 	{
-		View component = GameObject.Find("Main Camera").GetComponent<View>();
+		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		bool result = false;
-		if (component.NLockMembers <= 0)
+		if (view.NLockMembers <= 0)
 		{
 			return result;
 		}
-		for (int i = 0; i < component.NLockMembers; i++)
+		for (int i = 0; i < view.NLockMembers; i++)
 		{
-			if (component.LCopeT[i] == j + 1 || component.LCopeB[i] == j + 1 || component.RCopeT[i] == j + 1 || component.RCopeB[i] == j + 1 || component.LBlockN[i] == j + 1 || component.LBlockP[i] == j + 1 || component.RBlockN[i] == j + 1 || component.RBlockP[i] == j + 1)
+			if (view.LCopeT[i] == j + 1 || view.LCopeB[i] == j + 1 || view.RCopeT[i] == j + 1 || view.RCopeB[i] == j + 1 || view.LBlockN[i] == j + 1 || view.LBlockP[i] == j + 1 || view.RBlockN[i] == j + 1 || view.RBlockP[i] == j + 1)
 			{
 				result = true;
 				break;
