@@ -32,7 +32,7 @@ public partial class ClipAngle : MonoBehaviour
         int iEnd = CAEnd[n0]; //1=start node, 2 =end node
         int MBeam = v.MemID.IndexOf(Beam0);
         int MCol = v.MemID.IndexOf(Column0);
-        int LR0 = CASide[n0]; // 0=left, 1=right
+        int LR0 = CASide[n0]; // 1 or 2 = one angle on either side of the web, 3 = one on each side
         int Long = CALong[n0]; // 0=Short leg connected with beam, 1=Long leg connected with beam
         int iSect = CASection[n0]; // H11,H12...
         int BWType = CABWType[n0]; // 1 = bolted, 2 = welded to column/girder, 3 = bolted to column/girder and welded to beam
