@@ -70,6 +70,7 @@ public class ModellingTests : SceneTest
             "click CanvasMenager.clickMember", "choose View.listSType 1", "type View.inOff1 100", "type View.inEx 50", "type View.inMAngle 30",
             "pick J-2", "pick J-3");
         Assert.Equal(2, V.NSections);
+        Assert.Equal(2, V.listSType.options.Count);           // the section list offers only the defined sections
         Assert.Equal(2, V.MSection[2]);
         Assert.Equal((100f, 50f, 30f, 30f), (V.LOff[2], V.Eccx[2], V.MAngle[2], V.MAngz[2]));
         Assert.Equal(5100f, V.MLen0a[2]);
