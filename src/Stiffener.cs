@@ -68,7 +68,7 @@ public class Stiffener : MonoBehaviour
 
 	private void Start()
 	{
-		stiffenerPanel.SetActive(value: false);
+		stiffenerPanel.SetActive(false);
 		stiffenerPanel.transform.position = new Vector2(380f, 390f);
 		inSThick.text = "10";
 		inSLoc.text = "500";
@@ -99,14 +99,14 @@ public class Stiffener : MonoBehaviour
 	{
 		if (!stiffenerPanel.activeSelf)
 		{
-			stiffenerPanel.SetActive(value: true);
+			stiffenerPanel.SetActive(true);
 			PopListMatStiff();
 			PopListMatWeld();
 			ReadInfoSelStiff();
 		}
 		else
 		{
-			stiffenerPanel.SetActive(value: false);
+			stiffenerPanel.SetActive(false);
 			listConnect.value = 0;
 		}
 	}
@@ -126,7 +126,7 @@ public class Stiffener : MonoBehaviour
 		if (!float.TryParse(inSThick.text, out var result) || !(result > 0f))
 		{
 			view.txtAlert.text = " stiffener thickness is not acceptable ";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			inSThick.text = "10";
 		}
 	}
@@ -137,7 +137,7 @@ public class Stiffener : MonoBehaviour
 		if (!float.TryParse(inSLoc.text, out var _))
 		{
 			view.txtAlert.text = " stiffener location is not acceptable ";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			inSLoc.text = "500";
 		}
 	}
@@ -148,7 +148,7 @@ public class Stiffener : MonoBehaviour
 		if (!float.TryParse(inSW1.text, out var result) || !(result > 0f))
 		{
 			view.txtAlert.text = " weld size between stiffener and flanges is not acceptable ";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			inSW1.text = "6";
 		}
 	}
@@ -159,7 +159,7 @@ public class Stiffener : MonoBehaviour
 		if (!float.TryParse(inSW2.text, out var result) || !(result > 0f))
 		{
 			view.txtAlert.text = " weld size between stiffener and web is not acceptable ";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			inSW2.text = "6";
 		}
 	}
@@ -224,7 +224,7 @@ public class Stiffener : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (listStiffAct.value == 0)
