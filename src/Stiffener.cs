@@ -123,7 +123,7 @@ public class Stiffener : MonoBehaviour
 	public void ckSThick()
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		if (!float.TryParse(inSThick.text, out var result) || !(result > 0f))
+		if (!float.TryParse(inSThick.text, out var thickness) || !(thickness > 0f))
 		{
 			view.txtAlert.text = " stiffener thickness is not acceptable ";
 			view.AlertPanel.SetActive(true);
@@ -145,7 +145,7 @@ public class Stiffener : MonoBehaviour
 	public void ckSW1()
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		if (!float.TryParse(inSW1.text, out var result) || !(result > 0f))
+		if (!float.TryParse(inSW1.text, out var weldSize) || !(weldSize > 0f))
 		{
 			view.txtAlert.text = " weld size between stiffener and flanges is not acceptable ";
 			view.AlertPanel.SetActive(true);
@@ -156,7 +156,7 @@ public class Stiffener : MonoBehaviour
 	public void ckSW2()
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		if (!float.TryParse(inSW2.text, out var result) || !(result > 0f))
+		if (!float.TryParse(inSW2.text, out var weldSize) || !(weldSize > 0f))
 		{
 			view.txtAlert.text = " weld size between stiffener and web is not acceptable ";
 			view.AlertPanel.SetActive(true);
@@ -168,25 +168,25 @@ public class Stiffener : MonoBehaviour
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		GameObject.Find("Main Camera").GetComponent<Commons>();
-		int index = view.MemID.IndexOf(id);
-		int index2 = view.MSection[index] - 1;
-		string s = view.SType[index2];
-		_ = view.SNation[index2];
-		_ = view.SShape[index2];
-		float num = view.ws[index2].Value;
-		float num2 = view.ds[index2].Value;
-		float num3 = view.bs[index2].Value;
-		float num4 = view.ts[index2].Value;
+		int memberIndex = view.MemID.IndexOf(id);
+		int sectionIndex = view.MSection[memberIndex] - 1;
+		string sectionType = view.SType[sectionIndex];
+		_ = view.SNation[sectionIndex];
+		_ = view.SShape[sectionIndex];
+		float webThickness = view.ws[sectionIndex].Value;
+		float depth = view.ds[sectionIndex].Value;
+		float flangeWidth = view.bs[sectionIndex].Value;
+		float flangeThickness = view.ts[sectionIndex].Value;
 		// For a W section the plate width is half of (flange width minus web thickness), e.g. (200
 		// - 10) / 2 = 95. For any other type it is the full flange width minus web thickness.
-		x1 = ((!(s == "W")) ? (num3 - num) : (num3 / 2f - num / 2f));
+		x1 = ((!(sectionType == "W")) ? (flangeWidth - webThickness) : (flangeWidth / 2f - webThickness / 2f));
 		// Clear height between the flanges, e.g. 400 - 2 * 15 = 370.
-		z1 = num2 - 2f * num4;
-		float num5 = view.Ks[index2];
-		c1 = Mathf.Round(num5);
+		z1 = depth - 2f * flangeThickness;
+		float kDistance = view.Ks[sectionIndex];
+		c1 = Mathf.Round(kDistance);
 		// Plate centre offset from the web axis, halfway across the outstand: (200 / 4) + (10 / 4)
 		// = 52.5, which rounds to 52 or 53 depending on the rounding mode.
-		e1 = Mathf.Round(num3 / 4f + num / 4f);
+		e1 = Mathf.Round(flangeWidth / 4f + webThickness / 4f);
 		x1 = Mathf.Round(x1);
 		z1 = Mathf.Round(z1);
 	}
@@ -195,27 +195,27 @@ public class Stiffener : MonoBehaviour
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		// One option for each defined material. Option index i maps to material number i + 1.
-		string[] array = new string[view.NMats];
+		string[] options = new string[view.NMats];
 		for (int i = 0; i < view.NMats; i++)
 		{
-			array[i] = (i + 1) + " - (" + view.MatTag[i] + ")";
+			options[i] = (i + 1) + " - (" + view.MatTag[i] + ")";
 		}
 		listMatStiff.ClearOptions();
-		System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>(array);
-		listMatStiff.AddOptions(list);
+		System.Collections.Generic.List<string> optionList = new System.Collections.Generic.List<string>(options);
+		listMatStiff.AddOptions(optionList);
 	}
 
 	public void PopListMatWeld()
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		string[] array = new string[view.NMats];
+		string[] options = new string[view.NMats];
 		for (int i = 0; i < view.NMats; i++)
 		{
-			array[i] = (i + 1) + " - (" + view.MatTag[i] + ")";
+			options[i] = (i + 1) + " - (" + view.MatTag[i] + ")";
 		}
 		listMatWeld.ClearOptions();
-		System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>(array);
-		listMatWeld.AddOptions(list);
+		System.Collections.Generic.List<string> optionList = new System.Collections.Generic.List<string>(options);
+		listMatWeld.AddOptions(optionList);
 	}
 
 	public void StiffApply()
