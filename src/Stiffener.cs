@@ -249,76 +249,76 @@ public class Stiffener : MonoBehaviour
 		HideDelete hideDelete = GameObject.Find("Main Camera").GetComponent<HideDelete>();
 		// The parse results are not checked here. Input is expected to have passed the ckS* field
 		// checks already, and a failed parse leaves 0.
-		float.TryParse(inSThick.text, out var result);
-		float.TryParse(inSLoc.text, out var result2);
-		float.TryParse(inSW1.text, out var result3);
-		float.TryParse(inSW2.text, out var result4);
+		float.TryParse(inSThick.text, out var thickness);
+		float.TryParse(inSLoc.text, out var location);
+		float.TryParse(inSW1.text, out var flangeWeld);
+		float.TryParse(inSW2.text, out var webWeld);
 		if (!view.isUnit)
 		{
 			// Values are stored in mm; inch input is converted at 25.4 mm per inch.
-			result *= 25.4f;
-			result2 *= 25.4f;
-			result3 *= 25.4f;
-			result4 *= 25.4f;
+			thickness *= 25.4f;
+			location *= 25.4f;
+			flangeWeld *= 25.4f;
+			webWeld *= 25.4f;
 		}
-		int num = listStiff.value;
+		int sides = listStiff.value;
 		int mat = listMatStiff.value + 1;
-		int num2 = listMatWeld.value + 1;
-		System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
-		list.Clear();
+		int weldMat = listMatWeld.value + 1;
+		System.Collections.Generic.List<int> selStiffs = new System.Collections.Generic.List<int>();
+		selStiffs.Clear();
 		if (view.SelMP.Count > 0)
 		{
 			for (int i = 0; i < view.SelMP.Count; i++)
 			{
-				int num3 = view.SelMP[i];
-				int index = view.MPID.IndexOf(num3);
+				int id = view.SelMP[i];
+				int plateIndex = view.MPID.IndexOf(id);
 				// Plates count as locked when their 1-based index is at or below NLockMiscPlates.
 				// The stiffener ID is read back from the tag text after the first '-'.
-				if (index + 1 > view.NLockMiscPlates && view.MiscPLOn[index] && view.GMP[index].Contains("GSTIFF"))
+				if (plateIndex + 1 > view.NLockMiscPlates && view.MiscPLOn[plateIndex] && view.GMP[plateIndex].Contains("GSTIFF"))
 				{
-					num3 = int.Parse(view.GMP[index].Split('-')[1].Trim());
+					id = int.Parse(view.GMP[plateIndex].Split('-')[1].Trim());
 					// A stiffener has up to two plates, so picking both sides must not edit it
 					// twice.
-					AddSelList(list, num3);
+					AddSelList(selStiffs, id);
 				}
 			}
 		}
-		if (list.Count <= 0)
+		if (selStiffs.Count <= 0)
 		{
 			return;
 		}
-		for (int j = 0; j < list.Count; j++)
+		for (int j = 0; j < selStiffs.Count; j++)
 		{
-			int num4 = StiffID.IndexOf(list[j]);
-			int memberid = StiffMember[num4];
-			System.Collections.Generic.List<int> list2 = new System.Collections.Generic.List<int>();
-			list2.Clear();
+			int stiffIndex = StiffID.IndexOf(selStiffs[j]);
+			int memberid = StiffMember[stiffIndex];
+			System.Collections.Generic.List<int> oldPlates = new System.Collections.Generic.List<int>();
+			oldPlates.Clear();
 			// Collect first and delete afterwards, because deleting inside this scan would shift
 			// the plate indices being walked.
 			for (int k = 0; k < view.NMiscPlates; k++)
 			{
-				int item = view.MPID[k];
-				if (view.MiscPLOn[k] && view.GMP[k].Trim() == "GSTIFF-" + StiffID[num4] && k + 1 > view.NLockMiscPlates)
+				int plateID = view.MPID[k];
+				if (view.MiscPLOn[k] && view.GMP[k].Trim() == "GSTIFF-" + StiffID[stiffIndex] && k + 1 > view.NLockMiscPlates)
 				{
-					list2.Add(item);
+					oldPlates.Add(plateID);
 				}
 			}
-			while (list2.Count > 0)
+			while (oldPlates.Count > 0)
 			{
-				int num5 = list2[0];
-				hideDelete.DeleteOneMiscPlate(num5);
-				list2.RemoveAt(0);
+				int oldPlateID = oldPlates[0];
+				hideDelete.DeleteOneMiscPlate(oldPlateID);
+				oldPlates.RemoveAt(0);
 			}
 			// The old plates are deleted and then rebuilt from the new inputs, keeping the same
 			// tag. The stored record is updated only after the rebuild.
-			AddStiffeners1(memberid, mat, num2, result, result2, result3, result4, num, "GSTIFF-" + StiffID[num4], blDraw: true);
-			StiffSides[num4] = num;
-			StiffMat[num4] = mat;
-			StiffLoc[num4] = result2;
-			StiffThk[num4] = result;
-			StiffMatWeld[num4] = num2;
-			Stiffw1[num4] = result3;
-			Stiffw2[num4] = result4;
+			AddStiffeners1(memberid, mat, weldMat, thickness, location, flangeWeld, webWeld, sides, "GSTIFF-" + StiffID[stiffIndex], blDraw: true);
+			StiffSides[stiffIndex] = sides;
+			StiffMat[stiffIndex] = mat;
+			StiffLoc[stiffIndex] = location;
+			StiffThk[stiffIndex] = thickness;
+			StiffMatWeld[stiffIndex] = weldMat;
+			Stiffw1[stiffIndex] = flangeWeld;
+			Stiffw2[stiffIndex] = webWeld;
 		}
 		view.SaveView();
 	}
@@ -330,42 +330,42 @@ public class Stiffener : MonoBehaviour
 		{
 			return;
 		}
-		float.TryParse(inSThick.text, out var result);
-		float.TryParse(inSLoc.text, out var result2);
-		float.TryParse(inSW1.text, out var result3);
-		float.TryParse(inSW2.text, out var result4);
+		float.TryParse(inSThick.text, out var thickness);
+		float.TryParse(inSLoc.text, out var location);
+		float.TryParse(inSW1.text, out var flangeWeld);
+		float.TryParse(inSW2.text, out var webWeld);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
-			result2 *= 25.4f;
-			result3 *= 25.4f;
-			result4 *= 25.4f;
+			thickness *= 25.4f;
+			location *= 25.4f;
+			flangeWeld *= 25.4f;
+			webWeld *= 25.4f;
 		}
-		int value = listStiff.value;
+		int sides = listStiff.value;
 		int mat = listMatStiff.value + 1;
-		int num = listMatWeld.value + 1;
+		int weldMat = listMatWeld.value + 1;
 		for (int i = 0; i < view.SelMem.Count; i++)
 		{
-			int num2 = view.SelMem[i];
-			int num3 = view.MemID.IndexOf(num2);
+			int memberID = view.SelMem[i];
+			int memberIndex = view.MemID.IndexOf(memberID);
 			// Only unlocked, visible members whose section type is W or C receive stiffeners.
 			// Other selected members are skipped silently.
-			if (num3 + 1 > view.NLockMembers && view.MOn[num3] && (view.SType[view.MSection[num3] - 1] == "W" || view.SType[view.MSection[num3] - 1] == "C"))
+			if (memberIndex + 1 > view.NLockMembers && view.MOn[memberIndex] && (view.SType[view.MSection[memberIndex] - 1] == "W" || view.SType[view.MSection[memberIndex] - 1] == "C"))
 			{
-				StiffSides.Add(value);
+				StiffSides.Add(sides);
 				StiffMat.Add(mat);
-				StiffThk.Add(result);
-				StiffMember.Add(num2);
-				StiffLoc.Add(result2);
-				StiffMatWeld.Add(num);
-				Stiffw1.Add(result3);
-				Stiffw2.Add(result4);
+				StiffThk.Add(thickness);
+				StiffMember.Add(memberID);
+				StiffLoc.Add(location);
+				StiffMatWeld.Add(weldMat);
+				Stiffw1.Add(flangeWeld);
+				Stiffw2.Add(webWeld);
 				// The ID is incremented before it is used, so the first stiffener gets ID 1 when
 				// the field starts at 0.
 				maxStiffID++;
 				StiffID.Add(maxStiffID);
 				NStiffs++;
-				AddStiffeners1(num2, mat, num, result, result2, result3, result4, value, "GSTIFF-" + maxStiffID, blDraw: true);
+				AddStiffeners1(memberID, mat, weldMat, thickness, location, flangeWeld, webWeld, sides, "GSTIFF-" + maxStiffID, blDraw: true);
 			}
 		}
 		view.SaveView();
@@ -376,18 +376,18 @@ public class Stiffener : MonoBehaviour
 		AddTools addTools = GameObject.Find("Main Camera").GetComponent<AddTools>();
 		GetStiffSize(id, out var x, out var z, out var c, out var e);
 		// One plate type is shared by both sides of the same stiffener.
-		int num = addTools.AddMiscPLType(mat1, x, z, t1);
+		int plateType = addTools.AddMiscPLType(mat1, x, z, t1);
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		float angle = view.MAngle[view.MemID.IndexOf(id)];
 		if (k1 == 0 || k1 == 1)
 		{
 			// The -e side plate. The two calls mirror each other: they swap which pair of corner
 			// cut arguments gets the c, c clip values.
-			addTools.AddMiscPlate0(num, id, 1, L1, -e, 0f, angle, 70, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 2, c, c, 2, c, c, 0f, 0f, str1, blDraw);
+			addTools.AddMiscPlate0(plateType, id, 1, L1, -e, 0f, angle, 70, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 2, c, c, 2, c, c, 0f, 0f, str1, blDraw);
 		}
 		if (k1 == 0 || k1 == 2)
 		{
-			addTools.AddMiscPlate0(num, id, 1, L1, e, 0f, angle, 70, 0, 0f, 0f, 2, c, c, 2, c, c, 0, 0f, 0f, 0, 0f, 0f, 0f, 0f, str1, blDraw);
+			addTools.AddMiscPlate0(plateType, id, 1, L1, e, 0f, angle, 70, 0, 0f, 0f, 2, c, c, 2, c, c, 0, 0f, 0f, 0, 0f, 0f, 0f, 0f, str1, blDraw);
 		}
 	}
 
