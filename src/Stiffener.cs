@@ -393,31 +393,31 @@ public class Stiffener : MonoBehaviour
 
 	public void DeleteOneStiff(int id)
 	{
-		int index = StiffID.IndexOf(id);
-		StiffID.RemoveAt(index);
-		StiffSides.RemoveAt(index);
-		StiffMat.RemoveAt(index);
-		StiffThk.RemoveAt(index);
-		StiffMember.RemoveAt(index);
-		StiffLoc.RemoveAt(index);
-		StiffMatWeld.RemoveAt(index);
-		Stiffw1.RemoveAt(index);
-		Stiffw2.RemoveAt(index);
+		int stiffIndex = StiffID.IndexOf(id);
+		StiffID.RemoveAt(stiffIndex);
+		StiffSides.RemoveAt(stiffIndex);
+		StiffMat.RemoveAt(stiffIndex);
+		StiffThk.RemoveAt(stiffIndex);
+		StiffMember.RemoveAt(stiffIndex);
+		StiffLoc.RemoveAt(stiffIndex);
+		StiffMatWeld.RemoveAt(stiffIndex);
+		Stiffw1.RemoveAt(stiffIndex);
+		Stiffw2.RemoveAt(stiffIndex);
 		NStiffs--;
 	}
 
 	public void CopyOneStiff(int id)
 	{
 		// Only the record is duplicated under a new ID. No plates are created here.
-		int index = StiffID.IndexOf(id);
-		StiffSides.Add(StiffSides[index]);
-		StiffMat.Add(StiffMat[index]);
-		StiffThk.Add(StiffThk[index]);
-		StiffMember.Add(StiffMember[index]);
-		StiffLoc.Add(StiffLoc[index]);
-		StiffMatWeld.Add(StiffMatWeld[index]);
-		Stiffw1.Add(Stiffw1[index]);
-		Stiffw2.Add(Stiffw2[index]);
+		int stiffIndex = StiffID.IndexOf(id);
+		StiffSides.Add(StiffSides[stiffIndex]);
+		StiffMat.Add(StiffMat[stiffIndex]);
+		StiffThk.Add(StiffThk[stiffIndex]);
+		StiffMember.Add(StiffMember[stiffIndex]);
+		StiffLoc.Add(StiffLoc[stiffIndex]);
+		StiffMatWeld.Add(StiffMatWeld[stiffIndex]);
+		Stiffw1.Add(Stiffw1[stiffIndex]);
+		Stiffw2.Add(Stiffw2[stiffIndex]);
 		maxStiffID++;
 		StiffID.Add(maxStiffID);
 		NStiffs++;
@@ -427,32 +427,32 @@ public class Stiffener : MonoBehaviour
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		string text = "";
-		int num = 0;
+		int id = 0;
 		if (view.SelMP.Count <= 0)
 		{
 			return;
 		}
 		for (int i = 0; i < view.SelMP.Count; i++)
 		{
-			int index = view.MPID.IndexOf(view.SelMP[i]);
-			if (view.MiscPLOn[index] && view.GMP[index].Contains("GSTIFF") && index + 1 > view.NLockMiscPlates)
+			int plateIndex = view.MPID.IndexOf(view.SelMP[i]);
+			if (view.MiscPLOn[plateIndex] && view.GMP[plateIndex].Contains("GSTIFF") && plateIndex + 1 > view.NLockMiscPlates)
 			{
-				text = view.GMP[index];
+				text = view.GMP[plateIndex];
 				// Only the first matching selected stiffener fills the panel. Inch display rounds
 				// to 3 decimals.
-				num = int.Parse(text.Split('-')[1].Trim());
-				int index2 = StiffID.IndexOf(num);
-				listStiff.value = StiffSides[index2];
-				listMatStiff.value = StiffMat[index2] - 1;
-				listMatWeld.value = StiffMatWeld[index2] - 1;
+				id = int.Parse(text.Split('-')[1].Trim());
+				int stiffIndex = StiffID.IndexOf(id);
+				listStiff.value = StiffSides[stiffIndex];
+				listMatStiff.value = StiffMat[stiffIndex] - 1;
+				listMatWeld.value = StiffMatWeld[stiffIndex] - 1;
 				// For example, 10 mm shows as 0.394 in.
-				text = ((!view.isUnit) ? ((Mathf.Round(StiffThk[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : StiffThk[index2].ToString());
+				text = ((!view.isUnit) ? ((Mathf.Round(StiffThk[stiffIndex] / 25.4f * 1000f) / 1000f).ToString() ?? "") : StiffThk[stiffIndex].ToString());
 				inSThick.text = text;
-				text = ((!view.isUnit) ? ((Mathf.Round(StiffLoc[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : StiffLoc[index2].ToString());
+				text = ((!view.isUnit) ? ((Mathf.Round(StiffLoc[stiffIndex] / 25.4f * 1000f) / 1000f).ToString() ?? "") : StiffLoc[stiffIndex].ToString());
 				inSLoc.text = text;
-				text = ((!view.isUnit) ? ((Mathf.Round(Stiffw1[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : Stiffw1[index2].ToString());
+				text = ((!view.isUnit) ? ((Mathf.Round(Stiffw1[stiffIndex] / 25.4f * 1000f) / 1000f).ToString() ?? "") : Stiffw1[stiffIndex].ToString());
 				inSW1.text = text;
-				text = ((!view.isUnit) ? ((Mathf.Round(Stiffw2[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : Stiffw2[index2].ToString());
+				text = ((!view.isUnit) ? ((Mathf.Round(Stiffw2[stiffIndex] / 25.4f * 1000f) / 1000f).ToString() ?? "") : Stiffw2[stiffIndex].ToString());
 				inSW2.text = text;
 				break;
 			}
@@ -464,19 +464,19 @@ public class Stiffener : MonoBehaviour
 	/// </summary>
 	public void AddSelList(System.Collections.Generic.List<int> listSel, int id)
 	{
-		bool flag = false;
+		bool isFound = false;
 		if (listSel.Count > 0)
 		{
 			for (int i = 0; i < listSel.Count; i++)
 			{
 				if (listSel[i] == id)
 				{
-					flag = true;
+					isFound = true;
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!isFound)
 		{
 			listSel.Add(id);
 		}
