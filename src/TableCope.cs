@@ -48,61 +48,61 @@ public class TableCope : MonoBehaviour
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		message0.text = "";
-		int num = int.Parse(d.uid.ToString());
-		int num2 = int.Parse(c.idx.ToString());
+		int typeIndex = int.Parse(d.uid.ToString());
+		int columnIndex = int.Parse(c.idx.ToString());
 		// A type used by any locked member cannot be edited, whatever the column.
-		if (CheckjCopeLocked(num))
+		if (CheckjCopeLocked(typeIndex))
 		{
 			view.txtAlert.text = "the cope/block type is used for locked members, you couldn't modify it";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (num2 == 1)
+		if (columnIndex == 1)
 		{
-			bool flag = float.TryParse(newVal, out var result);
+			bool isLengthParsed = float.TryParse(newVal, out var length);
 			// The value is converted before checking, so a failed parse still gives 0 and is
 			// rejected by the > 0 test.
 			if (!view.isUnit)
 			{
-				result *= 25.4f;
+				length *= 25.4f;
 			}
-			if (flag && result > 0f)
+			if (isLengthParsed && length > 0f)
 			{
-				view.CopeLen[num] = result;
+				view.CopeLen[typeIndex] = length;
 				// Only types already counted are redrawn. A new row is counted once both of its
 				// sizes are set.
-				if (num < view.NCopeTypes)
+				if (typeIndex < view.NCopeTypes)
 				{
 					view.SaveView();
-					DrawjCope(num);
+					DrawjCope(typeIndex);
 				}
 			}
 			else
 			{
-				view.txtAlert.text = "length [" + (num + 1) + "] is not acceptable";
-				view.AlertPanel.SetActive(value: true);
+				view.txtAlert.text = "length [" + (typeIndex + 1) + "] is not acceptable";
+				view.AlertPanel.SetActive(true);
 			}
 		}
-		if (num2 == 2)
+		if (columnIndex == 2)
 		{
-			bool flag2 = float.TryParse(newVal, out var result2);
+			bool isHeightParsed = float.TryParse(newVal, out var height);
 			if (!view.isUnit)
 			{
-				result2 *= 25.4f;
+				height *= 25.4f;
 			}
-			if (flag2 && result2 > 0f)
+			if (isHeightParsed && height > 0f)
 			{
-				view.CopeHt[num] = result2;
-				if (num < view.NCopeTypes)
+				view.CopeHt[typeIndex] = height;
+				if (typeIndex < view.NCopeTypes)
 				{
 					view.SaveView();
-					DrawjCope(num);
+					DrawjCope(typeIndex);
 				}
 			}
 			else
 			{
-				view.txtAlert.text = "width [" + (num + 1) + "] is not acceptable";
-				view.AlertPanel.SetActive(value: true);
+				view.txtAlert.text = "width [" + (typeIndex + 1) + "] is not acceptable";
+				view.AlertPanel.SetActive(true);
 			}
 		}
 		// Checks only the first uncounted slot, index NCopeTypes. New types must therefore be
