@@ -137,8 +137,8 @@ public class TableCope : MonoBehaviour
 					if (view.CopeLen[i] > 0f)
 					{
 						// Inch display is rounded to 3 decimals, e.g. 50 mm shows as 1.969.
-						string value = ((!view.isUnit) ? ((Mathf.Round(view.CopeLen[i] / 25.4f * 1000f) / 1000f).ToString() ?? "") : view.CopeLen[i].ToString());
-						table.data[i].elements[j].value = value;
+						string lengthText = ((!view.isUnit) ? ((Mathf.Round(view.CopeLen[i] / 25.4f * 1000f) / 1000f).ToString() ?? "") : view.CopeLen[i].ToString());
+						table.data[i].elements[j].value = lengthText;
 					}
 					else
 					{
@@ -147,8 +147,8 @@ public class TableCope : MonoBehaviour
 				}
 				else if (view.CopeHt[i] > 0f)
 				{
-					string value2 = ((!view.isUnit) ? ((Mathf.Round(view.CopeHt[i] / 25.4f * 1000f) / 1000f).ToString() ?? "") : view.CopeHt[i].ToString());
-					table.data[i].elements[j].value = value2;
+					string heightText = ((!view.isUnit) ? ((Mathf.Round(view.CopeHt[i] / 25.4f * 1000f) / 1000f).ToString() ?? "") : view.CopeHt[i].ToString());
+					table.data[i].elements[j].value = heightText;
 				}
 				else
 				{
@@ -187,19 +187,19 @@ public class TableCope : MonoBehaviour
 	private bool CheckjCopeLocked(int j)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		bool result = false;
+		bool isLocked = false;
 		if (view.NLockMembers <= 0)
 		{
-			return result;
+			return isLocked;
 		}
 		for (int i = 0; i < view.NLockMembers; i++)
 		{
 			if (view.LCopeT[i] == j + 1 || view.LCopeB[i] == j + 1 || view.RCopeT[i] == j + 1 || view.RCopeB[i] == j + 1 || view.LBlockN[i] == j + 1 || view.LBlockP[i] == j + 1 || view.RBlockN[i] == j + 1 || view.RBlockP[i] == j + 1)
 			{
-				result = true;
+				isLocked = true;
 				break;
 			}
 		}
-		return result;
+		return isLocked;
 	}
 }
