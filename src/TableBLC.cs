@@ -75,7 +75,7 @@ public class TableBLC : MonoBehaviour
 			else
 			{
 				component.txtAlert.text = "BLC Tag[" + (num + 1) + "] is not acceptable";
-				component.AlertPanel.SetActive(value: true);
+				component.AlertPanel.SetActive(true);
 			}
 		}
 	}
