@@ -68,7 +68,7 @@ public class Stiffener : MonoBehaviour
 
 	private void Start()
 	{
-		stiffenerPanel.SetActive(value: false);
+		stiffenerPanel.SetActive(false);
 		stiffenerPanel.transform.position = new Vector2(380f, 390f);
 		inSThick.text = "10";
 		inSLoc.text = "500";
@@ -99,14 +99,14 @@ public class Stiffener : MonoBehaviour
 	{
 		if (!stiffenerPanel.activeSelf)
 		{
-			stiffenerPanel.SetActive(value: true);
+			stiffenerPanel.SetActive(true);
 			PopListMatStiff();
 			PopListMatWeld();
 			ReadInfoSelStiff();
 		}
 		else
 		{
-			stiffenerPanel.SetActive(value: false);
+			stiffenerPanel.SetActive(false);
 			listConnect.value = 0;
 		}
 	}
@@ -123,10 +123,10 @@ public class Stiffener : MonoBehaviour
 	public void ckSThick()
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		if (!float.TryParse(inSThick.text, out var result) || !(result > 0f))
+		if (!float.TryParse(inSThick.text, out var thickness) || !(thickness > 0f))
 		{
 			view.txtAlert.text = " stiffener thickness is not acceptable ";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			inSThick.text = "10";
 		}
 	}
@@ -137,7 +137,7 @@ public class Stiffener : MonoBehaviour
 		if (!float.TryParse(inSLoc.text, out var _))
 		{
 			view.txtAlert.text = " stiffener location is not acceptable ";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			inSLoc.text = "500";
 		}
 	}
@@ -145,10 +145,10 @@ public class Stiffener : MonoBehaviour
 	public void ckSW1()
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		if (!float.TryParse(inSW1.text, out var result) || !(result > 0f))
+		if (!float.TryParse(inSW1.text, out var weldSize) || !(weldSize > 0f))
 		{
 			view.txtAlert.text = " weld size between stiffener and flanges is not acceptable ";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			inSW1.text = "6";
 		}
 	}
@@ -156,10 +156,10 @@ public class Stiffener : MonoBehaviour
 	public void ckSW2()
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		if (!float.TryParse(inSW2.text, out var result) || !(result > 0f))
+		if (!float.TryParse(inSW2.text, out var weldSize) || !(weldSize > 0f))
 		{
 			view.txtAlert.text = " weld size between stiffener and web is not acceptable ";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			inSW2.text = "6";
 		}
 	}
@@ -168,25 +168,25 @@ public class Stiffener : MonoBehaviour
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		GameObject.Find("Main Camera").GetComponent<Commons>();
-		int index = view.MemID.IndexOf(id);
-		int index2 = view.MSection[index] - 1;
-		string s = view.SType[index2];
-		_ = view.SNation[index2];
-		_ = view.SShape[index2];
-		float num = view.ws[index2].Value;
-		float num2 = view.ds[index2].Value;
-		float num3 = view.bs[index2].Value;
-		float num4 = view.ts[index2].Value;
+		int memberIndex = view.MemID.IndexOf(id);
+		int sectionIndex = view.MSection[memberIndex] - 1;
+		string sectionType = view.SType[sectionIndex];
+		_ = view.SNation[sectionIndex];
+		_ = view.SShape[sectionIndex];
+		float webThickness = view.ws[sectionIndex].Value;
+		float depth = view.ds[sectionIndex].Value;
+		float flangeWidth = view.bs[sectionIndex].Value;
+		float flangeThickness = view.ts[sectionIndex].Value;
 		// For a W section the plate width is half of (flange width minus web thickness), e.g. (200
 		// - 10) / 2 = 95. For any other type it is the full flange width minus web thickness.
-		x1 = ((!(s == "W")) ? (num3 - num) : (num3 / 2f - num / 2f));
+		x1 = ((!(sectionType == "W")) ? (flangeWidth - webThickness) : (flangeWidth / 2f - webThickness / 2f));
 		// Clear height between the flanges, e.g. 400 - 2 * 15 = 370.
-		z1 = num2 - 2f * num4;
-		float num5 = view.Ks[index2];
-		c1 = Mathf.Round(num5);
+		z1 = depth - 2f * flangeThickness;
+		float kDistance = view.Ks[sectionIndex];
+		c1 = Mathf.Round(kDistance);
 		// Plate centre offset from the web axis, halfway across the outstand: (200 / 4) + (10 / 4)
 		// = 52.5, which rounds to 52 or 53 depending on the rounding mode.
-		e1 = Mathf.Round(num3 / 4f + num / 4f);
+		e1 = Mathf.Round(flangeWidth / 4f + webThickness / 4f);
 		x1 = Mathf.Round(x1);
 		z1 = Mathf.Round(z1);
 	}
@@ -195,27 +195,27 @@ public class Stiffener : MonoBehaviour
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		// One option for each defined material. Option index i maps to material number i + 1.
-		string[] array = new string[view.NMats];
+		string[] options = new string[view.NMats];
 		for (int i = 0; i < view.NMats; i++)
 		{
-			array[i] = (i + 1) + " - (" + view.MatTag[i] + ")";
+			options[i] = (i + 1) + " - (" + view.MatTag[i] + ")";
 		}
 		listMatStiff.ClearOptions();
-		System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>(array);
-		listMatStiff.AddOptions(list);
+		System.Collections.Generic.List<string> optionList = new System.Collections.Generic.List<string>(options);
+		listMatStiff.AddOptions(optionList);
 	}
 
 	public void PopListMatWeld()
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		string[] array = new string[view.NMats];
+		string[] options = new string[view.NMats];
 		for (int i = 0; i < view.NMats; i++)
 		{
-			array[i] = (i + 1) + " - (" + view.MatTag[i] + ")";
+			options[i] = (i + 1) + " - (" + view.MatTag[i] + ")";
 		}
 		listMatWeld.ClearOptions();
-		System.Collections.Generic.List<string> list = new System.Collections.Generic.List<string>(array);
-		listMatWeld.AddOptions(list);
+		System.Collections.Generic.List<string> optionList = new System.Collections.Generic.List<string>(options);
+		listMatWeld.AddOptions(optionList);
 	}
 
 	public void StiffApply()
@@ -224,7 +224,7 @@ public class Stiffener : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (listStiffAct.value == 0)
@@ -249,76 +249,76 @@ public class Stiffener : MonoBehaviour
 		HideDelete hideDelete = GameObject.Find("Main Camera").GetComponent<HideDelete>();
 		// The parse results are not checked here. Input is expected to have passed the ckS* field
 		// checks already, and a failed parse leaves 0.
-		float.TryParse(inSThick.text, out var result);
-		float.TryParse(inSLoc.text, out var result2);
-		float.TryParse(inSW1.text, out var result3);
-		float.TryParse(inSW2.text, out var result4);
+		float.TryParse(inSThick.text, out var thickness);
+		float.TryParse(inSLoc.text, out var location);
+		float.TryParse(inSW1.text, out var flangeWeld);
+		float.TryParse(inSW2.text, out var webWeld);
 		if (!view.isUnit)
 		{
 			// Values are stored in mm; inch input is converted at 25.4 mm per inch.
-			result *= 25.4f;
-			result2 *= 25.4f;
-			result3 *= 25.4f;
-			result4 *= 25.4f;
+			thickness *= 25.4f;
+			location *= 25.4f;
+			flangeWeld *= 25.4f;
+			webWeld *= 25.4f;
 		}
-		int num = listStiff.value;
+		int sides = listStiff.value;
 		int mat = listMatStiff.value + 1;
-		int num2 = listMatWeld.value + 1;
-		System.Collections.Generic.List<int> list = new System.Collections.Generic.List<int>();
-		list.Clear();
+		int weldMat = listMatWeld.value + 1;
+		System.Collections.Generic.List<int> selStiffs = new System.Collections.Generic.List<int>();
+		selStiffs.Clear();
 		if (view.SelMP.Count > 0)
 		{
 			for (int i = 0; i < view.SelMP.Count; i++)
 			{
-				int num3 = view.SelMP[i];
-				int index = view.MPID.IndexOf(num3);
+				int id = view.SelMP[i];
+				int plateIndex = view.MPID.IndexOf(id);
 				// Plates count as locked when their 1-based index is at or below NLockMiscPlates.
 				// The stiffener ID is read back from the tag text after the first '-'.
-				if (index + 1 > view.NLockMiscPlates && view.MiscPLOn[index] && view.GMP[index].Contains("GSTIFF"))
+				if (plateIndex + 1 > view.NLockMiscPlates && view.MiscPLOn[plateIndex] && view.GMP[plateIndex].Contains("GSTIFF"))
 				{
-					num3 = int.Parse(view.GMP[index].Split('-')[1].Trim());
+					id = int.Parse(view.GMP[plateIndex].Split('-')[1].Trim());
 					// A stiffener has up to two plates, so picking both sides must not edit it
 					// twice.
-					AddSelList(list, num3);
+					AddSelList(selStiffs, id);
 				}
 			}
 		}
-		if (list.Count <= 0)
+		if (selStiffs.Count <= 0)
 		{
 			return;
 		}
-		for (int j = 0; j < list.Count; j++)
+		for (int j = 0; j < selStiffs.Count; j++)
 		{
-			int num4 = StiffID.IndexOf(list[j]);
-			int memberid = StiffMember[num4];
-			System.Collections.Generic.List<int> list2 = new System.Collections.Generic.List<int>();
-			list2.Clear();
+			int stiffIndex = StiffID.IndexOf(selStiffs[j]);
+			int memberid = StiffMember[stiffIndex];
+			System.Collections.Generic.List<int> oldPlates = new System.Collections.Generic.List<int>();
+			oldPlates.Clear();
 			// Collect first and delete afterwards, because deleting inside this scan would shift
 			// the plate indices being walked.
 			for (int k = 0; k < view.NMiscPlates; k++)
 			{
-				int item = view.MPID[k];
-				if (view.MiscPLOn[k] && view.GMP[k].Trim() == "GSTIFF-" + StiffID[num4] && k + 1 > view.NLockMiscPlates)
+				int plateID = view.MPID[k];
+				if (view.MiscPLOn[k] && view.GMP[k].Trim() == "GSTIFF-" + StiffID[stiffIndex] && k + 1 > view.NLockMiscPlates)
 				{
-					list2.Add(item);
+					oldPlates.Add(plateID);
 				}
 			}
-			while (list2.Count > 0)
+			while (oldPlates.Count > 0)
 			{
-				int num5 = list2[0];
-				hideDelete.DeleteOneMiscPlate(num5);
-				list2.RemoveAt(0);
+				int oldPlateID = oldPlates[0];
+				hideDelete.DeleteOneMiscPlate(oldPlateID);
+				oldPlates.RemoveAt(0);
 			}
 			// The old plates are deleted and then rebuilt from the new inputs, keeping the same
 			// tag. The stored record is updated only after the rebuild.
-			AddStiffeners1(memberid, mat, num2, result, result2, result3, result4, num, "GSTIFF-" + StiffID[num4], blDraw: true);
-			StiffSides[num4] = num;
-			StiffMat[num4] = mat;
-			StiffLoc[num4] = result2;
-			StiffThk[num4] = result;
-			StiffMatWeld[num4] = num2;
-			Stiffw1[num4] = result3;
-			Stiffw2[num4] = result4;
+			AddStiffeners1(memberid, mat, weldMat, thickness, location, flangeWeld, webWeld, sides, "GSTIFF-" + StiffID[stiffIndex], blDraw: true);
+			StiffSides[stiffIndex] = sides;
+			StiffMat[stiffIndex] = mat;
+			StiffLoc[stiffIndex] = location;
+			StiffThk[stiffIndex] = thickness;
+			StiffMatWeld[stiffIndex] = weldMat;
+			Stiffw1[stiffIndex] = flangeWeld;
+			Stiffw2[stiffIndex] = webWeld;
 		}
 		view.SaveView();
 	}
@@ -330,42 +330,42 @@ public class Stiffener : MonoBehaviour
 		{
 			return;
 		}
-		float.TryParse(inSThick.text, out var result);
-		float.TryParse(inSLoc.text, out var result2);
-		float.TryParse(inSW1.text, out var result3);
-		float.TryParse(inSW2.text, out var result4);
+		float.TryParse(inSThick.text, out var thickness);
+		float.TryParse(inSLoc.text, out var location);
+		float.TryParse(inSW1.text, out var flangeWeld);
+		float.TryParse(inSW2.text, out var webWeld);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
-			result2 *= 25.4f;
-			result3 *= 25.4f;
-			result4 *= 25.4f;
+			thickness *= 25.4f;
+			location *= 25.4f;
+			flangeWeld *= 25.4f;
+			webWeld *= 25.4f;
 		}
-		int value = listStiff.value;
+		int sides = listStiff.value;
 		int mat = listMatStiff.value + 1;
-		int num = listMatWeld.value + 1;
+		int weldMat = listMatWeld.value + 1;
 		for (int i = 0; i < view.SelMem.Count; i++)
 		{
-			int num2 = view.SelMem[i];
-			int num3 = view.MemID.IndexOf(num2);
+			int memberID = view.SelMem[i];
+			int memberIndex = view.MemID.IndexOf(memberID);
 			// Only unlocked, visible members whose section type is W or C receive stiffeners.
 			// Other selected members are skipped silently.
-			if (num3 + 1 > view.NLockMembers && view.MOn[num3] && (view.SType[view.MSection[num3] - 1] == "W" || view.SType[view.MSection[num3] - 1] == "C"))
+			if (memberIndex + 1 > view.NLockMembers && view.MOn[memberIndex] && (view.SType[view.MSection[memberIndex] - 1] == "W" || view.SType[view.MSection[memberIndex] - 1] == "C"))
 			{
-				StiffSides.Add(value);
+				StiffSides.Add(sides);
 				StiffMat.Add(mat);
-				StiffThk.Add(result);
-				StiffMember.Add(num2);
-				StiffLoc.Add(result2);
-				StiffMatWeld.Add(num);
-				Stiffw1.Add(result3);
-				Stiffw2.Add(result4);
+				StiffThk.Add(thickness);
+				StiffMember.Add(memberID);
+				StiffLoc.Add(location);
+				StiffMatWeld.Add(weldMat);
+				Stiffw1.Add(flangeWeld);
+				Stiffw2.Add(webWeld);
 				// The ID is incremented before it is used, so the first stiffener gets ID 1 when
 				// the field starts at 0.
 				maxStiffID++;
 				StiffID.Add(maxStiffID);
 				NStiffs++;
-				AddStiffeners1(num2, mat, num, result, result2, result3, result4, value, "GSTIFF-" + maxStiffID, blDraw: true);
+				AddStiffeners1(memberID, mat, weldMat, thickness, location, flangeWeld, webWeld, sides, "GSTIFF-" + maxStiffID, blDraw: true);
 			}
 		}
 		view.SaveView();
@@ -376,48 +376,48 @@ public class Stiffener : MonoBehaviour
 		AddTools addTools = GameObject.Find("Main Camera").GetComponent<AddTools>();
 		GetStiffSize(id, out var x, out var z, out var c, out var e);
 		// One plate type is shared by both sides of the same stiffener.
-		int num = addTools.AddMiscPLType(mat1, x, z, t1);
+		int plateType = addTools.AddMiscPLType(mat1, x, z, t1);
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		float angle = view.MAngle[view.MemID.IndexOf(id)];
 		if (k1 == 0 || k1 == 1)
 		{
 			// The -e side plate. The two calls mirror each other: they swap which pair of corner
 			// cut arguments gets the c, c clip values.
-			addTools.AddMiscPlate0(num, id, 1, L1, -e, 0f, angle, 70, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 2, c, c, 2, c, c, 0f, 0f, str1, blDraw);
+			addTools.AddMiscPlate0(plateType, id, 1, L1, -e, 0f, angle, 70, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 2, c, c, 2, c, c, 0f, 0f, str1, blDraw);
 		}
 		if (k1 == 0 || k1 == 2)
 		{
-			addTools.AddMiscPlate0(num, id, 1, L1, e, 0f, angle, 70, 0, 0f, 0f, 2, c, c, 2, c, c, 0, 0f, 0f, 0, 0f, 0f, 0f, 0f, str1, blDraw);
+			addTools.AddMiscPlate0(plateType, id, 1, L1, e, 0f, angle, 70, 0, 0f, 0f, 2, c, c, 2, c, c, 0, 0f, 0f, 0, 0f, 0f, 0f, 0f, str1, blDraw);
 		}
 	}
 
 	public void DeleteOneStiff(int id)
 	{
-		int index = StiffID.IndexOf(id);
-		StiffID.RemoveAt(index);
-		StiffSides.RemoveAt(index);
-		StiffMat.RemoveAt(index);
-		StiffThk.RemoveAt(index);
-		StiffMember.RemoveAt(index);
-		StiffLoc.RemoveAt(index);
-		StiffMatWeld.RemoveAt(index);
-		Stiffw1.RemoveAt(index);
-		Stiffw2.RemoveAt(index);
+		int stiffIndex = StiffID.IndexOf(id);
+		StiffID.RemoveAt(stiffIndex);
+		StiffSides.RemoveAt(stiffIndex);
+		StiffMat.RemoveAt(stiffIndex);
+		StiffThk.RemoveAt(stiffIndex);
+		StiffMember.RemoveAt(stiffIndex);
+		StiffLoc.RemoveAt(stiffIndex);
+		StiffMatWeld.RemoveAt(stiffIndex);
+		Stiffw1.RemoveAt(stiffIndex);
+		Stiffw2.RemoveAt(stiffIndex);
 		NStiffs--;
 	}
 
 	public void CopyOneStiff(int id)
 	{
 		// Only the record is duplicated under a new ID. No plates are created here.
-		int index = StiffID.IndexOf(id);
-		StiffSides.Add(StiffSides[index]);
-		StiffMat.Add(StiffMat[index]);
-		StiffThk.Add(StiffThk[index]);
-		StiffMember.Add(StiffMember[index]);
-		StiffLoc.Add(StiffLoc[index]);
-		StiffMatWeld.Add(StiffMatWeld[index]);
-		Stiffw1.Add(Stiffw1[index]);
-		Stiffw2.Add(Stiffw2[index]);
+		int stiffIndex = StiffID.IndexOf(id);
+		StiffSides.Add(StiffSides[stiffIndex]);
+		StiffMat.Add(StiffMat[stiffIndex]);
+		StiffThk.Add(StiffThk[stiffIndex]);
+		StiffMember.Add(StiffMember[stiffIndex]);
+		StiffLoc.Add(StiffLoc[stiffIndex]);
+		StiffMatWeld.Add(StiffMatWeld[stiffIndex]);
+		Stiffw1.Add(Stiffw1[stiffIndex]);
+		Stiffw2.Add(Stiffw2[stiffIndex]);
 		maxStiffID++;
 		StiffID.Add(maxStiffID);
 		NStiffs++;
@@ -427,32 +427,32 @@ public class Stiffener : MonoBehaviour
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
 		string text = "";
-		int num = 0;
+		int id = 0;
 		if (view.SelMP.Count <= 0)
 		{
 			return;
 		}
 		for (int i = 0; i < view.SelMP.Count; i++)
 		{
-			int index = view.MPID.IndexOf(view.SelMP[i]);
-			if (view.MiscPLOn[index] && view.GMP[index].Contains("GSTIFF") && index + 1 > view.NLockMiscPlates)
+			int plateIndex = view.MPID.IndexOf(view.SelMP[i]);
+			if (view.MiscPLOn[plateIndex] && view.GMP[plateIndex].Contains("GSTIFF") && plateIndex + 1 > view.NLockMiscPlates)
 			{
-				text = view.GMP[index];
+				text = view.GMP[plateIndex];
 				// Only the first matching selected stiffener fills the panel. Inch display rounds
 				// to 3 decimals.
-				num = int.Parse(text.Split('-')[1].Trim());
-				int index2 = StiffID.IndexOf(num);
-				listStiff.value = StiffSides[index2];
-				listMatStiff.value = StiffMat[index2] - 1;
-				listMatWeld.value = StiffMatWeld[index2] - 1;
+				id = int.Parse(text.Split('-')[1].Trim());
+				int stiffIndex = StiffID.IndexOf(id);
+				listStiff.value = StiffSides[stiffIndex];
+				listMatStiff.value = StiffMat[stiffIndex] - 1;
+				listMatWeld.value = StiffMatWeld[stiffIndex] - 1;
 				// For example, 10 mm shows as 0.394 in.
-				text = ((!view.isUnit) ? ((Mathf.Round(StiffThk[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : StiffThk[index2].ToString());
+				text = ((!view.isUnit) ? ((Mathf.Round(StiffThk[stiffIndex] / 25.4f * 1000f) / 1000f).ToString() ?? "") : StiffThk[stiffIndex].ToString());
 				inSThick.text = text;
-				text = ((!view.isUnit) ? ((Mathf.Round(StiffLoc[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : StiffLoc[index2].ToString());
+				text = ((!view.isUnit) ? ((Mathf.Round(StiffLoc[stiffIndex] / 25.4f * 1000f) / 1000f).ToString() ?? "") : StiffLoc[stiffIndex].ToString());
 				inSLoc.text = text;
-				text = ((!view.isUnit) ? ((Mathf.Round(Stiffw1[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : Stiffw1[index2].ToString());
+				text = ((!view.isUnit) ? ((Mathf.Round(Stiffw1[stiffIndex] / 25.4f * 1000f) / 1000f).ToString() ?? "") : Stiffw1[stiffIndex].ToString());
 				inSW1.text = text;
-				text = ((!view.isUnit) ? ((Mathf.Round(Stiffw2[index2] / 25.4f * 1000f) / 1000f).ToString() ?? "") : Stiffw2[index2].ToString());
+				text = ((!view.isUnit) ? ((Mathf.Round(Stiffw2[stiffIndex] / 25.4f * 1000f) / 1000f).ToString() ?? "") : Stiffw2[stiffIndex].ToString());
 				inSW2.text = text;
 				break;
 			}
@@ -464,19 +464,19 @@ public class Stiffener : MonoBehaviour
 	/// </summary>
 	public void AddSelList(System.Collections.Generic.List<int> listSel, int id)
 	{
-		bool flag = false;
+		bool isFound = false;
 		if (listSel.Count > 0)
 		{
 			for (int i = 0; i < listSel.Count; i++)
 			{
 				if (listSel[i] == id)
 				{
-					flag = true;
+					isFound = true;
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!isFound)
 		{
 			listSel.Add(id);
 		}
