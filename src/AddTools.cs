@@ -7,60 +7,60 @@ public class AddTools : MonoBehaviour
 	public void AddSurfLoad(int mid1, int m8)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int num = view.PLID.IndexOf(mid1);
-		int value = view.listBLC.value;
-		int value2 = view.listSLDirect.value;
-		int num2 = value + 1;
+		int plateIndex = view.PLID.IndexOf(mid1);
+		int blcIndex = view.listBLC.value;
+		int directIndex = view.listSLDirect.value;
+		int blcNo = blcIndex + 1;
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		// Plates with an index below NLockPlates are locked. Loads are added only to plates at or
 		// after that index.
-		if (view.NPlates <= 0 || num < 0 || num < view.NLockPlates)
+		if (view.NPlates <= 0 || plateIndex < 0 || plateIndex < view.NLockPlates)
 		{
 			view.txtAlert.text = "no plate is avaiable to add loading";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 		}
 		else
 		{
 			// The load case is the 1-based dropdown index, and it must fall within 1 to NBLCs.
 			// Otherwise the request is dropped with no message.
-			if (num2 > view.NBLCs || num2 <= 0)
+			if (blcNo > view.NBLCs || blcNo <= 0)
 			{
 				return;
 			}
-			float.TryParse(view.inSLValue.text, out var result);
-			if (!(Mathf.Abs(result) < View.zero0))
+			float.TryParse(view.inSLValue.text, out var loadValue);
+			if (!(Mathf.Abs(loadValue) < View.zero0))
 			{
 				if (!view.isUnit)
 				{
 					// 6.895 converts psi to kPa, the stored surface-load unit. Example: 10 psi
 					// gives 68.95.
-					result *= 6.895f;
+					loadValue *= 6.895f;
 				}
-				if (Mathf.Abs(result) > view.maxSLValue)
+				if (Mathf.Abs(loadValue) > view.maxSLValue)
 				{
-					view.maxSLValue = Mathf.Abs(result);
+					view.maxSLValue = Mathf.Abs(loadValue);
 				}
 				DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
 				// Directions stored here are 1-based (list index + 1), and FindSame compares in
 				// the same numbering.
-				int num3 = FindSameSurfLoad(mid1, num2, value2 + 1);
-				if (num3 > 0)
+				int sameID = FindSameSurfLoad(mid1, blcNo, directIndex + 1);
+				if (sameID > 0)
 				{
-					int index = view.SLID.IndexOf(num3);
-					view.SLValue[index] = result;
-					drawObject.DrawSurfLoad(num3);
+					int index = view.SLID.IndexOf(sameID);
+					view.SLValue[index] = loadValue;
+					drawObject.DrawSurfLoad(sameID);
 				}
 				else
 				{
-					view.SLBLC.Add(num2);
+					view.SLBLC.Add(blcNo);
 					view.SLPlate.Add(mid1);
-					view.SLDirect.Add(value2 + 1);
-					view.SLValue.Add(result);
+					view.SLDirect.Add(directIndex + 1);
+					view.SLValue.Add(loadValue);
 					view.SLSelect.Add(item: false);
 					view.SLOn.Add(item: true);
 					view.maxSLID++;
@@ -104,7 +104,7 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 		}
 		else
 		{
@@ -117,12 +117,12 @@ public class AddTools : MonoBehaviour
 			{
 				for (int i = 0; i < view.SelPL.Count; i++)
 				{
-					int num = view.SelPL[i];
-					int num2 = view.PLID.IndexOf(num);
-					// num2 + 1 > NLockPlates is the same lock rule, written with a 1-based count.
-					if (view.PLOn[num2] && num2 + 1 > view.NLockPlates)
+					int plateID = view.SelPL[i];
+					int plateIndex = view.PLID.IndexOf(plateID);
+					// plateIndex + 1 > NLockPlates is the same lock rule, written with a 1-based count.
+					if (view.PLOn[plateIndex] && plateIndex + 1 > view.NLockPlates)
 					{
-						AddSurfLoad(num, 2);
+						AddSurfLoad(plateID, 2);
 					}
 				}
 			}
@@ -135,46 +135,46 @@ public class AddTools : MonoBehaviour
 				}
 				if (view.listSLWays.value == 3)
 				{
-					int value = view.listSLDirect.value;
+					int directIndex = view.listSLDirect.value;
 					if (view.SelSL.Count > 0)
 					{
 						for (int j = 0; j < view.SelSL.Count; j++)
 						{
-							int num = view.SelSL[j];
-							int num3 = view.SLID.IndexOf(num);
-							if (num3 + 1 > view.NLockSLoads && view.SLOn[num3])
+							int loadID = view.SelSL[j];
+							int loadIndex = view.SLID.IndexOf(loadID);
+							if (loadIndex + 1 > view.NLockSLoads && view.SLOn[loadIndex])
 							{
-								view.SLDirect[num3] = value + 1;
-								drawObject.DrawSurfLoad(num);
+								view.SLDirect[loadIndex] = directIndex + 1;
+								drawObject.DrawSurfLoad(loadID);
 							}
 						}
 					}
 				}
 				else if (view.listSLWays.value == 4)
 				{
-					float.TryParse(view.inSLValue.text, out var result);
-					if (Mathf.Abs(result) < View.zero0)
+					float.TryParse(view.inSLValue.text, out var loadValue);
+					if (Mathf.Abs(loadValue) < View.zero0)
 					{
 						return;
 					}
 					if (!view.isUnit)
 					{
-						result *= 6.895f;
+						loadValue *= 6.895f;
 					}
 					if (view.SelSL.Count > 0)
 					{
 						for (int k = 0; k < view.SelSL.Count; k++)
 						{
-							int num = view.SelSL[k];
-							int num4 = view.SLID.IndexOf(num);
-							if (num4 + 1 > view.NLockSLoads && view.SLOn[num4])
+							int loadID = view.SelSL[k];
+							int loadIndex = view.SLID.IndexOf(loadID);
+							if (loadIndex + 1 > view.NLockSLoads && view.SLOn[loadIndex])
 							{
-								view.SLValue[num4] = result;
-								if (Mathf.Abs(result) > view.maxSLValue)
+								view.SLValue[loadIndex] = loadValue;
+								if (Mathf.Abs(loadValue) > view.maxSLValue)
 								{
-									view.maxSLValue = Mathf.Abs(result);
+									view.maxSLValue = Mathf.Abs(loadValue);
 								}
-								drawObject.DrawSurfLoad(num);
+								drawObject.DrawSurfLoad(loadID);
 							}
 						}
 					}
@@ -183,11 +183,11 @@ public class AddTools : MonoBehaviour
 				{
 					// This branch multiplies each selected load by the entered factor. An
 					// unparsable factor becomes 0, which exits without change.
-					if (!float.TryParse(view.inSLValue.text, out var result2))
+					if (!float.TryParse(view.inSLValue.text, out var factor))
 					{
-						result2 = 0f;
+						factor = 0f;
 					}
-					if (Mathf.Abs(result2) < View.zero0)
+					if (Mathf.Abs(factor) < View.zero0)
 					{
 						return;
 					}
@@ -195,19 +195,19 @@ public class AddTools : MonoBehaviour
 					{
 						for (int l = 0; l < view.SelSL.Count; l++)
 						{
-							int num = view.SelSL[l];
-							int num5 = view.SLID.IndexOf(num);
-							if (num5 + 1 <= view.NLockSLoads || !view.SLOn[num5])
+							int loadID = view.SelSL[l];
+							int loadIndex = view.SLID.IndexOf(loadID);
+							if (loadIndex + 1 <= view.NLockSLoads || !view.SLOn[loadIndex])
 							{
 								continue;
 							}
 							// Scaling can raise the largest magnitude, so maxSLValue is refreshed
 							// after the new value is stored.
-							view.SLValue[num5] = result2 * view.SLValue[num5];
-							drawObject.DrawSurfLoad(num);
-							if (Mathf.Abs(view.SLValue[num5]) > view.maxSLValue)
+							view.SLValue[loadIndex] = factor * view.SLValue[loadIndex];
+							drawObject.DrawSurfLoad(loadID);
+							if (Mathf.Abs(view.SLValue[loadIndex]) > view.maxSLValue)
 							{
-								view.maxSLValue = Mathf.Abs(view.SLValue[num5]);
+								view.maxSLValue = Mathf.Abs(view.SLValue[loadIndex]);
 							}
 						}
 					}
