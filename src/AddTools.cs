@@ -220,110 +220,110 @@ public class AddTools : MonoBehaviour
 	public void AddDisLoad(int mid1, int m8)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int num = view.MemID.IndexOf(mid1);
-		int value = view.listBLC.value;
-		int value2 = view.listDLDirect.value;
-		int num2 = value + 1;
+		int memberIndex = view.MemID.IndexOf(mid1);
+		int blcIndex = view.listBLC.value;
+		int directIndex = view.listDLDirect.value;
+		int blcNo = blcIndex + 1;
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (view.NMembers <= 0 || num < 0 || num < view.NLockMembers)
+		if (view.NMembers <= 0 || memberIndex < 0 || memberIndex < view.NLockMembers)
 		{
 			view.txtAlert.text = "no member is avaiable to add loading";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (num2 > view.NBLCs || num2 <= 0)
+		if (blcNo > view.NBLCs || blcNo <= 0)
 		{
 			return;
 		}
-		float.TryParse(view.inDLValue1.text, out var result);
+		float.TryParse(view.inDLValue1.text, out var startValue);
 		if (!view.isUnit)
 		{
 			// 14.584 converts lbf/ft to N/m for line-load intensities. Distances use 25.4 mm per
 			// inch.
-			result *= 14.584f;
+			startValue *= 14.584f;
 		}
-		float.TryParse(view.inDLDist1.text, out var result2);
+		float.TryParse(view.inDLDist1.text, out var startDist);
 		if (!view.isUnit)
 		{
-			result2 *= 25.4f;
+			startDist *= 25.4f;
 		}
-		int index = view.JtID.IndexOf(view.LJoint[num]);
+		int index = view.JtID.IndexOf(view.LJoint[memberIndex]);
 		float x = view.JX[index];
 		float y = view.JY[index];
 		float z = view.JZ[index];
-		index = view.JtID.IndexOf(view.RJoint[num]);
-		float num3 = Mathf.Sqrt(Mathf.Pow(view.JX[index] - x, 2f) + Mathf.Pow(view.JY[index] - y, 2f) + Mathf.Pow(view.JZ[index] - z, 2f));
-		if (result2 > num3)
+		index = view.JtID.IndexOf(view.RJoint[memberIndex]);
+		float memberLength = Mathf.Sqrt(Mathf.Pow(view.JX[index] - x, 2f) + Mathf.Pow(view.JY[index] - y, 2f) + Mathf.Pow(view.JZ[index] - z, 2f));
+		if (startDist > memberLength)
 		{
 			view.txtAlert.text = "loading location outside of member";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		float.TryParse(view.inDLValue2.text, out var result3);
+		float.TryParse(view.inDLValue2.text, out var endValue);
 		if (!view.isUnit)
 		{
-			result3 *= 14.584f;
+			endValue *= 14.584f;
 		}
-		float.TryParse(view.inDLDist2.text, out var result4);
+		float.TryParse(view.inDLDist2.text, out var endDist);
 		if (!view.isUnit)
 		{
-			result4 *= 25.4f;
+			endDist *= 25.4f;
 		}
-		if (result4 > num3)
+		if (endDist > memberLength)
 		{
 			view.txtAlert.text = "loading location outside of member";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		// The end distance must not be less than the start, so a load runs from its near end to
 		// its far end.
-		if (result4 < result2)
+		if (endDist < startDist)
 		{
 			view.txtAlert.text = " end location should be bigger than starting location ";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (Mathf.Abs(result) < View.zero0 && Mathf.Abs(result3) < View.zero0)
+		if (Mathf.Abs(startValue) < View.zero0 && Mathf.Abs(endValue) < View.zero0)
 		{
 			return;
 		}
 		// Start and end distances that are both zero are read as a load over the whole member, so
 		// the end is set to its length.
-		if (Mathf.Abs(result2) < View.zero0 && Mathf.Abs(result4) < View.zero0)
+		if (Mathf.Abs(startDist) < View.zero0 && Mathf.Abs(endDist) < View.zero0)
 		{
-			result4 = num3;
+			endDist = memberLength;
 		}
-		if (Mathf.Abs(result) > view.maxDLValue)
+		if (Mathf.Abs(startValue) > view.maxDLValue)
 		{
-			view.maxDLValue = Mathf.Abs(result);
+			view.maxDLValue = Mathf.Abs(startValue);
 		}
-		if (Mathf.Abs(result3) > view.maxDLValue)
+		if (Mathf.Abs(endValue) > view.maxDLValue)
 		{
-			view.maxDLValue = Mathf.Abs(result3);
+			view.maxDLValue = Mathf.Abs(endValue);
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		int num4 = FindSameDisLoad(mid1, num2, value2 + 1, result2, result4);
-		if (num4 > 0)
+		int sameID = FindSameDisLoad(mid1, blcNo, directIndex + 1, startDist, endDist);
+		if (sameID > 0)
 		{
-			int index2 = view.DLID.IndexOf(num4);
-			view.DLValue1[index2] = result;
-			view.DLValue2[index2] = result3;
-			drawObject.DrawDisLoad(num4);
+			int index2 = view.DLID.IndexOf(sameID);
+			view.DLValue1[index2] = startValue;
+			view.DLValue2[index2] = endValue;
+			drawObject.DrawDisLoad(sameID);
 		}
 		else
 		{
-			view.DLBLC.Add(num2);
+			view.DLBLC.Add(blcNo);
 			view.DLMember.Add(mid1);
-			view.DLDirect.Add(value2 + 1);
-			view.DLValue1.Add(result);
-			view.DLDist1.Add(result2);
-			view.DLValue2.Add(result3);
-			view.DLDist2.Add(result4);
+			view.DLDirect.Add(directIndex + 1);
+			view.DLValue1.Add(startValue);
+			view.DLDist1.Add(startDist);
+			view.DLValue2.Add(endValue);
+			view.DLDist2.Add(endDist);
 			view.DLSelect.Add(item: false);
 			view.DLOn.Add(item: true);
 			view.maxDLID++;
@@ -345,11 +345,11 @@ public class AddTools : MonoBehaviour
 		{
 			for (int i = 0; i < view.NDLoads; i++)
 			{
-				float num = Mathf.Abs(d1 - view.DLDist1[i]);
-				float num2 = Mathf.Abs(d2 - view.DLDist2[i]);
+				float startDiff = Mathf.Abs(d1 - view.DLDist1[i]);
+				float endDiff = Mathf.Abs(d2 - view.DLDist2[i]);
 				// Loads on the same member, case and direction whose start and end are within 25
 				// of an existing load replace that load's values. Their distances are not changed.
-				if (mid1 == view.DLMember[i] && mBLC == view.DLBLC[i] && iDirect == view.DLDirect[i] && num < 25f && num2 < 25f)
+				if (mid1 == view.DLMember[i] && mBLC == view.DLBLC[i] && iDirect == view.DLDirect[i] && startDiff < 25f && endDiff < 25f)
 				{
 					result = view.DLID[i];
 					break;
@@ -365,7 +365,7 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.isWF != 2)
@@ -380,11 +380,11 @@ public class AddTools : MonoBehaviour
 		{
 			for (int i = 0; i < view.SelMem.Count; i++)
 			{
-				int num = view.SelMem[i];
-				int num2 = view.MemID.IndexOf(num);
-				if (view.MOn[num2] && num2 + 1 > view.NLockMembers)
+				int memberID = view.SelMem[i];
+				int memberIndex = view.MemID.IndexOf(memberID);
+				if (view.MOn[memberIndex] && memberIndex + 1 > view.NLockMembers)
 				{
-					AddDisLoad(num, 2);
+					AddDisLoad(memberID, 2);
 				}
 			}
 		}
@@ -396,35 +396,35 @@ public class AddTools : MonoBehaviour
 			}
 			if (view.listDLWays.value == 3)
 			{
-				int value = view.listDLDirect.value;
+				int directIndex = view.listDLDirect.value;
 				if (view.SelDL.Count > 0)
 				{
 					for (int j = 0; j < view.SelDL.Count; j++)
 					{
-						int num = view.SelDL[j];
-						int num3 = view.DLID.IndexOf(num);
-						if (num3 + 1 > view.NLockDLoads && view.DLOn[num3])
+						int loadID = view.SelDL[j];
+						int loadIndex = view.DLID.IndexOf(loadID);
+						if (loadIndex + 1 > view.NLockDLoads && view.DLOn[loadIndex])
 						{
-							view.DLDirect[num3] = value + 1;
-							drawObject.DrawDisLoad(num);
+							view.DLDirect[loadIndex] = directIndex + 1;
+							drawObject.DrawDisLoad(loadID);
 						}
 					}
 				}
 			}
 			else if (view.listDLWays.value == 4)
 			{
-				float.TryParse(view.inDLValue1.text, out var result);
+				float.TryParse(view.inDLValue1.text, out var startValue);
 				if (!view.isUnit)
 				{
-					result *= 14.584f;
+					startValue *= 14.584f;
 				}
-				float.TryParse(view.inDLValue2.text, out var result2);
+				float.TryParse(view.inDLValue2.text, out var endValue);
 				if (!view.isUnit)
 				{
-					result2 *= 14.584f;
+					endValue *= 14.584f;
 				}
 				// When both new magnitudes are zero, the edit is skipped.
-				if (Mathf.Abs(result) < View.zero0 && Mathf.Abs(result2) < View.zero0)
+				if (Mathf.Abs(startValue) < View.zero0 && Mathf.Abs(endValue) < View.zero0)
 				{
 					return;
 				}
@@ -432,73 +432,73 @@ public class AddTools : MonoBehaviour
 				{
 					for (int k = 0; k < view.SelDL.Count; k++)
 					{
-						int num = view.SelDL[k];
-						int num4 = view.DLID.IndexOf(num);
-						if (num4 + 1 <= view.NLockDLoads || !view.DLOn[num4])
+						int loadID = view.SelDL[k];
+						int loadIndex = view.DLID.IndexOf(loadID);
+						if (loadIndex + 1 <= view.NLockDLoads || !view.DLOn[loadIndex])
 						{
 							continue;
 						}
-						view.DLValue1[num4] = result;
-						view.DLValue2[num4] = result2;
-						if (Mathf.Abs(result) > view.maxDLValue)
+						view.DLValue1[loadIndex] = startValue;
+						view.DLValue2[loadIndex] = endValue;
+						if (Mathf.Abs(startValue) > view.maxDLValue)
 						{
-							view.maxDLValue = Mathf.Abs(result);
+							view.maxDLValue = Mathf.Abs(startValue);
 						}
-						if (Mathf.Abs(result2) > view.maxDLValue)
+						if (Mathf.Abs(endValue) > view.maxDLValue)
 						{
-							view.maxDLValue = Mathf.Abs(result2);
+							view.maxDLValue = Mathf.Abs(endValue);
 						}
-						drawObject.DrawDisLoad(num);
+						drawObject.DrawDisLoad(loadID);
 					}
 				}
 			}
 			else if (view.listDLWays.value == 5)
 			{
-				float.TryParse(view.inDLDist1.text, out var result3);
+				float.TryParse(view.inDLDist1.text, out var startDist);
 				if (!view.isUnit)
 				{
-					result3 *= 25.4f;
+					startDist *= 25.4f;
 				}
-				float.TryParse(view.inDLDist2.text, out var result4);
+				float.TryParse(view.inDLDist2.text, out var endDist);
 				if (!view.isUnit)
 				{
-					result4 *= 25.4f;
+					endDist *= 25.4f;
 				}
 				if (view.SelDL.Count > 0)
 				{
 					for (int l = 0; l < view.SelDL.Count; l++)
 					{
-						int num = view.SelDL[l];
-						int num5 = view.DLID.IndexOf(num);
-						int index = view.MemID.IndexOf(view.DLMember[num5]);
+						int loadID = view.SelDL[l];
+						int loadIndex = view.DLID.IndexOf(loadID);
+						int index = view.MemID.IndexOf(view.DLMember[loadIndex]);
 						int index2 = view.JtID.IndexOf(view.LJoint[index]);
 						float x = view.JX[index2];
 						float y = view.JY[index2];
 						float z = view.JZ[index2];
 						index2 = view.JtID.IndexOf(view.RJoint[index]);
-						float num6 = view.JX[index2];
+						float x2 = view.JX[index2];
 						float y2 = view.JY[index2];
 						float z2 = view.JZ[index2];
-						float num7 = Mathf.Sqrt(Mathf.Pow(num6 - x, 2f) + Mathf.Pow(y2 - y, 2f) + Mathf.Pow(z2 - z, 2f));
+						float memberLength = Mathf.Sqrt(Mathf.Pow(x2 - x, 2f) + Mathf.Pow(y2 - y, 2f) + Mathf.Pow(z2 - z, 2f));
 						// New distances are applied only when both are inside the member. Entering
 						// 0 for both resets the end to the full length, even on locked loads.
-						if (num5 + 1 > view.NLockDLoads && result3 < num7 && result4 < num7)
+						if (loadIndex + 1 > view.NLockDLoads && startDist < memberLength && endDist < memberLength)
 						{
-							view.DLDist1[num5] = result3;
-							view.DLDist2[num5] = result4;
+							view.DLDist1[loadIndex] = startDist;
+							view.DLDist2[loadIndex] = endDist;
 						}
-						if (Mathf.Abs(result3) < View.zero0 && Mathf.Abs(result4) < View.zero0)
+						if (Mathf.Abs(startDist) < View.zero0 && Mathf.Abs(endDist) < View.zero0)
 						{
-							view.DLDist2[num5] = num7;
+							view.DLDist2[loadIndex] = memberLength;
 						}
-						drawObject.DrawDisLoad(num);
+						drawObject.DrawDisLoad(loadID);
 					}
 				}
 			}
 			else
 			{
-				float.TryParse(view.inDLValue1.text, out var result5);
-				if (Mathf.Abs(result5) < View.zero0)
+				float.TryParse(view.inDLValue1.text, out var factor);
+				if (Mathf.Abs(factor) < View.zero0)
 				{
 					return;
 				}
@@ -506,22 +506,22 @@ public class AddTools : MonoBehaviour
 				{
 					for (int m = 0; m < view.SelDL.Count; m++)
 					{
-						int num = view.SelDL[m];
-						int num8 = view.DLID.IndexOf(num);
-						if (num8 + 1 <= view.NLockDLoads || !view.DLOn[num8])
+						int loadID = view.SelDL[m];
+						int loadIndex = view.DLID.IndexOf(loadID);
+						if (loadIndex + 1 <= view.NLockDLoads || !view.DLOn[loadIndex])
 						{
 							continue;
 						}
-						view.DLValue1[num8] = result5 * view.DLValue1[num8];
-						view.DLValue2[num8] = result5 * view.DLValue2[num8];
-						drawObject.DrawDisLoad(num);
-						if (Mathf.Abs(view.DLValue1[num8]) > view.maxDLValue)
+						view.DLValue1[loadIndex] = factor * view.DLValue1[loadIndex];
+						view.DLValue2[loadIndex] = factor * view.DLValue2[loadIndex];
+						drawObject.DrawDisLoad(loadID);
+						if (Mathf.Abs(view.DLValue1[loadIndex]) > view.maxDLValue)
 						{
-							view.maxDLValue = Mathf.Abs(view.DLValue1[num8]);
+							view.maxDLValue = Mathf.Abs(view.DLValue1[loadIndex]);
 						}
-						if (Mathf.Abs(view.DLValue2[num8]) > view.maxDLValue)
+						if (Mathf.Abs(view.DLValue2[loadIndex]) > view.maxDLValue)
 						{
-							view.maxDLValue = Mathf.Abs(view.DLValue2[num8]);
+							view.maxDLValue = Mathf.Abs(view.DLValue2[loadIndex]);
 						}
 					}
 				}
