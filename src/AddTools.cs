@@ -536,7 +536,7 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.isWF != 2)
@@ -548,11 +548,11 @@ public class AddTools : MonoBehaviour
 		{
 			for (int i = 0; i < view.SelMem.Count; i++)
 			{
-				int num = view.SelMem[i];
-				int num2 = view.MemID.IndexOf(num);
-				if (view.MOn[num2] && num2 + 1 > view.NLockMembers)
+				int memberID = view.SelMem[i];
+				int memberIndex = view.MemID.IndexOf(memberID);
+				if (view.MOn[memberIndex] && memberIndex + 1 > view.NLockMembers)
 				{
-					AddConLoad(num, 2);
+					AddConLoad(memberID, 2);
 				}
 			}
 		}
@@ -564,26 +564,26 @@ public class AddTools : MonoBehaviour
 			}
 			if (view.listCLWays.value == 3)
 			{
-				int value = view.listCLDirect.value;
+				int directIndex = view.listCLDirect.value;
 				if (view.SelCL.Count > 0)
 				{
 					for (int j = 0; j < view.SelCL.Count; j++)
 					{
-						int num = view.SelCL[j];
-						int num3 = view.CLID.IndexOf(num);
-						if (num3 + 1 > view.NLockCLoads && view.CLOn[num3])
+						int loadID = view.SelCL[j];
+						int loadIndex = view.CLID.IndexOf(loadID);
+						if (loadIndex + 1 > view.NLockCLoads && view.CLOn[loadIndex])
 						{
-							view.CLDirect[num3] = value + 1;
-							drawObject.DrawConLoad(num);
+							view.CLDirect[loadIndex] = directIndex + 1;
+							drawObject.DrawConLoad(loadID);
 						}
 					}
 				}
 			}
 			else if (view.listCLWays.value == 4)
 			{
-				int num4 = view.listCLDirect.value + 1;
-				float.TryParse(view.inCLValue.text, out var result);
-				if (Mathf.Abs(result) < View.zero0)
+				int directNo = view.listCLDirect.value + 1;
+				float.TryParse(view.inCLValue.text, out var loadValue);
+				if (Mathf.Abs(loadValue) < View.zero0)
 				{
 					return;
 				}
@@ -592,70 +592,70 @@ public class AddTools : MonoBehaviour
 					// Conversion from US units: forces use 4.448 N per lbf. Moment directions
 					// (index 7 and up here) also apply 25.4/1000, which converts lbf-in to N-m.
 					// Example: 100 lbf-in gives 11.3 N-m.
-					result = ((num4 >= 7) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
+					loadValue = ((directNo >= 7) ? (loadValue * 4.448f * 25.4f / 1000f) : (loadValue * 4.448f));
 				}
 				if (view.SelCL.Count > 0)
 				{
 					for (int k = 0; k < view.SelCL.Count; k++)
 					{
-						int num = view.SelCL[k];
-						int num5 = view.CLID.IndexOf(num);
-						if (num5 + 1 > view.NLockCLoads && view.CLOn[num5])
+						int loadID = view.SelCL[k];
+						int loadIndex = view.CLID.IndexOf(loadID);
+						if (loadIndex + 1 > view.NLockCLoads && view.CLOn[loadIndex])
 						{
-							view.CLValue[num5] = result;
-							if (Mathf.Abs(result) > view.maxCLValue)
+							view.CLValue[loadIndex] = loadValue;
+							if (Mathf.Abs(loadValue) > view.maxCLValue)
 							{
-								view.maxCLValue = Mathf.Abs(result);
+								view.maxCLValue = Mathf.Abs(loadValue);
 							}
-							drawObject.DrawConLoad(num);
+							drawObject.DrawConLoad(loadID);
 						}
 					}
 				}
 			}
 			else if (view.listCLWays.value == 5)
 			{
-				float.TryParse(view.inCLDist.text, out var result2);
-				if (Mathf.Abs(result2) < View.zero0)
+				float.TryParse(view.inCLDist.text, out var loadDist);
+				if (Mathf.Abs(loadDist) < View.zero0)
 				{
 					return;
 				}
 				if (!view.isUnit)
 				{
-					result2 *= 25.4f;
+					loadDist *= 25.4f;
 				}
 				if (view.SelCL.Count > 0)
 				{
 					for (int l = 0; l < view.SelCL.Count; l++)
 					{
-						int num = view.SelCL[l];
-						int num6 = view.CLID.IndexOf(num);
-						int index = view.MemID.IndexOf(view.CLMember[num6]);
+						int loadID = view.SelCL[l];
+						int loadIndex = view.CLID.IndexOf(loadID);
+						int index = view.MemID.IndexOf(view.CLMember[loadIndex]);
 						int index2 = view.JtID.IndexOf(view.LJoint[index]);
 						float x = view.JX[index2];
 						float y = view.JY[index2];
 						float z = view.JZ[index2];
 						index2 = view.JtID.IndexOf(view.RJoint[index]);
-						float num7 = view.JX[index2];
+						float x2 = view.JX[index2];
 						float y2 = view.JY[index2];
 						float z2 = view.JZ[index2];
-						float num8 = Mathf.Sqrt(Mathf.Pow(num7 - x, 2f) + Mathf.Pow(y2 - y, 2f) + Mathf.Pow(z2 - z, 2f));
+						float memberLength = Mathf.Sqrt(Mathf.Pow(x2 - x, 2f) + Mathf.Pow(y2 - y, 2f) + Mathf.Pow(z2 - z, 2f));
 						// A new position is kept only if it lies inside the member and the load is
 						// not locked.
-						if (num6 + 1 > view.NLockCLoads && result2 < num8)
+						if (loadIndex + 1 > view.NLockCLoads && loadDist < memberLength)
 						{
-							view.CLDist[num6] = result2;
-							drawObject.DrawConLoad(num);
+							view.CLDist[loadIndex] = loadDist;
+							drawObject.DrawConLoad(loadID);
 						}
 					}
 				}
 			}
 			else
 			{
-				if (!float.TryParse(view.inCLValue.text, out var result3))
+				if (!float.TryParse(view.inCLValue.text, out var factor))
 				{
-					result3 = 0f;
+					factor = 0f;
 				}
-				if (Mathf.Abs(result3) < View.zero0)
+				if (Mathf.Abs(factor) < View.zero0)
 				{
 					return;
 				}
@@ -663,17 +663,17 @@ public class AddTools : MonoBehaviour
 				{
 					for (int m = 0; m < view.SelCL.Count; m++)
 					{
-						int num = view.SelCL[m];
-						int num9 = view.CLID.IndexOf(num);
-						if (num9 + 1 <= view.NLockCLoads || !view.CLOn[num9])
+						int loadID = view.SelCL[m];
+						int loadIndex = view.CLID.IndexOf(loadID);
+						if (loadIndex + 1 <= view.NLockCLoads || !view.CLOn[loadIndex])
 						{
 							continue;
 						}
-						view.CLValue[num9] = result3 * view.CLValue[num9];
-						drawObject.DrawConLoad(num);
-						if (Mathf.Abs(view.CLValue[num9]) > view.maxCLValue)
+						view.CLValue[loadIndex] = factor * view.CLValue[loadIndex];
+						drawObject.DrawConLoad(loadID);
+						if (Mathf.Abs(view.CLValue[loadIndex]) > view.maxCLValue)
 						{
-							view.maxCLValue = Mathf.Abs(view.CLValue[num9]);
+							view.maxCLValue = Mathf.Abs(view.CLValue[loadIndex]);
 						}
 					}
 				}
@@ -690,9 +690,9 @@ public class AddTools : MonoBehaviour
 		{
 			for (int i = 0; i < view.NCLoads; i++)
 			{
-				float num = Mathf.Abs(d1 - view.CLDist[i]);
+				float distDiff = Mathf.Abs(d1 - view.CLDist[i]);
 				// Concentrated loads match the same way, using the single distance within 25.
-				if (mid1 == view.CLMember[i] && mBLC == view.CLBLC[i] && iDirect == view.CLDirect[i] && num < 25f)
+				if (mid1 == view.CLMember[i] && mBLC == view.CLBLC[i] && iDirect == view.CLDirect[i] && distDiff < 25f)
 				{
 					result = view.CLID[i];
 					break;
@@ -705,83 +705,83 @@ public class AddTools : MonoBehaviour
 	public void AddConLoad(int mid1, int m8)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int num = view.MemID.IndexOf(mid1);
+		int memberIndex = view.MemID.IndexOf(mid1);
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (view.NMembers <= 0 || num < 0 || num < view.NLockMembers)
+		if (view.NMembers <= 0 || memberIndex < 0 || memberIndex < view.NLockMembers)
 		{
 			view.txtAlert.text = "no member is avaiable to add loading";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		int value = view.listBLC.value;
-		int value2 = view.listCLDirect.value;
-		int num2 = value + 1;
-		if (num2 > view.NBLCs || num2 <= 0)
+		int blcIndex = view.listBLC.value;
+		int directIndex = view.listCLDirect.value;
+		int blcNo = blcIndex + 1;
+		if (blcNo > view.NBLCs || blcNo <= 0)
 		{
 			return;
 		}
-		float.TryParse(view.inCLValue.text, out var result);
-		if (Mathf.Abs(result) < View.zero0)
+		float.TryParse(view.inCLValue.text, out var loadValue);
+		if (Mathf.Abs(loadValue) < View.zero0)
 		{
 			return;
 		}
 		if (!view.isUnit)
 		{
-			// Here value2 is 0-based, so the moment threshold 6 matches direction 7 in the 1-based
+			// Here directIndex is 0-based, so the moment threshold 6 matches direction 7 in the 1-based
 			// numbering.
-			result = ((value2 >= 6) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
+			loadValue = ((directIndex >= 6) ? (loadValue * 4.448f * 25.4f / 1000f) : (loadValue * 4.448f));
 		}
-		if (Mathf.Abs(result) > view.maxCLValue)
+		if (Mathf.Abs(loadValue) > view.maxCLValue)
 		{
-			view.maxCLValue = Mathf.Abs(result);
+			view.maxCLValue = Mathf.Abs(loadValue);
 		}
-		float.TryParse(view.inCLDist.text, out var result2);
+		float.TryParse(view.inCLDist.text, out var loadDist);
 		// A zero distance returns with no message. A point load therefore cannot be placed exactly
 		// at the left joint.
-		if (Mathf.Abs(result2) < View.zero0)
+		if (Mathf.Abs(loadDist) < View.zero0)
 		{
 			return;
 		}
 		if (!view.isUnit)
 		{
-			result2 *= 25.4f;
+			loadDist *= 25.4f;
 		}
-		int index = view.JtID.IndexOf(view.LJoint[num]);
+		int index = view.JtID.IndexOf(view.LJoint[memberIndex]);
 		float x = view.JX[index];
 		float y = view.JY[index];
 		float z = view.JZ[index];
-		index = view.JtID.IndexOf(view.RJoint[num]);
-		float num3 = view.JX[index];
+		index = view.JtID.IndexOf(view.RJoint[memberIndex]);
+		float x2 = view.JX[index];
 		float y2 = view.JY[index];
 		float z2 = view.JZ[index];
-		float num4 = Mathf.Sqrt(Mathf.Pow(num3 - x, 2f) + Mathf.Pow(y2 - y, 2f) + Mathf.Pow(z2 - z, 2f));
+		float memberLength = Mathf.Sqrt(Mathf.Pow(x2 - x, 2f) + Mathf.Pow(y2 - y, 2f) + Mathf.Pow(z2 - z, 2f));
 		// The distance must be strictly less than the member length, so a point load exactly at
 		// the far joint is refused. Distributed loads allow the full length.
-		if (result2 >= num4)
+		if (loadDist >= memberLength)
 		{
 			view.txtAlert.text = "loading location outside of member";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		int num5 = FindSameConLoad(mid1, num2, value2 + 1, result2);
-		if (num5 > 0)
+		int sameID = FindSameConLoad(mid1, blcNo, directIndex + 1, loadDist);
+		if (sameID > 0)
 		{
-			view.CLValue[view.CLID.IndexOf(num5)] = result;
-			drawObject.DrawConLoad(num5);
+			view.CLValue[view.CLID.IndexOf(sameID)] = loadValue;
+			drawObject.DrawConLoad(sameID);
 		}
 		else
 		{
-			view.CLBLC.Add(num2);
+			view.CLBLC.Add(blcNo);
 			view.CLMember.Add(mid1);
-			view.CLDirect.Add(value2 + 1);
-			view.CLValue.Add(result);
-			view.CLDist.Add(result2);
+			view.CLDirect.Add(directIndex + 1);
+			view.CLValue.Add(loadValue);
+			view.CLDist.Add(loadDist);
 			view.CLSelect.Add(item: false);
 			view.CLOn.Add(item: true);
 			view.maxCLID++;
