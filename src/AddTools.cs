@@ -798,28 +798,28 @@ public class AddTools : MonoBehaviour
 	public void AddJointLoad(int jid, int j8)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int num = view.JtID.IndexOf(jid);
-		int value = view.listBLC.value;
-		int value2 = view.listJLDirect.value;
-		int num2 = value + 1;
+		int jointIndex = view.JtID.IndexOf(jid);
+		int blcIndex = view.listBLC.value;
+		int directIndex = view.listJLDirect.value;
+		int blcNo = blcIndex + 1;
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (view.NJoints <= 0 || num < 0 || num < view.NLockJoints)
+		if (view.NJoints <= 0 || jointIndex < 0 || jointIndex < view.NLockJoints)
 		{
 			view.txtAlert.text = "no joint avaiable, add joint";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (num2 > view.NBLCs || num2 <= 0)
+		if (blcNo > view.NBLCs || blcNo <= 0)
 		{
 			return;
 		}
-		float.TryParse(view.inJLValue.text, out var result);
-		if (Mathf.Abs(result) < View.zero0)
+		float.TryParse(view.inJLValue.text, out var loadValue);
+		if (Mathf.Abs(loadValue) < View.zero0)
 		{
 			return;
 		}
@@ -827,25 +827,25 @@ public class AddTools : MonoBehaviour
 		{
 			// Joint-load directions from index 3 upward (0-based: MX, MY, MZ) are converted as
 			// moments, and lower ones (FX, FY, FZ) as forces.
-			result = ((value2 >= 3) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
+			loadValue = ((directIndex >= 3) ? (loadValue * 4.448f * 25.4f / 1000f) : (loadValue * 4.448f));
 		}
-		if (Mathf.Abs(result) > view.maxJLValue)
+		if (Mathf.Abs(loadValue) > view.maxJLValue)
 		{
-			view.maxJLValue = Mathf.Abs(result);
+			view.maxJLValue = Mathf.Abs(loadValue);
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		int num3 = FindSameJointLoad(jid, num2, value2 + 1);
-		if (num3 > 0)
+		int sameID = FindSameJointLoad(jid, blcNo, directIndex + 1);
+		if (sameID > 0)
 		{
-			view.JLValue[view.JLID.IndexOf(num3)] = result;
-			drawObject.DrawJointLoad(num3);
+			view.JLValue[view.JLID.IndexOf(sameID)] = loadValue;
+			drawObject.DrawJointLoad(sameID);
 		}
 		else
 		{
-			view.JLBLC.Add(num2);
+			view.JLBLC.Add(blcNo);
 			view.JLJoint.Add(jid);
-			view.JLDirect.Add(value2 + 1);
-			view.JLValue.Add(result);
+			view.JLDirect.Add(directIndex + 1);
+			view.JLValue.Add(loadValue);
 			view.JLSelect.Add(item: false);
 			view.JLOn.Add(item: true);
 			view.maxJLID++;
@@ -883,7 +883,7 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.isWF != 2)
@@ -895,11 +895,11 @@ public class AddTools : MonoBehaviour
 		{
 			for (int i = 0; i < view.SelJt.Count; i++)
 			{
-				int num = view.SelJt[i];
-				int num2 = view.JtID.IndexOf(num);
-				if (view.JOn[num2] && num2 + 1 > view.NLockJoints)
+				int jointID = view.SelJt[i];
+				int jointIndex = view.JtID.IndexOf(jointID);
+				if (view.JOn[jointIndex] && jointIndex + 1 > view.NLockJoints)
 				{
-					AddJointLoad(num, 2);
+					AddJointLoad(jointID, 2);
 				}
 			}
 		}
@@ -911,59 +911,59 @@ public class AddTools : MonoBehaviour
 			}
 			if (view.listJLWays.value == 3)
 			{
-				int value = view.listJLDirect.value;
+				int directIndex = view.listJLDirect.value;
 				if (view.SelJL.Count > 0)
 				{
 					for (int j = 0; j < view.SelJL.Count; j++)
 					{
-						int num = view.SelJL[j];
-						int num3 = view.JLID.IndexOf(num);
-						if (num3 + 1 > view.NLockJLoads && view.JLOn[num3])
+						int loadID = view.SelJL[j];
+						int loadIndex = view.JLID.IndexOf(loadID);
+						if (loadIndex + 1 > view.NLockJLoads && view.JLOn[loadIndex])
 						{
-							view.JLDirect[num3] = value + 1;
-							drawObject.DrawJointLoad(num);
+							view.JLDirect[loadIndex] = directIndex + 1;
+							drawObject.DrawJointLoad(loadID);
 						}
 					}
 				}
 			}
 			else if (view.listJLWays.value == 4)
 			{
-				int num4 = view.listJLDirect.value + 1;
-				float.TryParse(view.inJLValue.text, out var result);
-				if (Mathf.Abs(result) < View.zero0)
+				int directNo = view.listJLDirect.value + 1;
+				float.TryParse(view.inJLValue.text, out var loadValue);
+				if (Mathf.Abs(loadValue) < View.zero0)
 				{
 					return;
 				}
 				if (!view.isUnit)
 				{
-					// num4 is 1-based, so 4 here matches 0-based index 3 in AddJointLoad.
-					result = ((num4 >= 4) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
+					// directNo is 1-based, so 4 here matches 0-based index 3 in AddJointLoad.
+					loadValue = ((directNo >= 4) ? (loadValue * 4.448f * 25.4f / 1000f) : (loadValue * 4.448f));
 				}
 				if (view.SelJL.Count > 0)
 				{
 					for (int k = 0; k < view.SelJL.Count; k++)
 					{
-						int num = view.SelJL[k];
-						int num5 = view.JLID.IndexOf(num);
-						if (num5 + 1 > view.NLockJLoads && view.JLOn[num5])
+						int loadID = view.SelJL[k];
+						int loadIndex = view.JLID.IndexOf(loadID);
+						if (loadIndex + 1 > view.NLockJLoads && view.JLOn[loadIndex])
 						{
-							view.JLValue[num5] = result;
-							if (Mathf.Abs(result) > view.maxJLValue)
+							view.JLValue[loadIndex] = loadValue;
+							if (Mathf.Abs(loadValue) > view.maxJLValue)
 							{
-								view.maxJLValue = Mathf.Abs(result);
+								view.maxJLValue = Mathf.Abs(loadValue);
 							}
-							drawObject.DrawJointLoad(num);
+							drawObject.DrawJointLoad(loadID);
 						}
 					}
 				}
 			}
 			else
 			{
-				if (!float.TryParse(view.inJLValue.text, out var result2))
+				if (!float.TryParse(view.inJLValue.text, out var factor))
 				{
-					result2 = 0f;
+					factor = 0f;
 				}
-				if (Mathf.Abs(result2) < View.zero0)
+				if (Mathf.Abs(factor) < View.zero0)
 				{
 					return;
 				}
@@ -971,17 +971,17 @@ public class AddTools : MonoBehaviour
 				{
 					for (int l = 0; l < view.SelJL.Count; l++)
 					{
-						int num = view.SelJL[l];
-						int num6 = view.JLID.IndexOf(num);
-						if (num6 + 1 <= view.NLockJLoads || !view.JLOn[num6])
+						int loadID = view.SelJL[l];
+						int loadIndex = view.JLID.IndexOf(loadID);
+						if (loadIndex + 1 <= view.NLockJLoads || !view.JLOn[loadIndex])
 						{
 							continue;
 						}
-						view.JLValue[num6] = result2 * view.JLValue[num6];
-						drawObject.DrawJointLoad(num);
-						if (Mathf.Abs(view.JLValue[num6]) > view.maxJLValue)
+						view.JLValue[loadIndex] = factor * view.JLValue[loadIndex];
+						drawObject.DrawJointLoad(loadID);
+						if (Mathf.Abs(view.JLValue[loadIndex]) > view.maxJLValue)
 						{
-							view.maxJLValue = Mathf.Abs(view.JLValue[num6]);
+							view.maxJLValue = Mathf.Abs(view.JLValue[loadIndex]);
 						}
 					}
 				}
