@@ -996,47 +996,47 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		bool flag = float.TryParse(view.inJx.text, out var result);
+		bool hasX = float.TryParse(view.inJx.text, out var inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
 		// Unparsable coordinates become 0, so an empty field puts the joint on that axis's origin.
-		float num = (flag ? result : 0f);
-		bool flag2 = float.TryParse(view.inJy.text, out result);
+		float x = (hasX ? inputValue : 0f);
+		bool hasY = float.TryParse(view.inJy.text, out inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
-		float num2 = (flag2 ? result : 0f);
-		bool flag3 = float.TryParse(view.inJz.text, out result);
+		float y = (hasY ? inputValue : 0f);
+		bool hasZ = float.TryParse(view.inJz.text, out inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
-		float num3 = (flag3 ? result : 0f);
-		int num4 = 0;
+		float z = (hasZ ? inputValue : 0f);
+		int jointID = 0;
 		if (view.NJoints > 0)
 		{
 			// iJointInAll reports a joint already at these coordinates. In that case nothing is
 			// added, which keeps joint positions unique.
-			num4 = drawObject.iJointInAll(num, num2, num3);
-			if (num4 > 0)
+			jointID = drawObject.iJointInAll(x, y, z);
+			if (jointID > 0)
 			{
 				view.txtAlert.text = "Existing joint, not joint added";
-				view.AlertPanel.SetActive(value: true);
+				view.AlertPanel.SetActive(true);
 				return;
 			}
 		}
-		if (num4 <= 0)
+		if (jointID <= 0)
 		{
-			view.JX.Add(num);
-			view.JY.Add(num2);
-			view.JZ.Add(num3);
+			view.JX.Add(x);
+			view.JY.Add(y);
+			view.JZ.Add(z);
 			view.JSelect.Add(item: false);
 			view.JOn.Add(item: true);
 			view.JLabelOn.Add(item: false);
@@ -1054,78 +1054,78 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		int index = view.JtID.IndexOf(id1);
 		int index2 = view.JtID.IndexOf(id2);
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
 		GetPoints getPoints = GameObject.Find("Main Camera").GetComponent<GetPoints>();
-		int value = view.listSType.value;
-		Vector3 vector = new Vector3(view.JX[index], view.JY[index], view.JZ[index]);
-		Vector3 vector2 = new Vector3(view.JX[index2], view.JY[index2], view.JZ[index2]);
+		int sectionIndex = view.listSType.value;
+		Vector3 startPoint = new Vector3(view.JX[index], view.JY[index], view.JZ[index]);
+		Vector3 endPoint = new Vector3(view.JX[index2], view.JY[index2], view.JZ[index2]);
 		// A member needs two distinct joints at different positions. Otherwise nothing is stored,
 		// with no alert.
-		if (id1 != id2 && !(Vector3.Distance(vector, vector2) <= View.zero0))
+		if (id1 != id2 && !(Vector3.Distance(startPoint, endPoint) <= View.zero0))
 		{
 			view.LJoint.Add(id1);
 			view.RJoint.Add(id2);
-			view.MSection.Add(value + 1);
-			bool flag = float.TryParse(view.inOff1.text, out var result);
+			view.MSection.Add(sectionIndex + 1);
+			bool hasLOff = float.TryParse(view.inOff1.text, out var inputValue);
 			if (!view.isUnit)
 			{
-				result *= 25.4f;
+				inputValue *= 25.4f;
 			}
-			if (flag)
+			if (hasLOff)
 			{
-				view.LOff.Add(result);
+				view.LOff.Add(inputValue);
 			}
 			else
 			{
 				view.LOff.Add(0f);
 			}
-			bool flag2 = float.TryParse(view.inOff2.text, out result);
+			bool hasROff = float.TryParse(view.inOff2.text, out inputValue);
 			if (!view.isUnit)
 			{
-				result *= 25.4f;
+				inputValue *= 25.4f;
 			}
-			if (flag2)
+			if (hasROff)
 			{
-				view.ROff.Add(result);
+				view.ROff.Add(inputValue);
 			}
 			else
 			{
 				view.ROff.Add(0f);
 			}
-			bool flag3 = float.TryParse(view.inEx.text, out result);
+			bool hasEx = float.TryParse(view.inEx.text, out inputValue);
 			if (!view.isUnit)
 			{
-				result *= 25.4f;
+				inputValue *= 25.4f;
 			}
-			if (flag3)
+			if (hasEx)
 			{
-				view.Eccx.Add(result);
+				view.Eccx.Add(inputValue);
 			}
 			else
 			{
 				view.Eccx.Add(0f);
 			}
-			bool flag4 = float.TryParse(view.inEy.text, out result);
+			bool hasEy = float.TryParse(view.inEy.text, out inputValue);
 			if (!view.isUnit)
 			{
-				result *= 25.4f;
+				inputValue *= 25.4f;
 			}
-			if (flag4)
+			if (hasEy)
 			{
-				view.Eccy.Add(result);
+				view.Eccy.Add(inputValue);
 			}
 			else
 			{
 				view.Eccy.Add(0f);
 			}
-			if (float.TryParse(view.inMAngle.text, out result))
+			if (float.TryParse(view.inMAngle.text, out inputValue))
 			{
-				view.MAngle.Add(result);
+				view.MAngle.Add(inputValue);
 			}
 			else
 			{
@@ -1153,96 +1153,96 @@ public class AddTools : MonoBehaviour
 			view.MTagOn.Add(item: false);
 			view.MSectOn.Add(item: false);
 			view.MLabel.Add(0);
-			int value2 = view.listMColor.value;
+			int listIndex = view.listMColor.value;
 			// If the chosen colour matches the selection highlight, a fixed index is used instead,
 			// so the new item is not drawn as selected. The other Add methods do the same with
 			// their own indices.
-			if (drawObject.SetMPColor(value2, 1f) == View.selColor)
+			if (drawObject.SetMPColor(listIndex, 1f) == View.selColor)
 			{
-				value2 = 9;
+				listIndex = 9;
 			}
-			view.MColor.Add(value2);
-			if (float.TryParse(view.inLSkew.text, out result))
+			view.MColor.Add(listIndex);
+			if (float.TryParse(view.inLSkew.text, out inputValue))
 			{
-				view.LSkew.Add(result);
+				view.LSkew.Add(inputValue);
 			}
 			else
 			{
 				view.LSkew.Add(0f);
 			}
-			if (float.TryParse(view.inRSkew.text, out result))
+			if (float.TryParse(view.inRSkew.text, out inputValue))
 			{
-				view.RSkew.Add(result);
+				view.RSkew.Add(inputValue);
 			}
 			else
 			{
 				view.RSkew.Add(0f);
 			}
-			if (float.TryParse(view.inLSlope.text, out result))
+			if (float.TryParse(view.inLSlope.text, out inputValue))
 			{
-				view.LSlope.Add(result);
+				view.LSlope.Add(inputValue);
 			}
 			else
 			{
 				view.LSlope.Add(0f);
 			}
-			if (float.TryParse(view.inRSlope.text, out result))
+			if (float.TryParse(view.inRSlope.text, out inputValue))
 			{
-				view.RSlope.Add(result);
+				view.RSlope.Add(inputValue);
 			}
 			else
 			{
 				view.RSlope.Add(0f);
 			}
-			value2 = view.listLCopeT.value;
+			listIndex = view.listLCopeT.value;
 			// A cope or block index past the defined types falls back to 0.
-			if (value2 > view.NCopeTypes)
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.LCopeT.Add(value2);
-			value2 = view.listLCopeB.value;
-			if (value2 > view.NCopeTypes)
+			view.LCopeT.Add(listIndex);
+			listIndex = view.listLCopeB.value;
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.LCopeB.Add(value2);
-			value2 = view.listRCopeT.value;
-			if (value2 > view.NCopeTypes)
+			view.LCopeB.Add(listIndex);
+			listIndex = view.listRCopeT.value;
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.RCopeT.Add(value2);
-			value2 = view.listRCopeB.value;
-			if (value2 > view.NCopeTypes)
+			view.RCopeT.Add(listIndex);
+			listIndex = view.listRCopeB.value;
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.RCopeB.Add(value2);
-			value2 = view.listLBlockN.value;
-			if (value2 > view.NCopeTypes)
+			view.RCopeB.Add(listIndex);
+			listIndex = view.listLBlockN.value;
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.LBlockN.Add(value2);
-			value2 = view.listLBlockP.value;
-			if (value2 > view.NCopeTypes)
+			view.LBlockN.Add(listIndex);
+			listIndex = view.listLBlockP.value;
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.LBlockP.Add(value2);
-			value2 = view.listRBlockN.value;
-			if (value2 > view.NCopeTypes)
+			view.LBlockP.Add(listIndex);
+			listIndex = view.listRBlockN.value;
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.RBlockN.Add(value2);
-			value2 = view.listRBlockP.value;
-			if (value2 > view.NCopeTypes)
+			view.RBlockN.Add(listIndex);
+			listIndex = view.listRBlockP.value;
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.RBlockP.Add(value2);
+			view.RBlockP.Add(listIndex);
 			// Every per-member list must gain an entry so all of them stay index-aligned with
 			// MemID. Force results and geometry caches start at zero until GetMXYZ fills them.
 			view.MAxial1.Add(0f);
