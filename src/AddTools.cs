@@ -1284,64 +1284,64 @@ public class AddTools : MonoBehaviour
 		if (view.NMiscPLTypes <= 0 || view.NMats <= 0)
 		{
 			view.txtAlert.text = "please input Material and Misc Plate Type Table";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		int t = view.listMiscPLType.value + 1;
-		int num = view.listDirect.value + 1;
-		bool flag = float.TryParse(view.inMiscLoc.text, out var result);
+		int plTypeNo = view.listMiscPLType.value + 1;
+		int directNo = view.listDirect.value + 1;
+		bool hasLoc = float.TryParse(view.inMiscLoc.text, out var inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
-		float num2 = (flag ? result : 0f);
-		bool flag2 = float.TryParse(view.inMiscEx.text, out result);
+		float location = (hasLoc ? inputValue : 0f);
+		bool hasEx = float.TryParse(view.inMiscEx.text, out inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
-		float num3 = (flag2 ? result : 0f);
-		bool flag3 = float.TryParse(view.inMiscEy.text, out result);
+		float eccX = (hasEx ? inputValue : 0f);
+		bool hasEy = float.TryParse(view.inMiscEy.text, out inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
-		float num4 = (flag3 ? result : 0f);
-		if (!float.TryParse(view.inMiscAngle.text, out var result2))
+		float eccY = (hasEy ? inputValue : 0f);
+		if (!float.TryParse(view.inMiscAngle.text, out var angle))
 		{
-			result2 = 0f;
+			angle = 0f;
 		}
-		if (!float.TryParse(view.inMiscAnglex.text, out var result3))
+		if (!float.TryParse(view.inMiscAnglex.text, out var angleX))
 		{
-			result3 = 0f;
+			angleX = 0f;
 		}
-		if (!float.TryParse(view.inMiscAnglez.text, out var result4))
+		if (!float.TryParse(view.inMiscAnglez.text, out var angleZ))
 		{
-			result4 = 0f;
+			angleZ = 0f;
 		}
-		int value = view.listMiscColor.value;
-		if (drawObject.SetMPColor(value, 1f) == View.selColor)
+		int colorIndex = view.listMiscColor.value;
+		if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
 		{
-			value = 70;
+			colorIndex = 70;
 		}
 		if (view.SelMem.Count > 0)
 		{
 			for (int i = 0; i < view.SelMem.Count; i++)
 			{
-				int num5 = view.SelMem[i];
-				int num6 = view.MemID.IndexOf(num5);
-				if (num6 + 1 > view.NLockMembers && view.MOn[num6])
+				int memberID = view.SelMem[i];
+				int memberIndex = view.MemID.IndexOf(memberID);
+				if (memberIndex + 1 > view.NLockMembers && view.MOn[memberIndex])
 				{
 					// Cut parameters are zero and the cut size is 25 by 25 for plates added from
 					// the form.
-					AddMiscPlate0(t, num5, num, num2, num3, num4, result2, value, 0, result3, result4, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 25f, 25f, "_", blDraw: true);
+					AddMiscPlate0(plTypeNo, memberID, directNo, location, eccX, eccY, angle, colorIndex, 0, angleX, angleZ, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 25f, 25f, "_", blDraw: true);
 				}
 			}
 		}
@@ -1422,8 +1422,8 @@ public class AddTools : MonoBehaviour
 	public int AddMiscPLType(int mt0, float px, float py, float pt)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int num = GetExistMiscPLType(mt0, px, py, pt);
-		if (num <= 0)
+		int typeNo = GetExistMiscPLType(mt0, px, py, pt);
+		if (typeNo <= 0)
 		{
 			// Types are stored in fixed-size arrays at slot NMiscPLTypes, so no bounds check
 			// happens here.
@@ -1434,16 +1434,16 @@ public class AddTools : MonoBehaviour
 			view.MiscPy[view.NMiscPLTypes] = py;
 			view.MiscPt[view.NMiscPLTypes] = pt;
 			view.NMiscPLTypes++;
-			num = view.NMiscPLTypes;
+			typeNo = view.NMiscPLTypes;
 		}
-		return num;
+		return typeNo;
 	}
 
 	public int AddMatType(float Fy)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int num = GetExistMat(Fy);
-		if (num <= 0)
+		int matNo = GetExistMat(Fy);
+		if (matNo <= 0)
 		{
 			// New materials take only Fy from the caller. Es 200000, Poisson's ratio 0.3 and unit
 			// weight 7850 are fixed steel defaults.
@@ -1454,9 +1454,9 @@ public class AddTools : MonoBehaviour
 			view.uw[view.NMats] = 7850f;
 			view.alfaT[view.NMats] = 1f;
 			view.NMats++;
-			num = view.NMats;
+			matNo = view.NMats;
 		}
-		return num;
+		return matNo;
 	}
 
 	public int GetExistMat(float Fy1)
@@ -1479,15 +1479,15 @@ public class AddTools : MonoBehaviour
 	public int AddHoleType(float hL1, float hw1)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int num = CkExistHoleType(hL1, hw1);
-		if (num <= 0)
+		int typeNo = CkExistHoleType(hL1, hw1);
+		if (typeNo <= 0)
 		{
 			view.HoleL[view.NHoleTypes] = hL1;
 			view.HoleW[view.NHoleTypes] = hw1;
 			view.NHoleTypes++;
-			num = view.NHoleTypes;
+			typeNo = view.NHoleTypes;
 		}
-		return num;
+		return typeNo;
 	}
 
 	public int CkExistHoleType(float hL1, float hw1)
