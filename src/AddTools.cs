@@ -1513,60 +1513,60 @@ public class AddTools : MonoBehaviour
 		if (view.NHoleTypes <= 0)
 		{
 			view.txtAlert.text = "please input Hole Type Table";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		int num = view.listHoleType.value + 1;
-		int value = view.listHolePlace.value;
-		bool flag = float.TryParse(view.inHoleX.text, out var result);
+		int holeTypeNo = view.listHoleType.value + 1;
+		int holePlace = view.listHolePlace.value;
+		bool hasX = float.TryParse(view.inHoleX.text, out var inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
-		float num2 = (flag ? result : 0f);
-		bool flag2 = float.TryParse(view.inHoleZ.text, out result);
+		float holeX = (hasX ? inputValue : 0f);
+		bool hasZ = float.TryParse(view.inHoleZ.text, out inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
-		float num3 = (flag2 ? result : 0f);
-		if (!float.TryParse(view.inHoleAngle.text, out result))
+		float holeZ = (hasZ ? inputValue : 0f);
+		if (!float.TryParse(view.inHoleAngle.text, out inputValue))
 		{
-			result = 0f;
+			inputValue = 0f;
 		}
 		// A hole type with no width cannot be rotated, so its angle is forced to 0.
-		if (view.HoleW[num - 1] <= 0f)
+		if (view.HoleW[holeTypeNo - 1] <= 0f)
 		{
-			result = 0f;
+			inputValue = 0f;
 		}
 		if (view.SelMem.Count > 0)
 		{
 			for (int i = 0; i < view.SelMem.Count; i++)
 			{
-				int num4 = view.SelMem[i];
-				int num5 = view.MemID.IndexOf(num4);
-				if (num5 + 1 > view.NLockMembers && view.MOn[num5])
+				int memberID = view.SelMem[i];
+				int memberIndex = view.MemID.IndexOf(memberID);
+				if (memberIndex + 1 > view.NLockMembers && view.MOn[memberIndex])
 				{
-					bool num6 = false;
+					bool isSkipped = false;
 					if (view.NHoles > 0)
 					{
-						num6 = CkExistHole(num4, value, num2, num3);
+						isSkipped = CkExistHole(memberID, holePlace, holeX, holeZ);
 					}
 					// Holes that would fall outside the member are skipped, as are duplicates at
 					// the same face and position.
-					if (GameObject.Find("Main Camera").GetComponent<Commons>().CheckHoleOutOfMember(value, num2, num3, num4))
+					if (GameObject.Find("Main Camera").GetComponent<Commons>().CheckHoleOutOfMember(holePlace, holeX, holeZ, memberID))
 					{
-						num6 = true;
+						isSkipped = true;
 					}
-					if (!num6)
+					if (!isSkipped)
 					{
-						AddHole0(num, num4, value, num2, num3, result, "_", blDraw: true);
+						AddHole0(holeTypeNo, memberID, holePlace, holeX, holeZ, inputValue, "_", blDraw: true);
 					}
 				}
 			}
@@ -1575,10 +1575,10 @@ public class AddTools : MonoBehaviour
 		{
 			for (int j = 0; j < view.SelMP.Count; j++)
 			{
-				bool num7 = false;
-				int num8 = view.SelMP[j];
-				int num5 = view.MPID.IndexOf(num8);
-				if (num5 + 1 <= view.NLockMiscPlates || !view.MiscPLOn[num5])
+				bool isSkipped = false;
+				int plateID = view.SelMP[j];
+				int plateIndex = view.MPID.IndexOf(plateID);
+				if (plateIndex + 1 <= view.NLockMiscPlates || !view.MiscPLOn[plateIndex])
 				{
 					continue;
 				}
@@ -1586,23 +1586,23 @@ public class AddTools : MonoBehaviour
 				{
 					// Holes on misc plates are keyed by the negated plate ID, so they cannot
 					// collide with member IDs in HoleMP.
-					num7 = CkExistHole(-num8, value, num2, num3);
+					isSkipped = CkExistHole(-plateID, holePlace, holeX, holeZ);
 				}
-				float num9 = view.MiscPx[view.MiscPLType[num5] - 1];
-				float num10 = view.MiscPy[view.MiscPLType[num5] - 1];
+				float plateX = view.MiscPx[view.MiscPLType[plateIndex] - 1];
+				float plateY = view.MiscPy[view.MiscPLType[plateIndex] - 1];
 				// A hole must sit strictly inside the plate, which is centred on its origin.
 				// Example: on a 200-wide plate, x must be between -100 and 100.
-				if (num2 <= (0f - num9) / 2f || num2 >= num9 / 2f)
+				if (holeX <= (0f - plateX) / 2f || holeX >= plateX / 2f)
 				{
-					num7 = true;
+					isSkipped = true;
 				}
-				if (num3 <= (0f - num10) / 2f || num3 >= num10 / 2f)
+				if (holeZ <= (0f - plateY) / 2f || holeZ >= plateY / 2f)
 				{
-					num7 = true;
+					isSkipped = true;
 				}
-				if (!num7)
+				if (!isSkipped)
 				{
-					AddHole0(num, -num8, 0, num2, num3, result, "_", blDraw: true);
+					AddHole0(holeTypeNo, -plateID, 0, holeX, holeZ, inputValue, "_", blDraw: true);
 				}
 			}
 		}
