@@ -7,60 +7,60 @@ public class AddTools : MonoBehaviour
 	public void AddSurfLoad(int mid1, int m8)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int num = view.PLID.IndexOf(mid1);
-		int value = view.listBLC.value;
-		int value2 = view.listSLDirect.value;
-		int num2 = value + 1;
+		int plateIndex = view.PLID.IndexOf(mid1);
+		int blcIndex = view.listBLC.value;
+		int directIndex = view.listSLDirect.value;
+		int blcNo = blcIndex + 1;
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		// Plates with an index below NLockPlates are locked. Loads are added only to plates at or
 		// after that index.
-		if (view.NPlates <= 0 || num < 0 || num < view.NLockPlates)
+		if (view.NPlates <= 0 || plateIndex < 0 || plateIndex < view.NLockPlates)
 		{
 			view.txtAlert.text = "no plate is avaiable to add loading";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 		}
 		else
 		{
 			// The load case is the 1-based dropdown index, and it must fall within 1 to NBLCs.
 			// Otherwise the request is dropped with no message.
-			if (num2 > view.NBLCs || num2 <= 0)
+			if (blcNo > view.NBLCs || blcNo <= 0)
 			{
 				return;
 			}
-			float.TryParse(view.inSLValue.text, out var result);
-			if (!(Mathf.Abs(result) < View.zero0))
+			float.TryParse(view.inSLValue.text, out var loadValue);
+			if (!(Mathf.Abs(loadValue) < View.zero0))
 			{
 				if (!view.isUnit)
 				{
 					// 6.895 converts psi to kPa, the stored surface-load unit. Example: 10 psi
 					// gives 68.95.
-					result *= 6.895f;
+					loadValue *= 6.895f;
 				}
-				if (Mathf.Abs(result) > view.maxSLValue)
+				if (Mathf.Abs(loadValue) > view.maxSLValue)
 				{
-					view.maxSLValue = Mathf.Abs(result);
+					view.maxSLValue = Mathf.Abs(loadValue);
 				}
 				DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
 				// Directions stored here are 1-based (list index + 1), and FindSame compares in
 				// the same numbering.
-				int num3 = FindSameSurfLoad(mid1, num2, value2 + 1);
-				if (num3 > 0)
+				int sameID = FindSameSurfLoad(mid1, blcNo, directIndex + 1);
+				if (sameID > 0)
 				{
-					int index = view.SLID.IndexOf(num3);
-					view.SLValue[index] = result;
-					drawObject.DrawSurfLoad(num3);
+					int index = view.SLID.IndexOf(sameID);
+					view.SLValue[index] = loadValue;
+					drawObject.DrawSurfLoad(sameID);
 				}
 				else
 				{
-					view.SLBLC.Add(num2);
+					view.SLBLC.Add(blcNo);
 					view.SLPlate.Add(mid1);
-					view.SLDirect.Add(value2 + 1);
-					view.SLValue.Add(result);
+					view.SLDirect.Add(directIndex + 1);
+					view.SLValue.Add(loadValue);
 					view.SLSelect.Add(item: false);
 					view.SLOn.Add(item: true);
 					view.maxSLID++;
@@ -104,7 +104,7 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 		}
 		else
 		{
@@ -117,12 +117,12 @@ public class AddTools : MonoBehaviour
 			{
 				for (int i = 0; i < view.SelPL.Count; i++)
 				{
-					int num = view.SelPL[i];
-					int num2 = view.PLID.IndexOf(num);
-					// num2 + 1 > NLockPlates is the same lock rule, written with a 1-based count.
-					if (view.PLOn[num2] && num2 + 1 > view.NLockPlates)
+					int plateID = view.SelPL[i];
+					int plateIndex = view.PLID.IndexOf(plateID);
+					// plateIndex + 1 > NLockPlates is the same lock rule, written with a 1-based count.
+					if (view.PLOn[plateIndex] && plateIndex + 1 > view.NLockPlates)
 					{
-						AddSurfLoad(num, 2);
+						AddSurfLoad(plateID, 2);
 					}
 				}
 			}
@@ -135,46 +135,46 @@ public class AddTools : MonoBehaviour
 				}
 				if (view.listSLWays.value == 3)
 				{
-					int value = view.listSLDirect.value;
+					int directIndex = view.listSLDirect.value;
 					if (view.SelSL.Count > 0)
 					{
 						for (int j = 0; j < view.SelSL.Count; j++)
 						{
-							int num = view.SelSL[j];
-							int num3 = view.SLID.IndexOf(num);
-							if (num3 + 1 > view.NLockSLoads && view.SLOn[num3])
+							int loadID = view.SelSL[j];
+							int loadIndex = view.SLID.IndexOf(loadID);
+							if (loadIndex + 1 > view.NLockSLoads && view.SLOn[loadIndex])
 							{
-								view.SLDirect[num3] = value + 1;
-								drawObject.DrawSurfLoad(num);
+								view.SLDirect[loadIndex] = directIndex + 1;
+								drawObject.DrawSurfLoad(loadID);
 							}
 						}
 					}
 				}
 				else if (view.listSLWays.value == 4)
 				{
-					float.TryParse(view.inSLValue.text, out var result);
-					if (Mathf.Abs(result) < View.zero0)
+					float.TryParse(view.inSLValue.text, out var loadValue);
+					if (Mathf.Abs(loadValue) < View.zero0)
 					{
 						return;
 					}
 					if (!view.isUnit)
 					{
-						result *= 6.895f;
+						loadValue *= 6.895f;
 					}
 					if (view.SelSL.Count > 0)
 					{
 						for (int k = 0; k < view.SelSL.Count; k++)
 						{
-							int num = view.SelSL[k];
-							int num4 = view.SLID.IndexOf(num);
-							if (num4 + 1 > view.NLockSLoads && view.SLOn[num4])
+							int loadID = view.SelSL[k];
+							int loadIndex = view.SLID.IndexOf(loadID);
+							if (loadIndex + 1 > view.NLockSLoads && view.SLOn[loadIndex])
 							{
-								view.SLValue[num4] = result;
-								if (Mathf.Abs(result) > view.maxSLValue)
+								view.SLValue[loadIndex] = loadValue;
+								if (Mathf.Abs(loadValue) > view.maxSLValue)
 								{
-									view.maxSLValue = Mathf.Abs(result);
+									view.maxSLValue = Mathf.Abs(loadValue);
 								}
-								drawObject.DrawSurfLoad(num);
+								drawObject.DrawSurfLoad(loadID);
 							}
 						}
 					}
@@ -183,11 +183,11 @@ public class AddTools : MonoBehaviour
 				{
 					// This branch multiplies each selected load by the entered factor. An
 					// unparsable factor becomes 0, which exits without change.
-					if (!float.TryParse(view.inSLValue.text, out var result2))
+					if (!float.TryParse(view.inSLValue.text, out var factor))
 					{
-						result2 = 0f;
+						factor = 0f;
 					}
-					if (Mathf.Abs(result2) < View.zero0)
+					if (Mathf.Abs(factor) < View.zero0)
 					{
 						return;
 					}
@@ -195,19 +195,19 @@ public class AddTools : MonoBehaviour
 					{
 						for (int l = 0; l < view.SelSL.Count; l++)
 						{
-							int num = view.SelSL[l];
-							int num5 = view.SLID.IndexOf(num);
-							if (num5 + 1 <= view.NLockSLoads || !view.SLOn[num5])
+							int loadID = view.SelSL[l];
+							int loadIndex = view.SLID.IndexOf(loadID);
+							if (loadIndex + 1 <= view.NLockSLoads || !view.SLOn[loadIndex])
 							{
 								continue;
 							}
 							// Scaling can raise the largest magnitude, so maxSLValue is refreshed
 							// after the new value is stored.
-							view.SLValue[num5] = result2 * view.SLValue[num5];
-							drawObject.DrawSurfLoad(num);
-							if (Mathf.Abs(view.SLValue[num5]) > view.maxSLValue)
+							view.SLValue[loadIndex] = factor * view.SLValue[loadIndex];
+							drawObject.DrawSurfLoad(loadID);
+							if (Mathf.Abs(view.SLValue[loadIndex]) > view.maxSLValue)
 							{
-								view.maxSLValue = Mathf.Abs(view.SLValue[num5]);
+								view.maxSLValue = Mathf.Abs(view.SLValue[loadIndex]);
 							}
 						}
 					}
@@ -220,110 +220,110 @@ public class AddTools : MonoBehaviour
 	public void AddDisLoad(int mid1, int m8)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int num = view.MemID.IndexOf(mid1);
-		int value = view.listBLC.value;
-		int value2 = view.listDLDirect.value;
-		int num2 = value + 1;
+		int memberIndex = view.MemID.IndexOf(mid1);
+		int blcIndex = view.listBLC.value;
+		int directIndex = view.listDLDirect.value;
+		int blcNo = blcIndex + 1;
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (view.NMembers <= 0 || num < 0 || num < view.NLockMembers)
+		if (view.NMembers <= 0 || memberIndex < 0 || memberIndex < view.NLockMembers)
 		{
 			view.txtAlert.text = "no member is avaiable to add loading";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (num2 > view.NBLCs || num2 <= 0)
+		if (blcNo > view.NBLCs || blcNo <= 0)
 		{
 			return;
 		}
-		float.TryParse(view.inDLValue1.text, out var result);
+		float.TryParse(view.inDLValue1.text, out var startValue);
 		if (!view.isUnit)
 		{
 			// 14.584 converts lbf/ft to N/m for line-load intensities. Distances use 25.4 mm per
 			// inch.
-			result *= 14.584f;
+			startValue *= 14.584f;
 		}
-		float.TryParse(view.inDLDist1.text, out var result2);
+		float.TryParse(view.inDLDist1.text, out var startDist);
 		if (!view.isUnit)
 		{
-			result2 *= 25.4f;
+			startDist *= 25.4f;
 		}
-		int index = view.JtID.IndexOf(view.LJoint[num]);
+		int index = view.JtID.IndexOf(view.LJoint[memberIndex]);
 		float x = view.JX[index];
 		float y = view.JY[index];
 		float z = view.JZ[index];
-		index = view.JtID.IndexOf(view.RJoint[num]);
-		float num3 = Mathf.Sqrt(Mathf.Pow(view.JX[index] - x, 2f) + Mathf.Pow(view.JY[index] - y, 2f) + Mathf.Pow(view.JZ[index] - z, 2f));
-		if (result2 > num3)
+		index = view.JtID.IndexOf(view.RJoint[memberIndex]);
+		float memberLength = Mathf.Sqrt(Mathf.Pow(view.JX[index] - x, 2f) + Mathf.Pow(view.JY[index] - y, 2f) + Mathf.Pow(view.JZ[index] - z, 2f));
+		if (startDist > memberLength)
 		{
 			view.txtAlert.text = "loading location outside of member";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		float.TryParse(view.inDLValue2.text, out var result3);
+		float.TryParse(view.inDLValue2.text, out var endValue);
 		if (!view.isUnit)
 		{
-			result3 *= 14.584f;
+			endValue *= 14.584f;
 		}
-		float.TryParse(view.inDLDist2.text, out var result4);
+		float.TryParse(view.inDLDist2.text, out var endDist);
 		if (!view.isUnit)
 		{
-			result4 *= 25.4f;
+			endDist *= 25.4f;
 		}
-		if (result4 > num3)
+		if (endDist > memberLength)
 		{
 			view.txtAlert.text = "loading location outside of member";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		// The end distance must not be less than the start, so a load runs from its near end to
 		// its far end.
-		if (result4 < result2)
+		if (endDist < startDist)
 		{
 			view.txtAlert.text = " end location should be bigger than starting location ";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (Mathf.Abs(result) < View.zero0 && Mathf.Abs(result3) < View.zero0)
+		if (Mathf.Abs(startValue) < View.zero0 && Mathf.Abs(endValue) < View.zero0)
 		{
 			return;
 		}
 		// Start and end distances that are both zero are read as a load over the whole member, so
 		// the end is set to its length.
-		if (Mathf.Abs(result2) < View.zero0 && Mathf.Abs(result4) < View.zero0)
+		if (Mathf.Abs(startDist) < View.zero0 && Mathf.Abs(endDist) < View.zero0)
 		{
-			result4 = num3;
+			endDist = memberLength;
 		}
-		if (Mathf.Abs(result) > view.maxDLValue)
+		if (Mathf.Abs(startValue) > view.maxDLValue)
 		{
-			view.maxDLValue = Mathf.Abs(result);
+			view.maxDLValue = Mathf.Abs(startValue);
 		}
-		if (Mathf.Abs(result3) > view.maxDLValue)
+		if (Mathf.Abs(endValue) > view.maxDLValue)
 		{
-			view.maxDLValue = Mathf.Abs(result3);
+			view.maxDLValue = Mathf.Abs(endValue);
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		int num4 = FindSameDisLoad(mid1, num2, value2 + 1, result2, result4);
-		if (num4 > 0)
+		int sameID = FindSameDisLoad(mid1, blcNo, directIndex + 1, startDist, endDist);
+		if (sameID > 0)
 		{
-			int index2 = view.DLID.IndexOf(num4);
-			view.DLValue1[index2] = result;
-			view.DLValue2[index2] = result3;
-			drawObject.DrawDisLoad(num4);
+			int index2 = view.DLID.IndexOf(sameID);
+			view.DLValue1[index2] = startValue;
+			view.DLValue2[index2] = endValue;
+			drawObject.DrawDisLoad(sameID);
 		}
 		else
 		{
-			view.DLBLC.Add(num2);
+			view.DLBLC.Add(blcNo);
 			view.DLMember.Add(mid1);
-			view.DLDirect.Add(value2 + 1);
-			view.DLValue1.Add(result);
-			view.DLDist1.Add(result2);
-			view.DLValue2.Add(result3);
-			view.DLDist2.Add(result4);
+			view.DLDirect.Add(directIndex + 1);
+			view.DLValue1.Add(startValue);
+			view.DLDist1.Add(startDist);
+			view.DLValue2.Add(endValue);
+			view.DLDist2.Add(endDist);
 			view.DLSelect.Add(item: false);
 			view.DLOn.Add(item: true);
 			view.maxDLID++;
@@ -345,11 +345,11 @@ public class AddTools : MonoBehaviour
 		{
 			for (int i = 0; i < view.NDLoads; i++)
 			{
-				float num = Mathf.Abs(d1 - view.DLDist1[i]);
-				float num2 = Mathf.Abs(d2 - view.DLDist2[i]);
+				float startDiff = Mathf.Abs(d1 - view.DLDist1[i]);
+				float endDiff = Mathf.Abs(d2 - view.DLDist2[i]);
 				// Loads on the same member, case and direction whose start and end are within 25
 				// of an existing load replace that load's values. Their distances are not changed.
-				if (mid1 == view.DLMember[i] && mBLC == view.DLBLC[i] && iDirect == view.DLDirect[i] && num < 25f && num2 < 25f)
+				if (mid1 == view.DLMember[i] && mBLC == view.DLBLC[i] && iDirect == view.DLDirect[i] && startDiff < 25f && endDiff < 25f)
 				{
 					result = view.DLID[i];
 					break;
@@ -365,7 +365,7 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.isWF != 2)
@@ -380,11 +380,11 @@ public class AddTools : MonoBehaviour
 		{
 			for (int i = 0; i < view.SelMem.Count; i++)
 			{
-				int num = view.SelMem[i];
-				int num2 = view.MemID.IndexOf(num);
-				if (view.MOn[num2] && num2 + 1 > view.NLockMembers)
+				int memberID = view.SelMem[i];
+				int memberIndex = view.MemID.IndexOf(memberID);
+				if (view.MOn[memberIndex] && memberIndex + 1 > view.NLockMembers)
 				{
-					AddDisLoad(num, 2);
+					AddDisLoad(memberID, 2);
 				}
 			}
 		}
@@ -396,35 +396,35 @@ public class AddTools : MonoBehaviour
 			}
 			if (view.listDLWays.value == 3)
 			{
-				int value = view.listDLDirect.value;
+				int directIndex = view.listDLDirect.value;
 				if (view.SelDL.Count > 0)
 				{
 					for (int j = 0; j < view.SelDL.Count; j++)
 					{
-						int num = view.SelDL[j];
-						int num3 = view.DLID.IndexOf(num);
-						if (num3 + 1 > view.NLockDLoads && view.DLOn[num3])
+						int loadID = view.SelDL[j];
+						int loadIndex = view.DLID.IndexOf(loadID);
+						if (loadIndex + 1 > view.NLockDLoads && view.DLOn[loadIndex])
 						{
-							view.DLDirect[num3] = value + 1;
-							drawObject.DrawDisLoad(num);
+							view.DLDirect[loadIndex] = directIndex + 1;
+							drawObject.DrawDisLoad(loadID);
 						}
 					}
 				}
 			}
 			else if (view.listDLWays.value == 4)
 			{
-				float.TryParse(view.inDLValue1.text, out var result);
+				float.TryParse(view.inDLValue1.text, out var startValue);
 				if (!view.isUnit)
 				{
-					result *= 14.584f;
+					startValue *= 14.584f;
 				}
-				float.TryParse(view.inDLValue2.text, out var result2);
+				float.TryParse(view.inDLValue2.text, out var endValue);
 				if (!view.isUnit)
 				{
-					result2 *= 14.584f;
+					endValue *= 14.584f;
 				}
 				// When both new magnitudes are zero, the edit is skipped.
-				if (Mathf.Abs(result) < View.zero0 && Mathf.Abs(result2) < View.zero0)
+				if (Mathf.Abs(startValue) < View.zero0 && Mathf.Abs(endValue) < View.zero0)
 				{
 					return;
 				}
@@ -432,73 +432,73 @@ public class AddTools : MonoBehaviour
 				{
 					for (int k = 0; k < view.SelDL.Count; k++)
 					{
-						int num = view.SelDL[k];
-						int num4 = view.DLID.IndexOf(num);
-						if (num4 + 1 <= view.NLockDLoads || !view.DLOn[num4])
+						int loadID = view.SelDL[k];
+						int loadIndex = view.DLID.IndexOf(loadID);
+						if (loadIndex + 1 <= view.NLockDLoads || !view.DLOn[loadIndex])
 						{
 							continue;
 						}
-						view.DLValue1[num4] = result;
-						view.DLValue2[num4] = result2;
-						if (Mathf.Abs(result) > view.maxDLValue)
+						view.DLValue1[loadIndex] = startValue;
+						view.DLValue2[loadIndex] = endValue;
+						if (Mathf.Abs(startValue) > view.maxDLValue)
 						{
-							view.maxDLValue = Mathf.Abs(result);
+							view.maxDLValue = Mathf.Abs(startValue);
 						}
-						if (Mathf.Abs(result2) > view.maxDLValue)
+						if (Mathf.Abs(endValue) > view.maxDLValue)
 						{
-							view.maxDLValue = Mathf.Abs(result2);
+							view.maxDLValue = Mathf.Abs(endValue);
 						}
-						drawObject.DrawDisLoad(num);
+						drawObject.DrawDisLoad(loadID);
 					}
 				}
 			}
 			else if (view.listDLWays.value == 5)
 			{
-				float.TryParse(view.inDLDist1.text, out var result3);
+				float.TryParse(view.inDLDist1.text, out var startDist);
 				if (!view.isUnit)
 				{
-					result3 *= 25.4f;
+					startDist *= 25.4f;
 				}
-				float.TryParse(view.inDLDist2.text, out var result4);
+				float.TryParse(view.inDLDist2.text, out var endDist);
 				if (!view.isUnit)
 				{
-					result4 *= 25.4f;
+					endDist *= 25.4f;
 				}
 				if (view.SelDL.Count > 0)
 				{
 					for (int l = 0; l < view.SelDL.Count; l++)
 					{
-						int num = view.SelDL[l];
-						int num5 = view.DLID.IndexOf(num);
-						int index = view.MemID.IndexOf(view.DLMember[num5]);
+						int loadID = view.SelDL[l];
+						int loadIndex = view.DLID.IndexOf(loadID);
+						int index = view.MemID.IndexOf(view.DLMember[loadIndex]);
 						int index2 = view.JtID.IndexOf(view.LJoint[index]);
 						float x = view.JX[index2];
 						float y = view.JY[index2];
 						float z = view.JZ[index2];
 						index2 = view.JtID.IndexOf(view.RJoint[index]);
-						float num6 = view.JX[index2];
+						float x2 = view.JX[index2];
 						float y2 = view.JY[index2];
 						float z2 = view.JZ[index2];
-						float num7 = Mathf.Sqrt(Mathf.Pow(num6 - x, 2f) + Mathf.Pow(y2 - y, 2f) + Mathf.Pow(z2 - z, 2f));
+						float memberLength = Mathf.Sqrt(Mathf.Pow(x2 - x, 2f) + Mathf.Pow(y2 - y, 2f) + Mathf.Pow(z2 - z, 2f));
 						// New distances are applied only when both are inside the member. Entering
 						// 0 for both resets the end to the full length, even on locked loads.
-						if (num5 + 1 > view.NLockDLoads && result3 < num7 && result4 < num7)
+						if (loadIndex + 1 > view.NLockDLoads && startDist < memberLength && endDist < memberLength)
 						{
-							view.DLDist1[num5] = result3;
-							view.DLDist2[num5] = result4;
+							view.DLDist1[loadIndex] = startDist;
+							view.DLDist2[loadIndex] = endDist;
 						}
-						if (Mathf.Abs(result3) < View.zero0 && Mathf.Abs(result4) < View.zero0)
+						if (Mathf.Abs(startDist) < View.zero0 && Mathf.Abs(endDist) < View.zero0)
 						{
-							view.DLDist2[num5] = num7;
+							view.DLDist2[loadIndex] = memberLength;
 						}
-						drawObject.DrawDisLoad(num);
+						drawObject.DrawDisLoad(loadID);
 					}
 				}
 			}
 			else
 			{
-				float.TryParse(view.inDLValue1.text, out var result5);
-				if (Mathf.Abs(result5) < View.zero0)
+				float.TryParse(view.inDLValue1.text, out var factor);
+				if (Mathf.Abs(factor) < View.zero0)
 				{
 					return;
 				}
@@ -506,22 +506,22 @@ public class AddTools : MonoBehaviour
 				{
 					for (int m = 0; m < view.SelDL.Count; m++)
 					{
-						int num = view.SelDL[m];
-						int num8 = view.DLID.IndexOf(num);
-						if (num8 + 1 <= view.NLockDLoads || !view.DLOn[num8])
+						int loadID = view.SelDL[m];
+						int loadIndex = view.DLID.IndexOf(loadID);
+						if (loadIndex + 1 <= view.NLockDLoads || !view.DLOn[loadIndex])
 						{
 							continue;
 						}
-						view.DLValue1[num8] = result5 * view.DLValue1[num8];
-						view.DLValue2[num8] = result5 * view.DLValue2[num8];
-						drawObject.DrawDisLoad(num);
-						if (Mathf.Abs(view.DLValue1[num8]) > view.maxDLValue)
+						view.DLValue1[loadIndex] = factor * view.DLValue1[loadIndex];
+						view.DLValue2[loadIndex] = factor * view.DLValue2[loadIndex];
+						drawObject.DrawDisLoad(loadID);
+						if (Mathf.Abs(view.DLValue1[loadIndex]) > view.maxDLValue)
 						{
-							view.maxDLValue = Mathf.Abs(view.DLValue1[num8]);
+							view.maxDLValue = Mathf.Abs(view.DLValue1[loadIndex]);
 						}
-						if (Mathf.Abs(view.DLValue2[num8]) > view.maxDLValue)
+						if (Mathf.Abs(view.DLValue2[loadIndex]) > view.maxDLValue)
 						{
-							view.maxDLValue = Mathf.Abs(view.DLValue2[num8]);
+							view.maxDLValue = Mathf.Abs(view.DLValue2[loadIndex]);
 						}
 					}
 				}
@@ -536,7 +536,7 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.isWF != 2)
@@ -548,11 +548,11 @@ public class AddTools : MonoBehaviour
 		{
 			for (int i = 0; i < view.SelMem.Count; i++)
 			{
-				int num = view.SelMem[i];
-				int num2 = view.MemID.IndexOf(num);
-				if (view.MOn[num2] && num2 + 1 > view.NLockMembers)
+				int memberID = view.SelMem[i];
+				int memberIndex = view.MemID.IndexOf(memberID);
+				if (view.MOn[memberIndex] && memberIndex + 1 > view.NLockMembers)
 				{
-					AddConLoad(num, 2);
+					AddConLoad(memberID, 2);
 				}
 			}
 		}
@@ -564,26 +564,26 @@ public class AddTools : MonoBehaviour
 			}
 			if (view.listCLWays.value == 3)
 			{
-				int value = view.listCLDirect.value;
+				int directIndex = view.listCLDirect.value;
 				if (view.SelCL.Count > 0)
 				{
 					for (int j = 0; j < view.SelCL.Count; j++)
 					{
-						int num = view.SelCL[j];
-						int num3 = view.CLID.IndexOf(num);
-						if (num3 + 1 > view.NLockCLoads && view.CLOn[num3])
+						int loadID = view.SelCL[j];
+						int loadIndex = view.CLID.IndexOf(loadID);
+						if (loadIndex + 1 > view.NLockCLoads && view.CLOn[loadIndex])
 						{
-							view.CLDirect[num3] = value + 1;
-							drawObject.DrawConLoad(num);
+							view.CLDirect[loadIndex] = directIndex + 1;
+							drawObject.DrawConLoad(loadID);
 						}
 					}
 				}
 			}
 			else if (view.listCLWays.value == 4)
 			{
-				int num4 = view.listCLDirect.value + 1;
-				float.TryParse(view.inCLValue.text, out var result);
-				if (Mathf.Abs(result) < View.zero0)
+				int directNo = view.listCLDirect.value + 1;
+				float.TryParse(view.inCLValue.text, out var loadValue);
+				if (Mathf.Abs(loadValue) < View.zero0)
 				{
 					return;
 				}
@@ -592,70 +592,70 @@ public class AddTools : MonoBehaviour
 					// Conversion from US units: forces use 4.448 N per lbf. Moment directions
 					// (index 7 and up here) also apply 25.4/1000, which converts lbf-in to N-m.
 					// Example: 100 lbf-in gives 11.3 N-m.
-					result = ((num4 >= 7) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
+					loadValue = ((directNo >= 7) ? (loadValue * 4.448f * 25.4f / 1000f) : (loadValue * 4.448f));
 				}
 				if (view.SelCL.Count > 0)
 				{
 					for (int k = 0; k < view.SelCL.Count; k++)
 					{
-						int num = view.SelCL[k];
-						int num5 = view.CLID.IndexOf(num);
-						if (num5 + 1 > view.NLockCLoads && view.CLOn[num5])
+						int loadID = view.SelCL[k];
+						int loadIndex = view.CLID.IndexOf(loadID);
+						if (loadIndex + 1 > view.NLockCLoads && view.CLOn[loadIndex])
 						{
-							view.CLValue[num5] = result;
-							if (Mathf.Abs(result) > view.maxCLValue)
+							view.CLValue[loadIndex] = loadValue;
+							if (Mathf.Abs(loadValue) > view.maxCLValue)
 							{
-								view.maxCLValue = Mathf.Abs(result);
+								view.maxCLValue = Mathf.Abs(loadValue);
 							}
-							drawObject.DrawConLoad(num);
+							drawObject.DrawConLoad(loadID);
 						}
 					}
 				}
 			}
 			else if (view.listCLWays.value == 5)
 			{
-				float.TryParse(view.inCLDist.text, out var result2);
-				if (Mathf.Abs(result2) < View.zero0)
+				float.TryParse(view.inCLDist.text, out var loadDist);
+				if (Mathf.Abs(loadDist) < View.zero0)
 				{
 					return;
 				}
 				if (!view.isUnit)
 				{
-					result2 *= 25.4f;
+					loadDist *= 25.4f;
 				}
 				if (view.SelCL.Count > 0)
 				{
 					for (int l = 0; l < view.SelCL.Count; l++)
 					{
-						int num = view.SelCL[l];
-						int num6 = view.CLID.IndexOf(num);
-						int index = view.MemID.IndexOf(view.CLMember[num6]);
+						int loadID = view.SelCL[l];
+						int loadIndex = view.CLID.IndexOf(loadID);
+						int index = view.MemID.IndexOf(view.CLMember[loadIndex]);
 						int index2 = view.JtID.IndexOf(view.LJoint[index]);
 						float x = view.JX[index2];
 						float y = view.JY[index2];
 						float z = view.JZ[index2];
 						index2 = view.JtID.IndexOf(view.RJoint[index]);
-						float num7 = view.JX[index2];
+						float x2 = view.JX[index2];
 						float y2 = view.JY[index2];
 						float z2 = view.JZ[index2];
-						float num8 = Mathf.Sqrt(Mathf.Pow(num7 - x, 2f) + Mathf.Pow(y2 - y, 2f) + Mathf.Pow(z2 - z, 2f));
+						float memberLength = Mathf.Sqrt(Mathf.Pow(x2 - x, 2f) + Mathf.Pow(y2 - y, 2f) + Mathf.Pow(z2 - z, 2f));
 						// A new position is kept only if it lies inside the member and the load is
 						// not locked.
-						if (num6 + 1 > view.NLockCLoads && result2 < num8)
+						if (loadIndex + 1 > view.NLockCLoads && loadDist < memberLength)
 						{
-							view.CLDist[num6] = result2;
-							drawObject.DrawConLoad(num);
+							view.CLDist[loadIndex] = loadDist;
+							drawObject.DrawConLoad(loadID);
 						}
 					}
 				}
 			}
 			else
 			{
-				if (!float.TryParse(view.inCLValue.text, out var result3))
+				if (!float.TryParse(view.inCLValue.text, out var factor))
 				{
-					result3 = 0f;
+					factor = 0f;
 				}
-				if (Mathf.Abs(result3) < View.zero0)
+				if (Mathf.Abs(factor) < View.zero0)
 				{
 					return;
 				}
@@ -663,17 +663,17 @@ public class AddTools : MonoBehaviour
 				{
 					for (int m = 0; m < view.SelCL.Count; m++)
 					{
-						int num = view.SelCL[m];
-						int num9 = view.CLID.IndexOf(num);
-						if (num9 + 1 <= view.NLockCLoads || !view.CLOn[num9])
+						int loadID = view.SelCL[m];
+						int loadIndex = view.CLID.IndexOf(loadID);
+						if (loadIndex + 1 <= view.NLockCLoads || !view.CLOn[loadIndex])
 						{
 							continue;
 						}
-						view.CLValue[num9] = result3 * view.CLValue[num9];
-						drawObject.DrawConLoad(num);
-						if (Mathf.Abs(view.CLValue[num9]) > view.maxCLValue)
+						view.CLValue[loadIndex] = factor * view.CLValue[loadIndex];
+						drawObject.DrawConLoad(loadID);
+						if (Mathf.Abs(view.CLValue[loadIndex]) > view.maxCLValue)
 						{
-							view.maxCLValue = Mathf.Abs(view.CLValue[num9]);
+							view.maxCLValue = Mathf.Abs(view.CLValue[loadIndex]);
 						}
 					}
 				}
@@ -690,9 +690,9 @@ public class AddTools : MonoBehaviour
 		{
 			for (int i = 0; i < view.NCLoads; i++)
 			{
-				float num = Mathf.Abs(d1 - view.CLDist[i]);
+				float distDiff = Mathf.Abs(d1 - view.CLDist[i]);
 				// Concentrated loads match the same way, using the single distance within 25.
-				if (mid1 == view.CLMember[i] && mBLC == view.CLBLC[i] && iDirect == view.CLDirect[i] && num < 25f)
+				if (mid1 == view.CLMember[i] && mBLC == view.CLBLC[i] && iDirect == view.CLDirect[i] && distDiff < 25f)
 				{
 					result = view.CLID[i];
 					break;
@@ -705,83 +705,83 @@ public class AddTools : MonoBehaviour
 	public void AddConLoad(int mid1, int m8)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int num = view.MemID.IndexOf(mid1);
+		int memberIndex = view.MemID.IndexOf(mid1);
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (view.NMembers <= 0 || num < 0 || num < view.NLockMembers)
+		if (view.NMembers <= 0 || memberIndex < 0 || memberIndex < view.NLockMembers)
 		{
 			view.txtAlert.text = "no member is avaiable to add loading";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		int value = view.listBLC.value;
-		int value2 = view.listCLDirect.value;
-		int num2 = value + 1;
-		if (num2 > view.NBLCs || num2 <= 0)
+		int blcIndex = view.listBLC.value;
+		int directIndex = view.listCLDirect.value;
+		int blcNo = blcIndex + 1;
+		if (blcNo > view.NBLCs || blcNo <= 0)
 		{
 			return;
 		}
-		float.TryParse(view.inCLValue.text, out var result);
-		if (Mathf.Abs(result) < View.zero0)
+		float.TryParse(view.inCLValue.text, out var loadValue);
+		if (Mathf.Abs(loadValue) < View.zero0)
 		{
 			return;
 		}
 		if (!view.isUnit)
 		{
-			// Here value2 is 0-based, so the moment threshold 6 matches direction 7 in the 1-based
+			// Here directIndex is 0-based, so the moment threshold 6 matches direction 7 in the 1-based
 			// numbering.
-			result = ((value2 >= 6) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
+			loadValue = ((directIndex >= 6) ? (loadValue * 4.448f * 25.4f / 1000f) : (loadValue * 4.448f));
 		}
-		if (Mathf.Abs(result) > view.maxCLValue)
+		if (Mathf.Abs(loadValue) > view.maxCLValue)
 		{
-			view.maxCLValue = Mathf.Abs(result);
+			view.maxCLValue = Mathf.Abs(loadValue);
 		}
-		float.TryParse(view.inCLDist.text, out var result2);
+		float.TryParse(view.inCLDist.text, out var loadDist);
 		// A zero distance returns with no message. A point load therefore cannot be placed exactly
 		// at the left joint.
-		if (Mathf.Abs(result2) < View.zero0)
+		if (Mathf.Abs(loadDist) < View.zero0)
 		{
 			return;
 		}
 		if (!view.isUnit)
 		{
-			result2 *= 25.4f;
+			loadDist *= 25.4f;
 		}
-		int index = view.JtID.IndexOf(view.LJoint[num]);
+		int index = view.JtID.IndexOf(view.LJoint[memberIndex]);
 		float x = view.JX[index];
 		float y = view.JY[index];
 		float z = view.JZ[index];
-		index = view.JtID.IndexOf(view.RJoint[num]);
-		float num3 = view.JX[index];
+		index = view.JtID.IndexOf(view.RJoint[memberIndex]);
+		float x2 = view.JX[index];
 		float y2 = view.JY[index];
 		float z2 = view.JZ[index];
-		float num4 = Mathf.Sqrt(Mathf.Pow(num3 - x, 2f) + Mathf.Pow(y2 - y, 2f) + Mathf.Pow(z2 - z, 2f));
+		float memberLength = Mathf.Sqrt(Mathf.Pow(x2 - x, 2f) + Mathf.Pow(y2 - y, 2f) + Mathf.Pow(z2 - z, 2f));
 		// The distance must be strictly less than the member length, so a point load exactly at
 		// the far joint is refused. Distributed loads allow the full length.
-		if (result2 >= num4)
+		if (loadDist >= memberLength)
 		{
 			view.txtAlert.text = "loading location outside of member";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		int num5 = FindSameConLoad(mid1, num2, value2 + 1, result2);
-		if (num5 > 0)
+		int sameID = FindSameConLoad(mid1, blcNo, directIndex + 1, loadDist);
+		if (sameID > 0)
 		{
-			view.CLValue[view.CLID.IndexOf(num5)] = result;
-			drawObject.DrawConLoad(num5);
+			view.CLValue[view.CLID.IndexOf(sameID)] = loadValue;
+			drawObject.DrawConLoad(sameID);
 		}
 		else
 		{
-			view.CLBLC.Add(num2);
+			view.CLBLC.Add(blcNo);
 			view.CLMember.Add(mid1);
-			view.CLDirect.Add(value2 + 1);
-			view.CLValue.Add(result);
-			view.CLDist.Add(result2);
+			view.CLDirect.Add(directIndex + 1);
+			view.CLValue.Add(loadValue);
+			view.CLDist.Add(loadDist);
 			view.CLSelect.Add(item: false);
 			view.CLOn.Add(item: true);
 			view.maxCLID++;
@@ -798,28 +798,28 @@ public class AddTools : MonoBehaviour
 	public void AddJointLoad(int jid, int j8)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int num = view.JtID.IndexOf(jid);
-		int value = view.listBLC.value;
-		int value2 = view.listJLDirect.value;
-		int num2 = value + 1;
+		int jointIndex = view.JtID.IndexOf(jid);
+		int blcIndex = view.listBLC.value;
+		int directIndex = view.listJLDirect.value;
+		int blcNo = blcIndex + 1;
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (view.NJoints <= 0 || num < 0 || num < view.NLockJoints)
+		if (view.NJoints <= 0 || jointIndex < 0 || jointIndex < view.NLockJoints)
 		{
 			view.txtAlert.text = "no joint avaiable, add joint";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (num2 > view.NBLCs || num2 <= 0)
+		if (blcNo > view.NBLCs || blcNo <= 0)
 		{
 			return;
 		}
-		float.TryParse(view.inJLValue.text, out var result);
-		if (Mathf.Abs(result) < View.zero0)
+		float.TryParse(view.inJLValue.text, out var loadValue);
+		if (Mathf.Abs(loadValue) < View.zero0)
 		{
 			return;
 		}
@@ -827,25 +827,25 @@ public class AddTools : MonoBehaviour
 		{
 			// Joint-load directions from index 3 upward (0-based: MX, MY, MZ) are converted as
 			// moments, and lower ones (FX, FY, FZ) as forces.
-			result = ((value2 >= 3) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
+			loadValue = ((directIndex >= 3) ? (loadValue * 4.448f * 25.4f / 1000f) : (loadValue * 4.448f));
 		}
-		if (Mathf.Abs(result) > view.maxJLValue)
+		if (Mathf.Abs(loadValue) > view.maxJLValue)
 		{
-			view.maxJLValue = Mathf.Abs(result);
+			view.maxJLValue = Mathf.Abs(loadValue);
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		int num3 = FindSameJointLoad(jid, num2, value2 + 1);
-		if (num3 > 0)
+		int sameID = FindSameJointLoad(jid, blcNo, directIndex + 1);
+		if (sameID > 0)
 		{
-			view.JLValue[view.JLID.IndexOf(num3)] = result;
-			drawObject.DrawJointLoad(num3);
+			view.JLValue[view.JLID.IndexOf(sameID)] = loadValue;
+			drawObject.DrawJointLoad(sameID);
 		}
 		else
 		{
-			view.JLBLC.Add(num2);
+			view.JLBLC.Add(blcNo);
 			view.JLJoint.Add(jid);
-			view.JLDirect.Add(value2 + 1);
-			view.JLValue.Add(result);
+			view.JLDirect.Add(directIndex + 1);
+			view.JLValue.Add(loadValue);
 			view.JLSelect.Add(item: false);
 			view.JLOn.Add(item: true);
 			view.maxJLID++;
@@ -883,7 +883,7 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.isWF != 2)
@@ -895,11 +895,11 @@ public class AddTools : MonoBehaviour
 		{
 			for (int i = 0; i < view.SelJt.Count; i++)
 			{
-				int num = view.SelJt[i];
-				int num2 = view.JtID.IndexOf(num);
-				if (view.JOn[num2] && num2 + 1 > view.NLockJoints)
+				int jointID = view.SelJt[i];
+				int jointIndex = view.JtID.IndexOf(jointID);
+				if (view.JOn[jointIndex] && jointIndex + 1 > view.NLockJoints)
 				{
-					AddJointLoad(num, 2);
+					AddJointLoad(jointID, 2);
 				}
 			}
 		}
@@ -911,59 +911,59 @@ public class AddTools : MonoBehaviour
 			}
 			if (view.listJLWays.value == 3)
 			{
-				int value = view.listJLDirect.value;
+				int directIndex = view.listJLDirect.value;
 				if (view.SelJL.Count > 0)
 				{
 					for (int j = 0; j < view.SelJL.Count; j++)
 					{
-						int num = view.SelJL[j];
-						int num3 = view.JLID.IndexOf(num);
-						if (num3 + 1 > view.NLockJLoads && view.JLOn[num3])
+						int loadID = view.SelJL[j];
+						int loadIndex = view.JLID.IndexOf(loadID);
+						if (loadIndex + 1 > view.NLockJLoads && view.JLOn[loadIndex])
 						{
-							view.JLDirect[num3] = value + 1;
-							drawObject.DrawJointLoad(num);
+							view.JLDirect[loadIndex] = directIndex + 1;
+							drawObject.DrawJointLoad(loadID);
 						}
 					}
 				}
 			}
 			else if (view.listJLWays.value == 4)
 			{
-				int num4 = view.listJLDirect.value + 1;
-				float.TryParse(view.inJLValue.text, out var result);
-				if (Mathf.Abs(result) < View.zero0)
+				int directNo = view.listJLDirect.value + 1;
+				float.TryParse(view.inJLValue.text, out var loadValue);
+				if (Mathf.Abs(loadValue) < View.zero0)
 				{
 					return;
 				}
 				if (!view.isUnit)
 				{
-					// num4 is 1-based, so 4 here matches 0-based index 3 in AddJointLoad.
-					result = ((num4 >= 4) ? (result * 4.448f * 25.4f / 1000f) : (result * 4.448f));
+					// directNo is 1-based, so 4 here matches 0-based index 3 in AddJointLoad.
+					loadValue = ((directNo >= 4) ? (loadValue * 4.448f * 25.4f / 1000f) : (loadValue * 4.448f));
 				}
 				if (view.SelJL.Count > 0)
 				{
 					for (int k = 0; k < view.SelJL.Count; k++)
 					{
-						int num = view.SelJL[k];
-						int num5 = view.JLID.IndexOf(num);
-						if (num5 + 1 > view.NLockJLoads && view.JLOn[num5])
+						int loadID = view.SelJL[k];
+						int loadIndex = view.JLID.IndexOf(loadID);
+						if (loadIndex + 1 > view.NLockJLoads && view.JLOn[loadIndex])
 						{
-							view.JLValue[num5] = result;
-							if (Mathf.Abs(result) > view.maxJLValue)
+							view.JLValue[loadIndex] = loadValue;
+							if (Mathf.Abs(loadValue) > view.maxJLValue)
 							{
-								view.maxJLValue = Mathf.Abs(result);
+								view.maxJLValue = Mathf.Abs(loadValue);
 							}
-							drawObject.DrawJointLoad(num);
+							drawObject.DrawJointLoad(loadID);
 						}
 					}
 				}
 			}
 			else
 			{
-				if (!float.TryParse(view.inJLValue.text, out var result2))
+				if (!float.TryParse(view.inJLValue.text, out var factor))
 				{
-					result2 = 0f;
+					factor = 0f;
 				}
-				if (Mathf.Abs(result2) < View.zero0)
+				if (Mathf.Abs(factor) < View.zero0)
 				{
 					return;
 				}
@@ -971,17 +971,17 @@ public class AddTools : MonoBehaviour
 				{
 					for (int l = 0; l < view.SelJL.Count; l++)
 					{
-						int num = view.SelJL[l];
-						int num6 = view.JLID.IndexOf(num);
-						if (num6 + 1 <= view.NLockJLoads || !view.JLOn[num6])
+						int loadID = view.SelJL[l];
+						int loadIndex = view.JLID.IndexOf(loadID);
+						if (loadIndex + 1 <= view.NLockJLoads || !view.JLOn[loadIndex])
 						{
 							continue;
 						}
-						view.JLValue[num6] = result2 * view.JLValue[num6];
-						drawObject.DrawJointLoad(num);
-						if (Mathf.Abs(view.JLValue[num6]) > view.maxJLValue)
+						view.JLValue[loadIndex] = factor * view.JLValue[loadIndex];
+						drawObject.DrawJointLoad(loadID);
+						if (Mathf.Abs(view.JLValue[loadIndex]) > view.maxJLValue)
 						{
-							view.maxJLValue = Mathf.Abs(view.JLValue[num6]);
+							view.maxJLValue = Mathf.Abs(view.JLValue[loadIndex]);
 						}
 					}
 				}
@@ -996,47 +996,47 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		bool flag = float.TryParse(view.inJx.text, out var result);
+		bool hasX = float.TryParse(view.inJx.text, out var inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
 		// Unparsable coordinates become 0, so an empty field puts the joint on that axis's origin.
-		float num = (flag ? result : 0f);
-		bool flag2 = float.TryParse(view.inJy.text, out result);
+		float x = (hasX ? inputValue : 0f);
+		bool hasY = float.TryParse(view.inJy.text, out inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
-		float num2 = (flag2 ? result : 0f);
-		bool flag3 = float.TryParse(view.inJz.text, out result);
+		float y = (hasY ? inputValue : 0f);
+		bool hasZ = float.TryParse(view.inJz.text, out inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
-		float num3 = (flag3 ? result : 0f);
-		int num4 = 0;
+		float z = (hasZ ? inputValue : 0f);
+		int jointID = 0;
 		if (view.NJoints > 0)
 		{
 			// iJointInAll reports a joint already at these coordinates. In that case nothing is
 			// added, which keeps joint positions unique.
-			num4 = drawObject.iJointInAll(num, num2, num3);
-			if (num4 > 0)
+			jointID = drawObject.iJointInAll(x, y, z);
+			if (jointID > 0)
 			{
 				view.txtAlert.text = "Existing joint, not joint added";
-				view.AlertPanel.SetActive(value: true);
+				view.AlertPanel.SetActive(true);
 				return;
 			}
 		}
-		if (num4 <= 0)
+		if (jointID <= 0)
 		{
-			view.JX.Add(num);
-			view.JY.Add(num2);
-			view.JZ.Add(num3);
+			view.JX.Add(x);
+			view.JY.Add(y);
+			view.JZ.Add(z);
 			view.JSelect.Add(item: false);
 			view.JOn.Add(item: true);
 			view.JLabelOn.Add(item: false);
@@ -1054,78 +1054,78 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		int index = view.JtID.IndexOf(id1);
 		int index2 = view.JtID.IndexOf(id2);
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
 		GetPoints getPoints = GameObject.Find("Main Camera").GetComponent<GetPoints>();
-		int value = view.listSType.value;
-		Vector3 vector = new Vector3(view.JX[index], view.JY[index], view.JZ[index]);
-		Vector3 vector2 = new Vector3(view.JX[index2], view.JY[index2], view.JZ[index2]);
+		int sectionIndex = view.listSType.value;
+		Vector3 startPoint = new Vector3(view.JX[index], view.JY[index], view.JZ[index]);
+		Vector3 endPoint = new Vector3(view.JX[index2], view.JY[index2], view.JZ[index2]);
 		// A member needs two distinct joints at different positions. Otherwise nothing is stored,
 		// with no alert.
-		if (id1 != id2 && !(Vector3.Distance(vector, vector2) <= View.zero0))
+		if (id1 != id2 && !(Vector3.Distance(startPoint, endPoint) <= View.zero0))
 		{
 			view.LJoint.Add(id1);
 			view.RJoint.Add(id2);
-			view.MSection.Add(value + 1);
-			bool flag = float.TryParse(view.inOff1.text, out var result);
+			view.MSection.Add(sectionIndex + 1);
+			bool hasLOff = float.TryParse(view.inOff1.text, out var inputValue);
 			if (!view.isUnit)
 			{
-				result *= 25.4f;
+				inputValue *= 25.4f;
 			}
-			if (flag)
+			if (hasLOff)
 			{
-				view.LOff.Add(result);
+				view.LOff.Add(inputValue);
 			}
 			else
 			{
 				view.LOff.Add(0f);
 			}
-			bool flag2 = float.TryParse(view.inOff2.text, out result);
+			bool hasROff = float.TryParse(view.inOff2.text, out inputValue);
 			if (!view.isUnit)
 			{
-				result *= 25.4f;
+				inputValue *= 25.4f;
 			}
-			if (flag2)
+			if (hasROff)
 			{
-				view.ROff.Add(result);
+				view.ROff.Add(inputValue);
 			}
 			else
 			{
 				view.ROff.Add(0f);
 			}
-			bool flag3 = float.TryParse(view.inEx.text, out result);
+			bool hasEx = float.TryParse(view.inEx.text, out inputValue);
 			if (!view.isUnit)
 			{
-				result *= 25.4f;
+				inputValue *= 25.4f;
 			}
-			if (flag3)
+			if (hasEx)
 			{
-				view.Eccx.Add(result);
+				view.Eccx.Add(inputValue);
 			}
 			else
 			{
 				view.Eccx.Add(0f);
 			}
-			bool flag4 = float.TryParse(view.inEy.text, out result);
+			bool hasEy = float.TryParse(view.inEy.text, out inputValue);
 			if (!view.isUnit)
 			{
-				result *= 25.4f;
+				inputValue *= 25.4f;
 			}
-			if (flag4)
+			if (hasEy)
 			{
-				view.Eccy.Add(result);
+				view.Eccy.Add(inputValue);
 			}
 			else
 			{
 				view.Eccy.Add(0f);
 			}
-			if (float.TryParse(view.inMAngle.text, out result))
+			if (float.TryParse(view.inMAngle.text, out inputValue))
 			{
-				view.MAngle.Add(result);
+				view.MAngle.Add(inputValue);
 			}
 			else
 			{
@@ -1153,96 +1153,96 @@ public class AddTools : MonoBehaviour
 			view.MTagOn.Add(item: false);
 			view.MSectOn.Add(item: false);
 			view.MLabel.Add(0);
-			int value2 = view.listMColor.value;
+			int listIndex = view.listMColor.value;
 			// If the chosen colour matches the selection highlight, a fixed index is used instead,
 			// so the new item is not drawn as selected. The other Add methods do the same with
 			// their own indices.
-			if (drawObject.SetMPColor(value2, 1f) == View.selColor)
+			if (drawObject.SetMPColor(listIndex, 1f) == View.selColor)
 			{
-				value2 = 9;
+				listIndex = 9;
 			}
-			view.MColor.Add(value2);
-			if (float.TryParse(view.inLSkew.text, out result))
+			view.MColor.Add(listIndex);
+			if (float.TryParse(view.inLSkew.text, out inputValue))
 			{
-				view.LSkew.Add(result);
+				view.LSkew.Add(inputValue);
 			}
 			else
 			{
 				view.LSkew.Add(0f);
 			}
-			if (float.TryParse(view.inRSkew.text, out result))
+			if (float.TryParse(view.inRSkew.text, out inputValue))
 			{
-				view.RSkew.Add(result);
+				view.RSkew.Add(inputValue);
 			}
 			else
 			{
 				view.RSkew.Add(0f);
 			}
-			if (float.TryParse(view.inLSlope.text, out result))
+			if (float.TryParse(view.inLSlope.text, out inputValue))
 			{
-				view.LSlope.Add(result);
+				view.LSlope.Add(inputValue);
 			}
 			else
 			{
 				view.LSlope.Add(0f);
 			}
-			if (float.TryParse(view.inRSlope.text, out result))
+			if (float.TryParse(view.inRSlope.text, out inputValue))
 			{
-				view.RSlope.Add(result);
+				view.RSlope.Add(inputValue);
 			}
 			else
 			{
 				view.RSlope.Add(0f);
 			}
-			value2 = view.listLCopeT.value;
+			listIndex = view.listLCopeT.value;
 			// A cope or block index past the defined types falls back to 0.
-			if (value2 > view.NCopeTypes)
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.LCopeT.Add(value2);
-			value2 = view.listLCopeB.value;
-			if (value2 > view.NCopeTypes)
+			view.LCopeT.Add(listIndex);
+			listIndex = view.listLCopeB.value;
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.LCopeB.Add(value2);
-			value2 = view.listRCopeT.value;
-			if (value2 > view.NCopeTypes)
+			view.LCopeB.Add(listIndex);
+			listIndex = view.listRCopeT.value;
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.RCopeT.Add(value2);
-			value2 = view.listRCopeB.value;
-			if (value2 > view.NCopeTypes)
+			view.RCopeT.Add(listIndex);
+			listIndex = view.listRCopeB.value;
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.RCopeB.Add(value2);
-			value2 = view.listLBlockN.value;
-			if (value2 > view.NCopeTypes)
+			view.RCopeB.Add(listIndex);
+			listIndex = view.listLBlockN.value;
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.LBlockN.Add(value2);
-			value2 = view.listLBlockP.value;
-			if (value2 > view.NCopeTypes)
+			view.LBlockN.Add(listIndex);
+			listIndex = view.listLBlockP.value;
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.LBlockP.Add(value2);
-			value2 = view.listRBlockN.value;
-			if (value2 > view.NCopeTypes)
+			view.LBlockP.Add(listIndex);
+			listIndex = view.listRBlockN.value;
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.RBlockN.Add(value2);
-			value2 = view.listRBlockP.value;
-			if (value2 > view.NCopeTypes)
+			view.RBlockN.Add(listIndex);
+			listIndex = view.listRBlockP.value;
+			if (listIndex > view.NCopeTypes)
 			{
-				value2 = 0;
+				listIndex = 0;
 			}
-			view.RBlockP.Add(value2);
+			view.RBlockP.Add(listIndex);
 			// Every per-member list must gain an entry so all of them stay index-aligned with
 			// MemID. Force results and geometry caches start at zero until GetMXYZ fills them.
 			view.MAxial1.Add(0f);
@@ -1284,64 +1284,64 @@ public class AddTools : MonoBehaviour
 		if (view.NMiscPLTypes <= 0 || view.NMats <= 0)
 		{
 			view.txtAlert.text = "please input Material and Misc Plate Type Table";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		int t = view.listMiscPLType.value + 1;
-		int num = view.listDirect.value + 1;
-		bool flag = float.TryParse(view.inMiscLoc.text, out var result);
+		int plTypeNo = view.listMiscPLType.value + 1;
+		int directNo = view.listDirect.value + 1;
+		bool hasLoc = float.TryParse(view.inMiscLoc.text, out var inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
-		float num2 = (flag ? result : 0f);
-		bool flag2 = float.TryParse(view.inMiscEx.text, out result);
+		float location = (hasLoc ? inputValue : 0f);
+		bool hasEx = float.TryParse(view.inMiscEx.text, out inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
-		float num3 = (flag2 ? result : 0f);
-		bool flag3 = float.TryParse(view.inMiscEy.text, out result);
+		float eccX = (hasEx ? inputValue : 0f);
+		bool hasEy = float.TryParse(view.inMiscEy.text, out inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
-		float num4 = (flag3 ? result : 0f);
-		if (!float.TryParse(view.inMiscAngle.text, out var result2))
+		float eccY = (hasEy ? inputValue : 0f);
+		if (!float.TryParse(view.inMiscAngle.text, out var angle))
 		{
-			result2 = 0f;
+			angle = 0f;
 		}
-		if (!float.TryParse(view.inMiscAnglex.text, out var result3))
+		if (!float.TryParse(view.inMiscAnglex.text, out var angleX))
 		{
-			result3 = 0f;
+			angleX = 0f;
 		}
-		if (!float.TryParse(view.inMiscAnglez.text, out var result4))
+		if (!float.TryParse(view.inMiscAnglez.text, out var angleZ))
 		{
-			result4 = 0f;
+			angleZ = 0f;
 		}
-		int value = view.listMiscColor.value;
-		if (drawObject.SetMPColor(value, 1f) == View.selColor)
+		int colorIndex = view.listMiscColor.value;
+		if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
 		{
-			value = 70;
+			colorIndex = 70;
 		}
 		if (view.SelMem.Count > 0)
 		{
 			for (int i = 0; i < view.SelMem.Count; i++)
 			{
-				int num5 = view.SelMem[i];
-				int num6 = view.MemID.IndexOf(num5);
-				if (num6 + 1 > view.NLockMembers && view.MOn[num6])
+				int memberID = view.SelMem[i];
+				int memberIndex = view.MemID.IndexOf(memberID);
+				if (memberIndex + 1 > view.NLockMembers && view.MOn[memberIndex])
 				{
 					// Cut parameters are zero and the cut size is 25 by 25 for plates added from
 					// the form.
-					AddMiscPlate0(t, num5, num, num2, num3, num4, result2, value, 0, result3, result4, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 25f, 25f, "_", blDraw: true);
+					AddMiscPlate0(plTypeNo, memberID, directNo, location, eccX, eccY, angle, colorIndex, 0, angleX, angleZ, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 0, 0f, 0f, 25f, 25f, "_", blDraw: true);
 				}
 			}
 		}
@@ -1422,8 +1422,8 @@ public class AddTools : MonoBehaviour
 	public int AddMiscPLType(int mt0, float px, float py, float pt)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int num = GetExistMiscPLType(mt0, px, py, pt);
-		if (num <= 0)
+		int typeNo = GetExistMiscPLType(mt0, px, py, pt);
+		if (typeNo <= 0)
 		{
 			// Types are stored in fixed-size arrays at slot NMiscPLTypes, so no bounds check
 			// happens here.
@@ -1434,16 +1434,16 @@ public class AddTools : MonoBehaviour
 			view.MiscPy[view.NMiscPLTypes] = py;
 			view.MiscPt[view.NMiscPLTypes] = pt;
 			view.NMiscPLTypes++;
-			num = view.NMiscPLTypes;
+			typeNo = view.NMiscPLTypes;
 		}
-		return num;
+		return typeNo;
 	}
 
 	public int AddMatType(float Fy)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int num = GetExistMat(Fy);
-		if (num <= 0)
+		int matNo = GetExistMat(Fy);
+		if (matNo <= 0)
 		{
 			// New materials take only Fy from the caller. Es 200000, Poisson's ratio 0.3 and unit
 			// weight 7850 are fixed steel defaults.
@@ -1454,9 +1454,9 @@ public class AddTools : MonoBehaviour
 			view.uw[view.NMats] = 7850f;
 			view.alfaT[view.NMats] = 1f;
 			view.NMats++;
-			num = view.NMats;
+			matNo = view.NMats;
 		}
-		return num;
+		return matNo;
 	}
 
 	public int GetExistMat(float Fy1)
@@ -1479,15 +1479,15 @@ public class AddTools : MonoBehaviour
 	public int AddHoleType(float hL1, float hw1)
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int num = CkExistHoleType(hL1, hw1);
-		if (num <= 0)
+		int typeNo = CkExistHoleType(hL1, hw1);
+		if (typeNo <= 0)
 		{
 			view.HoleL[view.NHoleTypes] = hL1;
 			view.HoleW[view.NHoleTypes] = hw1;
 			view.NHoleTypes++;
-			num = view.NHoleTypes;
+			typeNo = view.NHoleTypes;
 		}
-		return num;
+		return typeNo;
 	}
 
 	public int CkExistHoleType(float hL1, float hw1)
@@ -1513,60 +1513,60 @@ public class AddTools : MonoBehaviour
 		if (view.NHoleTypes <= 0)
 		{
 			view.txtAlert.text = "please input Hole Type Table";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		int num = view.listHoleType.value + 1;
-		int value = view.listHolePlace.value;
-		bool flag = float.TryParse(view.inHoleX.text, out var result);
+		int holeTypeNo = view.listHoleType.value + 1;
+		int holePlace = view.listHolePlace.value;
+		bool hasX = float.TryParse(view.inHoleX.text, out var inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
-		float num2 = (flag ? result : 0f);
-		bool flag2 = float.TryParse(view.inHoleZ.text, out result);
+		float holeX = (hasX ? inputValue : 0f);
+		bool hasZ = float.TryParse(view.inHoleZ.text, out inputValue);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			inputValue *= 25.4f;
 		}
-		float num3 = (flag2 ? result : 0f);
-		if (!float.TryParse(view.inHoleAngle.text, out result))
+		float holeZ = (hasZ ? inputValue : 0f);
+		if (!float.TryParse(view.inHoleAngle.text, out inputValue))
 		{
-			result = 0f;
+			inputValue = 0f;
 		}
 		// A hole type with no width cannot be rotated, so its angle is forced to 0.
-		if (view.HoleW[num - 1] <= 0f)
+		if (view.HoleW[holeTypeNo - 1] <= 0f)
 		{
-			result = 0f;
+			inputValue = 0f;
 		}
 		if (view.SelMem.Count > 0)
 		{
 			for (int i = 0; i < view.SelMem.Count; i++)
 			{
-				int num4 = view.SelMem[i];
-				int num5 = view.MemID.IndexOf(num4);
-				if (num5 + 1 > view.NLockMembers && view.MOn[num5])
+				int memberID = view.SelMem[i];
+				int memberIndex = view.MemID.IndexOf(memberID);
+				if (memberIndex + 1 > view.NLockMembers && view.MOn[memberIndex])
 				{
-					bool num6 = false;
+					bool isSkipped = false;
 					if (view.NHoles > 0)
 					{
-						num6 = CkExistHole(num4, value, num2, num3);
+						isSkipped = CkExistHole(memberID, holePlace, holeX, holeZ);
 					}
 					// Holes that would fall outside the member are skipped, as are duplicates at
 					// the same face and position.
-					if (GameObject.Find("Main Camera").GetComponent<Commons>().CheckHoleOutOfMember(value, num2, num3, num4))
+					if (GameObject.Find("Main Camera").GetComponent<Commons>().CheckHoleOutOfMember(holePlace, holeX, holeZ, memberID))
 					{
-						num6 = true;
+						isSkipped = true;
 					}
-					if (!num6)
+					if (!isSkipped)
 					{
-						AddHole0(num, num4, value, num2, num3, result, "_", blDraw: true);
+						AddHole0(holeTypeNo, memberID, holePlace, holeX, holeZ, inputValue, "_", blDraw: true);
 					}
 				}
 			}
@@ -1575,10 +1575,10 @@ public class AddTools : MonoBehaviour
 		{
 			for (int j = 0; j < view.SelMP.Count; j++)
 			{
-				bool num7 = false;
-				int num8 = view.SelMP[j];
-				int num5 = view.MPID.IndexOf(num8);
-				if (num5 + 1 <= view.NLockMiscPlates || !view.MiscPLOn[num5])
+				bool isSkipped = false;
+				int plateID = view.SelMP[j];
+				int plateIndex = view.MPID.IndexOf(plateID);
+				if (plateIndex + 1 <= view.NLockMiscPlates || !view.MiscPLOn[plateIndex])
 				{
 					continue;
 				}
@@ -1586,23 +1586,23 @@ public class AddTools : MonoBehaviour
 				{
 					// Holes on misc plates are keyed by the negated plate ID, so they cannot
 					// collide with member IDs in HoleMP.
-					num7 = CkExistHole(-num8, value, num2, num3);
+					isSkipped = CkExistHole(-plateID, holePlace, holeX, holeZ);
 				}
-				float num9 = view.MiscPx[view.MiscPLType[num5] - 1];
-				float num10 = view.MiscPy[view.MiscPLType[num5] - 1];
+				float plateX = view.MiscPx[view.MiscPLType[plateIndex] - 1];
+				float plateY = view.MiscPy[view.MiscPLType[plateIndex] - 1];
 				// A hole must sit strictly inside the plate, which is centred on its origin.
 				// Example: on a 200-wide plate, x must be between -100 and 100.
-				if (num2 <= (0f - num9) / 2f || num2 >= num9 / 2f)
+				if (holeX <= (0f - plateX) / 2f || holeX >= plateX / 2f)
 				{
-					num7 = true;
+					isSkipped = true;
 				}
-				if (num3 <= (0f - num10) / 2f || num3 >= num10 / 2f)
+				if (holeZ <= (0f - plateY) / 2f || holeZ >= plateY / 2f)
 				{
-					num7 = true;
+					isSkipped = true;
 				}
-				if (!num7)
+				if (!isSkipped)
 				{
-					AddHole0(num, -num8, 0, num2, num3, result, "_", blDraw: true);
+					AddHole0(holeTypeNo, -plateID, 0, holeX, holeZ, inputValue, "_", blDraw: true);
 				}
 			}
 		}
