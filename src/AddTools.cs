@@ -1661,7 +1661,7 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (id1 <= 0 || id2 <= 0 || id3 <= 0 || id4 <= 0 || view.listPLType.value + 1 <= 0)
@@ -1697,7 +1697,7 @@ public class AddTools : MonoBehaviour
 			if (Mathf.Abs(Vector3.Dot(Vector3.Cross(rhs, rhs2).normalized, vector - p)) > View.zero0)
 			{
 				view.txtAlert.text = " 4 joints are not in one plane, no plate is added";
-				view.AlertPanel.SetActive(value: true);
+				view.AlertPanel.SetActive(true);
 				return;
 			}
 		}
@@ -1850,7 +1850,7 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		int index = view.JtID.IndexOf(id1);
@@ -2141,7 +2141,7 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
@@ -2185,7 +2185,7 @@ public class AddTools : MonoBehaviour
 		if (!flag)
 		{
 			view.txtAlert.text = "no landing plate is available, add stair landing";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		flag = false;
@@ -2205,7 +2205,7 @@ public class AddTools : MonoBehaviour
 		if (!flag)
 		{
 			view.txtAlert.text = "the first stringer is not acceptable, please add stringer channel";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		flag = false;
@@ -2223,7 +2223,7 @@ public class AddTools : MonoBehaviour
 		if (!flag)
 		{
 			view.txtAlert.text = "the second stringer is not acceptable, please add stringer channel";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		// Landing height is the plate's first joint Y, plus its UpY offset, plus half the plate
@@ -2334,7 +2334,7 @@ public class AddTools : MonoBehaviour
 		if (Mathf.Abs(y3) < View.zero0)
 		{
 			view.txtAlert.text = "top landing is not acceptible";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		// num2 is the distance along the first stringer's top edge from its lower end to the
@@ -2552,7 +2552,7 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
@@ -2641,7 +2641,7 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		int value = view.listMatTypeSB.value;
@@ -2678,7 +2678,7 @@ public class AddTools : MonoBehaviour
 		if (list.Count <= 0)
 		{
 			view.txtAlert.text = "no bolt holes are selected, please select hole first.";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (list.Count == 1)
@@ -2743,7 +2743,7 @@ public class AddTools : MonoBehaviour
 				if (Vector3.Distance(vector6, zero) > 0f && Vector3.Distance(vector6, vector) > 0f && !editTool.PointOnaLine(vector6, zero, vector))
 				{
 					view.txtAlert.text = "holes are not at one line, not applicable";
-					view.AlertPanel.SetActive(value: true);
+					view.AlertPanel.SetActive(true);
 					list = null;
 					return;
 				}
@@ -2751,7 +2751,7 @@ public class AddTools : MonoBehaviour
 				if (Vector3.Distance(p, zero) > 0f && Vector3.Distance(p, vector) > 0f && !editTool.PointOnaLine(p, zero, vector))
 				{
 					view.txtAlert.text = "holes are not at one line, not applicable";
-					view.AlertPanel.SetActive(value: true);
+					view.AlertPanel.SetActive(true);
 					list = null;
 					return;
 				}
@@ -2820,13 +2820,13 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.NMats <= 0)
 		{
 			view.txtAlert.text = "please input Material Table";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		int index = view.JtID.IndexOf(id1);
@@ -2942,13 +2942,13 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.NMats <= 0)
 		{
 			view.txtAlert.text = "please input Material Table";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		float x = view.Pmt1.x;
@@ -3061,12 +3061,12 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 		}
 		else if (view.NMats <= 0)
 		{
 			view.txtAlert.text = "please input Material Table";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 		}
 		else
 		{
@@ -3135,13 +3135,13 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.NMats <= 0)
 		{
 			view.txtAlert.text = "please input Material Table";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
