@@ -1668,33 +1668,33 @@ public class AddTools : MonoBehaviour
 		{
 			return;
 		}
-		int index = view.JtID.IndexOf(id1);
-		int index2 = view.JtID.IndexOf(id2);
-		int index3 = view.JtID.IndexOf(id3);
-		int index4 = view.JtID.IndexOf(id4);
+		int jointIndex1 = view.JtID.IndexOf(id1);
+		int jointIndex2 = view.JtID.IndexOf(id2);
+		int jointIndex3 = view.JtID.IndexOf(id3);
+		int jointIndex4 = view.JtID.IndexOf(id4);
 		if (id3 != id4)
 		{
-			Vector3 p = default(Vector3);
-			p.x = view.JX[index];
-			p.y = view.JY[index];
-			p.z = view.JZ[index];
-			Vector3 b = default(Vector3);
-			b.x = view.JX[index2];
-			b.y = view.JY[index2];
-			b.z = view.JZ[index2];
-			Vector3 v = default(Vector3);
-			v.x = view.JX[index3];
-			v.y = view.JY[index3];
-			v.z = view.JZ[index3];
-			Vector3 vector = default(Vector3);
-			vector.x = view.JX[index4];
-			vector.y = view.JY[index4];
-			vector.z = view.JZ[index4];
-			Vector3 rhs = b - p;
-			Vector3 rhs2 = v - p;
+			Vector3 point1 = default(Vector3);
+			point1.x = view.JX[jointIndex1];
+			point1.y = view.JY[jointIndex1];
+			point1.z = view.JZ[jointIndex1];
+			Vector3 point2 = default(Vector3);
+			point2.x = view.JX[jointIndex2];
+			point2.y = view.JY[jointIndex2];
+			point2.z = view.JZ[jointIndex2];
+			Vector3 point3 = default(Vector3);
+			point3.x = view.JX[jointIndex3];
+			point3.y = view.JY[jointIndex3];
+			point3.z = view.JZ[jointIndex3];
+			Vector3 point4 = default(Vector3);
+			point4.x = view.JX[jointIndex4];
+			point4.y = view.JY[jointIndex4];
+			point4.z = view.JZ[jointIndex4];
+			Vector3 edge1 = point2 - point1;
+			Vector3 edge2 = point3 - point1;
 			// The fourth joint's distance from the plane of the first three must stay within
 			// View.zero0. When id3 equals id4 the plate is a triangle and the check is skipped.
-			if (Mathf.Abs(Vector3.Dot(Vector3.Cross(rhs, rhs2).normalized, vector - p)) > View.zero0)
+			if (Mathf.Abs(Vector3.Dot(Vector3.Cross(edge1, edge2).normalized, point4 - point1)) > View.zero0)
 			{
 				view.txtAlert.text = " 4 joints are not in one plane, no plate is added";
 				view.AlertPanel.SetActive(true);
@@ -1705,14 +1705,14 @@ public class AddTools : MonoBehaviour
 		view.PLJoint2.Add(id2);
 		view.PLJoint3.Add(id3);
 		view.PLJoint4.Add(id4);
-		int num = view.listPLType.value;
-		view.PLType.Add(num + 1);
-		bool flag = float.TryParse(view.inUpY.text, out var result);
+		int typeIndex = view.listPLType.value;
+		view.PLType.Add(typeIndex + 1);
+		bool hasUpY = float.TryParse(view.inUpY.text, out var result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag)
+		if (hasUpY)
 		{
 			view.UpY.Add(result);
 		}
@@ -1720,12 +1720,12 @@ public class AddTools : MonoBehaviour
 		{
 			view.UpY.Add(0f);
 		}
-		bool flag2 = float.TryParse(view.inPLOff1.text, out result);
+		bool hasOff1 = float.TryParse(view.inPLOff1.text, out result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag2)
+		if (hasOff1)
 		{
 			view.PLOff1.Add(result);
 		}
@@ -1733,12 +1733,12 @@ public class AddTools : MonoBehaviour
 		{
 			view.PLOff1.Add(0f);
 		}
-		bool flag3 = float.TryParse(view.inPLOff2.text, out result);
+		bool hasOff2 = float.TryParse(view.inPLOff2.text, out result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag3)
+		if (hasOff2)
 		{
 			view.PLOff2.Add(result);
 		}
@@ -1746,12 +1746,12 @@ public class AddTools : MonoBehaviour
 		{
 			view.PLOff2.Add(0f);
 		}
-		bool flag4 = float.TryParse(view.inPLOff3.text, out result);
+		bool hasOff3 = float.TryParse(view.inPLOff3.text, out result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag4)
+		if (hasOff3)
 		{
 			view.PLOff3.Add(result);
 		}
@@ -1759,12 +1759,12 @@ public class AddTools : MonoBehaviour
 		{
 			view.PLOff3.Add(0f);
 		}
-		bool flag5 = float.TryParse(view.inPLOff4.text, out result);
+		bool hasOff4 = float.TryParse(view.inPLOff4.text, out result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag5)
+		if (hasOff4)
 		{
 			view.PLOff4.Add(result);
 		}
@@ -1777,13 +1777,13 @@ public class AddTools : MonoBehaviour
 		view.PLTagOn.Add(item: false);
 		view.PLTypeOn.Add(item: false);
 		view.PLDirect.Add(item: false);
-		int value = view.listPLColor.value;
+		int colorIndex = view.listPLColor.value;
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		if (drawObject.SetMPColor(value, 1f) == View.selColor)
+		if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
 		{
-			value = 68;
+			colorIndex = 68;
 		}
-		view.PLColor.Add(value);
+		view.PLColor.Add(colorIndex);
 		// All four joint IDs and the type were tested positive at the top, before any list was
 		// appended. PLJoint1 at index NPlates is the entry just added.
 		if (view.PLJoint1[view.NPlates] > 0 && view.PLJoint2[view.NPlates] > 0 && view.PLJoint3[view.NPlates] > 0 && view.PLJoint4[view.NPlates] > 0 && view.PLType[view.NPlates] > 0)
@@ -1853,31 +1853,31 @@ public class AddTools : MonoBehaviour
 			view.AlertPanel.SetActive(true);
 			return;
 		}
-		int index = view.JtID.IndexOf(id1);
-		int index2 = view.JtID.IndexOf(id2);
+		int jointIndex1 = view.JtID.IndexOf(id1);
+		int jointIndex2 = view.JtID.IndexOf(id2);
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		int value = view.listHRSType.value;
+		int sectionIndex = view.listHRSType.value;
 		// float.Parse throws on an empty or non-numeric field. Unlike the TryParse inputs
 		// elsewhere, this input has no fallback value.
-		float num = float.Parse(view.inHRHeight.text);
+		float railHeight = float.Parse(view.inHRHeight.text);
 		if (!view.isUnit)
 		{
-			num *= 25.4f;
+			railHeight *= 25.4f;
 		}
-		float num2 = float.Parse(view.inHREx.text);
+		float railEcc = float.Parse(view.inHREx.text);
 		if (!view.isUnit)
 		{
-			num2 *= 25.4f;
+			railEcc *= 25.4f;
 		}
-		Vector3 vector = new Vector3(view.JX[index], view.JY[index], view.JZ[index]);
-		Vector3 vector2 = new Vector3(view.JX[index2], view.JY[index2], view.JZ[index2]);
-		float angle = GameObject.Find("Main Camera").GetComponent<Commons>().GetAngle0(new Vector2(vector.x, vector.z), new Vector2(vector2.x, vector2.z));
+		Vector3 startPoint = new Vector3(view.JX[jointIndex1], view.JY[jointIndex1], view.JZ[jointIndex1]);
+		Vector3 endPoint = new Vector3(view.JX[jointIndex2], view.JY[jointIndex2], view.JZ[jointIndex2]);
+		float angle = GameObject.Find("Main Camera").GetComponent<Commons>().GetAngle0(new Vector2(startPoint.x, startPoint.z), new Vector2(endPoint.x, endPoint.z));
 		GetPoints getPoints = GameObject.Find("Main Camera").GetComponent<GetPoints>();
 		// Top-rail joints are the picked joints raised by the full rail height. Their IDs are kept
 		// so the end posts can connect to them.
-		view.JX.Add(vector.x);
-		view.JY.Add(vector.y + num);
-		view.JZ.Add(vector.z);
+		view.JX.Add(startPoint.x);
+		view.JY.Add(startPoint.y + railHeight);
+		view.JZ.Add(startPoint.z);
 		view.JSelect.Add(item: false);
 		view.JOn.Add(item: true);
 		view.JLabelOn.Add(item: false);
@@ -1886,9 +1886,9 @@ public class AddTools : MonoBehaviour
 		view.NJoints++;
 		int topJoint1 = view.maxJtID;
 		drawObject.DrawJoint(view.maxJtID);
-		view.JX.Add(vector2.x);
-		view.JY.Add(vector2.y + num);
-		view.JZ.Add(vector2.z);
+		view.JX.Add(endPoint.x);
+		view.JY.Add(endPoint.y + railHeight);
+		view.JZ.Add(endPoint.z);
 		view.JSelect.Add(item: false);
 		view.JOn.Add(item: true);
 		view.JLabelOn.Add(item: false);
@@ -1899,12 +1899,12 @@ public class AddTools : MonoBehaviour
 		drawObject.DrawJoint(view.maxJtID);
 		view.LJoint.Add(topJoint1);
 		view.RJoint.Add(topJoint2);
-		view.MSection.Add(value + 1);
+		view.MSection.Add(sectionIndex + 1);
 		view.LOff.Add(0f);
 		view.ROff.Add(0f);
 		// Rails are offset sideways by the entered eccentricity, less 6.35, and rotated 180
 		// degrees. Posts use the eccentricity as Eccy with no reduction.
-		view.Eccx.Add(0f - num2 + 6.35f);
+		view.Eccx.Add(0f - railEcc + 6.35f);
 		view.Eccy.Add(0f);
 		view.MAngle.Add(180f);
 		view.LEndR.Add(1);
@@ -1919,15 +1919,15 @@ public class AddTools : MonoBehaviour
 		drawObject.DrawGridline(view.maxMemID);
 		// The mid rail sits 642 above the base, or 532 when the rail height exceeds 1400. A third
 		// rail at 1032 is added only when the height is at least 1400.
-		float num3 = 642f;
-		if (num > 1400f)
+		float midRail = 642f;
+		if (railHeight > 1400f)
 		{
-			num3 = 532f;
+			midRail = 532f;
 		}
 		float upperRail = 1032f;
-		view.JX.Add(vector.x);
-		view.JY.Add(vector.y + num3);
-		view.JZ.Add(vector.z);
+		view.JX.Add(startPoint.x);
+		view.JY.Add(startPoint.y + midRail);
+		view.JZ.Add(startPoint.z);
 		view.JSelect.Add(item: false);
 		view.JOn.Add(item: true);
 		view.JLabelOn.Add(item: false);
@@ -1936,9 +1936,9 @@ public class AddTools : MonoBehaviour
 		view.NJoints++;
 		int midJoint1 = view.maxJtID;
 		drawObject.DrawJoint(view.maxJtID);
-		view.JX.Add(vector2.x);
-		view.JY.Add(vector2.y + num3);
-		view.JZ.Add(vector2.z);
+		view.JX.Add(endPoint.x);
+		view.JY.Add(endPoint.y + midRail);
+		view.JZ.Add(endPoint.z);
 		view.JSelect.Add(item: false);
 		view.JOn.Add(item: true);
 		view.JLabelOn.Add(item: false);
@@ -1949,10 +1949,10 @@ public class AddTools : MonoBehaviour
 		drawObject.DrawJoint(view.maxJtID);
 		view.LJoint.Add(midJoint1);
 		view.RJoint.Add(midJoint2);
-		view.MSection.Add(value + 1);
+		view.MSection.Add(sectionIndex + 1);
 		view.LOff.Add(0f);
 		view.ROff.Add(0f);
-		view.Eccx.Add(0f - num2 + 6.35f);
+		view.Eccx.Add(0f - railEcc + 6.35f);
 		view.Eccy.Add(0f);
 		view.MAngle.Add(180f);
 		view.LEndR.Add(1);
@@ -1965,11 +1965,11 @@ public class AddTools : MonoBehaviour
 		getPoints.GetMXYZ(view.maxMemID);
 		drawObject.DrawMember(view.maxMemID);
 		drawObject.DrawGridline(view.maxMemID);
-		if (num >= 1400f)
+		if (railHeight >= 1400f)
 		{
-			view.JX.Add(vector.x);
-			view.JY.Add(vector.y + upperRail);
-			view.JZ.Add(vector.z);
+			view.JX.Add(startPoint.x);
+			view.JY.Add(startPoint.y + upperRail);
+			view.JZ.Add(startPoint.z);
 			view.JSelect.Add(item: false);
 			view.JOn.Add(item: true);
 			view.JLabelOn.Add(item: false);
@@ -1978,9 +1978,9 @@ public class AddTools : MonoBehaviour
 			view.NJoints++;
 			int upperJoint1 = view.maxJtID;
 			drawObject.DrawJoint(view.maxJtID);
-			view.JX.Add(vector2.x);
-			view.JY.Add(vector2.y + upperRail);
-			view.JZ.Add(vector2.z);
+			view.JX.Add(endPoint.x);
+			view.JY.Add(endPoint.y + upperRail);
+			view.JZ.Add(endPoint.z);
 			view.JSelect.Add(item: false);
 			view.JOn.Add(item: true);
 			view.JLabelOn.Add(item: false);
@@ -1991,10 +1991,10 @@ public class AddTools : MonoBehaviour
 			drawObject.DrawJoint(view.maxJtID);
 			view.LJoint.Add(upperJoint1);
 			view.RJoint.Add(upperJoint2);
-			view.MSection.Add(value + 1);
+			view.MSection.Add(sectionIndex + 1);
 			view.LOff.Add(0f);
 			view.ROff.Add(0f);
-			view.Eccx.Add(0f - num2 + 6.35f);
+			view.Eccx.Add(0f - railEcc + 6.35f);
 			view.Eccy.Add(0f);
 			view.MAngle.Add(180f);
 			view.LEndR.Add(1);
@@ -2008,64 +2008,64 @@ public class AddTools : MonoBehaviour
 			drawObject.DrawMember(view.maxMemID);
 			drawObject.DrawGridline(view.maxMemID);
 		}
-		float num4 = 1500f;
-		float num5 = Vector3.Distance(vector, vector2);
+		float postSpacing = 1500f;
+		float span = Vector3.Distance(startPoint, endPoint);
 		// Posts are spaced about 1500 apart: the span is divided into the nearest whole number of
 		// equal bays. Example: a 4200 span rounds to 3 bays of 1400, which gives 4 posts.
-		int num6 = (int)Mathf.Round(num5 / num4);
-		float num7 = num5 / (float)num6;
-		// The loop runs from 0 to num6 inclusive, so there is one post per bay end. The end posts
+		int bays = (int)Mathf.Round(span / postSpacing);
+		float bayLength = span / (float)bays;
+		// The loop runs from 0 to bays inclusive, so there is one post per bay end. The end posts
 		// reuse the picked base joints and the top-rail joints. Interior posts create a new base
 		// joint and a new top joint each.
-		for (int i = 0; i <= num6; i++)
+		for (int i = 0; i <= bays; i++)
 		{
-			int num8;
-			int num9;
+			int baseJoint;
+			int topJoint;
 			if (i == 0)
 			{
-				num8 = id1;
-				num9 = topJoint1;
+				baseJoint = id1;
+				topJoint = topJoint1;
 			}
-			else if (i == num6)
+			else if (i == bays)
 			{
-				num8 = id2;
-				num9 = topJoint2;
+				baseJoint = id2;
+				topJoint = topJoint2;
 			}
 			else
 			{
-				Vector3 vector3 = vector + (vector2 - vector).normalized * i * num7;
-				view.JX.Add(vector3.x);
-				view.JY.Add(vector3.y);
-				view.JZ.Add(vector3.z);
+				Vector3 postPoint = startPoint + (endPoint - startPoint).normalized * i * bayLength;
+				view.JX.Add(postPoint.x);
+				view.JY.Add(postPoint.y);
+				view.JZ.Add(postPoint.z);
 				view.JSelect.Add(item: false);
 				view.JOn.Add(item: true);
 				view.JLabelOn.Add(item: false);
 				view.maxJtID++;
 				view.JtID.Add(view.maxJtID);
 				view.NJoints++;
-				num8 = view.maxJtID;
+				baseJoint = view.maxJtID;
 				drawObject.DrawJoint(view.maxJtID);
-				view.JX.Add(vector3.x);
-				view.JY.Add(vector3.y + num);
-				view.JZ.Add(vector3.z);
+				view.JX.Add(postPoint.x);
+				view.JY.Add(postPoint.y + railHeight);
+				view.JZ.Add(postPoint.z);
 				view.JSelect.Add(item: false);
 				view.JOn.Add(item: true);
 				view.JLabelOn.Add(item: false);
 				view.maxJtID++;
 				view.JtID.Add(view.maxJtID);
 				view.NJoints++;
-				num9 = view.maxJtID;
+				topJoint = view.maxJtID;
 				drawObject.DrawJoint(view.maxJtID);
 			}
-			view.LJoint.Add(num8);
-			view.RJoint.Add(num9);
-			view.MSection.Add(value + 1);
+			view.LJoint.Add(baseJoint);
+			view.RJoint.Add(topJoint);
+			view.MSection.Add(sectionIndex + 1);
 			// Every post is trimmed with a fixed 200 at its base end and extended 16 at its top
 			// end.
 			view.LOff.Add(200f);
 			view.ROff.Add(-16f);
 			view.Eccx.Add(0f);
-			view.Eccy.Add(num2);
+			view.Eccy.Add(railEcc);
 			// Posts are rotated by the negative plan angle of the run, so every post faces the
 			// same way relative to the rail line.
 			view.MAngle.Add(0f - angle);
@@ -2080,41 +2080,41 @@ public class AddTools : MonoBehaviour
 			drawObject.DrawMember(view.maxMemID);
 			drawObject.DrawGridline(view.maxMemID);
 		}
-		float num10 = Mathf.Sqrt(Mathf.Pow(vector2.x - vector.x, 2f) + Mathf.Pow(vector2.z - vector.z, 2f));
+		float planLength = Mathf.Sqrt(Mathf.Pow(endPoint.x - startPoint.x, 2f) + Mathf.Pow(endPoint.z - startPoint.z, 2f));
 		// Pitch and yaw of the run in degrees (57.29578 degrees per radian). Pitch is negated, and
 		// yaw is measured from +Z toward +X.
-		float num11 = -1f * Mathf.Atan2(vector2.y - vector.y, num10) * 57.29578f;
-		float x = Mathf.Atan2(vector2.x - vector.x, vector2.z - vector.z) * 57.29578f;
-		float z = 0f;
+		float pitch = -1f * Mathf.Atan2(endPoint.y - startPoint.y, planLength) * 57.29578f;
+		float yaw = Mathf.Atan2(endPoint.x - startPoint.x, endPoint.z - startPoint.z) * 57.29578f;
+		float roll = 0f;
 		// Rotating the unit offsets (1000,0,0) and (0,1000,0) into the run's frame gives its local
 		// sideways axis and local up axis.
-		drawObject.RotatePoint2(vector.x, vector.y, vector.z, 1000f, 0f, 0f, num11, x, z, out var Xr, out var Yr, out var Zr);
-		drawObject.RotatePoint2(vector.x, vector.y, vector.z, 0f, 1000f, 0f, num11, x, z, out var Xr2, out var Yr2, out var Zr2);
-		Vector3 normalized = (new Vector3(Xr, Yr, Zr) - vector).normalized;
-		Vector3 normalized2 = (new Vector3(Xr2, Yr2, Zr2) - vector).normalized;
+		drawObject.RotatePoint2(startPoint.x, startPoint.y, startPoint.z, 1000f, 0f, 0f, pitch, yaw, roll, out var Xr, out var Yr, out var Zr);
+		drawObject.RotatePoint2(startPoint.x, startPoint.y, startPoint.z, 0f, 1000f, 0f, pitch, yaw, roll, out var Xr2, out var Yr2, out var Zr2);
+		Vector3 sideAxis = (new Vector3(Xr, Yr, Zr) - startPoint).normalized;
+		Vector3 upAxis = (new Vector3(Xr2, Yr2, Zr2) - startPoint).normalized;
 		// The toe plate runs 117 above the base line and is set in by the eccentricity minus 3.
 		// Its width and thickness are fixed at 160 and 6.
-		Vector3 vector4 = vector + normalized.normalized * (num2 - 3f) + normalized2.normalized * 117f;
-		view.KTX1.Add(vector4.x);
-		view.KTY1.Add(vector4.y);
-		view.KTZ1.Add(vector4.z);
-		vector4 = vector2 + normalized.normalized * (num2 - 3f) + normalized2.normalized * 117f;
-		view.KTX2.Add(vector4.x);
-		view.KTY2.Add(vector4.y);
-		view.KTZ2.Add(vector4.z);
+		Vector3 toePoint = startPoint + sideAxis.normalized * (railEcc - 3f) + upAxis.normalized * 117f;
+		view.KTX1.Add(toePoint.x);
+		view.KTY1.Add(toePoint.y);
+		view.KTZ1.Add(toePoint.z);
+		toePoint = endPoint + sideAxis.normalized * (railEcc - 3f) + upAxis.normalized * 117f;
+		view.KTX2.Add(toePoint.x);
+		view.KTY2.Add(toePoint.y);
+		view.KTZ2.Add(toePoint.z);
 		view.KTType.Add(1);
-		int i2 = 1;
+		int matType = 1;
 		// The first material whose Fy is 300 or less is used, as a 1-based index. If none
 		// qualifies, index 1 is kept.
 		for (int j = 0; j < view.NMats; j++)
 		{
 			if (view.Fy[j] <= 300f)
 			{
-				i2 = j + 1;
+				matType = j + 1;
 				break;
 			}
 		}
-		view.KTMatType.Add(i2);
+		view.KTMatType.Add(matType);
 		view.KTWidth.Add(160f);
 		view.KTThk.Add(6f);
 		view.KTSelect.Add(item: false);
