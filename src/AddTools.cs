@@ -2148,79 +2148,79 @@ public class AddTools : MonoBehaviour
 		HideDelete hideDelete = GameObject.Find("Main Camera").GetComponent<HideDelete>();
 		// int.Parse and float.Parse throw on blank or malformed input. All tread fields must hold
 		// numbers before this runs.
-		int result = int.Parse(view.inTreadBeam1.text);
-		int result2 = int.Parse(view.inTreadBeam2.text);
-		int result3 = int.Parse(view.inTreadLand.text);
-		int index = view.MemID.IndexOf(result);
-		int index2 = view.MemID.IndexOf(result2);
-		int index3 = view.PLID.IndexOf(result3);
-		int result4 = int.Parse(view.inTreadNum.text);
-		float result5 = float.Parse(view.inTreadRun.text);
+		int beamID1 = int.Parse(view.inTreadBeam1.text);
+		int beamID2 = int.Parse(view.inTreadBeam2.text);
+		int landingID = int.Parse(view.inTreadLand.text);
+		int beamIndex1 = view.MemID.IndexOf(beamID1);
+		int beamIndex2 = view.MemID.IndexOf(beamID2);
+		int landingIndex = view.PLID.IndexOf(landingID);
+		int treadCount = int.Parse(view.inTreadNum.text);
+		float treadRun = float.Parse(view.inTreadRun.text);
 		if (!view.isUnit)
 		{
-			result5 *= 25.4f;
+			treadRun *= 25.4f;
 		}
-		float result6 = float.Parse(view.inTreadRiser.text);
+		float riser = float.Parse(view.inTreadRiser.text);
 		if (!view.isUnit)
 		{
-			result6 *= 25.4f;
+			riser *= 25.4f;
 		}
-		float result7 = float.Parse(view.inTreadThk.text);
+		float treadThk = float.Parse(view.inTreadThk.text);
 		if (!view.isUnit)
 		{
-			result7 *= 25.4f;
+			treadThk *= 25.4f;
 		}
-		bool flag = false;
+		bool isFound = false;
 		if (view.NPlates > 0)
 		{
 			for (int i = 0; i < view.NPlates; i++)
 			{
-				if (result3 == view.PLID[i])
+				if (landingID == view.PLID[i])
 				{
-					flag = true;
+					isFound = true;
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!isFound)
 		{
 			view.txtAlert.text = "no landing plate is available, add stair landing";
 			view.AlertPanel.SetActive(true);
 			return;
 		}
-		flag = false;
+		isFound = false;
 		if (view.NMembers > 0)
 		{
 			for (int l = 0; l < view.NMembers; l++)
 			{
 				// A stringer is accepted only if its section shape is "C". MSection is 1-based, so
 				// it is reduced by 1 to index SType.
-				if (result == view.MemID[l] && view.SType[view.MSection[l] - 1] == "C")
+				if (beamID1 == view.MemID[l] && view.SType[view.MSection[l] - 1] == "C")
 				{
-					flag = true;
+					isFound = true;
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!isFound)
 		{
 			view.txtAlert.text = "the first stringer is not acceptable, please add stringer channel";
 			view.AlertPanel.SetActive(true);
 			return;
 		}
-		flag = false;
+		isFound = false;
 		if (view.NMembers > 0)
 		{
-			for (int num = 0; num < view.NMembers; num++)
+			for (int k = 0; k < view.NMembers; k++)
 			{
-				if (result2 == view.MemID[num] && view.SType[view.MSection[num] - 1] == "C")
+				if (beamID2 == view.MemID[k] && view.SType[view.MSection[k] - 1] == "C")
 				{
-					flag = true;
+					isFound = true;
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!isFound)
 		{
 			view.txtAlert.text = "the second stringer is not acceptable, please add stringer channel";
 			view.AlertPanel.SetActive(true);
@@ -2228,170 +2228,170 @@ public class AddTools : MonoBehaviour
 		}
 		// Landing height is the plate's first joint Y, plus its UpY offset, plus half the plate
 		// type's thickness. The tread top is aligned to this height.
-		float z = view.JY[view.JtID.IndexOf(view.PLJoint1[index3])] + view.UpY[index3] + view.thk[view.PLType[index3] - 1] / 2f;
-		drawObject.MemberCPoints(result, view.MX0[index], view.MY0[index], view.MZ0[index], view.MAngx[index], view.MAngy[index], view.MAngz[index], view.MLen0a[index]);
-		Vector3 vector;
-		Vector3 rhs;
+		float landingY = view.JY[view.JtID.IndexOf(view.PLJoint1[landingIndex])] + view.UpY[landingIndex] + view.thk[view.PLType[landingIndex] - 1] / 2f;
+		drawObject.MemberCPoints(beamID1, view.MX0[beamIndex1], view.MY0[beamIndex1], view.MZ0[beamIndex1], view.MAngx[beamIndex1], view.MAngy[beamIndex1], view.MAngz[beamIndex1], view.MLen0a[beamIndex1]);
+		Vector3 lowEnd1;
+		Vector3 sectionDir1;
 		// PX/PY/PZ are filled by MemberCPoints. Of each pair of candidate points, the higher one
-		// is taken as the stringer top edge, and rhs records the direction from that point toward
+		// is taken as the stringer top edge, and sectionDir1 records the direction from that point toward
 		// the other one.
 		if (view.PY[2] > view.PY[4])
 		{
-			vector.x = view.PX[2];
-			vector.y = view.PY[2];
-			vector.z = view.PZ[2];
-			rhs = new Vector3(view.PX[4] - view.PX[2], view.PY[4] - view.PY[2], view.PZ[4] - view.PZ[2]);
+			lowEnd1.x = view.PX[2];
+			lowEnd1.y = view.PY[2];
+			lowEnd1.z = view.PZ[2];
+			sectionDir1 = new Vector3(view.PX[4] - view.PX[2], view.PY[4] - view.PY[2], view.PZ[4] - view.PZ[2]);
 		}
 		else
 		{
-			vector.x = view.PX[4];
-			vector.y = view.PY[4];
-			vector.z = view.PZ[4];
-			rhs = new Vector3(view.PX[2] - view.PX[4], view.PY[2] - view.PY[4], view.PZ[2] - view.PZ[4]);
+			lowEnd1.x = view.PX[4];
+			lowEnd1.y = view.PY[4];
+			lowEnd1.z = view.PZ[4];
+			sectionDir1 = new Vector3(view.PX[2] - view.PX[4], view.PY[2] - view.PY[4], view.PZ[2] - view.PZ[4]);
 		}
-		Vector3 vector2;
+		Vector3 highEnd1;
 		if (view.PY[11] > view.PY[13])
 		{
-			vector2.x = view.PX[11];
-			vector2.y = view.PY[11];
-			vector2.z = view.PZ[11];
+			highEnd1.x = view.PX[11];
+			highEnd1.y = view.PY[11];
+			highEnd1.z = view.PZ[11];
 		}
 		else
 		{
-			vector2.x = view.PX[13];
-			vector2.y = view.PY[13];
-			vector2.z = view.PZ[13];
+			highEnd1.x = view.PX[13];
+			highEnd1.y = view.PY[13];
+			highEnd1.z = view.PZ[13];
 		}
-		// After the swap, vector is always the lower end and vector2 the upper end, so positive
-		// num2 runs uphill.
-		if (vector2.y < vector.y)
+		// After the swap, lowEnd1 is always the lower end and highEnd1 the upper end, so positive
+		// edgeDist runs uphill.
+		if (highEnd1.y < lowEnd1.y)
 		{
-			float x = vector.x;
-			float y = vector.y;
-			float z2 = vector.z;
-			vector.x = vector2.x;
-			vector.y = vector2.y;
-			vector.z = vector2.z;
-			vector2.x = x;
-			vector2.y = y;
-			vector2.z = z2;
+			float swapX = lowEnd1.x;
+			float swapY = lowEnd1.y;
+			float swapZ = lowEnd1.z;
+			lowEnd1.x = highEnd1.x;
+			lowEnd1.y = highEnd1.y;
+			lowEnd1.z = highEnd1.z;
+			highEnd1.x = swapX;
+			highEnd1.y = swapY;
+			highEnd1.z = swapZ;
 		}
 		// Both edge points are nudged 25 along the section direction. The same 25 is added to the
 		// tread width further down.
-		vector += rhs.normalized * 25f;
-		vector2 += rhs.normalized * 25f;
+		lowEnd1 += sectionDir1.normalized * 25f;
+		highEnd1 += sectionDir1.normalized * 25f;
 		// The points from the first stringer are cleared before MemberCPoints refills them for the
 		// second stringer.
 		hideDelete.DelPoints();
-		drawObject.MemberCPoints(result2, view.MX0[index2], view.MY0[index2], view.MZ0[index2], view.MAngx[index2], view.MAngy[index2], view.MAngz[index2], view.MLen0a[index2]);
-		Vector3 vector3;
-		Vector3 rhs2;
+		drawObject.MemberCPoints(beamID2, view.MX0[beamIndex2], view.MY0[beamIndex2], view.MZ0[beamIndex2], view.MAngx[beamIndex2], view.MAngy[beamIndex2], view.MAngz[beamIndex2], view.MLen0a[beamIndex2]);
+		Vector3 lowEnd2;
+		Vector3 sectionDir2;
 		if (view.PY[2] > view.PY[4])
 		{
-			vector3.x = view.PX[2];
-			vector3.y = view.PY[2];
-			vector3.z = view.PZ[2];
-			rhs2 = new Vector3(view.PX[4] - view.PX[2], view.PY[4] - view.PY[2], view.PZ[4] - view.PZ[2]);
+			lowEnd2.x = view.PX[2];
+			lowEnd2.y = view.PY[2];
+			lowEnd2.z = view.PZ[2];
+			sectionDir2 = new Vector3(view.PX[4] - view.PX[2], view.PY[4] - view.PY[2], view.PZ[4] - view.PZ[2]);
 		}
 		else
 		{
-			vector3.x = view.PX[4];
-			vector3.y = view.PY[4];
-			vector3.z = view.PZ[4];
-			rhs2 = new Vector3(view.PX[2] - view.PX[4], view.PY[2] - view.PY[4], view.PZ[2] - view.PZ[4]);
+			lowEnd2.x = view.PX[4];
+			lowEnd2.y = view.PY[4];
+			lowEnd2.z = view.PZ[4];
+			sectionDir2 = new Vector3(view.PX[2] - view.PX[4], view.PY[2] - view.PY[4], view.PZ[2] - view.PZ[4]);
 		}
-		Vector3 vector4;
+		Vector3 highEnd2;
 		if (view.PY[11] > view.PY[13])
 		{
-			vector4.x = view.PX[11];
-			vector4.y = view.PY[11];
-			vector4.z = view.PZ[11];
+			highEnd2.x = view.PX[11];
+			highEnd2.y = view.PY[11];
+			highEnd2.z = view.PZ[11];
 		}
 		else
 		{
-			vector4.x = view.PX[13];
-			vector4.y = view.PY[13];
-			vector4.z = view.PZ[13];
+			highEnd2.x = view.PX[13];
+			highEnd2.y = view.PY[13];
+			highEnd2.z = view.PZ[13];
 		}
-		if (vector4.y < vector3.y)
+		if (highEnd2.y < lowEnd2.y)
 		{
-			float x2 = vector3.x;
-			float y2 = vector3.y;
-			float z3 = vector3.z;
-			vector3.x = vector4.x;
-			vector3.y = vector4.y;
-			vector3.z = vector4.z;
-			vector4.x = x2;
-			vector4.y = y2;
-			vector4.z = z3;
+			float swapX2 = lowEnd2.x;
+			float swapY2 = lowEnd2.y;
+			float swapZ2 = lowEnd2.z;
+			lowEnd2.x = highEnd2.x;
+			lowEnd2.y = highEnd2.y;
+			lowEnd2.z = highEnd2.z;
+			highEnd2.x = swapX2;
+			highEnd2.y = swapY2;
+			highEnd2.z = swapZ2;
 		}
-		vector3 += rhs2.normalized * 25f;
-		vector4 += rhs2.normalized * 25f;
+		lowEnd2 += sectionDir2.normalized * 25f;
+		highEnd2 += sectionDir2.normalized * 25f;
 		hideDelete.DelPoints();
-		float y3 = (vector2 - vector).normalized.y;
-		// A level top edge gives y3 of 0, which would make the division below infinite. The
+		float slope = (highEnd1 - lowEnd1).normalized.y;
+		// A level top edge gives slope of 0, which would make the division below infinite. The
 		// landing is refused instead.
-		if (Mathf.Abs(y3) < View.zero0)
+		if (Mathf.Abs(slope) < View.zero0)
 		{
 			view.txtAlert.text = "top landing is not acceptible";
 			view.AlertPanel.SetActive(true);
 			return;
 		}
-		// num2 is the distance along the first stringer's top edge from its lower end to the
-		// landing height z. Dividing the rise needed by y3, the rise per unit length, gives that
-		// distance. Example: a rise of 1000 with y3 = 0.5 gives 2000 along the edge.
-		float num2 = (z - vector.y) / y3;
-		Vector3 vector5 = vector + (vector2 - vector).normalized * num2;
+		// edgeDist is the distance along the first stringer's top edge from its lower end to the
+		// landing height landingY. Dividing the rise needed by slope, the rise per unit length, gives that
+		// distance. Example: a rise of 1000 with slope = 0.5 gives 2000 along the edge.
+		float edgeDist = (landingY - lowEnd1.y) / slope;
+		Vector3 landingPoint1 = lowEnd1 + (highEnd1 - lowEnd1).normalized * edgeDist;
 		// The same distance is applied along the second stringer. This assumes both stringers have
 		// the same slope, so their landing points sit at the same height.
-		Vector3 vector6 = vector3 + (vector4 - vector3).normalized * num2;
+		Vector3 landingPoint2 = lowEnd2 + (highEnd2 - lowEnd2).normalized * edgeDist;
 		// Crossing world up with the stringer-to-stringer vector gives a horizontal direction
 		// perpendicular to the treads. Runs are stepped along this direction, and its sign depends
 		// on which stringer is listed first.
-		Vector3 vector7 = Vector3.Cross(Vector3.up, vector5 - vector6);
-		Vector3 vector8 = vector5;
-		Vector3 vector9 = vector6;
-		for (int n = 0; n < result4; n++)
+		Vector3 runDir = Vector3.Cross(Vector3.up, landingPoint1 - landingPoint2);
+		Vector3 treadEnd1 = landingPoint1;
+		Vector3 treadEnd2 = landingPoint2;
+		for (int n = 0; n < treadCount; n++)
 		{
 			// Each tread is offset from the landing-edge points by (n + 1) risers down and (n + 1)
-			// runs back along vector7. Both tread ends move by the same amounts, so the tread
+			// runs back along runDir. Both tread ends move by the same amounts, so the tread
 			// stays level. Example: with riser 180, run 250 and n = 1, the tread drops 360 and
 			// moves back 500, then shifts forward 137.5 ((250 + 25) / 2) to centre the 275-wide
 			// plate.
-			vector8 -= Vector3.up.normalized * result6 * (n + 1);
-			vector9 -= Vector3.up.normalized * result6 * (n + 1);
-			vector8 -= vector7.normalized * result5 * (n + 1);
-			vector9 -= vector7.normalized * result5 * (n + 1);
-			vector8 += vector7.normalized * (result5 + 25f) / 2f;
-			vector9 += vector7.normalized * (result5 + 25f) / 2f;
+			treadEnd1 -= Vector3.up.normalized * riser * (n + 1);
+			treadEnd2 -= Vector3.up.normalized * riser * (n + 1);
+			treadEnd1 -= runDir.normalized * treadRun * (n + 1);
+			treadEnd2 -= runDir.normalized * treadRun * (n + 1);
+			treadEnd1 += runDir.normalized * (treadRun + 25f) / 2f;
+			treadEnd2 += runDir.normalized * (treadRun + 25f) / 2f;
 			// Lowering by half the thickness makes the stored centreline sit half a plate below
 			// the nosing height, so the top face lands on the riser line.
-			vector8 -= Vector3.up.normalized * result7 / 2f;
-			vector9 -= Vector3.up.normalized * result7 / 2f;
-			view.KTX1.Add(vector8.x);
-			view.KTY1.Add(vector8.y);
-			view.KTZ1.Add(vector8.z);
-			view.KTX2.Add(vector9.x);
-			view.KTY2.Add(vector9.y);
-			view.KTZ2.Add(vector9.z);
+			treadEnd1 -= Vector3.up.normalized * treadThk / 2f;
+			treadEnd2 -= Vector3.up.normalized * treadThk / 2f;
+			view.KTX1.Add(treadEnd1.x);
+			view.KTY1.Add(treadEnd1.y);
+			view.KTZ1.Add(treadEnd1.z);
+			view.KTX2.Add(treadEnd2.x);
+			view.KTY2.Add(treadEnd2.y);
+			view.KTZ2.Add(treadEnd2.z);
 			// Reset to the landing-edge points so the next tread is measured from the landing
 			// rather than from this tread.
-			vector8 = vector5;
-			vector9 = vector6;
+			treadEnd1 = landingPoint1;
+			treadEnd2 = landingPoint2;
 			view.KTType.Add(2);
-			int i2 = 1;
+			int matType = 1;
 			// The first material with Fy of 350 or less is used for treads, defaulting to index 1.
-			for (int num3 = 0; num3 < view.NMats; num3++)
+			for (int j = 0; j < view.NMats; j++)
 			{
-				if (view.Fy[num3] <= 350f)
+				if (view.Fy[j] <= 350f)
 				{
-					i2 = num3 + 1;
+					matType = j + 1;
 					break;
 				}
 			}
-			view.KTMatType.Add(i2);
-			view.KTWidth.Add(result5 + 25f);
-			view.KTThk.Add(result7);
+			view.KTMatType.Add(matType);
+			view.KTWidth.Add(treadRun + 25f);
+			view.KTThk.Add(treadThk);
 			view.KTSelect.Add(item: false);
 			view.KTOn.Add(item: true);
 			view.KTX0.Add(0f);
