@@ -2477,65 +2477,65 @@ public class AddTools : MonoBehaviour
 	{
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int index = view.WeldID.IndexOf(id);
-		float num = view.WeldX1[index];
-		float num2 = view.WeldY1[index];
-		float num3 = view.WeldZ1[index];
-		float num4 = view.WeldX2[index];
-		float num5 = view.WeldY2[index];
-		float num6 = view.WeldZ2[index];
-		float num7 = view.Pmt1.x;
-		float num8 = view.Pmt1.y;
-		float num9 = view.Pmt1.z;
-		float num10 = view.Pmt2.x;
-		float num11 = view.Pmt2.y;
-		float num12 = view.Pmt2.z;
+		int weldIndex = view.WeldID.IndexOf(id);
+		float x1 = view.WeldX1[weldIndex];
+		float y1 = view.WeldY1[weldIndex];
+		float z1 = view.WeldZ1[weldIndex];
+		float x2 = view.WeldX2[weldIndex];
+		float y2 = view.WeldY2[weldIndex];
+		float z2 = view.WeldZ2[weldIndex];
+		float pointX1 = view.Pmt1.x;
+		float pointY1 = view.Pmt1.y;
+		float pointZ1 = view.Pmt1.z;
+		float pointX2 = view.Pmt2.x;
+		float pointY2 = view.Pmt2.y;
+		float pointZ2 = view.Pmt2.z;
 		if (view.listView.value == 1 || view.listView.value == 4)
 		{
 			view.WSPlane.Add("XY");
-			float num13 = num4 - num;
-			float num14 = num5 - num2;
-			// Projects Pmt1 onto the weld line in the XY plane. num15 is the line parameter of the
+			float dx = x2 - x1;
+			float dy = y2 - y1;
+			// Projects Pmt1 onto the weld line in the XY plane. lineParam is the line parameter of the
 			// foot of the perpendicular, found using X and Y only. Z is then taken on the line at
 			// that same parameter. A weld with no extent in this plane makes the denominator zero.
-			float num15 = (0f - ((num - num7) * num13 + (num2 - num8) * num14)) / (num13 * num13 + num14 * num14);
-			num7 = num + num15 * (num4 - num);
-			num8 = num2 + num15 * (num5 - num2);
-			num9 = num3 + num15 * (num6 - num3);
+			float lineParam = (0f - ((x1 - pointX1) * dx + (y1 - pointY1) * dy)) / (dx * dx + dy * dy);
+			pointX1 = x1 + lineParam * (x2 - x1);
+			pointY1 = y1 + lineParam * (y2 - y1);
+			pointZ1 = z1 + lineParam * (z2 - z1);
 			// The symbol's second point is moved onto the same depth as the foot, so the leader
 			// lies in the view plane.
-			num12 = num9;
+			pointZ2 = pointZ1;
 		}
 		else if (view.listView.value == 2 || view.listView.value == 5)
 		{
 			view.WSPlane.Add("YZ");
-			float num16 = num6 - num3;
-			float num17 = num5 - num2;
+			float dz2 = z2 - z1;
+			float dy2 = y2 - y1;
 			// Same projection as above, using Z and Y for side views.
-			float num18 = (0f - ((num3 - num9) * num16 + (num2 - num8) * num17)) / (num16 * num16 + num17 * num17);
-			num7 = num + num18 * (num4 - num);
-			num8 = num2 + num18 * (num5 - num2);
-			num9 = num3 + num18 * (num6 - num3);
-			num10 = num7;
+			float lineParam2 = (0f - ((z1 - pointZ1) * dz2 + (y1 - pointY1) * dy2)) / (dz2 * dz2 + dy2 * dy2);
+			pointX1 = x1 + lineParam2 * (x2 - x1);
+			pointY1 = y1 + lineParam2 * (y2 - y1);
+			pointZ1 = z1 + lineParam2 * (z2 - z1);
+			pointX2 = pointX1;
 		}
 		else if (view.listView.value == 3 || view.listView.value == 6)
 		{
 			view.WSPlane.Add("XZ");
-			float num19 = num4 - num;
-			float num20 = num6 - num3;
+			float dx3 = x2 - x1;
+			float dz3 = z2 - z1;
 			// Same projection as above, using X and Z for plan views.
-			float num21 = (0f - ((num - num7) * num19 + (num3 - num9) * num20)) / (num19 * num19 + num20 * num20);
-			num7 = num + num21 * (num4 - num);
-			num8 = num2 + num21 * (num5 - num2);
-			num9 = num3 + num21 * (num6 - num3);
-			num11 = num8;
+			float lineParam3 = (0f - ((x1 - pointX1) * dx3 + (z1 - pointZ1) * dz3)) / (dx3 * dx3 + dz3 * dz3);
+			pointX1 = x1 + lineParam3 * (x2 - x1);
+			pointY1 = y1 + lineParam3 * (y2 - y1);
+			pointZ1 = z1 + lineParam3 * (z2 - z1);
+			pointY2 = pointY1;
 		}
-		view.WSX1.Add(num7);
-		view.WSY1.Add(num8);
-		view.WSZ1.Add(num9);
-		view.WSX2.Add(num10);
-		view.WSY2.Add(num11);
-		view.WSZ2.Add(num12);
+		view.WSX1.Add(pointX1);
+		view.WSY1.Add(pointY1);
+		view.WSZ1.Add(pointZ1);
+		view.WSX2.Add(pointX2);
+		view.WSY2.Add(pointY2);
+		view.WSZ2.Add(pointZ2);
 		view.WSNum.Add(id);
 		view.WSSelect.Add(item: false);
 		view.WSOn.Add(item: true);
@@ -2556,51 +2556,51 @@ public class AddTools : MonoBehaviour
 			return;
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		int index = view.JtID.IndexOf(id1);
-		int index2 = view.JtID.IndexOf(id2);
-		int value = view.listMatTypeAB.value;
-		int value2 = view.listABNum.value;
-		bool flag = float.TryParse(view.inABdb.text, out var result);
+		int jointIndex1 = view.JtID.IndexOf(id1);
+		int jointIndex2 = view.JtID.IndexOf(id2);
+		int matIndex = view.listMatTypeAB.value;
+		int nutIndex = view.listABNum.value;
+		bool hasDb = float.TryParse(view.inABdb.text, out var db);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			db *= 25.4f;
 		}
 		// All three bolt dimensions must parse. Unlike other inputs, a blank field aborts instead
 		// of defaulting to 0.
-		if (!flag)
+		if (!hasDb)
 		{
 			return;
 		}
-		bool flag2 = float.TryParse(view.inABLc.text, out var result2);
+		bool hasLc = float.TryParse(view.inABLc.text, out var lc);
 		if (!view.isUnit)
 		{
-			result2 *= 25.4f;
+			lc *= 25.4f;
 		}
-		if (!flag2)
+		if (!hasLc)
 		{
 			return;
 		}
-		bool flag3 = float.TryParse(view.inABLp.text, out var result3);
+		bool hasLp = float.TryParse(view.inABLp.text, out var lp);
 		if (!view.isUnit)
 		{
-			result3 *= 25.4f;
+			lp *= 25.4f;
 		}
-		if (!flag3)
+		if (!hasLp)
 		{
 			return;
 		}
-		int value3 = view.listABColor.value;
-		if (drawObject.SetMPColor(value3, 1f) == View.selColor)
+		int colorIndex = view.listABColor.value;
+		if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
 		{
-			value3 = 159;
+			colorIndex = 159;
 		}
-		Vector3 vector = new Vector3(view.JX[index], view.JY[index], view.JZ[index]);
-		Vector3 vector2 = new Vector3(view.JX[index2], view.JY[index2], view.JZ[index2]);
+		Vector3 startPoint = new Vector3(view.JX[jointIndex1], view.JY[jointIndex1], view.JZ[jointIndex1]);
+		Vector3 endPoint = new Vector3(view.JX[jointIndex2], view.JY[jointIndex2], view.JZ[jointIndex2]);
 		// The bolt needs distinct end joints, and Lp must exceed Lc. Otherwise nothing is added
 		// and nothing is saved.
-		if (Vector3.Distance(vector, vector2) > View.zero0 && !(result3 <= result2))
+		if (Vector3.Distance(startPoint, endPoint) > View.zero0 && !(lp <= lc))
 		{
-			AddAnchorBolt0(value + 1, value2 + 1, view.JX[index], view.JY[index], view.JZ[index], view.JX[index2], view.JY[index2], view.JZ[index2], result, result2, result3, value3, "_", blDraw: true);
+			AddAnchorBolt0(matIndex + 1, nutIndex + 1, view.JX[jointIndex1], view.JY[jointIndex1], view.JZ[jointIndex1], view.JX[jointIndex2], view.JY[jointIndex2], view.JZ[jointIndex2], db, lc, lp, colorIndex, "_", blDraw: true);
 			view.SaveView();
 		}
 	}
