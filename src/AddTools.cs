@@ -2644,130 +2644,130 @@ public class AddTools : MonoBehaviour
 			view.AlertPanel.SetActive(true);
 			return;
 		}
-		int value = view.listMatTypeSB.value;
-		bool flag = float.TryParse(view.inSBdb.text, out var result);
+		int matIndex = view.listMatTypeSB.value;
+		bool hasDb = float.TryParse(view.inSBdb.text, out var db);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			db *= 25.4f;
 		}
-		if (!flag)
+		if (!hasDb)
 		{
 			return;
 		}
-		int value2 = view.listSBColor.value;
-		if (GameObject.Find("Main Camera").GetComponent<DrawObject>().SetMPColor(value2, 1f) == View.selColor)
+		int colorIndex = view.listSBColor.value;
+		if (GameObject.Find("Main Camera").GetComponent<DrawObject>().SetMPColor(colorIndex, 1f) == View.selColor)
 		{
-			value2 = 34;
+			colorIndex = 34;
 		}
-		Vector3 zero = Vector3.zero;
-		Vector3 vector = Vector3.zero;
-		float num = 0f;
-		List<int> list = new List<int>();
-		list.Clear();
+		Vector3 startPoint = Vector3.zero;
+		Vector3 endPoint = Vector3.zero;
+		float maxDist = 0f;
+		List<int> holeIDs = new List<int>();
+		holeIDs.Clear();
 		if (view.SelHole.Count > 0)
 		{
 			for (int i = 0; i < view.NHoles; i++)
 			{
-				int item = view.HoleID[i];
+				int holeID = view.HoleID[i];
 				if (view.HoleSelect[i] && view.HoleOn[i] && i + 1 > view.NLockHoles)
 				{
-					list.Add(item);
+					holeIDs.Add(holeID);
 				}
 			}
 		}
-		if (list.Count <= 0)
+		if (holeIDs.Count <= 0)
 		{
 			view.txtAlert.text = "no bolt holes are selected, please select hole first.";
 			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (list.Count == 1)
+		if (holeIDs.Count == 1)
 		{
-			int index = list[0];
-			int index2 = view.HoleID.IndexOf(index);
-			zero = view.HoleP1[index2];
-			vector = view.HoleP2[index2];
+			int onlyID = holeIDs[0];
+			int onlyIndex = view.HoleID.IndexOf(onlyID);
+			startPoint = view.HoleP1[onlyIndex];
+			endPoint = view.HoleP2[onlyIndex];
 		}
 		else
 		{
-			for (int j = 0; j < list.Count; j++)
+			for (int j = 0; j < holeIDs.Count; j++)
 			{
-				int index = list[j];
-				int index2 = view.HoleID.IndexOf(index);
-				Vector3 vector2 = view.HoleP1[index2];
-				Vector3 vector3 = view.HoleP2[index2];
-				for (int k = 0; k < list.Count; k++)
+				int outerID = holeIDs[j];
+				int outerIndex = view.HoleID.IndexOf(outerID);
+				Vector3 outerP1 = view.HoleP1[outerIndex];
+				Vector3 outerP2 = view.HoleP2[outerIndex];
+				for (int k = 0; k < holeIDs.Count; k++)
 				{
 					if (j == k)
 					{
 						continue;
 					}
-					Vector3 vector4 = view.HoleP1[view.HoleID.IndexOf(list[k])];
-					Vector3 vector5 = view.HoleP2[view.HoleID.IndexOf(list[k])];
+					Vector3 innerP1 = view.HoleP1[view.HoleID.IndexOf(holeIDs[k])];
+					Vector3 innerP2 = view.HoleP2[view.HoleID.IndexOf(holeIDs[k])];
 					// Across all endpoints of all selected holes, this keeps the pair farthest
 					// apart. The bolt then spans the whole hole stack.
-					if (Vector3.Distance(vector2, vector4) > num)
+					if (Vector3.Distance(outerP1, innerP1) > maxDist)
 					{
-						zero = vector2;
-						vector = vector4;
-						num = Vector3.Distance(zero, vector);
+						startPoint = outerP1;
+						endPoint = innerP1;
+						maxDist = Vector3.Distance(startPoint, endPoint);
 					}
-					if (Vector3.Distance(vector2, vector5) > num)
+					if (Vector3.Distance(outerP1, innerP2) > maxDist)
 					{
-						zero = vector2;
-						vector = vector5;
-						num = Vector3.Distance(zero, vector);
+						startPoint = outerP1;
+						endPoint = innerP2;
+						maxDist = Vector3.Distance(startPoint, endPoint);
 					}
-					if (Vector3.Distance(vector3, vector4) > num)
+					if (Vector3.Distance(outerP2, innerP1) > maxDist)
 					{
-						zero = vector3;
-						vector = vector4;
-						num = Vector3.Distance(zero, vector);
+						startPoint = outerP2;
+						endPoint = innerP1;
+						maxDist = Vector3.Distance(startPoint, endPoint);
 					}
-					if (Vector3.Distance(vector3, vector5) > num)
+					if (Vector3.Distance(outerP2, innerP2) > maxDist)
 					{
-						zero = vector3;
-						vector = vector5;
-						num = Vector3.Distance(zero, vector);
+						startPoint = outerP2;
+						endPoint = innerP2;
+						maxDist = Vector3.Distance(startPoint, endPoint);
 					}
 				}
 			}
 			EditTool editTool = GameObject.Find("Main Camera").GetComponent<EditTool>();
-			for (int l = 0; l < list.Count; l++)
+			for (int l = 0; l < holeIDs.Count; l++)
 			{
-				int index = list[l];
-				int index3 = view.HoleID.IndexOf(index);
-				Vector3 vector6 = view.HoleP1[index3];
+				int checkID = holeIDs[l];
+				int checkIndex = view.HoleID.IndexOf(checkID);
+				Vector3 checkP1 = view.HoleP1[checkIndex];
 				// Every other hole endpoint must lie on the line between the two extremes.
 				// Otherwise the holes are not coaxial and no bolt is added.
-				if (Vector3.Distance(vector6, zero) > 0f && Vector3.Distance(vector6, vector) > 0f && !editTool.PointOnaLine(vector6, zero, vector))
+				if (Vector3.Distance(checkP1, startPoint) > 0f && Vector3.Distance(checkP1, endPoint) > 0f && !editTool.PointOnaLine(checkP1, startPoint, endPoint))
 				{
 					view.txtAlert.text = "holes are not at one line, not applicable";
 					view.AlertPanel.SetActive(true);
-					list = null;
+					holeIDs = null;
 					return;
 				}
-				Vector3 p = view.HoleP2[index3];
-				if (Vector3.Distance(p, zero) > 0f && Vector3.Distance(p, vector) > 0f && !editTool.PointOnaLine(p, zero, vector))
+				Vector3 checkP2 = view.HoleP2[checkIndex];
+				if (Vector3.Distance(checkP2, startPoint) > 0f && Vector3.Distance(checkP2, endPoint) > 0f && !editTool.PointOnaLine(checkP2, startPoint, endPoint))
 				{
 					view.txtAlert.text = "holes are not at one line, not applicable";
 					view.AlertPanel.SetActive(true);
-					list = null;
+					holeIDs = null;
 					return;
 				}
 			}
 		}
-		float x = zero.x;
-		float y = zero.y;
-		float z = zero.z;
-		float x2 = vector.x;
-		float y2 = vector.y;
-		float z2 = vector.z;
+		float x = startPoint.x;
+		float y = startPoint.y;
+		float z = startPoint.z;
+		float x2 = endPoint.x;
+		float y2 = endPoint.y;
+		float z2 = endPoint.z;
 		// Endpoints closer than 0.5 give no bolt. Neither does an exact duplicate within
 		// View.zero0 of an existing bolt.
-		if (!(Vector3.Distance(zero, vector) <= 0.5f) && !CkExistSBolt(x, y, z, x2, y2, z2))
+		if (!(Vector3.Distance(startPoint, endPoint) <= 0.5f) && !CkExistSBolt(x, y, z, x2, y2, z2))
 		{
-			AddStructBolt0(value + 1, x, y, z, x2, y2, z2, result, value2, "_", blDraw: true);
+			AddStructBolt0(matIndex + 1, x, y, z, x2, y2, z2, db, colorIndex, "_", blDraw: true);
 			view.SaveView();
 		}
 	}
