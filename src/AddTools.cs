@@ -2829,22 +2829,22 @@ public class AddTools : MonoBehaviour
 			view.AlertPanel.SetActive(true);
 			return;
 		}
-		int index = view.JtID.IndexOf(id1);
-		int index2 = view.JtID.IndexOf(id2);
-		Vector3 vector = new Vector3(view.JX[index], view.JY[index], view.JZ[index]);
-		Vector3 a = new Vector3(view.JX[index2], view.JY[index2], view.JZ[index2]);
-		if (Vector3.Distance(vector, a) <= View.zero0)
+		int jointIndex1 = view.JtID.IndexOf(id1);
+		int jointIndex2 = view.JtID.IndexOf(id2);
+		Vector3 startPoint = new Vector3(view.JX[jointIndex1], view.JY[jointIndex1], view.JZ[jointIndex1]);
+		Vector3 endPoint = new Vector3(view.JX[jointIndex2], view.JY[jointIndex2], view.JZ[jointIndex2]);
+		if (Vector3.Distance(startPoint, endPoint) <= View.zero0)
 		{
 			return;
 		}
-		view.BarX1.Add(view.JX[index]);
-		view.BarY1.Add(view.JY[index]);
-		view.BarZ1.Add(view.JZ[index]);
-		view.BarX2.Add(view.JX[index2]);
-		view.BarY2.Add(view.JY[index2]);
-		view.BarZ2.Add(view.JZ[index2]);
-		int value = view.listBarMatType.value;
-		view.MatTypeBar.Add(value + 1);
+		view.BarX1.Add(view.JX[jointIndex1]);
+		view.BarY1.Add(view.JY[jointIndex1]);
+		view.BarZ1.Add(view.JZ[jointIndex1]);
+		view.BarX2.Add(view.JX[jointIndex2]);
+		view.BarY2.Add(view.JY[jointIndex2]);
+		view.BarZ2.Add(view.JZ[jointIndex2]);
+		int matIndex = view.listBarMatType.value;
+		view.MatTypeBar.Add(matIndex + 1);
 		if (float.TryParse(view.inBarHKA1.text, out var result))
 		{
 			// Hook angles are capped just below 180 so the bend is never completely folded back.
@@ -2870,12 +2870,12 @@ public class AddTools : MonoBehaviour
 		{
 			view.BarHKA2.Add(0f);
 		}
-		bool flag = float.TryParse(view.inBarHKL1.text, out result);
+		bool hasHookL1 = float.TryParse(view.inBarHKL1.text, out result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag)
+		if (hasHookL1)
 		{
 			view.BarHKL1.Add(result);
 		}
@@ -2883,12 +2883,12 @@ public class AddTools : MonoBehaviour
 		{
 			view.BarHKL1.Add(0f);
 		}
-		bool flag2 = float.TryParse(view.inBarHKL2.text, out result);
+		bool hasHookL2 = float.TryParse(view.inBarHKL2.text, out result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag2)
+		if (hasHookL2)
 		{
 			view.BarHKL2.Add(result);
 		}
@@ -2904,12 +2904,12 @@ public class AddTools : MonoBehaviour
 		{
 			view.BarAng.Add(0f);
 		}
-		bool flag3 = float.TryParse(view.inBardb.text, out result);
+		bool hasDb = float.TryParse(view.inBardb.text, out result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag3)
+		if (hasDb)
 		{
 			view.Bardb.Add(result);
 		}
@@ -2922,13 +2922,13 @@ public class AddTools : MonoBehaviour
 		view.BarOn.Add(item: true);
 		view.BarTagOn.Add(item: false);
 		view.BarDiaOn.Add(item: false);
-		int value2 = view.listBarColor.value;
+		int colorIndex = view.listBarColor.value;
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		if (drawObject.SetMPColor(value2, 1f) == View.selColor)
+		if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
 		{
-			value2 = 34;
+			colorIndex = 34;
 		}
-		view.BarColor.Add(value2);
+		view.BarColor.Add(colorIndex);
 		view.maxBarID++;
 		view.BarID.Add(view.maxBarID);
 		view.NBars++;
@@ -2962,45 +2962,45 @@ public class AddTools : MonoBehaviour
 		{
 			return;
 		}
-		int mi = view.listMatTypeWeld.value + 1;
-		int value = view.listWeldType.value;
-		bool flag = float.TryParse(view.inWeldSize.text, out var result);
+		int matType = view.listMatTypeWeld.value + 1;
+		int typeIndex = view.listWeldType.value;
+		bool hasSize = float.TryParse(view.inWeldSize.text, out var result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
 		// Weld size defaults to 6 when blank. The angle is never unit-converted because it is in
 		// degrees.
-		float s = (flag ? result : 6f);
-		bool flag2 = float.TryParse(view.inWeldAng.text, out result);
-		float a = (flag2 ? result : 0f);
-		int value2 = view.listWeldFace.value;
-		bool bd = false;
+		float size = (hasSize ? result : 6f);
+		bool hasAngle = float.TryParse(view.inWeldAng.text, out result);
+		float angle = (hasAngle ? result : 0f);
+		int faceIndex = view.listWeldFace.value;
+		bool isDouble = false;
 		if (view.ckWeldDouble.isOn)
 		{
-			bd = true;
+			isDouble = true;
 		}
-		bool bb = false;
+		bool isBack = false;
 		if (view.ckWeldBack.isOn)
 		{
-			bb = true;
+			isBack = true;
 		}
-		bool br = false;
+		bool isRound = false;
 		if (view.ckWeldRound.isOn)
 		{
-			br = true;
+			isRound = true;
 		}
-		bool bf = false;
+		bool isField = false;
 		if (view.ckWeldField.isOn)
 		{
-			bf = true;
+			isField = true;
 		}
-		int value3 = view.listWeldColor.value;
-		if (GameObject.Find("Main Camera").GetComponent<DrawObject>().SetMPColor(value3, 1f) == View.selColor)
+		int colorIndex = view.listWeldColor.value;
+		if (GameObject.Find("Main Camera").GetComponent<DrawObject>().SetMPColor(colorIndex, 1f) == View.selColor)
 		{
-			value3 = 140;
+			colorIndex = 140;
 		}
-		AddWeld0(x, y, z, x2, y2, z2, mi, value, s, a, value2, bd, bb, br, bf, value3, "_", blDraw: true);
+		AddWeld0(x, y, z, x2, y2, z2, matType, typeIndex, size, angle, faceIndex, isDouble, isBack, isRound, isField, colorIndex, "_", blDraw: true);
 	}
 
 	public void AddWeld0(float x1, float y1, float z1, float x2, float y2, float z2, int mi, int t1, float s1, float a1, int if1, bool bd1, bool bb1, bool br1, bool bf1, int ic1, string gStr1, bool blDraw)
