@@ -3070,18 +3070,18 @@ public class AddTools : MonoBehaviour
 		}
 		else
 		{
-			int index = view.JtID.IndexOf(jid);
-			view.OctX0.Add(view.JX[index]);
-			view.OctY0.Add(view.JY[index]);
-			view.OctZ0.Add(view.JZ[index]);
-			int value = view.listMatTypeOct.value;
-			view.MatTypeOct.Add(value + 1);
-			bool flag = float.TryParse(view.inOctRadius.text, out var result);
+			int jointIndex = view.JtID.IndexOf(jid);
+			view.OctX0.Add(view.JX[jointIndex]);
+			view.OctY0.Add(view.JY[jointIndex]);
+			view.OctZ0.Add(view.JZ[jointIndex]);
+			int matIndex = view.listMatTypeOct.value;
+			view.MatTypeOct.Add(matIndex + 1);
+			bool hasRadius = float.TryParse(view.inOctRadius.text, out var result);
 			if (!view.isUnit)
 			{
 				result *= 25.4f;
 			}
-			if (flag)
+			if (hasRadius)
 			{
 				view.OctRadius.Add(result);
 			}
@@ -3089,12 +3089,12 @@ public class AddTools : MonoBehaviour
 			{
 				view.OctRadius.Add(0f);
 			}
-			bool flag2 = float.TryParse(view.inOctThick.text, out result);
+			bool hasThick = float.TryParse(view.inOctThick.text, out result);
 			if (!view.isUnit)
 			{
 				result *= 25.4f;
 			}
-			if (flag2)
+			if (hasThick)
 			{
 				// A thickness or radius that fails to parse is stored as 0 rather than refusing
 				// the octagon.
@@ -3114,13 +3114,13 @@ public class AddTools : MonoBehaviour
 			}
 			view.OctSelect.Add(item: false);
 			view.OctOn.Add(item: true);
-			int value2 = view.listOctColor.value;
+			int colorIndex = view.listOctColor.value;
 			DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-			if (drawObject.SetMPColor(value2, 1f) == View.selColor)
+			if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
 			{
-				value2 = 34;
+				colorIndex = 34;
 			}
-			view.OctColor.Add(value2);
+			view.OctColor.Add(colorIndex);
 			view.maxOctID++;
 			view.OctID.Add(view.maxOctID);
 			view.NOcts++;
@@ -3148,49 +3148,49 @@ public class AddTools : MonoBehaviour
 		// The vertex with the largest interior angle becomes the middle point of the tie (TieX2),
 		// and the other two become its ends. Vector3.Angle never exceeds 180, so the adjustments
 		// below have no effect on it.
-		float num = Mathf.Abs(Vector3.Angle(view.Pmt2 - view.Pmt1, view.Pmt3 - view.Pmt1));
-		if (num >= 180f)
+		float angle1 = Mathf.Abs(Vector3.Angle(view.Pmt2 - view.Pmt1, view.Pmt3 - view.Pmt1));
+		if (angle1 >= 180f)
 		{
-			num -= 180f;
+			angle1 -= 180f;
 		}
-		float num2 = Mathf.Abs(Vector3.Angle(view.Pmt1 - view.Pmt2, view.Pmt3 - view.Pmt2));
-		if (num2 >= 180f)
+		float angle2 = Mathf.Abs(Vector3.Angle(view.Pmt1 - view.Pmt2, view.Pmt3 - view.Pmt2));
+		if (angle2 >= 180f)
 		{
-			num2 -= 180f;
+			angle2 -= 180f;
 		}
-		float num3 = Mathf.Abs(Vector3.Angle(view.Pmt1 - view.Pmt3, view.Pmt2 - view.Pmt3));
-		if (num3 >= 180f)
+		float angle3 = Mathf.Abs(Vector3.Angle(view.Pmt1 - view.Pmt3, view.Pmt2 - view.Pmt3));
+		if (angle3 >= 180f)
 		{
-			num3 -= 180f;
+			angle3 -= 180f;
 		}
-		int value = view.listMatTypeTie.value;
-		bool flag = float.TryParse(view.inTieMaxdb.text, out var result);
+		int matIndex = view.listMatTypeTie.value;
+		bool hasMaxDb = float.TryParse(view.inTieMaxdb.text, out var maxDb);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			maxDb *= 25.4f;
 		}
-		if (!flag)
+		if (!hasMaxDb)
 		{
 			return;
 		}
-		bool flag2 = float.TryParse(view.inTiedb.text, out var result2);
+		bool hasDb = float.TryParse(view.inTiedb.text, out var db);
 		if (!view.isUnit)
 		{
-			result2 *= 25.4f;
+			db *= 25.4f;
 		}
-		if (!flag2)
+		if (!hasDb)
 		{
 			return;
 		}
-		int value2 = view.listTieColor.value;
-		if (drawObject.SetMPColor(value2, 1f) == View.selColor)
+		int colorIndex = view.listTieColor.value;
+		if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
 		{
-			value2 = 32;
+			colorIndex = 32;
 		}
 		if (Vector3.Distance(view.Pmt1, view.Pmt2) > View.zero0 && Vector3.Distance(view.Pmt2, view.Pmt3) > View.zero0 && Vector3.Distance(view.Pmt1, view.Pmt3) > View.zero0)
 		{
 			// Ties between angles fall through to the last branch, which puts Pmt3 in the middle.
-			if (num > num2 && num > num3)
+			if (angle1 > angle2 && angle1 > angle3)
 			{
 				view.TieX1.Add(view.Pmt2.x);
 				view.TieY1.Add(view.Pmt2.y);
@@ -3202,7 +3202,7 @@ public class AddTools : MonoBehaviour
 				view.TieY3.Add(view.Pmt3.y);
 				view.TieZ3.Add(view.Pmt3.z);
 			}
-			else if (num2 > num && num2 > num3)
+			else if (angle2 > angle1 && angle2 > angle3)
 			{
 				view.TieX1.Add(view.Pmt1.x);
 				view.TieY1.Add(view.Pmt1.y);
@@ -3226,14 +3226,14 @@ public class AddTools : MonoBehaviour
 				view.TieY3.Add(view.Pmt2.y);
 				view.TieZ3.Add(view.Pmt2.z);
 			}
-			view.MatTypeTie.Add(value + 1);
-			view.TieMaxdb.Add(result);
-			view.Tiedb.Add(result2);
+			view.MatTypeTie.Add(matIndex + 1);
+			view.TieMaxdb.Add(maxDb);
+			view.Tiedb.Add(db);
 			view.TieSelect.Add(item: false);
 			view.TieOn.Add(item: true);
 			view.TieTagOn.Add(item: false);
 			view.TieDiaOn.Add(item: false);
-			view.TieColor.Add(value2);
+			view.TieColor.Add(colorIndex);
 			view.maxTieID++;
 			view.TieID.Add(view.maxTieID);
 			view.NTies++;
