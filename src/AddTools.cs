@@ -3246,74 +3246,74 @@ public class AddTools : MonoBehaviour
 	{
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int value = view.listView.value;
-		if (value == 1 || value == 4)
+		int viewIndex = view.listView.value;
+		if (viewIndex == 1 || viewIndex == 4)
 		{
 			view.TxtPlane.Add("XY");
 		}
-		else if (value == 2 || value == 5)
+		else if (viewIndex == 2 || viewIndex == 5)
 		{
 			view.TxtPlane.Add("YZ");
 		}
-		else if (value == 3 || value == 6)
+		else if (viewIndex == 3 || viewIndex == 6)
 		{
 			view.TxtPlane.Add("XZ");
 		}
-		float num = -1f;
-		int num2 = 1;
+		float minDist = -1f;
+		int jointNo = 1;
 		if (view.NJoints > 0)
 		{
 			for (int i = 0; i < view.NJoints; i++)
 			{
 				if (view.JOn[i])
 				{
-					Vector3 vector = new Vector3(view.JX[i], view.JY[i], view.JZ[i]);
-					Vector3 vector2 = new Vector3(x0, y0, z0);
-					float num3 = Vector3.Distance(vector, vector2);
-					// A negative num means no visible joint has been measured yet. The nearest
+					Vector3 jointPoint = new Vector3(view.JX[i], view.JY[i], view.JZ[i]);
+					Vector3 textPoint = new Vector3(x0, y0, z0);
+					float dist = Vector3.Distance(jointPoint, textPoint);
+					// A negative minDist means no visible joint has been measured yet. The nearest
 					// visible joint becomes the reference, and its 1-based index is kept.
-					if (num < 0f)
+					if (minDist < 0f)
 					{
-						num = num3;
-						num2 = i + 1;
+						minDist = dist;
+						jointNo = i + 1;
 					}
-					else if (num > num3)
+					else if (minDist > dist)
 					{
-						num = num3;
-						num2 = i + 1;
+						minDist = dist;
+						jointNo = i + 1;
 					}
 				}
 			}
 			// The text takes the depth coordinate of the nearest joint, so it sits on that joint's
 			// plane in the current view. If no joint is visible, joint 1 is used.
-			if (value == 1 || value == 4)
+			if (viewIndex == 1 || viewIndex == 4)
 			{
-				z0 = view.JZ[num2 - 1];
+				z0 = view.JZ[jointNo - 1];
 			}
-			else if (value == 2 || value == 5)
+			else if (viewIndex == 2 || viewIndex == 5)
 			{
-				x0 = view.JX[num2 - 1];
+				x0 = view.JX[jointNo - 1];
 			}
-			else if (value == 3 || value == 6)
+			else if (viewIndex == 3 || viewIndex == 6)
 			{
-				y0 = view.JY[num2 - 1];
+				y0 = view.JY[jointNo - 1];
 			}
 		}
 		view.TxtX.Add(x0);
 		view.TxtY.Add(y0);
 		view.TxtZ.Add(z0);
-		if (int.TryParse(view.inFSize.text, out var result))
+		if (int.TryParse(view.inFSize.text, out var fontSize))
 		{
-			view.TxtFSize.Add(result);
+			view.TxtFSize.Add(fontSize);
 		}
 		else
 		{
 			// Font size defaults to 10 when not a whole number.
 			view.TxtFSize.Add(10);
 		}
-		if (float.TryParse(view.inFAngle.text, out var result2))
+		if (float.TryParse(view.inFAngle.text, out var textAngle))
 		{
-			view.TxtAngle.Add(result2);
+			view.TxtAngle.Add(textAngle);
 		}
 		else
 		{
