@@ -1661,43 +1661,43 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (id1 <= 0 || id2 <= 0 || id3 <= 0 || id4 <= 0 || view.listPLType.value + 1 <= 0)
 		{
 			return;
 		}
-		int index = view.JtID.IndexOf(id1);
-		int index2 = view.JtID.IndexOf(id2);
-		int index3 = view.JtID.IndexOf(id3);
-		int index4 = view.JtID.IndexOf(id4);
+		int jointIndex1 = view.JtID.IndexOf(id1);
+		int jointIndex2 = view.JtID.IndexOf(id2);
+		int jointIndex3 = view.JtID.IndexOf(id3);
+		int jointIndex4 = view.JtID.IndexOf(id4);
 		if (id3 != id4)
 		{
-			Vector3 p = default(Vector3);
-			p.x = view.JX[index];
-			p.y = view.JY[index];
-			p.z = view.JZ[index];
-			Vector3 b = default(Vector3);
-			b.x = view.JX[index2];
-			b.y = view.JY[index2];
-			b.z = view.JZ[index2];
-			Vector3 v = default(Vector3);
-			v.x = view.JX[index3];
-			v.y = view.JY[index3];
-			v.z = view.JZ[index3];
-			Vector3 vector = default(Vector3);
-			vector.x = view.JX[index4];
-			vector.y = view.JY[index4];
-			vector.z = view.JZ[index4];
-			Vector3 rhs = b - p;
-			Vector3 rhs2 = v - p;
+			Vector3 point1 = default(Vector3);
+			point1.x = view.JX[jointIndex1];
+			point1.y = view.JY[jointIndex1];
+			point1.z = view.JZ[jointIndex1];
+			Vector3 point2 = default(Vector3);
+			point2.x = view.JX[jointIndex2];
+			point2.y = view.JY[jointIndex2];
+			point2.z = view.JZ[jointIndex2];
+			Vector3 point3 = default(Vector3);
+			point3.x = view.JX[jointIndex3];
+			point3.y = view.JY[jointIndex3];
+			point3.z = view.JZ[jointIndex3];
+			Vector3 point4 = default(Vector3);
+			point4.x = view.JX[jointIndex4];
+			point4.y = view.JY[jointIndex4];
+			point4.z = view.JZ[jointIndex4];
+			Vector3 edge1 = point2 - point1;
+			Vector3 edge2 = point3 - point1;
 			// The fourth joint's distance from the plane of the first three must stay within
 			// View.zero0. When id3 equals id4 the plate is a triangle and the check is skipped.
-			if (Mathf.Abs(Vector3.Dot(Vector3.Cross(rhs, rhs2).normalized, vector - p)) > View.zero0)
+			if (Mathf.Abs(Vector3.Dot(Vector3.Cross(edge1, edge2).normalized, point4 - point1)) > View.zero0)
 			{
 				view.txtAlert.text = " 4 joints are not in one plane, no plate is added";
-				view.AlertPanel.SetActive(value: true);
+				view.AlertPanel.SetActive(true);
 				return;
 			}
 		}
@@ -1705,14 +1705,14 @@ public class AddTools : MonoBehaviour
 		view.PLJoint2.Add(id2);
 		view.PLJoint3.Add(id3);
 		view.PLJoint4.Add(id4);
-		int num = view.listPLType.value;
-		view.PLType.Add(num + 1);
-		bool flag = float.TryParse(view.inUpY.text, out var result);
+		int typeIndex = view.listPLType.value;
+		view.PLType.Add(typeIndex + 1);
+		bool hasUpY = float.TryParse(view.inUpY.text, out var result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag)
+		if (hasUpY)
 		{
 			view.UpY.Add(result);
 		}
@@ -1720,12 +1720,12 @@ public class AddTools : MonoBehaviour
 		{
 			view.UpY.Add(0f);
 		}
-		bool flag2 = float.TryParse(view.inPLOff1.text, out result);
+		bool hasOff1 = float.TryParse(view.inPLOff1.text, out result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag2)
+		if (hasOff1)
 		{
 			view.PLOff1.Add(result);
 		}
@@ -1733,12 +1733,12 @@ public class AddTools : MonoBehaviour
 		{
 			view.PLOff1.Add(0f);
 		}
-		bool flag3 = float.TryParse(view.inPLOff2.text, out result);
+		bool hasOff2 = float.TryParse(view.inPLOff2.text, out result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag3)
+		if (hasOff2)
 		{
 			view.PLOff2.Add(result);
 		}
@@ -1746,12 +1746,12 @@ public class AddTools : MonoBehaviour
 		{
 			view.PLOff2.Add(0f);
 		}
-		bool flag4 = float.TryParse(view.inPLOff3.text, out result);
+		bool hasOff3 = float.TryParse(view.inPLOff3.text, out result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag4)
+		if (hasOff3)
 		{
 			view.PLOff3.Add(result);
 		}
@@ -1759,12 +1759,12 @@ public class AddTools : MonoBehaviour
 		{
 			view.PLOff3.Add(0f);
 		}
-		bool flag5 = float.TryParse(view.inPLOff4.text, out result);
+		bool hasOff4 = float.TryParse(view.inPLOff4.text, out result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag5)
+		if (hasOff4)
 		{
 			view.PLOff4.Add(result);
 		}
@@ -1777,13 +1777,13 @@ public class AddTools : MonoBehaviour
 		view.PLTagOn.Add(item: false);
 		view.PLTypeOn.Add(item: false);
 		view.PLDirect.Add(item: false);
-		int value = view.listPLColor.value;
+		int colorIndex = view.listPLColor.value;
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		if (drawObject.SetMPColor(value, 1f) == View.selColor)
+		if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
 		{
-			value = 68;
+			colorIndex = 68;
 		}
-		view.PLColor.Add(value);
+		view.PLColor.Add(colorIndex);
 		// All four joint IDs and the type were tested positive at the top, before any list was
 		// appended. PLJoint1 at index NPlates is the entry just added.
 		if (view.PLJoint1[view.NPlates] > 0 && view.PLJoint2[view.NPlates] > 0 && view.PLJoint3[view.NPlates] > 0 && view.PLJoint4[view.NPlates] > 0 && view.PLType[view.NPlates] > 0)
@@ -1850,34 +1850,34 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		int index = view.JtID.IndexOf(id1);
-		int index2 = view.JtID.IndexOf(id2);
+		int jointIndex1 = view.JtID.IndexOf(id1);
+		int jointIndex2 = view.JtID.IndexOf(id2);
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		int value = view.listHRSType.value;
+		int sectionIndex = view.listHRSType.value;
 		// float.Parse throws on an empty or non-numeric field. Unlike the TryParse inputs
 		// elsewhere, this input has no fallback value.
-		float num = float.Parse(view.inHRHeight.text);
+		float railHeight = float.Parse(view.inHRHeight.text);
 		if (!view.isUnit)
 		{
-			num *= 25.4f;
+			railHeight *= 25.4f;
 		}
-		float num2 = float.Parse(view.inHREx.text);
+		float railEcc = float.Parse(view.inHREx.text);
 		if (!view.isUnit)
 		{
-			num2 *= 25.4f;
+			railEcc *= 25.4f;
 		}
-		Vector3 vector = new Vector3(view.JX[index], view.JY[index], view.JZ[index]);
-		Vector3 vector2 = new Vector3(view.JX[index2], view.JY[index2], view.JZ[index2]);
-		float angle = GameObject.Find("Main Camera").GetComponent<Commons>().GetAngle0(new Vector2(vector.x, vector.z), new Vector2(vector2.x, vector2.z));
+		Vector3 startPoint = new Vector3(view.JX[jointIndex1], view.JY[jointIndex1], view.JZ[jointIndex1]);
+		Vector3 endPoint = new Vector3(view.JX[jointIndex2], view.JY[jointIndex2], view.JZ[jointIndex2]);
+		float angle = GameObject.Find("Main Camera").GetComponent<Commons>().GetAngle0(new Vector2(startPoint.x, startPoint.z), new Vector2(endPoint.x, endPoint.z));
 		GetPoints getPoints = GameObject.Find("Main Camera").GetComponent<GetPoints>();
 		// Top-rail joints are the picked joints raised by the full rail height. Their IDs are kept
 		// so the end posts can connect to them.
-		view.JX.Add(vector.x);
-		view.JY.Add(vector.y + num);
-		view.JZ.Add(vector.z);
+		view.JX.Add(startPoint.x);
+		view.JY.Add(startPoint.y + railHeight);
+		view.JZ.Add(startPoint.z);
 		view.JSelect.Add(item: false);
 		view.JOn.Add(item: true);
 		view.JLabelOn.Add(item: false);
@@ -1886,9 +1886,9 @@ public class AddTools : MonoBehaviour
 		view.NJoints++;
 		int topJoint1 = view.maxJtID;
 		drawObject.DrawJoint(view.maxJtID);
-		view.JX.Add(vector2.x);
-		view.JY.Add(vector2.y + num);
-		view.JZ.Add(vector2.z);
+		view.JX.Add(endPoint.x);
+		view.JY.Add(endPoint.y + railHeight);
+		view.JZ.Add(endPoint.z);
 		view.JSelect.Add(item: false);
 		view.JOn.Add(item: true);
 		view.JLabelOn.Add(item: false);
@@ -1899,12 +1899,12 @@ public class AddTools : MonoBehaviour
 		drawObject.DrawJoint(view.maxJtID);
 		view.LJoint.Add(topJoint1);
 		view.RJoint.Add(topJoint2);
-		view.MSection.Add(value + 1);
+		view.MSection.Add(sectionIndex + 1);
 		view.LOff.Add(0f);
 		view.ROff.Add(0f);
 		// Rails are offset sideways by the entered eccentricity, less 6.35, and rotated 180
 		// degrees. Posts use the eccentricity as Eccy with no reduction.
-		view.Eccx.Add(0f - num2 + 6.35f);
+		view.Eccx.Add(0f - railEcc + 6.35f);
 		view.Eccy.Add(0f);
 		view.MAngle.Add(180f);
 		view.LEndR.Add(1);
@@ -1919,15 +1919,15 @@ public class AddTools : MonoBehaviour
 		drawObject.DrawGridline(view.maxMemID);
 		// The mid rail sits 642 above the base, or 532 when the rail height exceeds 1400. A third
 		// rail at 1032 is added only when the height is at least 1400.
-		float num3 = 642f;
-		if (num > 1400f)
+		float midRail = 642f;
+		if (railHeight > 1400f)
 		{
-			num3 = 532f;
+			midRail = 532f;
 		}
 		float upperRail = 1032f;
-		view.JX.Add(vector.x);
-		view.JY.Add(vector.y + num3);
-		view.JZ.Add(vector.z);
+		view.JX.Add(startPoint.x);
+		view.JY.Add(startPoint.y + midRail);
+		view.JZ.Add(startPoint.z);
 		view.JSelect.Add(item: false);
 		view.JOn.Add(item: true);
 		view.JLabelOn.Add(item: false);
@@ -1936,9 +1936,9 @@ public class AddTools : MonoBehaviour
 		view.NJoints++;
 		int midJoint1 = view.maxJtID;
 		drawObject.DrawJoint(view.maxJtID);
-		view.JX.Add(vector2.x);
-		view.JY.Add(vector2.y + num3);
-		view.JZ.Add(vector2.z);
+		view.JX.Add(endPoint.x);
+		view.JY.Add(endPoint.y + midRail);
+		view.JZ.Add(endPoint.z);
 		view.JSelect.Add(item: false);
 		view.JOn.Add(item: true);
 		view.JLabelOn.Add(item: false);
@@ -1949,10 +1949,10 @@ public class AddTools : MonoBehaviour
 		drawObject.DrawJoint(view.maxJtID);
 		view.LJoint.Add(midJoint1);
 		view.RJoint.Add(midJoint2);
-		view.MSection.Add(value + 1);
+		view.MSection.Add(sectionIndex + 1);
 		view.LOff.Add(0f);
 		view.ROff.Add(0f);
-		view.Eccx.Add(0f - num2 + 6.35f);
+		view.Eccx.Add(0f - railEcc + 6.35f);
 		view.Eccy.Add(0f);
 		view.MAngle.Add(180f);
 		view.LEndR.Add(1);
@@ -1965,11 +1965,11 @@ public class AddTools : MonoBehaviour
 		getPoints.GetMXYZ(view.maxMemID);
 		drawObject.DrawMember(view.maxMemID);
 		drawObject.DrawGridline(view.maxMemID);
-		if (num >= 1400f)
+		if (railHeight >= 1400f)
 		{
-			view.JX.Add(vector.x);
-			view.JY.Add(vector.y + upperRail);
-			view.JZ.Add(vector.z);
+			view.JX.Add(startPoint.x);
+			view.JY.Add(startPoint.y + upperRail);
+			view.JZ.Add(startPoint.z);
 			view.JSelect.Add(item: false);
 			view.JOn.Add(item: true);
 			view.JLabelOn.Add(item: false);
@@ -1978,9 +1978,9 @@ public class AddTools : MonoBehaviour
 			view.NJoints++;
 			int upperJoint1 = view.maxJtID;
 			drawObject.DrawJoint(view.maxJtID);
-			view.JX.Add(vector2.x);
-			view.JY.Add(vector2.y + upperRail);
-			view.JZ.Add(vector2.z);
+			view.JX.Add(endPoint.x);
+			view.JY.Add(endPoint.y + upperRail);
+			view.JZ.Add(endPoint.z);
 			view.JSelect.Add(item: false);
 			view.JOn.Add(item: true);
 			view.JLabelOn.Add(item: false);
@@ -1991,10 +1991,10 @@ public class AddTools : MonoBehaviour
 			drawObject.DrawJoint(view.maxJtID);
 			view.LJoint.Add(upperJoint1);
 			view.RJoint.Add(upperJoint2);
-			view.MSection.Add(value + 1);
+			view.MSection.Add(sectionIndex + 1);
 			view.LOff.Add(0f);
 			view.ROff.Add(0f);
-			view.Eccx.Add(0f - num2 + 6.35f);
+			view.Eccx.Add(0f - railEcc + 6.35f);
 			view.Eccy.Add(0f);
 			view.MAngle.Add(180f);
 			view.LEndR.Add(1);
@@ -2008,64 +2008,64 @@ public class AddTools : MonoBehaviour
 			drawObject.DrawMember(view.maxMemID);
 			drawObject.DrawGridline(view.maxMemID);
 		}
-		float num4 = 1500f;
-		float num5 = Vector3.Distance(vector, vector2);
+		float postSpacing = 1500f;
+		float span = Vector3.Distance(startPoint, endPoint);
 		// Posts are spaced about 1500 apart: the span is divided into the nearest whole number of
 		// equal bays. Example: a 4200 span rounds to 3 bays of 1400, which gives 4 posts.
-		int num6 = (int)Mathf.Round(num5 / num4);
-		float num7 = num5 / (float)num6;
-		// The loop runs from 0 to num6 inclusive, so there is one post per bay end. The end posts
+		int bays = (int)Mathf.Round(span / postSpacing);
+		float bayLength = span / (float)bays;
+		// The loop runs from 0 to bays inclusive, so there is one post per bay end. The end posts
 		// reuse the picked base joints and the top-rail joints. Interior posts create a new base
 		// joint and a new top joint each.
-		for (int i = 0; i <= num6; i++)
+		for (int i = 0; i <= bays; i++)
 		{
-			int num8;
-			int num9;
+			int baseJoint;
+			int topJoint;
 			if (i == 0)
 			{
-				num8 = id1;
-				num9 = topJoint1;
+				baseJoint = id1;
+				topJoint = topJoint1;
 			}
-			else if (i == num6)
+			else if (i == bays)
 			{
-				num8 = id2;
-				num9 = topJoint2;
+				baseJoint = id2;
+				topJoint = topJoint2;
 			}
 			else
 			{
-				Vector3 vector3 = vector + (vector2 - vector).normalized * i * num7;
-				view.JX.Add(vector3.x);
-				view.JY.Add(vector3.y);
-				view.JZ.Add(vector3.z);
+				Vector3 postPoint = startPoint + (endPoint - startPoint).normalized * i * bayLength;
+				view.JX.Add(postPoint.x);
+				view.JY.Add(postPoint.y);
+				view.JZ.Add(postPoint.z);
 				view.JSelect.Add(item: false);
 				view.JOn.Add(item: true);
 				view.JLabelOn.Add(item: false);
 				view.maxJtID++;
 				view.JtID.Add(view.maxJtID);
 				view.NJoints++;
-				num8 = view.maxJtID;
+				baseJoint = view.maxJtID;
 				drawObject.DrawJoint(view.maxJtID);
-				view.JX.Add(vector3.x);
-				view.JY.Add(vector3.y + num);
-				view.JZ.Add(vector3.z);
+				view.JX.Add(postPoint.x);
+				view.JY.Add(postPoint.y + railHeight);
+				view.JZ.Add(postPoint.z);
 				view.JSelect.Add(item: false);
 				view.JOn.Add(item: true);
 				view.JLabelOn.Add(item: false);
 				view.maxJtID++;
 				view.JtID.Add(view.maxJtID);
 				view.NJoints++;
-				num9 = view.maxJtID;
+				topJoint = view.maxJtID;
 				drawObject.DrawJoint(view.maxJtID);
 			}
-			view.LJoint.Add(num8);
-			view.RJoint.Add(num9);
-			view.MSection.Add(value + 1);
+			view.LJoint.Add(baseJoint);
+			view.RJoint.Add(topJoint);
+			view.MSection.Add(sectionIndex + 1);
 			// Every post is trimmed with a fixed 200 at its base end and extended 16 at its top
 			// end.
 			view.LOff.Add(200f);
 			view.ROff.Add(-16f);
 			view.Eccx.Add(0f);
-			view.Eccy.Add(num2);
+			view.Eccy.Add(railEcc);
 			// Posts are rotated by the negative plan angle of the run, so every post faces the
 			// same way relative to the rail line.
 			view.MAngle.Add(0f - angle);
@@ -2080,41 +2080,41 @@ public class AddTools : MonoBehaviour
 			drawObject.DrawMember(view.maxMemID);
 			drawObject.DrawGridline(view.maxMemID);
 		}
-		float num10 = Mathf.Sqrt(Mathf.Pow(vector2.x - vector.x, 2f) + Mathf.Pow(vector2.z - vector.z, 2f));
+		float planLength = Mathf.Sqrt(Mathf.Pow(endPoint.x - startPoint.x, 2f) + Mathf.Pow(endPoint.z - startPoint.z, 2f));
 		// Pitch and yaw of the run in degrees (57.29578 degrees per radian). Pitch is negated, and
 		// yaw is measured from +Z toward +X.
-		float num11 = -1f * Mathf.Atan2(vector2.y - vector.y, num10) * 57.29578f;
-		float x = Mathf.Atan2(vector2.x - vector.x, vector2.z - vector.z) * 57.29578f;
-		float z = 0f;
+		float pitch = -1f * Mathf.Atan2(endPoint.y - startPoint.y, planLength) * 57.29578f;
+		float yaw = Mathf.Atan2(endPoint.x - startPoint.x, endPoint.z - startPoint.z) * 57.29578f;
+		float roll = 0f;
 		// Rotating the unit offsets (1000,0,0) and (0,1000,0) into the run's frame gives its local
 		// sideways axis and local up axis.
-		drawObject.RotatePoint2(vector.x, vector.y, vector.z, 1000f, 0f, 0f, num11, x, z, out var Xr, out var Yr, out var Zr);
-		drawObject.RotatePoint2(vector.x, vector.y, vector.z, 0f, 1000f, 0f, num11, x, z, out var Xr2, out var Yr2, out var Zr2);
-		Vector3 normalized = (new Vector3(Xr, Yr, Zr) - vector).normalized;
-		Vector3 normalized2 = (new Vector3(Xr2, Yr2, Zr2) - vector).normalized;
+		drawObject.RotatePoint2(startPoint.x, startPoint.y, startPoint.z, 1000f, 0f, 0f, pitch, yaw, roll, out var Xr, out var Yr, out var Zr);
+		drawObject.RotatePoint2(startPoint.x, startPoint.y, startPoint.z, 0f, 1000f, 0f, pitch, yaw, roll, out var Xr2, out var Yr2, out var Zr2);
+		Vector3 sideAxis = (new Vector3(Xr, Yr, Zr) - startPoint).normalized;
+		Vector3 upAxis = (new Vector3(Xr2, Yr2, Zr2) - startPoint).normalized;
 		// The toe plate runs 117 above the base line and is set in by the eccentricity minus 3.
 		// Its width and thickness are fixed at 160 and 6.
-		Vector3 vector4 = vector + normalized.normalized * (num2 - 3f) + normalized2.normalized * 117f;
-		view.KTX1.Add(vector4.x);
-		view.KTY1.Add(vector4.y);
-		view.KTZ1.Add(vector4.z);
-		vector4 = vector2 + normalized.normalized * (num2 - 3f) + normalized2.normalized * 117f;
-		view.KTX2.Add(vector4.x);
-		view.KTY2.Add(vector4.y);
-		view.KTZ2.Add(vector4.z);
+		Vector3 toePoint = startPoint + sideAxis.normalized * (railEcc - 3f) + upAxis.normalized * 117f;
+		view.KTX1.Add(toePoint.x);
+		view.KTY1.Add(toePoint.y);
+		view.KTZ1.Add(toePoint.z);
+		toePoint = endPoint + sideAxis.normalized * (railEcc - 3f) + upAxis.normalized * 117f;
+		view.KTX2.Add(toePoint.x);
+		view.KTY2.Add(toePoint.y);
+		view.KTZ2.Add(toePoint.z);
 		view.KTType.Add(1);
-		int i2 = 1;
+		int matType = 1;
 		// The first material whose Fy is 300 or less is used, as a 1-based index. If none
 		// qualifies, index 1 is kept.
 		for (int j = 0; j < view.NMats; j++)
 		{
 			if (view.Fy[j] <= 300f)
 			{
-				i2 = j + 1;
+				matType = j + 1;
 				break;
 			}
 		}
-		view.KTMatType.Add(i2);
+		view.KTMatType.Add(matType);
 		view.KTWidth.Add(160f);
 		view.KTThk.Add(6f);
 		view.KTSelect.Add(item: false);
@@ -2141,257 +2141,257 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
 		HideDelete hideDelete = GameObject.Find("Main Camera").GetComponent<HideDelete>();
 		// int.Parse and float.Parse throw on blank or malformed input. All tread fields must hold
 		// numbers before this runs.
-		int result = int.Parse(view.inTreadBeam1.text);
-		int result2 = int.Parse(view.inTreadBeam2.text);
-		int result3 = int.Parse(view.inTreadLand.text);
-		int index = view.MemID.IndexOf(result);
-		int index2 = view.MemID.IndexOf(result2);
-		int index3 = view.PLID.IndexOf(result3);
-		int result4 = int.Parse(view.inTreadNum.text);
-		float result5 = float.Parse(view.inTreadRun.text);
+		int beamID1 = int.Parse(view.inTreadBeam1.text);
+		int beamID2 = int.Parse(view.inTreadBeam2.text);
+		int landingID = int.Parse(view.inTreadLand.text);
+		int beamIndex1 = view.MemID.IndexOf(beamID1);
+		int beamIndex2 = view.MemID.IndexOf(beamID2);
+		int landingIndex = view.PLID.IndexOf(landingID);
+		int treadCount = int.Parse(view.inTreadNum.text);
+		float treadRun = float.Parse(view.inTreadRun.text);
 		if (!view.isUnit)
 		{
-			result5 *= 25.4f;
+			treadRun *= 25.4f;
 		}
-		float result6 = float.Parse(view.inTreadRiser.text);
+		float riser = float.Parse(view.inTreadRiser.text);
 		if (!view.isUnit)
 		{
-			result6 *= 25.4f;
+			riser *= 25.4f;
 		}
-		float result7 = float.Parse(view.inTreadThk.text);
+		float treadThk = float.Parse(view.inTreadThk.text);
 		if (!view.isUnit)
 		{
-			result7 *= 25.4f;
+			treadThk *= 25.4f;
 		}
-		bool flag = false;
+		bool isFound = false;
 		if (view.NPlates > 0)
 		{
 			for (int i = 0; i < view.NPlates; i++)
 			{
-				if (result3 == view.PLID[i])
+				if (landingID == view.PLID[i])
 				{
-					flag = true;
+					isFound = true;
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!isFound)
 		{
 			view.txtAlert.text = "no landing plate is available, add stair landing";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		flag = false;
+		isFound = false;
 		if (view.NMembers > 0)
 		{
 			for (int l = 0; l < view.NMembers; l++)
 			{
 				// A stringer is accepted only if its section shape is "C". MSection is 1-based, so
 				// it is reduced by 1 to index SType.
-				if (result == view.MemID[l] && view.SType[view.MSection[l] - 1] == "C")
+				if (beamID1 == view.MemID[l] && view.SType[view.MSection[l] - 1] == "C")
 				{
-					flag = true;
+					isFound = true;
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!isFound)
 		{
 			view.txtAlert.text = "the first stringer is not acceptable, please add stringer channel";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		flag = false;
+		isFound = false;
 		if (view.NMembers > 0)
 		{
-			for (int num = 0; num < view.NMembers; num++)
+			for (int k = 0; k < view.NMembers; k++)
 			{
-				if (result2 == view.MemID[num] && view.SType[view.MSection[num] - 1] == "C")
+				if (beamID2 == view.MemID[k] && view.SType[view.MSection[k] - 1] == "C")
 				{
-					flag = true;
+					isFound = true;
 					break;
 				}
 			}
 		}
-		if (!flag)
+		if (!isFound)
 		{
 			view.txtAlert.text = "the second stringer is not acceptable, please add stringer channel";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		// Landing height is the plate's first joint Y, plus its UpY offset, plus half the plate
 		// type's thickness. The tread top is aligned to this height.
-		float z = view.JY[view.JtID.IndexOf(view.PLJoint1[index3])] + view.UpY[index3] + view.thk[view.PLType[index3] - 1] / 2f;
-		drawObject.MemberCPoints(result, view.MX0[index], view.MY0[index], view.MZ0[index], view.MAngx[index], view.MAngy[index], view.MAngz[index], view.MLen0a[index]);
-		Vector3 vector;
-		Vector3 rhs;
+		float landingY = view.JY[view.JtID.IndexOf(view.PLJoint1[landingIndex])] + view.UpY[landingIndex] + view.thk[view.PLType[landingIndex] - 1] / 2f;
+		drawObject.MemberCPoints(beamID1, view.MX0[beamIndex1], view.MY0[beamIndex1], view.MZ0[beamIndex1], view.MAngx[beamIndex1], view.MAngy[beamIndex1], view.MAngz[beamIndex1], view.MLen0a[beamIndex1]);
+		Vector3 lowEnd1;
+		Vector3 sectionDir1;
 		// PX/PY/PZ are filled by MemberCPoints. Of each pair of candidate points, the higher one
-		// is taken as the stringer top edge, and rhs records the direction from that point toward
+		// is taken as the stringer top edge, and sectionDir1 records the direction from that point toward
 		// the other one.
 		if (view.PY[2] > view.PY[4])
 		{
-			vector.x = view.PX[2];
-			vector.y = view.PY[2];
-			vector.z = view.PZ[2];
-			rhs = new Vector3(view.PX[4] - view.PX[2], view.PY[4] - view.PY[2], view.PZ[4] - view.PZ[2]);
+			lowEnd1.x = view.PX[2];
+			lowEnd1.y = view.PY[2];
+			lowEnd1.z = view.PZ[2];
+			sectionDir1 = new Vector3(view.PX[4] - view.PX[2], view.PY[4] - view.PY[2], view.PZ[4] - view.PZ[2]);
 		}
 		else
 		{
-			vector.x = view.PX[4];
-			vector.y = view.PY[4];
-			vector.z = view.PZ[4];
-			rhs = new Vector3(view.PX[2] - view.PX[4], view.PY[2] - view.PY[4], view.PZ[2] - view.PZ[4]);
+			lowEnd1.x = view.PX[4];
+			lowEnd1.y = view.PY[4];
+			lowEnd1.z = view.PZ[4];
+			sectionDir1 = new Vector3(view.PX[2] - view.PX[4], view.PY[2] - view.PY[4], view.PZ[2] - view.PZ[4]);
 		}
-		Vector3 vector2;
+		Vector3 highEnd1;
 		if (view.PY[11] > view.PY[13])
 		{
-			vector2.x = view.PX[11];
-			vector2.y = view.PY[11];
-			vector2.z = view.PZ[11];
+			highEnd1.x = view.PX[11];
+			highEnd1.y = view.PY[11];
+			highEnd1.z = view.PZ[11];
 		}
 		else
 		{
-			vector2.x = view.PX[13];
-			vector2.y = view.PY[13];
-			vector2.z = view.PZ[13];
+			highEnd1.x = view.PX[13];
+			highEnd1.y = view.PY[13];
+			highEnd1.z = view.PZ[13];
 		}
-		// After the swap, vector is always the lower end and vector2 the upper end, so positive
-		// num2 runs uphill.
-		if (vector2.y < vector.y)
+		// After the swap, lowEnd1 is always the lower end and highEnd1 the upper end, so positive
+		// edgeDist runs uphill.
+		if (highEnd1.y < lowEnd1.y)
 		{
-			float x = vector.x;
-			float y = vector.y;
-			float z2 = vector.z;
-			vector.x = vector2.x;
-			vector.y = vector2.y;
-			vector.z = vector2.z;
-			vector2.x = x;
-			vector2.y = y;
-			vector2.z = z2;
+			float swapX = lowEnd1.x;
+			float swapY = lowEnd1.y;
+			float swapZ = lowEnd1.z;
+			lowEnd1.x = highEnd1.x;
+			lowEnd1.y = highEnd1.y;
+			lowEnd1.z = highEnd1.z;
+			highEnd1.x = swapX;
+			highEnd1.y = swapY;
+			highEnd1.z = swapZ;
 		}
 		// Both edge points are nudged 25 along the section direction. The same 25 is added to the
 		// tread width further down.
-		vector += rhs.normalized * 25f;
-		vector2 += rhs.normalized * 25f;
+		lowEnd1 += sectionDir1.normalized * 25f;
+		highEnd1 += sectionDir1.normalized * 25f;
 		// The points from the first stringer are cleared before MemberCPoints refills them for the
 		// second stringer.
 		hideDelete.DelPoints();
-		drawObject.MemberCPoints(result2, view.MX0[index2], view.MY0[index2], view.MZ0[index2], view.MAngx[index2], view.MAngy[index2], view.MAngz[index2], view.MLen0a[index2]);
-		Vector3 vector3;
-		Vector3 rhs2;
+		drawObject.MemberCPoints(beamID2, view.MX0[beamIndex2], view.MY0[beamIndex2], view.MZ0[beamIndex2], view.MAngx[beamIndex2], view.MAngy[beamIndex2], view.MAngz[beamIndex2], view.MLen0a[beamIndex2]);
+		Vector3 lowEnd2;
+		Vector3 sectionDir2;
 		if (view.PY[2] > view.PY[4])
 		{
-			vector3.x = view.PX[2];
-			vector3.y = view.PY[2];
-			vector3.z = view.PZ[2];
-			rhs2 = new Vector3(view.PX[4] - view.PX[2], view.PY[4] - view.PY[2], view.PZ[4] - view.PZ[2]);
+			lowEnd2.x = view.PX[2];
+			lowEnd2.y = view.PY[2];
+			lowEnd2.z = view.PZ[2];
+			sectionDir2 = new Vector3(view.PX[4] - view.PX[2], view.PY[4] - view.PY[2], view.PZ[4] - view.PZ[2]);
 		}
 		else
 		{
-			vector3.x = view.PX[4];
-			vector3.y = view.PY[4];
-			vector3.z = view.PZ[4];
-			rhs2 = new Vector3(view.PX[2] - view.PX[4], view.PY[2] - view.PY[4], view.PZ[2] - view.PZ[4]);
+			lowEnd2.x = view.PX[4];
+			lowEnd2.y = view.PY[4];
+			lowEnd2.z = view.PZ[4];
+			sectionDir2 = new Vector3(view.PX[2] - view.PX[4], view.PY[2] - view.PY[4], view.PZ[2] - view.PZ[4]);
 		}
-		Vector3 vector4;
+		Vector3 highEnd2;
 		if (view.PY[11] > view.PY[13])
 		{
-			vector4.x = view.PX[11];
-			vector4.y = view.PY[11];
-			vector4.z = view.PZ[11];
+			highEnd2.x = view.PX[11];
+			highEnd2.y = view.PY[11];
+			highEnd2.z = view.PZ[11];
 		}
 		else
 		{
-			vector4.x = view.PX[13];
-			vector4.y = view.PY[13];
-			vector4.z = view.PZ[13];
+			highEnd2.x = view.PX[13];
+			highEnd2.y = view.PY[13];
+			highEnd2.z = view.PZ[13];
 		}
-		if (vector4.y < vector3.y)
+		if (highEnd2.y < lowEnd2.y)
 		{
-			float x2 = vector3.x;
-			float y2 = vector3.y;
-			float z3 = vector3.z;
-			vector3.x = vector4.x;
-			vector3.y = vector4.y;
-			vector3.z = vector4.z;
-			vector4.x = x2;
-			vector4.y = y2;
-			vector4.z = z3;
+			float swapX2 = lowEnd2.x;
+			float swapY2 = lowEnd2.y;
+			float swapZ2 = lowEnd2.z;
+			lowEnd2.x = highEnd2.x;
+			lowEnd2.y = highEnd2.y;
+			lowEnd2.z = highEnd2.z;
+			highEnd2.x = swapX2;
+			highEnd2.y = swapY2;
+			highEnd2.z = swapZ2;
 		}
-		vector3 += rhs2.normalized * 25f;
-		vector4 += rhs2.normalized * 25f;
+		lowEnd2 += sectionDir2.normalized * 25f;
+		highEnd2 += sectionDir2.normalized * 25f;
 		hideDelete.DelPoints();
-		float y3 = (vector2 - vector).normalized.y;
-		// A level top edge gives y3 of 0, which would make the division below infinite. The
+		float slope = (highEnd1 - lowEnd1).normalized.y;
+		// A level top edge gives slope of 0, which would make the division below infinite. The
 		// landing is refused instead.
-		if (Mathf.Abs(y3) < View.zero0)
+		if (Mathf.Abs(slope) < View.zero0)
 		{
 			view.txtAlert.text = "top landing is not acceptible";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		// num2 is the distance along the first stringer's top edge from its lower end to the
-		// landing height z. Dividing the rise needed by y3, the rise per unit length, gives that
-		// distance. Example: a rise of 1000 with y3 = 0.5 gives 2000 along the edge.
-		float num2 = (z - vector.y) / y3;
-		Vector3 vector5 = vector + (vector2 - vector).normalized * num2;
+		// edgeDist is the distance along the first stringer's top edge from its lower end to the
+		// landing height landingY. Dividing the rise needed by slope, the rise per unit length, gives that
+		// distance. Example: a rise of 1000 with slope = 0.5 gives 2000 along the edge.
+		float edgeDist = (landingY - lowEnd1.y) / slope;
+		Vector3 landingPoint1 = lowEnd1 + (highEnd1 - lowEnd1).normalized * edgeDist;
 		// The same distance is applied along the second stringer. This assumes both stringers have
 		// the same slope, so their landing points sit at the same height.
-		Vector3 vector6 = vector3 + (vector4 - vector3).normalized * num2;
+		Vector3 landingPoint2 = lowEnd2 + (highEnd2 - lowEnd2).normalized * edgeDist;
 		// Crossing world up with the stringer-to-stringer vector gives a horizontal direction
 		// perpendicular to the treads. Runs are stepped along this direction, and its sign depends
 		// on which stringer is listed first.
-		Vector3 vector7 = Vector3.Cross(Vector3.up, vector5 - vector6);
-		Vector3 vector8 = vector5;
-		Vector3 vector9 = vector6;
-		for (int n = 0; n < result4; n++)
+		Vector3 runDir = Vector3.Cross(Vector3.up, landingPoint1 - landingPoint2);
+		Vector3 treadEnd1 = landingPoint1;
+		Vector3 treadEnd2 = landingPoint2;
+		for (int n = 0; n < treadCount; n++)
 		{
 			// Each tread is offset from the landing-edge points by (n + 1) risers down and (n + 1)
-			// runs back along vector7. Both tread ends move by the same amounts, so the tread
+			// runs back along runDir. Both tread ends move by the same amounts, so the tread
 			// stays level. Example: with riser 180, run 250 and n = 1, the tread drops 360 and
 			// moves back 500, then shifts forward 137.5 ((250 + 25) / 2) to centre the 275-wide
 			// plate.
-			vector8 -= Vector3.up.normalized * result6 * (n + 1);
-			vector9 -= Vector3.up.normalized * result6 * (n + 1);
-			vector8 -= vector7.normalized * result5 * (n + 1);
-			vector9 -= vector7.normalized * result5 * (n + 1);
-			vector8 += vector7.normalized * (result5 + 25f) / 2f;
-			vector9 += vector7.normalized * (result5 + 25f) / 2f;
+			treadEnd1 -= Vector3.up.normalized * riser * (n + 1);
+			treadEnd2 -= Vector3.up.normalized * riser * (n + 1);
+			treadEnd1 -= runDir.normalized * treadRun * (n + 1);
+			treadEnd2 -= runDir.normalized * treadRun * (n + 1);
+			treadEnd1 += runDir.normalized * (treadRun + 25f) / 2f;
+			treadEnd2 += runDir.normalized * (treadRun + 25f) / 2f;
 			// Lowering by half the thickness makes the stored centreline sit half a plate below
 			// the nosing height, so the top face lands on the riser line.
-			vector8 -= Vector3.up.normalized * result7 / 2f;
-			vector9 -= Vector3.up.normalized * result7 / 2f;
-			view.KTX1.Add(vector8.x);
-			view.KTY1.Add(vector8.y);
-			view.KTZ1.Add(vector8.z);
-			view.KTX2.Add(vector9.x);
-			view.KTY2.Add(vector9.y);
-			view.KTZ2.Add(vector9.z);
+			treadEnd1 -= Vector3.up.normalized * treadThk / 2f;
+			treadEnd2 -= Vector3.up.normalized * treadThk / 2f;
+			view.KTX1.Add(treadEnd1.x);
+			view.KTY1.Add(treadEnd1.y);
+			view.KTZ1.Add(treadEnd1.z);
+			view.KTX2.Add(treadEnd2.x);
+			view.KTY2.Add(treadEnd2.y);
+			view.KTZ2.Add(treadEnd2.z);
 			// Reset to the landing-edge points so the next tread is measured from the landing
 			// rather than from this tread.
-			vector8 = vector5;
-			vector9 = vector6;
+			treadEnd1 = landingPoint1;
+			treadEnd2 = landingPoint2;
 			view.KTType.Add(2);
-			int i2 = 1;
+			int matType = 1;
 			// The first material with Fy of 350 or less is used for treads, defaulting to index 1.
-			for (int num3 = 0; num3 < view.NMats; num3++)
+			for (int j = 0; j < view.NMats; j++)
 			{
-				if (view.Fy[num3] <= 350f)
+				if (view.Fy[j] <= 350f)
 				{
-					i2 = num3 + 1;
+					matType = j + 1;
 					break;
 				}
 			}
-			view.KTMatType.Add(i2);
-			view.KTWidth.Add(result5 + 25f);
-			view.KTThk.Add(result7);
+			view.KTMatType.Add(matType);
+			view.KTWidth.Add(treadRun + 25f);
+			view.KTThk.Add(treadThk);
 			view.KTSelect.Add(item: false);
 			view.KTOn.Add(item: true);
 			view.KTX0.Add(0f);
@@ -2477,65 +2477,65 @@ public class AddTools : MonoBehaviour
 	{
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int index = view.WeldID.IndexOf(id);
-		float num = view.WeldX1[index];
-		float num2 = view.WeldY1[index];
-		float num3 = view.WeldZ1[index];
-		float num4 = view.WeldX2[index];
-		float num5 = view.WeldY2[index];
-		float num6 = view.WeldZ2[index];
-		float num7 = view.Pmt1.x;
-		float num8 = view.Pmt1.y;
-		float num9 = view.Pmt1.z;
-		float num10 = view.Pmt2.x;
-		float num11 = view.Pmt2.y;
-		float num12 = view.Pmt2.z;
+		int weldIndex = view.WeldID.IndexOf(id);
+		float x1 = view.WeldX1[weldIndex];
+		float y1 = view.WeldY1[weldIndex];
+		float z1 = view.WeldZ1[weldIndex];
+		float x2 = view.WeldX2[weldIndex];
+		float y2 = view.WeldY2[weldIndex];
+		float z2 = view.WeldZ2[weldIndex];
+		float pointX1 = view.Pmt1.x;
+		float pointY1 = view.Pmt1.y;
+		float pointZ1 = view.Pmt1.z;
+		float pointX2 = view.Pmt2.x;
+		float pointY2 = view.Pmt2.y;
+		float pointZ2 = view.Pmt2.z;
 		if (view.listView.value == 1 || view.listView.value == 4)
 		{
 			view.WSPlane.Add("XY");
-			float num13 = num4 - num;
-			float num14 = num5 - num2;
-			// Projects Pmt1 onto the weld line in the XY plane. num15 is the line parameter of the
+			float dx = x2 - x1;
+			float dy = y2 - y1;
+			// Projects Pmt1 onto the weld line in the XY plane. lineParam is the line parameter of the
 			// foot of the perpendicular, found using X and Y only. Z is then taken on the line at
 			// that same parameter. A weld with no extent in this plane makes the denominator zero.
-			float num15 = (0f - ((num - num7) * num13 + (num2 - num8) * num14)) / (num13 * num13 + num14 * num14);
-			num7 = num + num15 * (num4 - num);
-			num8 = num2 + num15 * (num5 - num2);
-			num9 = num3 + num15 * (num6 - num3);
+			float lineParam = (0f - ((x1 - pointX1) * dx + (y1 - pointY1) * dy)) / (dx * dx + dy * dy);
+			pointX1 = x1 + lineParam * (x2 - x1);
+			pointY1 = y1 + lineParam * (y2 - y1);
+			pointZ1 = z1 + lineParam * (z2 - z1);
 			// The symbol's second point is moved onto the same depth as the foot, so the leader
 			// lies in the view plane.
-			num12 = num9;
+			pointZ2 = pointZ1;
 		}
 		else if (view.listView.value == 2 || view.listView.value == 5)
 		{
 			view.WSPlane.Add("YZ");
-			float num16 = num6 - num3;
-			float num17 = num5 - num2;
+			float dz2 = z2 - z1;
+			float dy2 = y2 - y1;
 			// Same projection as above, using Z and Y for side views.
-			float num18 = (0f - ((num3 - num9) * num16 + (num2 - num8) * num17)) / (num16 * num16 + num17 * num17);
-			num7 = num + num18 * (num4 - num);
-			num8 = num2 + num18 * (num5 - num2);
-			num9 = num3 + num18 * (num6 - num3);
-			num10 = num7;
+			float lineParam2 = (0f - ((z1 - pointZ1) * dz2 + (y1 - pointY1) * dy2)) / (dz2 * dz2 + dy2 * dy2);
+			pointX1 = x1 + lineParam2 * (x2 - x1);
+			pointY1 = y1 + lineParam2 * (y2 - y1);
+			pointZ1 = z1 + lineParam2 * (z2 - z1);
+			pointX2 = pointX1;
 		}
 		else if (view.listView.value == 3 || view.listView.value == 6)
 		{
 			view.WSPlane.Add("XZ");
-			float num19 = num4 - num;
-			float num20 = num6 - num3;
+			float dx3 = x2 - x1;
+			float dz3 = z2 - z1;
 			// Same projection as above, using X and Z for plan views.
-			float num21 = (0f - ((num - num7) * num19 + (num3 - num9) * num20)) / (num19 * num19 + num20 * num20);
-			num7 = num + num21 * (num4 - num);
-			num8 = num2 + num21 * (num5 - num2);
-			num9 = num3 + num21 * (num6 - num3);
-			num11 = num8;
+			float lineParam3 = (0f - ((x1 - pointX1) * dx3 + (z1 - pointZ1) * dz3)) / (dx3 * dx3 + dz3 * dz3);
+			pointX1 = x1 + lineParam3 * (x2 - x1);
+			pointY1 = y1 + lineParam3 * (y2 - y1);
+			pointZ1 = z1 + lineParam3 * (z2 - z1);
+			pointY2 = pointY1;
 		}
-		view.WSX1.Add(num7);
-		view.WSY1.Add(num8);
-		view.WSZ1.Add(num9);
-		view.WSX2.Add(num10);
-		view.WSY2.Add(num11);
-		view.WSZ2.Add(num12);
+		view.WSX1.Add(pointX1);
+		view.WSY1.Add(pointY1);
+		view.WSZ1.Add(pointZ1);
+		view.WSX2.Add(pointX2);
+		view.WSY2.Add(pointY2);
+		view.WSZ2.Add(pointZ2);
 		view.WSNum.Add(id);
 		view.WSSelect.Add(item: false);
 		view.WSOn.Add(item: true);
@@ -2552,55 +2552,55 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		int index = view.JtID.IndexOf(id1);
-		int index2 = view.JtID.IndexOf(id2);
-		int value = view.listMatTypeAB.value;
-		int value2 = view.listABNum.value;
-		bool flag = float.TryParse(view.inABdb.text, out var result);
+		int jointIndex1 = view.JtID.IndexOf(id1);
+		int jointIndex2 = view.JtID.IndexOf(id2);
+		int matIndex = view.listMatTypeAB.value;
+		int nutIndex = view.listABNum.value;
+		bool hasDb = float.TryParse(view.inABdb.text, out var db);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			db *= 25.4f;
 		}
 		// All three bolt dimensions must parse. Unlike other inputs, a blank field aborts instead
 		// of defaulting to 0.
-		if (!flag)
+		if (!hasDb)
 		{
 			return;
 		}
-		bool flag2 = float.TryParse(view.inABLc.text, out var result2);
+		bool hasLc = float.TryParse(view.inABLc.text, out var lc);
 		if (!view.isUnit)
 		{
-			result2 *= 25.4f;
+			lc *= 25.4f;
 		}
-		if (!flag2)
+		if (!hasLc)
 		{
 			return;
 		}
-		bool flag3 = float.TryParse(view.inABLp.text, out var result3);
+		bool hasLp = float.TryParse(view.inABLp.text, out var lp);
 		if (!view.isUnit)
 		{
-			result3 *= 25.4f;
+			lp *= 25.4f;
 		}
-		if (!flag3)
+		if (!hasLp)
 		{
 			return;
 		}
-		int value3 = view.listABColor.value;
-		if (drawObject.SetMPColor(value3, 1f) == View.selColor)
+		int colorIndex = view.listABColor.value;
+		if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
 		{
-			value3 = 159;
+			colorIndex = 159;
 		}
-		Vector3 vector = new Vector3(view.JX[index], view.JY[index], view.JZ[index]);
-		Vector3 vector2 = new Vector3(view.JX[index2], view.JY[index2], view.JZ[index2]);
+		Vector3 startPoint = new Vector3(view.JX[jointIndex1], view.JY[jointIndex1], view.JZ[jointIndex1]);
+		Vector3 endPoint = new Vector3(view.JX[jointIndex2], view.JY[jointIndex2], view.JZ[jointIndex2]);
 		// The bolt needs distinct end joints, and Lp must exceed Lc. Otherwise nothing is added
 		// and nothing is saved.
-		if (Vector3.Distance(vector, vector2) > View.zero0 && !(result3 <= result2))
+		if (Vector3.Distance(startPoint, endPoint) > View.zero0 && !(lp <= lc))
 		{
-			AddAnchorBolt0(value + 1, value2 + 1, view.JX[index], view.JY[index], view.JZ[index], view.JX[index2], view.JY[index2], view.JZ[index2], result, result2, result3, value3, "_", blDraw: true);
+			AddAnchorBolt0(matIndex + 1, nutIndex + 1, view.JX[jointIndex1], view.JY[jointIndex1], view.JZ[jointIndex1], view.JX[jointIndex2], view.JY[jointIndex2], view.JZ[jointIndex2], db, lc, lp, colorIndex, "_", blDraw: true);
 			view.SaveView();
 		}
 	}
@@ -2641,133 +2641,133 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		int value = view.listMatTypeSB.value;
-		bool flag = float.TryParse(view.inSBdb.text, out var result);
+		int matIndex = view.listMatTypeSB.value;
+		bool hasDb = float.TryParse(view.inSBdb.text, out var db);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			db *= 25.4f;
 		}
-		if (!flag)
+		if (!hasDb)
 		{
 			return;
 		}
-		int value2 = view.listSBColor.value;
-		if (GameObject.Find("Main Camera").GetComponent<DrawObject>().SetMPColor(value2, 1f) == View.selColor)
+		int colorIndex = view.listSBColor.value;
+		if (GameObject.Find("Main Camera").GetComponent<DrawObject>().SetMPColor(colorIndex, 1f) == View.selColor)
 		{
-			value2 = 34;
+			colorIndex = 34;
 		}
-		Vector3 zero = Vector3.zero;
-		Vector3 vector = Vector3.zero;
-		float num = 0f;
-		List<int> list = new List<int>();
-		list.Clear();
+		Vector3 startPoint = Vector3.zero;
+		Vector3 endPoint = Vector3.zero;
+		float maxDist = 0f;
+		List<int> holeIDs = new List<int>();
+		holeIDs.Clear();
 		if (view.SelHole.Count > 0)
 		{
 			for (int i = 0; i < view.NHoles; i++)
 			{
-				int item = view.HoleID[i];
+				int holeID = view.HoleID[i];
 				if (view.HoleSelect[i] && view.HoleOn[i] && i + 1 > view.NLockHoles)
 				{
-					list.Add(item);
+					holeIDs.Add(holeID);
 				}
 			}
 		}
-		if (list.Count <= 0)
+		if (holeIDs.Count <= 0)
 		{
 			view.txtAlert.text = "no bolt holes are selected, please select hole first.";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		if (list.Count == 1)
+		if (holeIDs.Count == 1)
 		{
-			int index = list[0];
-			int index2 = view.HoleID.IndexOf(index);
-			zero = view.HoleP1[index2];
-			vector = view.HoleP2[index2];
+			int onlyID = holeIDs[0];
+			int onlyIndex = view.HoleID.IndexOf(onlyID);
+			startPoint = view.HoleP1[onlyIndex];
+			endPoint = view.HoleP2[onlyIndex];
 		}
 		else
 		{
-			for (int j = 0; j < list.Count; j++)
+			for (int j = 0; j < holeIDs.Count; j++)
 			{
-				int index = list[j];
-				int index2 = view.HoleID.IndexOf(index);
-				Vector3 vector2 = view.HoleP1[index2];
-				Vector3 vector3 = view.HoleP2[index2];
-				for (int k = 0; k < list.Count; k++)
+				int outerID = holeIDs[j];
+				int outerIndex = view.HoleID.IndexOf(outerID);
+				Vector3 outerP1 = view.HoleP1[outerIndex];
+				Vector3 outerP2 = view.HoleP2[outerIndex];
+				for (int k = 0; k < holeIDs.Count; k++)
 				{
 					if (j == k)
 					{
 						continue;
 					}
-					Vector3 vector4 = view.HoleP1[view.HoleID.IndexOf(list[k])];
-					Vector3 vector5 = view.HoleP2[view.HoleID.IndexOf(list[k])];
+					Vector3 innerP1 = view.HoleP1[view.HoleID.IndexOf(holeIDs[k])];
+					Vector3 innerP2 = view.HoleP2[view.HoleID.IndexOf(holeIDs[k])];
 					// Across all endpoints of all selected holes, this keeps the pair farthest
 					// apart. The bolt then spans the whole hole stack.
-					if (Vector3.Distance(vector2, vector4) > num)
+					if (Vector3.Distance(outerP1, innerP1) > maxDist)
 					{
-						zero = vector2;
-						vector = vector4;
-						num = Vector3.Distance(zero, vector);
+						startPoint = outerP1;
+						endPoint = innerP1;
+						maxDist = Vector3.Distance(startPoint, endPoint);
 					}
-					if (Vector3.Distance(vector2, vector5) > num)
+					if (Vector3.Distance(outerP1, innerP2) > maxDist)
 					{
-						zero = vector2;
-						vector = vector5;
-						num = Vector3.Distance(zero, vector);
+						startPoint = outerP1;
+						endPoint = innerP2;
+						maxDist = Vector3.Distance(startPoint, endPoint);
 					}
-					if (Vector3.Distance(vector3, vector4) > num)
+					if (Vector3.Distance(outerP2, innerP1) > maxDist)
 					{
-						zero = vector3;
-						vector = vector4;
-						num = Vector3.Distance(zero, vector);
+						startPoint = outerP2;
+						endPoint = innerP1;
+						maxDist = Vector3.Distance(startPoint, endPoint);
 					}
-					if (Vector3.Distance(vector3, vector5) > num)
+					if (Vector3.Distance(outerP2, innerP2) > maxDist)
 					{
-						zero = vector3;
-						vector = vector5;
-						num = Vector3.Distance(zero, vector);
+						startPoint = outerP2;
+						endPoint = innerP2;
+						maxDist = Vector3.Distance(startPoint, endPoint);
 					}
 				}
 			}
 			EditTool editTool = GameObject.Find("Main Camera").GetComponent<EditTool>();
-			for (int l = 0; l < list.Count; l++)
+			for (int l = 0; l < holeIDs.Count; l++)
 			{
-				int index = list[l];
-				int index3 = view.HoleID.IndexOf(index);
-				Vector3 vector6 = view.HoleP1[index3];
+				int checkID = holeIDs[l];
+				int checkIndex = view.HoleID.IndexOf(checkID);
+				Vector3 checkP1 = view.HoleP1[checkIndex];
 				// Every other hole endpoint must lie on the line between the two extremes.
 				// Otherwise the holes are not coaxial and no bolt is added.
-				if (Vector3.Distance(vector6, zero) > 0f && Vector3.Distance(vector6, vector) > 0f && !editTool.PointOnaLine(vector6, zero, vector))
+				if (Vector3.Distance(checkP1, startPoint) > 0f && Vector3.Distance(checkP1, endPoint) > 0f && !editTool.PointOnaLine(checkP1, startPoint, endPoint))
 				{
 					view.txtAlert.text = "holes are not at one line, not applicable";
-					view.AlertPanel.SetActive(value: true);
-					list = null;
+					view.AlertPanel.SetActive(true);
+					holeIDs = null;
 					return;
 				}
-				Vector3 p = view.HoleP2[index3];
-				if (Vector3.Distance(p, zero) > 0f && Vector3.Distance(p, vector) > 0f && !editTool.PointOnaLine(p, zero, vector))
+				Vector3 checkP2 = view.HoleP2[checkIndex];
+				if (Vector3.Distance(checkP2, startPoint) > 0f && Vector3.Distance(checkP2, endPoint) > 0f && !editTool.PointOnaLine(checkP2, startPoint, endPoint))
 				{
 					view.txtAlert.text = "holes are not at one line, not applicable";
-					view.AlertPanel.SetActive(value: true);
-					list = null;
+					view.AlertPanel.SetActive(true);
+					holeIDs = null;
 					return;
 				}
 			}
 		}
-		float x = zero.x;
-		float y = zero.y;
-		float z = zero.z;
-		float x2 = vector.x;
-		float y2 = vector.y;
-		float z2 = vector.z;
+		float x = startPoint.x;
+		float y = startPoint.y;
+		float z = startPoint.z;
+		float x2 = endPoint.x;
+		float y2 = endPoint.y;
+		float z2 = endPoint.z;
 		// Endpoints closer than 0.5 give no bolt. Neither does an exact duplicate within
 		// View.zero0 of an existing bolt.
-		if (!(Vector3.Distance(zero, vector) <= 0.5f) && !CkExistSBolt(x, y, z, x2, y2, z2))
+		if (!(Vector3.Distance(startPoint, endPoint) <= 0.5f) && !CkExistSBolt(x, y, z, x2, y2, z2))
 		{
-			AddStructBolt0(value + 1, x, y, z, x2, y2, z2, result, value2, "_", blDraw: true);
+			AddStructBolt0(matIndex + 1, x, y, z, x2, y2, z2, db, colorIndex, "_", blDraw: true);
 			view.SaveView();
 		}
 	}
@@ -2820,31 +2820,31 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.NMats <= 0)
 		{
 			view.txtAlert.text = "please input Material Table";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
-		int index = view.JtID.IndexOf(id1);
-		int index2 = view.JtID.IndexOf(id2);
-		Vector3 vector = new Vector3(view.JX[index], view.JY[index], view.JZ[index]);
-		Vector3 a = new Vector3(view.JX[index2], view.JY[index2], view.JZ[index2]);
-		if (Vector3.Distance(vector, a) <= View.zero0)
+		int jointIndex1 = view.JtID.IndexOf(id1);
+		int jointIndex2 = view.JtID.IndexOf(id2);
+		Vector3 startPoint = new Vector3(view.JX[jointIndex1], view.JY[jointIndex1], view.JZ[jointIndex1]);
+		Vector3 endPoint = new Vector3(view.JX[jointIndex2], view.JY[jointIndex2], view.JZ[jointIndex2]);
+		if (Vector3.Distance(startPoint, endPoint) <= View.zero0)
 		{
 			return;
 		}
-		view.BarX1.Add(view.JX[index]);
-		view.BarY1.Add(view.JY[index]);
-		view.BarZ1.Add(view.JZ[index]);
-		view.BarX2.Add(view.JX[index2]);
-		view.BarY2.Add(view.JY[index2]);
-		view.BarZ2.Add(view.JZ[index2]);
-		int value = view.listBarMatType.value;
-		view.MatTypeBar.Add(value + 1);
+		view.BarX1.Add(view.JX[jointIndex1]);
+		view.BarY1.Add(view.JY[jointIndex1]);
+		view.BarZ1.Add(view.JZ[jointIndex1]);
+		view.BarX2.Add(view.JX[jointIndex2]);
+		view.BarY2.Add(view.JY[jointIndex2]);
+		view.BarZ2.Add(view.JZ[jointIndex2]);
+		int matIndex = view.listBarMatType.value;
+		view.MatTypeBar.Add(matIndex + 1);
 		if (float.TryParse(view.inBarHKA1.text, out var result))
 		{
 			// Hook angles are capped just below 180 so the bend is never completely folded back.
@@ -2870,12 +2870,12 @@ public class AddTools : MonoBehaviour
 		{
 			view.BarHKA2.Add(0f);
 		}
-		bool flag = float.TryParse(view.inBarHKL1.text, out result);
+		bool hasHookL1 = float.TryParse(view.inBarHKL1.text, out result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag)
+		if (hasHookL1)
 		{
 			view.BarHKL1.Add(result);
 		}
@@ -2883,12 +2883,12 @@ public class AddTools : MonoBehaviour
 		{
 			view.BarHKL1.Add(0f);
 		}
-		bool flag2 = float.TryParse(view.inBarHKL2.text, out result);
+		bool hasHookL2 = float.TryParse(view.inBarHKL2.text, out result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag2)
+		if (hasHookL2)
 		{
 			view.BarHKL2.Add(result);
 		}
@@ -2904,12 +2904,12 @@ public class AddTools : MonoBehaviour
 		{
 			view.BarAng.Add(0f);
 		}
-		bool flag3 = float.TryParse(view.inBardb.text, out result);
+		bool hasDb = float.TryParse(view.inBardb.text, out result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
-		if (flag3)
+		if (hasDb)
 		{
 			view.Bardb.Add(result);
 		}
@@ -2922,13 +2922,13 @@ public class AddTools : MonoBehaviour
 		view.BarOn.Add(item: true);
 		view.BarTagOn.Add(item: false);
 		view.BarDiaOn.Add(item: false);
-		int value2 = view.listBarColor.value;
+		int colorIndex = view.listBarColor.value;
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-		if (drawObject.SetMPColor(value2, 1f) == View.selColor)
+		if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
 		{
-			value2 = 34;
+			colorIndex = 34;
 		}
-		view.BarColor.Add(value2);
+		view.BarColor.Add(colorIndex);
 		view.maxBarID++;
 		view.BarID.Add(view.maxBarID);
 		view.NBars++;
@@ -2942,13 +2942,13 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.NMats <= 0)
 		{
 			view.txtAlert.text = "please input Material Table";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		float x = view.Pmt1.x;
@@ -2962,45 +2962,45 @@ public class AddTools : MonoBehaviour
 		{
 			return;
 		}
-		int mi = view.listMatTypeWeld.value + 1;
-		int value = view.listWeldType.value;
-		bool flag = float.TryParse(view.inWeldSize.text, out var result);
+		int matType = view.listMatTypeWeld.value + 1;
+		int typeIndex = view.listWeldType.value;
+		bool hasSize = float.TryParse(view.inWeldSize.text, out var result);
 		if (!view.isUnit)
 		{
 			result *= 25.4f;
 		}
 		// Weld size defaults to 6 when blank. The angle is never unit-converted because it is in
 		// degrees.
-		float s = (flag ? result : 6f);
-		bool flag2 = float.TryParse(view.inWeldAng.text, out result);
-		float a = (flag2 ? result : 0f);
-		int value2 = view.listWeldFace.value;
-		bool bd = false;
+		float size = (hasSize ? result : 6f);
+		bool hasAngle = float.TryParse(view.inWeldAng.text, out result);
+		float angle = (hasAngle ? result : 0f);
+		int faceIndex = view.listWeldFace.value;
+		bool isDouble = false;
 		if (view.ckWeldDouble.isOn)
 		{
-			bd = true;
+			isDouble = true;
 		}
-		bool bb = false;
+		bool isBack = false;
 		if (view.ckWeldBack.isOn)
 		{
-			bb = true;
+			isBack = true;
 		}
-		bool br = false;
+		bool isRound = false;
 		if (view.ckWeldRound.isOn)
 		{
-			br = true;
+			isRound = true;
 		}
-		bool bf = false;
+		bool isField = false;
 		if (view.ckWeldField.isOn)
 		{
-			bf = true;
+			isField = true;
 		}
-		int value3 = view.listWeldColor.value;
-		if (GameObject.Find("Main Camera").GetComponent<DrawObject>().SetMPColor(value3, 1f) == View.selColor)
+		int colorIndex = view.listWeldColor.value;
+		if (GameObject.Find("Main Camera").GetComponent<DrawObject>().SetMPColor(colorIndex, 1f) == View.selColor)
 		{
-			value3 = 140;
+			colorIndex = 140;
 		}
-		AddWeld0(x, y, z, x2, y2, z2, mi, value, s, a, value2, bd, bb, br, bf, value3, "_", blDraw: true);
+		AddWeld0(x, y, z, x2, y2, z2, matType, typeIndex, size, angle, faceIndex, isDouble, isBack, isRound, isField, colorIndex, "_", blDraw: true);
 	}
 
 	public void AddWeld0(float x1, float y1, float z1, float x2, float y2, float z2, int mi, int t1, float s1, float a1, int if1, bool bd1, bool bb1, bool br1, bool bf1, int ic1, string gStr1, bool blDraw)
@@ -3061,27 +3061,27 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 		}
 		else if (view.NMats <= 0)
 		{
 			view.txtAlert.text = "please input Material Table";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 		}
 		else
 		{
-			int index = view.JtID.IndexOf(jid);
-			view.OctX0.Add(view.JX[index]);
-			view.OctY0.Add(view.JY[index]);
-			view.OctZ0.Add(view.JZ[index]);
-			int value = view.listMatTypeOct.value;
-			view.MatTypeOct.Add(value + 1);
-			bool flag = float.TryParse(view.inOctRadius.text, out var result);
+			int jointIndex = view.JtID.IndexOf(jid);
+			view.OctX0.Add(view.JX[jointIndex]);
+			view.OctY0.Add(view.JY[jointIndex]);
+			view.OctZ0.Add(view.JZ[jointIndex]);
+			int matIndex = view.listMatTypeOct.value;
+			view.MatTypeOct.Add(matIndex + 1);
+			bool hasRadius = float.TryParse(view.inOctRadius.text, out var result);
 			if (!view.isUnit)
 			{
 				result *= 25.4f;
 			}
-			if (flag)
+			if (hasRadius)
 			{
 				view.OctRadius.Add(result);
 			}
@@ -3089,12 +3089,12 @@ public class AddTools : MonoBehaviour
 			{
 				view.OctRadius.Add(0f);
 			}
-			bool flag2 = float.TryParse(view.inOctThick.text, out result);
+			bool hasThick = float.TryParse(view.inOctThick.text, out result);
 			if (!view.isUnit)
 			{
 				result *= 25.4f;
 			}
-			if (flag2)
+			if (hasThick)
 			{
 				// A thickness or radius that fails to parse is stored as 0 rather than refusing
 				// the octagon.
@@ -3114,13 +3114,13 @@ public class AddTools : MonoBehaviour
 			}
 			view.OctSelect.Add(item: false);
 			view.OctOn.Add(item: true);
-			int value2 = view.listOctColor.value;
+			int colorIndex = view.listOctColor.value;
 			DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
-			if (drawObject.SetMPColor(value2, 1f) == View.selColor)
+			if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
 			{
-				value2 = 34;
+				colorIndex = 34;
 			}
-			view.OctColor.Add(value2);
+			view.OctColor.Add(colorIndex);
 			view.maxOctID++;
 			view.OctID.Add(view.maxOctID);
 			view.NOcts++;
@@ -3135,62 +3135,62 @@ public class AddTools : MonoBehaviour
 		if (view.IsOutOfLimits())
 		{
 			view.txtAlert.text = "Not Applicable, Please purchase the license...";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		if (view.NMats <= 0)
 		{
 			view.txtAlert.text = "please input Material Table";
-			view.AlertPanel.SetActive(value: true);
+			view.AlertPanel.SetActive(true);
 			return;
 		}
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
 		// The vertex with the largest interior angle becomes the middle point of the tie (TieX2),
 		// and the other two become its ends. Vector3.Angle never exceeds 180, so the adjustments
 		// below have no effect on it.
-		float num = Mathf.Abs(Vector3.Angle(view.Pmt2 - view.Pmt1, view.Pmt3 - view.Pmt1));
-		if (num >= 180f)
+		float angle1 = Mathf.Abs(Vector3.Angle(view.Pmt2 - view.Pmt1, view.Pmt3 - view.Pmt1));
+		if (angle1 >= 180f)
 		{
-			num -= 180f;
+			angle1 -= 180f;
 		}
-		float num2 = Mathf.Abs(Vector3.Angle(view.Pmt1 - view.Pmt2, view.Pmt3 - view.Pmt2));
-		if (num2 >= 180f)
+		float angle2 = Mathf.Abs(Vector3.Angle(view.Pmt1 - view.Pmt2, view.Pmt3 - view.Pmt2));
+		if (angle2 >= 180f)
 		{
-			num2 -= 180f;
+			angle2 -= 180f;
 		}
-		float num3 = Mathf.Abs(Vector3.Angle(view.Pmt1 - view.Pmt3, view.Pmt2 - view.Pmt3));
-		if (num3 >= 180f)
+		float angle3 = Mathf.Abs(Vector3.Angle(view.Pmt1 - view.Pmt3, view.Pmt2 - view.Pmt3));
+		if (angle3 >= 180f)
 		{
-			num3 -= 180f;
+			angle3 -= 180f;
 		}
-		int value = view.listMatTypeTie.value;
-		bool flag = float.TryParse(view.inTieMaxdb.text, out var result);
+		int matIndex = view.listMatTypeTie.value;
+		bool hasMaxDb = float.TryParse(view.inTieMaxdb.text, out var maxDb);
 		if (!view.isUnit)
 		{
-			result *= 25.4f;
+			maxDb *= 25.4f;
 		}
-		if (!flag)
+		if (!hasMaxDb)
 		{
 			return;
 		}
-		bool flag2 = float.TryParse(view.inTiedb.text, out var result2);
+		bool hasDb = float.TryParse(view.inTiedb.text, out var db);
 		if (!view.isUnit)
 		{
-			result2 *= 25.4f;
+			db *= 25.4f;
 		}
-		if (!flag2)
+		if (!hasDb)
 		{
 			return;
 		}
-		int value2 = view.listTieColor.value;
-		if (drawObject.SetMPColor(value2, 1f) == View.selColor)
+		int colorIndex = view.listTieColor.value;
+		if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
 		{
-			value2 = 32;
+			colorIndex = 32;
 		}
 		if (Vector3.Distance(view.Pmt1, view.Pmt2) > View.zero0 && Vector3.Distance(view.Pmt2, view.Pmt3) > View.zero0 && Vector3.Distance(view.Pmt1, view.Pmt3) > View.zero0)
 		{
 			// Ties between angles fall through to the last branch, which puts Pmt3 in the middle.
-			if (num > num2 && num > num3)
+			if (angle1 > angle2 && angle1 > angle3)
 			{
 				view.TieX1.Add(view.Pmt2.x);
 				view.TieY1.Add(view.Pmt2.y);
@@ -3202,7 +3202,7 @@ public class AddTools : MonoBehaviour
 				view.TieY3.Add(view.Pmt3.y);
 				view.TieZ3.Add(view.Pmt3.z);
 			}
-			else if (num2 > num && num2 > num3)
+			else if (angle2 > angle1 && angle2 > angle3)
 			{
 				view.TieX1.Add(view.Pmt1.x);
 				view.TieY1.Add(view.Pmt1.y);
@@ -3226,14 +3226,14 @@ public class AddTools : MonoBehaviour
 				view.TieY3.Add(view.Pmt2.y);
 				view.TieZ3.Add(view.Pmt2.z);
 			}
-			view.MatTypeTie.Add(value + 1);
-			view.TieMaxdb.Add(result);
-			view.Tiedb.Add(result2);
+			view.MatTypeTie.Add(matIndex + 1);
+			view.TieMaxdb.Add(maxDb);
+			view.Tiedb.Add(db);
 			view.TieSelect.Add(item: false);
 			view.TieOn.Add(item: true);
 			view.TieTagOn.Add(item: false);
 			view.TieDiaOn.Add(item: false);
-			view.TieColor.Add(value2);
+			view.TieColor.Add(colorIndex);
 			view.maxTieID++;
 			view.TieID.Add(view.maxTieID);
 			view.NTies++;
@@ -3246,74 +3246,74 @@ public class AddTools : MonoBehaviour
 	{
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		int value = view.listView.value;
-		if (value == 1 || value == 4)
+		int viewIndex = view.listView.value;
+		if (viewIndex == 1 || viewIndex == 4)
 		{
 			view.TxtPlane.Add("XY");
 		}
-		else if (value == 2 || value == 5)
+		else if (viewIndex == 2 || viewIndex == 5)
 		{
 			view.TxtPlane.Add("YZ");
 		}
-		else if (value == 3 || value == 6)
+		else if (viewIndex == 3 || viewIndex == 6)
 		{
 			view.TxtPlane.Add("XZ");
 		}
-		float num = -1f;
-		int num2 = 1;
+		float minDist = -1f;
+		int jointNo = 1;
 		if (view.NJoints > 0)
 		{
 			for (int i = 0; i < view.NJoints; i++)
 			{
 				if (view.JOn[i])
 				{
-					Vector3 vector = new Vector3(view.JX[i], view.JY[i], view.JZ[i]);
-					Vector3 vector2 = new Vector3(x0, y0, z0);
-					float num3 = Vector3.Distance(vector, vector2);
-					// A negative num means no visible joint has been measured yet. The nearest
+					Vector3 jointPoint = new Vector3(view.JX[i], view.JY[i], view.JZ[i]);
+					Vector3 textPoint = new Vector3(x0, y0, z0);
+					float dist = Vector3.Distance(jointPoint, textPoint);
+					// A negative minDist means no visible joint has been measured yet. The nearest
 					// visible joint becomes the reference, and its 1-based index is kept.
-					if (num < 0f)
+					if (minDist < 0f)
 					{
-						num = num3;
-						num2 = i + 1;
+						minDist = dist;
+						jointNo = i + 1;
 					}
-					else if (num > num3)
+					else if (minDist > dist)
 					{
-						num = num3;
-						num2 = i + 1;
+						minDist = dist;
+						jointNo = i + 1;
 					}
 				}
 			}
 			// The text takes the depth coordinate of the nearest joint, so it sits on that joint's
 			// plane in the current view. If no joint is visible, joint 1 is used.
-			if (value == 1 || value == 4)
+			if (viewIndex == 1 || viewIndex == 4)
 			{
-				z0 = view.JZ[num2 - 1];
+				z0 = view.JZ[jointNo - 1];
 			}
-			else if (value == 2 || value == 5)
+			else if (viewIndex == 2 || viewIndex == 5)
 			{
-				x0 = view.JX[num2 - 1];
+				x0 = view.JX[jointNo - 1];
 			}
-			else if (value == 3 || value == 6)
+			else if (viewIndex == 3 || viewIndex == 6)
 			{
-				y0 = view.JY[num2 - 1];
+				y0 = view.JY[jointNo - 1];
 			}
 		}
 		view.TxtX.Add(x0);
 		view.TxtY.Add(y0);
 		view.TxtZ.Add(z0);
-		if (int.TryParse(view.inFSize.text, out var result))
+		if (int.TryParse(view.inFSize.text, out var fontSize))
 		{
-			view.TxtFSize.Add(result);
+			view.TxtFSize.Add(fontSize);
 		}
 		else
 		{
 			// Font size defaults to 10 when not a whole number.
 			view.TxtFSize.Add(10);
 		}
-		if (float.TryParse(view.inFAngle.text, out var result2))
+		if (float.TryParse(view.inFAngle.text, out var textAngle))
 		{
-			view.TxtAngle.Add(result2);
+			view.TxtAngle.Add(textAngle);
 		}
 		else
 		{
