@@ -61,8 +61,8 @@ public class AddTools : MonoBehaviour
 					view.SLPlate.Add(mid1);
 					view.SLDirect.Add(directIndex + 1);
 					view.SLValue.Add(loadValue);
-					view.SLSelect.Add(item: false);
-					view.SLOn.Add(item: true);
+					view.SLSelect.Add(false);
+					view.SLOn.Add(true);
 					view.maxSLID++;
 					view.SLID.Add(view.maxSLID);
 					view.NSLoads++;
@@ -324,8 +324,8 @@ public class AddTools : MonoBehaviour
 			view.DLDist1.Add(startDist);
 			view.DLValue2.Add(endValue);
 			view.DLDist2.Add(endDist);
-			view.DLSelect.Add(item: false);
-			view.DLOn.Add(item: true);
+			view.DLSelect.Add(false);
+			view.DLOn.Add(true);
 			view.maxDLID++;
 			view.DLID.Add(view.maxDLID);
 			view.NDLoads++;
@@ -782,8 +782,8 @@ public class AddTools : MonoBehaviour
 			view.CLDirect.Add(directIndex + 1);
 			view.CLValue.Add(loadValue);
 			view.CLDist.Add(loadDist);
-			view.CLSelect.Add(item: false);
-			view.CLOn.Add(item: true);
+			view.CLSelect.Add(false);
+			view.CLOn.Add(true);
 			view.maxCLID++;
 			view.CLID.Add(view.maxCLID);
 			view.NCLoads++;
@@ -846,8 +846,8 @@ public class AddTools : MonoBehaviour
 			view.JLJoint.Add(jid);
 			view.JLDirect.Add(directIndex + 1);
 			view.JLValue.Add(loadValue);
-			view.JLSelect.Add(item: false);
-			view.JLOn.Add(item: true);
+			view.JLSelect.Add(false);
+			view.JLOn.Add(true);
 			view.maxJLID++;
 			view.JLID.Add(view.maxJLID);
 			view.NJLoads++;
@@ -1037,9 +1037,9 @@ public class AddTools : MonoBehaviour
 			view.JX.Add(x);
 			view.JY.Add(y);
 			view.JZ.Add(z);
-			view.JSelect.Add(item: false);
-			view.JOn.Add(item: true);
-			view.JLabelOn.Add(item: false);
+			view.JSelect.Add(false);
+			view.JOn.Add(true);
+			view.JLabelOn.Add(false);
 			view.maxJtID++;
 			view.JtID.Add(view.maxJtID);
 			view.NJoints++;
@@ -1148,10 +1148,10 @@ public class AddTools : MonoBehaviour
 			{
 				view.REndR.Add(1);
 			}
-			view.MSelect.Add(item: false);
-			view.MOn.Add(item: true);
-			view.MTagOn.Add(item: false);
-			view.MSectOn.Add(item: false);
+			view.MSelect.Add(false);
+			view.MOn.Add(true);
+			view.MTagOn.Add(false);
+			view.MSectOn.Add(false);
 			view.MLabel.Add(0);
 			int listIndex = view.listMColor.value;
 			// If the chosen colour matches the selection highlight, a fixed index is used instead,
@@ -1365,10 +1365,10 @@ public class AddTools : MonoBehaviour
 		view.MiscEy.Add(ey);
 		view.MiscAngle.Add(a0);
 		view.MiscColor.Add(i1);
-		view.MiscPLSelect.Add(item: false);
-		view.MiscPLOn.Add(item: true);
+		view.MiscPLSelect.Add(false);
+		view.MiscPLOn.Add(true);
 		view.MiscPLWTL.Add(wtl1);
-		view.MiscPLTypeOn.Add(item: false);
+		view.MiscPLTypeOn.Add(false);
 		view.MPCutTypea.Add(ta1);
 		view.MPCutax.Add(ax1);
 		view.MPCutaz.Add(az1);
@@ -1619,9 +1619,9 @@ public class AddTools : MonoBehaviour
 		view.HoleX.Add(hx1);
 		view.HoleZ.Add(hz1);
 		view.HoleAngle.Add(a0);
-		view.HoleSelect.Add(item: false);
-		view.HoleOn.Add(item: true);
-		view.HoleTypeOn.Add(item: false);
+		view.HoleSelect.Add(false);
+		view.HoleOn.Add(true);
+		view.HoleTypeOn.Add(false);
 		view.GHole.Add(g0);
 		view.HoleP1.Add(Vector3.zero);
 		view.HoleP2.Add(Vector3.zero);
@@ -1772,11 +1772,11 @@ public class AddTools : MonoBehaviour
 		{
 			view.PLOff4.Add(0f);
 		}
-		view.PLSelect.Add(item: false);
-		view.PLOn.Add(item: true);
-		view.PLTagOn.Add(item: false);
-		view.PLTypeOn.Add(item: false);
-		view.PLDirect.Add(item: false);
+		view.PLSelect.Add(false);
+		view.PLOn.Add(true);
+		view.PLTagOn.Add(false);
+		view.PLTypeOn.Add(false);
+		view.PLDirect.Add(false);
 		int colorIndex = view.listPLColor.value;
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
 		if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
@@ -1804,10 +1804,10 @@ public class AddTools : MonoBehaviour
 	public void AddDefaultofMember()
 	{
 		View view = GameObject.Find("Main Camera").GetComponent<View>();
-		view.MSelect.Add(item: false);
-		view.MOn.Add(item: true);
-		view.MTagOn.Add(item: false);
-		view.MSectOn.Add(item: false);
+		view.MSelect.Add(false);
+		view.MOn.Add(true);
+		view.MTagOn.Add(false);
+		view.MSectOn.Add(false);
 		view.LSkew.Add(0f);
 		view.RSkew.Add(0f);
 		view.LSlope.Add(0f);
@@ -1878,9 +1878,9 @@ public class AddTools : MonoBehaviour
 		view.JX.Add(startPoint.x);
 		view.JY.Add(startPoint.y + railHeight);
 		view.JZ.Add(startPoint.z);
-		view.JSelect.Add(item: false);
-		view.JOn.Add(item: true);
-		view.JLabelOn.Add(item: false);
+		view.JSelect.Add(false);
+		view.JOn.Add(true);
+		view.JLabelOn.Add(false);
 		view.maxJtID++;
 		view.JtID.Add(view.maxJtID);
 		view.NJoints++;
@@ -1889,9 +1889,9 @@ public class AddTools : MonoBehaviour
 		view.JX.Add(endPoint.x);
 		view.JY.Add(endPoint.y + railHeight);
 		view.JZ.Add(endPoint.z);
-		view.JSelect.Add(item: false);
-		view.JOn.Add(item: true);
-		view.JLabelOn.Add(item: false);
+		view.JSelect.Add(false);
+		view.JOn.Add(true);
+		view.JLabelOn.Add(false);
 		view.maxJtID++;
 		view.JtID.Add(view.maxJtID);
 		view.NJoints++;
@@ -1928,9 +1928,9 @@ public class AddTools : MonoBehaviour
 		view.JX.Add(startPoint.x);
 		view.JY.Add(startPoint.y + midRail);
 		view.JZ.Add(startPoint.z);
-		view.JSelect.Add(item: false);
-		view.JOn.Add(item: true);
-		view.JLabelOn.Add(item: false);
+		view.JSelect.Add(false);
+		view.JOn.Add(true);
+		view.JLabelOn.Add(false);
 		view.maxJtID++;
 		view.JtID.Add(view.maxJtID);
 		view.NJoints++;
@@ -1939,9 +1939,9 @@ public class AddTools : MonoBehaviour
 		view.JX.Add(endPoint.x);
 		view.JY.Add(endPoint.y + midRail);
 		view.JZ.Add(endPoint.z);
-		view.JSelect.Add(item: false);
-		view.JOn.Add(item: true);
-		view.JLabelOn.Add(item: false);
+		view.JSelect.Add(false);
+		view.JOn.Add(true);
+		view.JLabelOn.Add(false);
 		view.maxJtID++;
 		view.JtID.Add(view.maxJtID);
 		view.NJoints++;
@@ -1970,9 +1970,9 @@ public class AddTools : MonoBehaviour
 			view.JX.Add(startPoint.x);
 			view.JY.Add(startPoint.y + upperRail);
 			view.JZ.Add(startPoint.z);
-			view.JSelect.Add(item: false);
-			view.JOn.Add(item: true);
-			view.JLabelOn.Add(item: false);
+			view.JSelect.Add(false);
+			view.JOn.Add(true);
+			view.JLabelOn.Add(false);
 			view.maxJtID++;
 			view.JtID.Add(view.maxJtID);
 			view.NJoints++;
@@ -1981,9 +1981,9 @@ public class AddTools : MonoBehaviour
 			view.JX.Add(endPoint.x);
 			view.JY.Add(endPoint.y + upperRail);
 			view.JZ.Add(endPoint.z);
-			view.JSelect.Add(item: false);
-			view.JOn.Add(item: true);
-			view.JLabelOn.Add(item: false);
+			view.JSelect.Add(false);
+			view.JOn.Add(true);
+			view.JLabelOn.Add(false);
 			view.maxJtID++;
 			view.JtID.Add(view.maxJtID);
 			view.NJoints++;
@@ -2037,9 +2037,9 @@ public class AddTools : MonoBehaviour
 				view.JX.Add(postPoint.x);
 				view.JY.Add(postPoint.y);
 				view.JZ.Add(postPoint.z);
-				view.JSelect.Add(item: false);
-				view.JOn.Add(item: true);
-				view.JLabelOn.Add(item: false);
+				view.JSelect.Add(false);
+				view.JOn.Add(true);
+				view.JLabelOn.Add(false);
 				view.maxJtID++;
 				view.JtID.Add(view.maxJtID);
 				view.NJoints++;
@@ -2048,9 +2048,9 @@ public class AddTools : MonoBehaviour
 				view.JX.Add(postPoint.x);
 				view.JY.Add(postPoint.y + railHeight);
 				view.JZ.Add(postPoint.z);
-				view.JSelect.Add(item: false);
-				view.JOn.Add(item: true);
-				view.JLabelOn.Add(item: false);
+				view.JSelect.Add(false);
+				view.JOn.Add(true);
+				view.JLabelOn.Add(false);
 				view.maxJtID++;
 				view.JtID.Add(view.maxJtID);
 				view.NJoints++;
@@ -2117,8 +2117,8 @@ public class AddTools : MonoBehaviour
 		view.KTMatType.Add(matType);
 		view.KTWidth.Add(160f);
 		view.KTThk.Add(6f);
-		view.KTSelect.Add(item: false);
-		view.KTOn.Add(item: true);
+		view.KTSelect.Add(false);
+		view.KTOn.Add(true);
 		view.KTX0.Add(0f);
 		view.KTY0.Add(0f);
 		view.KTZ0.Add(0f);
@@ -2392,8 +2392,8 @@ public class AddTools : MonoBehaviour
 			view.KTMatType.Add(matType);
 			view.KTWidth.Add(treadRun + 25f);
 			view.KTThk.Add(treadThk);
-			view.KTSelect.Add(item: false);
-			view.KTOn.Add(item: true);
+			view.KTSelect.Add(false);
+			view.KTOn.Add(true);
 			view.KTX0.Add(0f);
 			view.KTY0.Add(0f);
 			view.KTZ0.Add(0f);
@@ -2464,8 +2464,8 @@ public class AddTools : MonoBehaviour
 		view.LineX2.Add(view.Pmt2.x);
 		view.LineY2.Add(view.Pmt2.y);
 		view.LineZ2.Add(view.Pmt2.z);
-		view.LineSelect.Add(item: false);
-		view.LineOn.Add(item: true);
+		view.LineSelect.Add(false);
+		view.LineOn.Add(true);
 		view.maxLineID++;
 		view.LineID.Add(view.maxLineID);
 		view.NLines++;
@@ -2537,8 +2537,8 @@ public class AddTools : MonoBehaviour
 		view.WSY2.Add(pointY2);
 		view.WSZ2.Add(pointZ2);
 		view.WSNum.Add(id);
-		view.WSSelect.Add(item: false);
-		view.WSOn.Add(item: true);
+		view.WSSelect.Add(false);
+		view.WSOn.Add(true);
 		view.maxWSID++;
 		view.WSID.Add(view.maxWSID);
 		view.NWSymbols++;
@@ -2622,10 +2622,10 @@ public class AddTools : MonoBehaviour
 		view.ABLp.Add(Lp);
 		view.ABColor.Add(i1);
 		view.GABolt.Add(g0);
-		view.ABSelect.Add(item: false);
-		view.ABOn.Add(item: true);
-		view.ABTagOn.Add(item: false);
-		view.ABDiaOn.Add(item: false);
+		view.ABSelect.Add(false);
+		view.ABOn.Add(true);
+		view.ABTagOn.Add(false);
+		view.ABDiaOn.Add(false);
 		view.maxABID++;
 		view.ABID.Add(view.maxABID);
 		view.NABolts++;
@@ -2785,9 +2785,9 @@ public class AddTools : MonoBehaviour
 		view.SBZ2.Add(z2);
 		view.SBdb.Add(db);
 		view.SBColor.Add(ic1);
-		view.SBSelect.Add(item: false);
-		view.SBOn.Add(item: true);
-		view.SBDiaOn.Add(item: false);
+		view.SBSelect.Add(false);
+		view.SBOn.Add(true);
+		view.SBDiaOn.Add(false);
 		view.GSBolt.Add(g0);
 		view.maxSBID++;
 		view.SBID.Add(view.maxSBID);
@@ -2918,10 +2918,10 @@ public class AddTools : MonoBehaviour
 			// An unparsable bar diameter defaults to 20.
 			view.Bardb.Add(20f);
 		}
-		view.BarSelect.Add(item: false);
-		view.BarOn.Add(item: true);
-		view.BarTagOn.Add(item: false);
-		view.BarDiaOn.Add(item: false);
+		view.BarSelect.Add(false);
+		view.BarOn.Add(true);
+		view.BarTagOn.Add(false);
+		view.BarDiaOn.Add(false);
 		int colorIndex = view.listBarColor.value;
 		DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
 		if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
@@ -3021,9 +3021,9 @@ public class AddTools : MonoBehaviour
 		view.WeldBack.Add(bb1);
 		view.WeldRound.Add(br1);
 		view.WeldField.Add(bf1);
-		view.WeldSelect.Add(item: false);
-		view.WeldOn.Add(item: true);
-		view.WeldSizeOn.Add(item: false);
+		view.WeldSelect.Add(false);
+		view.WeldOn.Add(true);
+		view.WeldSizeOn.Add(false);
 		view.WeldColor.Add(ic1);
 		view.GWeld.Add(gStr1);
 		view.maxWeldID++;
@@ -3112,8 +3112,8 @@ public class AddTools : MonoBehaviour
 			{
 				view.OctAngle.Add(0f);
 			}
-			view.OctSelect.Add(item: false);
-			view.OctOn.Add(item: true);
+			view.OctSelect.Add(false);
+			view.OctOn.Add(true);
 			int colorIndex = view.listOctColor.value;
 			DrawObject drawObject = GameObject.Find("Main Camera").GetComponent<DrawObject>();
 			if (drawObject.SetMPColor(colorIndex, 1f) == View.selColor)
@@ -3229,10 +3229,10 @@ public class AddTools : MonoBehaviour
 			view.MatTypeTie.Add(matIndex + 1);
 			view.TieMaxdb.Add(maxDb);
 			view.Tiedb.Add(db);
-			view.TieSelect.Add(item: false);
-			view.TieOn.Add(item: true);
-			view.TieTagOn.Add(item: false);
-			view.TieDiaOn.Add(item: false);
+			view.TieSelect.Add(false);
+			view.TieOn.Add(true);
+			view.TieTagOn.Add(false);
+			view.TieDiaOn.Add(false);
 			view.TieColor.Add(colorIndex);
 			view.maxTieID++;
 			view.TieID.Add(view.maxTieID);
@@ -3321,25 +3321,25 @@ public class AddTools : MonoBehaviour
 		}
 		if (view.ckBold.isOn)
 		{
-			view.TxtBold.Add(item: true);
+			view.TxtBold.Add(true);
 		}
 		else
 		{
-			view.TxtBold.Add(item: false);
+			view.TxtBold.Add(false);
 		}
 		if (view.ckItalic.isOn)
 		{
-			view.TxtItalic.Add(item: true);
+			view.TxtItalic.Add(true);
 		}
 		else
 		{
-			view.TxtItalic.Add(item: false);
+			view.TxtItalic.Add(false);
 		}
 		view.TxtString.Add(view.inTxtContent.text.ToString());
 		view.maxTextID++;
 		view.TextID.Add(view.maxTextID);
-		view.TxtSelect.Add(item: false);
-		view.TxtOn.Add(item: true);
+		view.TxtSelect.Add(false);
+		view.TxtOn.Add(true);
 		view.NTexts++;
 		drawObject.DrawText(view.maxTextID);
 		view.SaveView();
@@ -3403,8 +3403,8 @@ public class AddTools : MonoBehaviour
 			view.DimZ2.Add(view.Pmt2.z);
 			view.maxDimID++;
 			view.DimID.Add(view.maxDimID);
-			view.DimSelect.Add(item: false);
-			view.DimOn.Add(item: true);
+			view.DimSelect.Add(false);
+			view.DimOn.Add(true);
 			view.NDimens++;
 			drawObject.DrawDimen(view.maxDimID);
 			view.SaveView();
