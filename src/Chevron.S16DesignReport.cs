@@ -46,15 +46,15 @@ public partial class Chevron : MonoBehaviour {
         // Claw-angle section ids are 1-based, hence the - 1 on the section index. When there is no
         // claw angle, da and ta stay at 1, which keeps the later phbolt1 arithmetic finite.
         if (claw1 > 0) {
-            da = Vvar.ds[clawsec1 - (int)1].Value;
-            ta = Vvar.ts[clawsec1 - (int)1].Value;
+            da = Vvar.ds[clawsec1 - 1].Value;
+            ta = Vvar.ts[clawsec1 - 1].Value;
         }
 
         float db = 1f, tb = 1f;
 
         if (claw2 > 0) {
-            db = Vvar.ds[clawsec2 - (int)1].Value;
-            tb = Vvar.ts[clawsec2 - (int)1].Value;
+            db = Vvar.ds[clawsec2 - 1].Value;
+            tb = Vvar.ts[clawsec2 - 1].Value;
         }
 
         int memberID1 = Vvar.MemID.IndexOf(MemID1);
@@ -63,20 +63,20 @@ public partial class Chevron : MonoBehaviour {
 
         // The gusset welds and web check below use flange, web and k dimensions, so only W and C
         // supporting sections are accepted.
-        if (Vvar.SType[Vvar.MSection[memberID3] - (int)1] != "W" && Vvar.SType[Vvar.MSection[memberID3] - (int)1] != "C") {
+        if (Vvar.SType[Vvar.MSection[memberID3] - 1] != "W" && Vvar.SType[Vvar.MSection[memberID3] - 1] != "C") {
             txtMessage.text = "Supporting member must be W or C section..";
             Vvar = null;
             return;
         }
 
         // check of bolt hole for HSS
-        if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "HSS" & bolt1 > 0) {
+        if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "HSS" & bolt1 > 0) {
             txtMessage.text = "if bracing is HSS, connection for bracing with gusset plate must be welding...";
             Vvar = null;
             return;
         }
 
-        if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "HSS" & bolt2 > 0) {
+        if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "HSS" & bolt2 > 0) {
             txtMessage.text = "if bracing is HSS, connection for bracing with gusset plate must be welding...";
             Vvar = null;
             return;
@@ -89,49 +89,49 @@ public partial class Chevron : MonoBehaviour {
 
         // Material and section ids are 1-based indexes into the View tables. Fu1 and FuG are fixed
         // at 450 MPa and do not come from the material table.
-        float Fy1 = Vvar.Fy[(int)(Vvar.MatType[Vvar.MSection[memberID1] - (int)1] - 1)];
+        float Fy1 = Vvar.Fy[(int)(Vvar.MatType[Vvar.MSection[memberID1] - 1] - 1)];
         float Fu1 = 450f;
         float FyG = Vvar.Fy[(int)(CVNMatPL[SelidM] - 1)];
         float FuG = 450f;
         float Fyb = Vvar.Fy[(int)(CVNMatBolt[SelidM] - 1)];
         float Fyw = Vvar.Fy[(int)(CVNMatWeld[SelidM] - 1)];
 
-        float db1 =  Vvar.ds[Vvar.MSection[memberID1] -(int)1].Value;
-        float bb1 =  Vvar.bs[Vvar.MSection[memberID1] -(int)1].Value;
-        float tf1 =  Vvar.ts[Vvar.MSection[memberID1] -(int)1].Value;
-        float tw1 =  Vvar.ws[Vvar.MSection[memberID1] -(int)1].Value;
+        float db1 =  Vvar.ds[Vvar.MSection[memberID1] -1].Value;
+        float bb1 =  Vvar.bs[Vvar.MSection[memberID1] -1].Value;
+        float tf1 =  Vvar.ts[Vvar.MSection[memberID1] -1].Value;
+        float tw1 =  Vvar.ws[Vvar.MSection[memberID1] -1].Value;
 
-        string chartype = Vvar.SType[Vvar.MSection[memberID1] - (int)1];
+        string chartype = Vvar.SType[Vvar.MSection[memberID1] - 1];
         // For double angles, the area and radius lookups use the single-angle type "L".
         // Substring(1) drops the first character of the shape name so the single-angle entry is
         // found; the area is doubled afterwards.
-        if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "2L") { chartype = "L"; }
-        string charshape = Vvar.SShape[Vvar.MSection[memberID1] - (int)1];
-        if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "2L") { charshape = charshape.Substring((int)1, charshape.Length - (int)1); }
+        if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "2L") { chartype = "L"; }
+        string charshape = Vvar.SShape[Vvar.MSection[memberID1] - 1];
+        if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "2L") { charshape = charshape.Substring(1, charshape.Length - 1); }
 
         float aa = 100f;
 
         // Nation "S" means no table row is looked up: area and radii are computed from the plate
         // dimensions instead.
-        if (Vvar.SNation[Vvar.MSection[memberID1] - (int)1] != "S") {
-            bb.GetArea(chartype, Vvar.SNation[Vvar.MSection[memberID1] - (int)1], charshape, out aa);
+        if (Vvar.SNation[Vvar.MSection[memberID1] - 1] != "S") {
+            bb.GetArea(chartype, Vvar.SNation[Vvar.MSection[memberID1] - 1], charshape, out aa);
         } else {
             bb.GetArea(chartype, db1, bb1, tf1, tw1, out aa);
         }
 
-        if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "2L") {
+        if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "2L") {
             aa = (float)2 * aa;
         }
 
         // From tables, rx and ry are read only for L, 2L and WT sections of nations A or C. For
         // any other table section they stay 0, and those zeros reach the eccentricity lines of the
         // report.
-        if (Vvar.SNation[Vvar.MSection[memberID1] - (int)1] == "A" || Vvar.SNation[Vvar.MSection[memberID1] - (int)1] == "C") {
+        if (Vvar.SNation[Vvar.MSection[memberID1] - 1] == "A" || Vvar.SNation[Vvar.MSection[memberID1] - 1] == "C") {
 
-            if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "2L" || Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "L" ||
-                Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "WT") {
-                bb.GetX(chartype, Vvar.SNation[Vvar.MSection[memberID1] - (int)1], charshape, out rx);
-                bb.GetY(chartype, Vvar.SNation[Vvar.MSection[memberID1] - (int)1], charshape, out ry);
+            if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "2L" || Vvar.SType[Vvar.MSection[memberID1] - 1] == "L" ||
+                Vvar.SType[Vvar.MSection[memberID1] - 1] == "WT") {
+                bb.GetX(chartype, Vvar.SNation[Vvar.MSection[memberID1] - 1], charshape, out rx);
+                bb.GetY(chartype, Vvar.SNation[Vvar.MSection[memberID1] - 1], charshape, out ry);
             }
         }
         else
@@ -142,40 +142,40 @@ public partial class Chevron : MonoBehaviour {
 
         // Nation "A" table values are converted from inches to millimetres, for example 1.5 in^2 *
         // 25.4^2 = 967.7 mm^2 and 1 in * 25.4 = 25.4 mm.
-        if (Vvar.SNation[Vvar.MSection[memberID1] - (int)1] == "A") {
+        if (Vvar.SNation[Vvar.MSection[memberID1] - 1] == "A") {
             aa = aa * (float)25.4 * (float)25.4;
             rx = rx * (float)25.4;
             ry = ry * (float)25.4;
         }
 
-        float db2 = Vvar.ds[Vvar.MSection[memberID2] - (int)1].Value;
-        float bb2 = Vvar.bs[Vvar.MSection[memberID2] - (int)1].Value;
-        float tf2 = Vvar.ts[Vvar.MSection[memberID2] - (int)1].Value;
-        float tw2 = Vvar.ws[Vvar.MSection[memberID2] - (int)1].Value;
+        float db2 = Vvar.ds[Vvar.MSection[memberID2] - 1].Value;
+        float bb2 = Vvar.bs[Vvar.MSection[memberID2] - 1].Value;
+        float tf2 = Vvar.ts[Vvar.MSection[memberID2] - 1].Value;
+        float tw2 = Vvar.ws[Vvar.MSection[memberID2] - 1].Value;
 
-        chartype = Vvar.SType[Vvar.MSection[memberID2] - (int)1];
-        if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "2L") { chartype = "L"; }
-        charshape = Vvar.SShape[Vvar.MSection[memberID2] - (int)1];
-        if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "2L") { charshape = charshape.Substring((int)1, charshape.Length - (int)1); }
+        chartype = Vvar.SType[Vvar.MSection[memberID2] - 1];
+        if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "2L") { chartype = "L"; }
+        charshape = Vvar.SShape[Vvar.MSection[memberID2] - 1];
+        if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "2L") { charshape = charshape.Substring(1, charshape.Length - 1); }
 
         float ba = 100f;
 
-        if (Vvar.SNation[Vvar.MSection[memberID2] - (int)1] != "S") {
-            bb.GetArea(chartype, Vvar.SNation[Vvar.MSection[memberID2] - (int)1], charshape, out ba);
+        if (Vvar.SNation[Vvar.MSection[memberID2] - 1] != "S") {
+            bb.GetArea(chartype, Vvar.SNation[Vvar.MSection[memberID2] - 1], charshape, out ba);
         } else {
             bb.GetArea(chartype, db2, bb2, tf2, tw2, out ba);
         }
 
-        if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "2L") {
+        if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "2L") {
             ba = (float)2 * ba;
         }
 
-        if (Vvar.SNation[Vvar.MSection[memberID2] - (int)1] == "A" || Vvar.SNation[Vvar.MSection[memberID2] - (int)1] == "C") {
+        if (Vvar.SNation[Vvar.MSection[memberID2] - 1] == "A" || Vvar.SNation[Vvar.MSection[memberID2] - 1] == "C") {
 
-            if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "2L" || Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "L" ||
-                Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "WT") {
-                bb.GetX(chartype, Vvar.SNation[Vvar.MSection[memberID2] - (int)1], charshape, out rx1);
-                bb.GetY(chartype, Vvar.SNation[Vvar.MSection[memberID2] - (int)1], charshape, out ry1);
+            if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "2L" || Vvar.SType[Vvar.MSection[memberID2] - 1] == "L" ||
+                Vvar.SType[Vvar.MSection[memberID2] - 1] == "WT") {
+                bb.GetX(chartype, Vvar.SNation[Vvar.MSection[memberID2] - 1], charshape, out rx1);
+                bb.GetY(chartype, Vvar.SNation[Vvar.MSection[memberID2] - 1], charshape, out ry1);
             }
         } else {
             bb.GetX(chartype, db2, bb2, tf2, tw2, out rx1);
@@ -183,19 +183,19 @@ public partial class Chevron : MonoBehaviour {
         }
 
 
-        if (Vvar.SNation[Vvar.MSection[memberID2] - (int)1] == "A") {
+        if (Vvar.SNation[Vvar.MSection[memberID2] - 1] == "A") {
             ba = ba * (float)25.4 * (float)25.4;
             rx1 = rx1 * (float)25.4;
             ry1 = ry1 * (float)25.4;
         }
 
         // supporting member
-        float db3 = Vvar.ds[Vvar.MSection[memberID3] - (int)1].Value;
-        float bb3 = Vvar.bs[Vvar.MSection[memberID3] - (int)1].Value;
-        float tf3 = Vvar.ts[Vvar.MSection[memberID3] - (int)1].Value;
-        float tw3 = Vvar.ws[Vvar.MSection[memberID3] - (int)1].Value;
-        float k3 = Vvar.Ks[Vvar.MSection[memberID3] - (int)1];
-        float Fy3 = Vvar.Fy[(int)(Vvar.MatType[Vvar.MSection[memberID3] - (int)1] - 1)];
+        float db3 = Vvar.ds[Vvar.MSection[memberID3] - 1].Value;
+        float bb3 = Vvar.bs[Vvar.MSection[memberID3] - 1].Value;
+        float tf3 = Vvar.ts[Vvar.MSection[memberID3] - 1].Value;
+        float tw3 = Vvar.ws[Vvar.MSection[memberID3] - 1].Value;
+        float k3 = Vvar.Ks[Vvar.MSection[memberID3] - 1];
+        float Fy3 = Vvar.Fy[(int)(Vvar.MatType[Vvar.MSection[memberID3] - 1] - 1)];
 
         // design force
         float P1 = 50f, P2 = 50f;
@@ -281,11 +281,11 @@ public partial class Chevron : MonoBehaviour {
         bb.FormStr0(ref n3, str3, "-");
         bb.FormStr0(ref n3, str3, "#Given:#");
         bb.FormStr0(ref n3, str3, "-");
-        bb.FormStr0(ref n3, str3, "  *Bracing Member-1:*  M-" + MemID1.ToString() + "  ", Vvar.SShape[Vvar.MSection[memberID1] - (int)1]);
+        bb.FormStr0(ref n3, str3, "  *Bracing Member-1:*  M-" + MemID1.ToString() + "  ", Vvar.SShape[Vvar.MSection[memberID1] - 1]);
 
         int mark1 = 0;
 
-        if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "2L") {
+        if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "2L") {
             if (db1 > bb1) {
                 mark1 = 1;
                 bb.FormStr0(ref n3, str3, "     long leg B2B:   d@1@ = ", db1.ToString(), " mm");
@@ -295,7 +295,7 @@ public partial class Chevron : MonoBehaviour {
                 bb.FormStr0(ref n3, str3, "     short leg B2B:   d@1@ = ", db1.ToString(), " mm");
                 bb.FormStr0(ref n3, str3, "     another leg:   b@1@ = ", bb1.ToString(), " mm");
             }
-        } else if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "L") {
+        } else if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "L") {
             bb.FormStr0(ref n3, str3, "     long leg:   d@1@ = ", db1.ToString(), " mm");
             bb.FormStr0(ref n3, str3, "     short leg:   b@1@ = ", bb1.ToString(), " mm");
         } else {
@@ -303,7 +303,7 @@ public partial class Chevron : MonoBehaviour {
             bb.FormStr0(ref n3, str3, "     Width of flange:   b@1@ = ", bb1.ToString(), " mm");
         }
 
-        if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "W" || Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "WT") {
+        if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "W" || Vvar.SType[Vvar.MSection[memberID1] - 1] == "WT") {
             bb.FormStr0(ref n3, str3, "     Thick. of web:   w@1@ = ", tw1.ToString(), " mm");
             bb.FormStr0(ref n3, str3, "     Thick. of flange:   t@1@ = ", tf1.ToString(), " mm");
         } else {
@@ -313,7 +313,7 @@ public partial class Chevron : MonoBehaviour {
         // For 2L sections, ry0 becomes the eccentricity used for shear lag. When the short leg is
         // back to back (mark1 == 0), rx and ry are swapped so that x stays with the outstanding
         // leg.
-        if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "2L") {
+        if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "2L") {
             if (mark1 > 0) {
                 ry0 = ry;
             } else {
@@ -325,7 +325,7 @@ public partial class Chevron : MonoBehaviour {
 
         // For a single angle, the shear-lag eccentricity follows the leg reported parallel to the
         // gusset: "Y" takes ry, anything else takes rx.
-        if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "L") {
+        if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "L") {
             if (strAn == "Y") {
                 ry0 = ry;
             } else {
@@ -334,31 +334,31 @@ public partial class Chevron : MonoBehaviour {
         }
 
 
-        bb.FormStr0(ref n3, str3, "     Eccentricity:   x@1@ = ", bb.Format0(rx, (int)1), " mm");
-        bb.FormStr0(ref n3, str3, "     Eccentricity:   y@1@ = ", bb.Format0(ry, (int)1), " mm");
-        bb.FormStr0(ref n3, str3, "     Eccentricity for bracing shear lag:   x@01@ = ", bb.Format0(ry0, (int)1), " mm");
+        bb.FormStr0(ref n3, str3, "     Eccentricity:   x@1@ = ", bb.Format0(rx, 1), " mm");
+        bb.FormStr0(ref n3, str3, "     Eccentricity:   y@1@ = ", bb.Format0(ry, 1), " mm");
+        bb.FormStr0(ref n3, str3, "     Eccentricity for bracing shear lag:   x@01@ = ", bb.Format0(ry0, 1), " mm");
         bb.FormStr0(ref n3, str3, "     Cross section area:   A@1@ = ", aa.ToString(), " mm^2^");
         bb.FormStr0(ref n3, str3, "     Minimum specified yield strength:   F@y@ = ", Fy1.ToString(), " MPa");
         bb.FormStr0(ref n3, str3, "     Minimum tensile strength:   F@u@ = ", Fu1.ToString(), " MPa");
-        bb.FormStr0(ref n3, str3, "     Welds and bracing angle:   !a!@1@ = ", bb.Format0(th3, (int)1), "^o^ ");
+        bb.FormStr0(ref n3, str3, "     Welds and bracing angle:   !a!@1@ = ", bb.Format0(th3, 1), "^o^ ");
 
-        if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "L") {
+        if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "L") {
             if (strAn == "X") {
                 bb.FormStr0(ref n3, str3, " *Angle long leg Parallel Gusset Plate* ");
             } else {
                 bb.FormStr0(ref n3, str3, " *Angle short leg Parallel Gusset Plate* ");
             }
         }
-        if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "2L") {
+        if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "2L") {
             bb.FormStr0(ref n3, str3, " *Double Angles* ");
         }
 
         // report string
-        bb.FormStr0(ref n3, str3, "  *Bracing Member-2:*  M-" + MemID2.ToString() + "  ", Vvar.SShape[Vvar.MSection[memberID2] - (int)1]);
+        bb.FormStr0(ref n3, str3, "  *Bracing Member-2:*  M-" + MemID2.ToString() + "  ", Vvar.SShape[Vvar.MSection[memberID2] - 1]);
 
         int mark2 = 0;
 
-        if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "2L") {
+        if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "2L") {
             if (db2 > bb2) {
                 mark2 = 1;
                 bb.FormStr0(ref n3, str3, "     long leg B2B:   d@2@ = ", db2.ToString(), " mm");
@@ -368,14 +368,14 @@ public partial class Chevron : MonoBehaviour {
                 bb.FormStr0(ref n3, str3, "     short leg B2B:   d@2@ = ", db2.ToString(), " mm");
                 bb.FormStr0(ref n3, str3, "     another leg:   b@2@ = ", bb2.ToString(), " mm");
             }
-        } else if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "L") {
+        } else if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "L") {
             bb.FormStr0(ref n3, str3, "     long leg:   d@2@ = ", db2.ToString(), " mm");
             bb.FormStr0(ref n3, str3, "     short leg:   b@2@ = ", bb2.ToString(), " mm");
         } else {
             bb.FormStr0(ref n3, str3, "     Height:   d@2@ = ", db2.ToString(), " mm");
             bb.FormStr0(ref n3, str3, "     Width of flange:   b@2@ = ", bb2.ToString(), " mm");
         }
-        if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "W" || Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "WT") {
+        if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "W" || Vvar.SType[Vvar.MSection[memberID2] - 1] == "WT") {
             bb.FormStr0(ref n3, str3, "     Thick. of web:   w@2@ = ", tw2.ToString(), " mm");
             bb.FormStr0(ref n3, str3, "     Thick. of flange:   t@2@ = ", tf2.ToString(), " mm");
         } else {
@@ -384,7 +384,7 @@ public partial class Chevron : MonoBehaviour {
 
         // rx2 plays the part of ry0 for member 2, and it also serves as the temporary in the
         // rx1/ry1 swap.
-        if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "2L") {
+        if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "2L") {
             if (mark2 > 0) {
                 rx2 = ry1;
             } else {
@@ -394,7 +394,7 @@ public partial class Chevron : MonoBehaviour {
             }
         }
 
-        if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "L") {
+        if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "L") {
             if (strAn1 == "Y") {
                 rx2 = ry1;
             } else {
@@ -402,13 +402,13 @@ public partial class Chevron : MonoBehaviour {
             }
         }
 
-        bb.FormStr0(ref n3, str3, "     Eccentricity:   x@2@ = ", bb.Format0(rx1, (int)1), " mm");
-        bb.FormStr0(ref n3, str3, "     Eccentricity:   y@2@ = ", bb.Format0(ry1, (int)1), " mm");
-        bb.FormStr0(ref n3, str3, "     Eccentricity for bracing shear lag:   x@02@ = ", bb.Format0(rx2, (int)1), " mm");
+        bb.FormStr0(ref n3, str3, "     Eccentricity:   x@2@ = ", bb.Format0(rx1, 1), " mm");
+        bb.FormStr0(ref n3, str3, "     Eccentricity:   y@2@ = ", bb.Format0(ry1, 1), " mm");
+        bb.FormStr0(ref n3, str3, "     Eccentricity for bracing shear lag:   x@02@ = ", bb.Format0(rx2, 1), " mm");
         bb.FormStr0(ref n3, str3, "     Cross section area:   A@2@ = ", ba.ToString(), " mm^2^");
-        bb.FormStr0(ref n3, str3, "     Welds and bracing angle:   !a!@2@ = ", bb.Format0(th1, (int)1), "^o^ ");
+        bb.FormStr0(ref n3, str3, "     Welds and bracing angle:   !a!@2@ = ", bb.Format0(th1, 1), "^o^ ");
 
-        if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "L") {
+        if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "L") {
             if (strAn1 == "X") {
                 bb.FormStr0(ref n3, str3, " *Angle long leg Parallel Gusset Plate* ");
             } else {
@@ -416,7 +416,7 @@ public partial class Chevron : MonoBehaviour {
             }
         }
 
-        if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "2L") {
+        if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "2L") {
             bb.FormStr0(ref n3, str3, " *Double Angles* ");
         }
 
@@ -458,7 +458,7 @@ public partial class Chevron : MonoBehaviour {
         bb.FormStr0(ref n3, str3, "  Leg size:   w@0@ = ", w0.ToString(), " mm");
 
         bb.FormStr0(ref n3, str3, "-");
-        bb.FormStr0(ref n3, str3, "  *Supporting Member-3:* M-" + MemID3.ToString() + "  ", Vvar.SShape[Vvar.MSection[memberID3] - (int)1]);
+        bb.FormStr0(ref n3, str3, "  *Supporting Member-3:* M-" + MemID3.ToString() + "  ", Vvar.SShape[Vvar.MSection[memberID3] - 1]);
         bb.FormStr0(ref n3, str3, " height:   d@3@ = ", db3.ToString(), " mm");
         bb.FormStr0(ref n3, str3, " Thickness of flange: t@3@ = ", tf3.ToString(), " mm");
         bb.FormStr0(ref n3, str3, " width of flange:   b@3@ = ", bb3.ToString(), " mm");
@@ -469,17 +469,17 @@ public partial class Chevron : MonoBehaviour {
         // value.
         float hh3 = db3 - (float)2 * k3;
 
-        bb.FormStr0(ref n3, str3, "  Web length between flanges (d - 2k) :   h@3@ = ", bb.Format0(hh3, (int)0), " mm");
+        bb.FormStr0(ref n3, str3, "  Web length between flanges (d - 2k) :   h@3@ = ", bb.Format0(hh3, 0), " mm");
         bb.FormStr0(ref n3, str3, "  Minimum specified yield strength:   F@y3@ = ", Fy3.ToString(), " MPa");
 
-        if (KondPL1 > 0 && Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "W") {
+        if (KondPL1 > 0 && Vvar.SType[Vvar.MSection[memberID1] - 1] == "W") {
             bb.FormStr0(ref n3, str3, "-");
             bb.FormStr0(ref n3, str3, "  *Double Connection Plates:*  ");
             bb.FormStr0(ref n3, str3, "  Width of plate:   w@c1@ = ", wc1.ToString(), " mm");
             bb.FormStr0(ref n3, str3, "  Thickness of plate:   t@c1@ = ", tc1.ToString(), " mm");
         }
 
-        if (KondPL2 > 0 && Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "W") {
+        if (KondPL2 > 0 && Vvar.SType[Vvar.MSection[memberID2] - 1] == "W") {
             bb.FormStr0(ref n3, str3, "-");
             bb.FormStr0(ref n3, str3, "  *Double Connection Plates:*  ");
             bb.FormStr0(ref n3, str3, "  Width of plate:   w@c2@ = ", wc2.ToString(), " mm");
@@ -514,7 +514,7 @@ public partial class Chevron : MonoBehaviour {
         }
 
         // claw angles
-        if (claw1 > 0 && Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "W") {
+        if (claw1 > 0 && Vvar.SType[Vvar.MSection[memberID1] - 1] == "W") {
             bb.FormStr0(ref n3, str3, "-");
             bb.FormStr0(ref n3, str3, "  *Claw Angles for Bracing -1:*  ");
             bb.FormStr0(ref n3, str3, "     leg size:   d@ca1@ = ", da.ToString(), " mm");
@@ -530,7 +530,7 @@ public partial class Chevron : MonoBehaviour {
             }
         }
 
-        if (claw2 > 0 && Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "W") {
+        if (claw2 > 0 && Vvar.SType[Vvar.MSection[memberID2] - 1] == "W") {
             bb.FormStr0(ref n3, str3, "-");
             bb.FormStr0(ref n3, str3, "  *Claw Angles for Bracing -2:*  ");
             bb.FormStr0(ref n3, str3, "     leg size:   d@ca2@ = ", db.ToString(), " mm");
@@ -558,8 +558,8 @@ public partial class Chevron : MonoBehaviour {
             Vvar.AlertPanel.SetActive(true);
         }
 
-        bb.FormStr0(ref n3, str3, "     Bracing-1 factored axial force (tension +, compression -):   P@f1@ = ", bb.Format0(P1, (int)1), " kN");
-        bb.FormStr0(ref n3, str3, "     Bracing-2 factored axial force (tension +, compression -):   P@f2@ = ", bb.Format0(P2, (int)1), " kN");
+        bb.FormStr0(ref n3, str3, "     Bracing-1 factored axial force (tension +, compression -):   P@f1@ = ", bb.Format0(P1, 1), " kN");
+        bb.FormStr0(ref n3, str3, "     Bracing-2 factored axial force (tension +, compression -):   P@f2@ = ", bb.Format0(P2, 1), " kN");
 
         // string buffer
         bb.FormStr0(ref n3, str3, "-");
@@ -576,11 +576,11 @@ public partial class Chevron : MonoBehaviour {
             phbolt1 = Vector3.Distance(pts1[9], pts1[10]) - (float)2 * da;
         }
 
-        if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "W" & KondPL1 > 0) {
+        if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "W" & KondPL1 > 0) {
             wn1 = wc1;
-        } else if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "WT") {
+        } else if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "WT") {
             wn1 = bb1;
-        } else if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "2L") {
+        } else if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "2L") {
             if (strAn == "X") {
                 wn1 = db1;
             } else {
@@ -594,7 +594,7 @@ public partial class Chevron : MonoBehaviour {
             }
         }
 
-        if (claw1 > 0 && Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "W") {
+        if (claw1 > 0 && Vvar.SType[Vvar.MSection[memberID1] - 1] == "W") {
             dcx11 = CAWhitMore1(bolt1, strAn, tw1, p12, g12, n12, da, phbolt1, pts1);
         } else {
             dcx11 = WhitMore1(MemID1, bolt1, strAn, p1, g1, n1, wn1);
@@ -607,11 +607,11 @@ public partial class Chevron : MonoBehaviour {
             phbolt2 = Vector3.Distance(pts2[9], pts2[10]) - (float)2 * db;
         }
 
-        if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "W" & KondPL2 > 0) {
+        if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "W" & KondPL2 > 0) {
             wn2 = wc2;
-        } else if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "WT") {
+        } else if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "WT") {
             wn2 = bb2;
-        } else if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "2L") {
+        } else if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "2L") {
             if (strAn1 == "X") {
                 wn2 = db2;
             } else {
@@ -625,7 +625,7 @@ public partial class Chevron : MonoBehaviour {
             }
         }
 
-        if (claw2 > 0 && Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "W") {
+        if (claw2 > 0 && Vvar.SType[Vvar.MSection[memberID2] - 1] == "W") {
             dcx10 = CAWhitMore2(bolt2, strAn1, tw2, p22, g22, n22, db, phbolt2, pts2);
         } else {
             dcx10 = WhitMore2(MemID2, bolt2, strAn1, p2, g2, n2, wn2);
@@ -654,7 +654,7 @@ public partial class Chevron : MonoBehaviour {
         // negative force goes only to gusset buckling. HSS members skip the member fracture check.
         if (P1 > (float)0) {
 
-            if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] != "HSS") {
+            if (Vvar.SType[Vvar.MSection[memberID1] - 1] != "HSS") {
                 TenFracture1(bolt1, MemID1, ry0, aa, n1, p1, db1, bb1, tf1, tw1, dbh, KondPL1, Fy1, Fu1, P1);
             }
 
@@ -665,7 +665,7 @@ public partial class Chevron : MonoBehaviour {
 
         if (P2 > (float)0) {
 
-            if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] != "HSS") {
+            if (Vvar.SType[Vvar.MSection[memberID2] - 1] != "HSS") {
                 // Member 2 is checked with Fy1 and Fu1, the strengths of member 1.
                 TenFracture2(bolt2, MemID2, rx2, ba, n2, p2, db2, bb2, tf2, tw2, dbh, KondPL2, Fy1, Fu1, P2);
             }
@@ -693,11 +693,11 @@ public partial class Chevron : MonoBehaviour {
         }
 
         // check the connection plates
-        if (KondPL1 > 0 && Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "W") {
+        if (KondPL1 > 0 && Vvar.SType[Vvar.MSection[memberID1] - 1] == "W") {
             ConPlate1(bolt1, claw1, P1, tc1, wc1, dbh, FyG, FuG, n1, g1, p1, e1, tw1, tf1, db1, aa);
         }
 
-        if (KondPL2 > 0 && Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "W") {
+        if (KondPL2 > 0 && Vvar.SType[Vvar.MSection[memberID2] - 1] == "W") {
             ConPlate2(bolt2, claw2, P2, tc2, wc2, dbh, FyG, FuG, n2, g2, p2, e2, tw2, tf2, db2, ba);
         }
 
@@ -716,7 +716,7 @@ public partial class Chevron : MonoBehaviour {
 
         // check the welds of bracing to gusset when the bracing is welded
         if (bolt1 < 1) {
-            if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] != "HSS") {
+            if (Vvar.SType[Vvar.MSection[memberID1] - 1] != "HSS") {
                 WeldTension1(MemID1, db1, bb1, tw1, KondPL1, wc1, strAn, rx, ry, g1, Fyw, p1, P1, tp, FyG, FuG);
             } else {
                 WeldTensionHSS1(MemID1, tf1, g1, Fyw, p1, P1, tp, FyG, FuG, Fy1, Fu1);
@@ -724,14 +724,14 @@ public partial class Chevron : MonoBehaviour {
         }
 
         if (bolt2 < 1) {
-            if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] != "HSS") {
+            if (Vvar.SType[Vvar.MSection[memberID2] - 1] != "HSS") {
                 WeldTension2(MemID2, db2, bb2, tw2, KondPL2, wc2, strAn1, rx1, ry1, g2, Fyw, p2, P2, tp, FyG, FuG);
             } else {
                 WeldTensionHSS2(MemID2, tf2, g2, Fyw, p2, P2, tp, FyG, FuG, Fy1, Fu1);
             }
         }
         //  ---- check the weld or bolt connect of claw angle
-        if (Vvar.SType[Vvar.MSection[memberID1] - (int)1] == "W" & claw1 > 0) {
+        if (Vvar.SType[Vvar.MSection[memberID1] - 1] == "W" & claw1 > 0) {
             ClawAngle1(da, ta, g12, p12, e1, n12, dbh, FyG, FuG, bb1, tf1, aa, strAn, P1, bolt1);
 
             if (bolt1 > 0) {
@@ -749,7 +749,7 @@ public partial class Chevron : MonoBehaviour {
             }
         }
 
-        if (Vvar.SType[Vvar.MSection[memberID2] - (int)1] == "W" & claw2 > 0) {
+        if (Vvar.SType[Vvar.MSection[memberID2] - 1] == "W" & claw2 > 0) {
             ClawAngle2(db, tb, g22, p22, e2, n22, dbh, FyG, FuG, bb2, tf2, ba, strAn1, P2, bolt2);
 
             if (bolt2 > 0) {
@@ -769,7 +769,7 @@ public partial class Chevron : MonoBehaviour {
 
         // Res0 is presumably raised by the check routines called above; it is shown to two
         // decimals as the utilisation ratio.
-        inCVNUR.text = bb.Format0(Res0, (int)2).ToString();
+        inCVNUR.text = bb.Format0(Res0, 2).ToString();
 
         strReport0 = bb.ReportString0(n3, str3);
 
