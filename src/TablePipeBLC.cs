@@ -152,7 +152,7 @@ public class TablePipeBLC : MonoBehaviour
             }
         }
         //   if all data is available 
-        while (IP.NPipeAssignedBLCs < IP.PipeAssignedBLC1.Length && IP.NPipeAssignedBLCs < IP.PipeAssignedBLC2.Length && IP.NPipeAssignedBLCs < IP.BLC3D.Length
+        while (IP.NPipeAssignedBLCs < IP.PipeAssignedBLC1.Length
             && IP.PipeAssignedBLC1[IP.NPipeAssignedBLCs] > 0 && IP.PipeAssignedBLC2[IP.NPipeAssignedBLCs] > 0 && IP.BLC3D[IP.NPipeAssignedBLCs] > 0)
         {
             IP.NPipeAssignedBLCs = IP.NPipeAssignedBLCs + 1;
