@@ -120,8 +120,9 @@ public class DYNALoadTable : MonoBehaviour
 					int oldJoint = tempDYNA.iDYNALoad[irow];
 					if(oldJoint != joint1){
 						// Move this row's nonzero forces from the old joint to the new joint
+						float[] rowForces = { tempDYNA.DYNAFx[irow], tempDYNA.DYNAFy[irow], tempDYNA.DYNAFz[irow] };
 						for(int k = 1; k <= 3; k++){
-							float fOld = (k == 1) ? tempDYNA.DYNAFx[irow] : ((k == 2) ? tempDYNA.DYNAFy[irow] : tempDYNA.DYNAFz[irow]);
+							float fOld = rowForces[k - 1];
 							if(Mathf.Abs(fOld) > 0.0f){
 								existID = FindExistJLoad(oldJoint,k);
 								if(existID >= 0){
