@@ -493,7 +493,8 @@ public class View : MonoBehaviour {
 	//filename
 	public string strFileName = "";
 	/// <summary>
-	/// Stays at 2 until the user answers Yes or No. WantsToQuit refuses to quit while it is 2.
+	/// Stays at 2 until the user answers Yes or No. WantsToQuit refuses to quit while it is 2 or the
+	/// answer was not to the exit prompt.
 	/// </summary>
 	private int saveState = 2; // 0 = save and continue, 1 = nosave and continue, 2 = do nothing
 	private string fileState = "OPEN"; // to handle Yes, No and Canel event "NEW", "OPEN", "SAVEAS", "EXIT"
@@ -529,6 +530,7 @@ public class View : MonoBehaviour {
 		blLicense = false;
 		//
 		message0.text = "This is demo version, please sign up for licensed vension ";
+		Application.wantsToQuit += WantsToQuit;
 	}
 	//
 	public float rotAngle = 0.0f;
@@ -1647,20 +1649,16 @@ public class View : MonoBehaviour {
 		saveState = 2;
 	}
 	/// <summary>
-	/// Starts the Yes/No/Cancel prompt and registers WantsToQuit. While saveState stays 2 (no
-	/// answer yet, or Cancel), Unity's quit request is refused.
-	/// </summary>
-	private void OnApplicationQuit() {
-		ExitFile0();
-		Application.wantsToQuit += WantsToQuit;
-	}
-	/// <summary>
-	/// Returning false cancels the application quit. Only a Yes or No answer sets saveState to 0 or
-	/// 1 and lets the quit go ahead.
+	/// Registered in Start, so Unity asks it before the application quits. Returning false cancels
+	/// the quit and starts the Yes/No/Cancel prompt. Only a Yes or No answer to that exit prompt
+	/// sets saveState to 0 or 1 and lets the quit go ahead.
 	/// </summary>
 	private bool WantsToQuit() {
-		if (saveState == 2)
+		if (saveState == 2 || fileState != "EXIT") {
+			saveState = 2;
+			ExitFile0();
 			return false;
+		}
 		return true;
 	}
     //

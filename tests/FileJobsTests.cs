@@ -84,6 +84,16 @@ public class FileJobsTests : SceneTest
         Assert.False(Drawn("J-1") || Drawn("J-2"));
         Assert.Equal(new[] { "2", "0,0,0,0,1,0,1", "1000,0,0,0,1,0,2" }, File.ReadLines("a.s3d").Skip(4).Take(3));
         Assert.Equal("All_Labels", Get<MemberLabel>().MemberLabels.Single());
+        // closing the window with a new model asks first (the Yes above was not to quitting); Cancel keeps it open
+        Do(Joints("0,0,0"));
+        Application.Quit();
+        Assert.False(Application.isQuitting);
+        Assert.True(V.modalPanel.activeSelf);
+        Do("click View.cancelButton");
+        Application.Quit();
+        Assert.False(Application.isQuitting);
+        Do("click View.noButton");
+        Assert.True(Application.isQuitting);
         Assert.Empty(PlayerLoop.errors);
     }
 
