@@ -1060,8 +1060,10 @@ public class View : MonoBehaviour {
 		Camera.main.transform.position = new Vector3(CenterX, CenterY, CenterZ);
 		zoomSize = ScreenHY / 2;
 		Camera.main.orthographicSize = ScreenHY / 2;
-		Camera.main.nearClipPlane = CenterZ - scale0 / 2;
-		Camera.main.farClipPlane = CenterZ + scale0 / 2;
+		// The clip planes are distances along the view from the camera at the centre. Half the sum of
+		// the three extents reaches every corner of the bounds, whichever way the view is turned.
+		Camera.main.nearClipPlane = - (scale0 + ScreenWX + ScreenHY) / 2;
+		Camera.main.farClipPlane = (scale0 + ScreenWX + ScreenHY) / 2;
 		c0 = null;
 	}
 	/// <summary>

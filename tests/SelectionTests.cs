@@ -190,6 +190,20 @@ public class SelectionTests : SceneTest
         Do("pick MP-1", "pick M-2", "click View.ZoomSelected");
         Assert.Equal(5000, cam.position.x, 0);
         Assert.Equal(1500, Camera.main.orthographicSize, 0);
+        // the clip planes are distances from the camera: a selection away from Z 0 lies between them, also in a turned view
+        // (in drag mode, which keeps the planes the zoom set)
+        Do("click CanvasMenager.ClickSelAll", "type View.inDx 0", "type View.inDy 0", "type View.inDz 5000", "click View.MoveSelected",
+           "click CanvasMenager.ClickMouseDrag");
+        foreach (int view in new[] { 1, 0 })
+        {
+            Do("choose View.listView " + view, "click View.set3DView", "click View.ZoomSelected");
+            foreach (string j in new[] { "J-1", "J-2", "J-3", "J-4" })
+            {
+                float depth = Camera.main.WorldToScreenPoint(GameObject.Find(j).transform.position).z;
+                Assert.True(Camera.main.nearClipPlane <= depth && depth <= Camera.main.farClipPlane, "view " + view + " " + j);
+            }
+        }
+        Do("choose View.listView 1", "click View.set3DView");
         Do("click CanvasMenager.ClickSelDel", "click View.ZoomAll");
         // pan moves the camera with the mouse, rotate turns it and shows the angle, drag mode leaves it
         Do("click CanvasMenager.ClickMousePan", "drag 960 540 1060 540");
