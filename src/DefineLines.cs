@@ -1823,7 +1823,7 @@ public class DefineLines : MonoBehaviour
                 {
                     s0 = 1;
                 }
-                else if (sType == "W")
+                else if (sType == "W" || sType == "C")
                 {
                     s0 = 3;
                 }

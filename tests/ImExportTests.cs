@@ -116,6 +116,12 @@ public class ImExportTests : SceneTest
         }).ToList();
         Assert.Equal(new[] { 3000f, 4000f }, lines.Where(x => x.layer == "CENTER").Select(x => x.len).Distinct().OrderBy(x => x));
         Assert.Contains(lines, x => x.layer == "HIDDEN");
+        // the section made a channel: its members hide edges behind them as the W's do
+        Do("click CanvasMenager.clickSect", "cell TableSect.table 0 1 C", "cell TableSect.table 0 6 200", "cell TableSect.table 0 7 60",
+            "cell TableSect.table 0 8 10", "cell TableSect.table 0 9 6", "click CanvasMenager.clickSect");
+        Assert.Equal("C", V.SType[0]);
+        l = Export(0, "Assembly-CSharp_Data_DXF.dxf", "DXF drawing");
+        Assert.Contains("HIDDEN", l.Skip(1).Where((x, i) => l[i] == "8"));
     }
 
     [Fact]
