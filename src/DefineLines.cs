@@ -701,7 +701,7 @@ public class DefineLines : MonoBehaviour
         FindSaveHiddenLines(i, 1, PointTo3D(17), PointTo3D(2), 0, dxfP1, dxfP2, dxfLayer);
 
         //Draw bottom flange
-        FindSaveHiddenLines(i, 3, PointTo3D(20+0), PointTo3D(21+0), 0, dxfP1, dxfP2, dxfLayer);
+        FindSaveHiddenLines(i, 3, PointTo3D(19+0), PointTo3D(21+0), 0, dxfP1, dxfP2, dxfLayer);
         FindSaveHiddenLines(i, 3, PointTo3D(21+0), PointTo3D(22+0), 0, dxfP1, dxfP2, dxfLayer);
         FindSaveHiddenLines(i, 3, PointTo3D(22+0), PointTo3D(23+0), 0, dxfP1, dxfP2, dxfLayer);
         FindSaveHiddenLines(i, 1, PointTo3D(23+0), PointTo3D(24+0), 0, dxfP1, dxfP2, dxfLayer);
