@@ -94,9 +94,12 @@ public partial class WrapPL : MonoBehaviour
             cm.GetX(nmBr1, dim1Br1, dimb1Br1, dimt1Br1, dimw1Br1, out xbr1);
             cm.GetY(nmBr1, dim1Br1, dimb1Br1, dimt1Br1, dimw1Br1, out ybr1);
         }
-        // Only sections of nation "A" come back from the lookup in inches; all others are in mm,
-        // so area is divided by 25.4 squared and the eccentricities by 25.4.
-        if (fm.SNation[fm.MSection[iBR] - 1] != "A") { axBr1 = axBr1 / 25.4f / 25.4f; xbr1 = xbr1 / 25.4f; ybr1 = ybr1 / 25.4f; }
+        // Only sections of nation "A" come back from the lookup in inches; the "C" and "H" tables give
+        // mm, so their area is divided by 25.4 squared. Table eccentricities are read for "A" and "C"
+        // only, so only "C" ones are divided by 25.4; "S" area and "H"/"S" eccentricities come from the
+        // dimensions, already in inches.
+        if (fm.SNation[fm.MSection[iBR] - 1] != "A" && fm.SNation[fm.MSection[iBR] - 1] != "S") { axBr1 = axBr1 / 25.4f / 25.4f; }
+        if (fm.SNation[fm.MSection[iBR] - 1] == "C") { xbr1 = xbr1 / 25.4f; ybr1 = ybr1 / 25.4f; }
         // Forces are stored in kN; 0.225 converts to kips, e.g. 100 kN becomes 22.5 kips. k
         // selects which member end carries the connection.
         if (k == 1) { axBr2 = fm.MAxial1[iBR] * .225f; } else { axBr2 = fm.MAxial2[iBR] * .225f; }

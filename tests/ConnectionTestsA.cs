@@ -314,6 +314,9 @@ public class ConnectionTestsA : SceneTest
         AssertReport(Report("WrapPL", "listWrapAct", 2, "WrapReport"), w.inWrapUR.text, "CSA S16", "d0 = 22 mm");
         AssertReport(Report("WrapPL", "listWrapAct", 3, "WrapReport"), w.inWrapUR.text, "LRFD");
         AssertReport(Report("WrapPL", "listWrapAct", 4, "WrapReport"), w.inWrapUR.text, "ASD");
+        // An angle brace of nation "S" takes its area and eccentricities from its dimensions, in inches in the AISC report.
+        Do("click CanvasMenager.clickSect", "cell TableSect.table 2 2 S", "click CanvasMenager.clickSect");
+        AssertReport(Report("WrapPL", "listWrapAct", 3, "WrapReport"), w.inWrapUR.text, @"x1 = 0\.78 in", @"y1 = 1\.29 in", @"A0 = 2\.48 in");
         Do("click HideDelete.Delete_Selected");
         Assert.Equal(0, w.NWraps);
         Assert.False(Tagged("GWP"));
