@@ -177,10 +177,13 @@ public partial class Chevron : MonoBehaviour
             scriptCommon.GetY(strNation, dbr1, wbr1, tfbr1, twbr1, out y1);
         }
 
-        // "A" table values are already in inches and square inches. Everything else is metric, so
-        // area is divided by 25.4², e.g. 1290 mm² ≈ 2.0 in.².
-        if (scriptView.SNation[scriptView.MSection[ibm1] - 1] != "A") {
+        // "A" table values are already in inches and square inches. The "C" and "H" tables are
+        // metric, so their area is divided by 25.4², e.g. 1290 mm² ≈ 2.0 in.², and the "C" table
+        // offsets by 25.4. The "S" area and the "H"/"S" offsets come from dimensions already in inches.
+        if (scriptView.SNation[scriptView.MSection[ibm1] - 1] != "A" && scriptView.SNation[scriptView.MSection[ibm1] - 1] != "S") {
             ab1 = ab1 / 25.4f / 25.4f;
+        }
+        if (scriptView.SNation[scriptView.MSection[ibm1] - 1] == "C") {
             x1 = x1 / 25.4f;
             y1 = y1 / 25.4f;
         }
