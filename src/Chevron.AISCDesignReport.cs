@@ -232,8 +232,10 @@ public partial class Chevron : MonoBehaviour
         }
 
 
-        if (scriptView.SNation[scriptView.MSection[ibm2] - 1] != "A") {
+        if (scriptView.SNation[scriptView.MSection[ibm2] - 1] != "A" && scriptView.SNation[scriptView.MSection[ibm2] - 1] != "S") {
             ab2a = ab2a / 25.4f / 25.4f;
+        }
+        if (scriptView.SNation[scriptView.MSection[ibm2] - 1] == "C") {
             x2 = x2 / 25.4f;
             y2 = y2 / 25.4f;
         }

@@ -140,9 +140,9 @@ public class ConnectionTestsB : SceneTest
         Select("MP-" + V.MPID[0]);
         Report("Chevron", "listCVNAct", 2, "CVNReport", c.inCVNUR, "(2 x 2) =20.0 kN", "(2 - 1) x 90 x 16 = 8841.5");
         Report("Chevron", "listCVNAct", 3, "CVNReport", c.inCVNUR, "x (0.271 / 0.630)");
-        // Brace 1 of nation "S" takes its area and eccentricities from its dimensions, already in inches: as the table L4X4X1/2.
+        // Braces of nation "S" take their area and eccentricities from their dimensions, already in inches: as the table L4X4X1/2.
         Do("click CanvasMenager.clickSect", "cell TableSect.table 4 2 S", "click CanvasMenager.clickSect");
-        Report("Chevron", "listCVNAct", 3, "CVNReport", c.inCVNUR, "x1 = 1.18 in.", "A1 = 3.75 in.");
+        Report("Chevron", "listCVNAct", 3, "CVNReport", c.inCVNUR, "x1 = 1.18 in.", "A1 = 3.75 in.", "x2 = 1.18 in.", "A2 = 3.75 in.");
         Assert.Empty(PlayerLoop.errors);
     }
 
