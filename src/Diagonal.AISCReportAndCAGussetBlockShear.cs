@@ -113,15 +113,20 @@ public partial class Diagonal : MonoBehaviour
         }
         else
         {
-            ComScript.GetX(stype, d0, b0, t0, w0, out x);//unit: mm
+            ComScript.GetX(stype, d0, b0, t0, w0, out x);//unit: in.
             ComScript.GetY(stype, d0, b0, t0, w0, out y);
         }
 
-        if(GeoScript.SNation[GeoScript.MSection[k] - 1] != "A")
+        if(GeoScript.SNation[GeoScript.MSection[k] - 1] != "A" && GeoScript.SNation[GeoScript.MSection[k] - 1] != "S")
         {
-            // Only "A" section tables are already in inches. Other tables give mm, so area divides
-            // by 25.4 squared: 1290 mm² becomes 1290 / 645.16 ≈ 2.00 in.².
+            // Only "A" section tables are already in inches. The "C" and "H" tables give mm, so area
+            // divides by 25.4 squared: 1290 mm² becomes 1290 / 645.16 ≈ 2.00 in.². The "S" area is
+            // computed from dimensions already in inches.
             Ag = Ag / 25.4f / 25.4f;
+        }
+        if(GeoScript.SNation[GeoScript.MSection[k] - 1] == "C")
+        {
+            // Only "C" table distances are in mm; the "H" and "S" ones come from the inch dimensions.
             x = x / 25.4f;
             y = y / 25.4f;
         }

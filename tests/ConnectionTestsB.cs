@@ -176,6 +176,9 @@ public class ConnectionTestsB : SceneTest
             "Uniform Force Method", "Column End Plate", "Beam End Plate", "Bolt Shear");
         Report("Diagonal", "listDiagAct", 3, "DiagReport", d.inDiagUR, "(LRFD)", "Pu = 10.0 kips", "dh =  db + 1/16 =0.81 in.");
         Report("Diagonal", "listDiagAct", 4, "DiagReport", d.inDiagUR, "(ASD)", "Pa = 10.0 kips");
+        // A brace of nation "S" takes its area and eccentricities from its dimensions, already in inches: as the table L4X4X1/2.
+        Do("click CanvasMenager.clickSect", "cell TableSect.table 4 2 S", "click CanvasMenager.clickSect");
+        Report("Diagonal", "listDiagAct", 3, "DiagReport", d.inDiagUR, "x1 = 1.18 in.", "A0 = 3.75 in.");
         Do("click View.DeleteSelected");
         Assert.Empty(d.DiagID);
         Assert.False(Tagged("GDIAG"));
