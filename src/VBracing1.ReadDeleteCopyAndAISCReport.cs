@@ -479,11 +479,15 @@ public partial class VBracing1 : MonoBehaviour
             CON0.GetY(SBraceType, SBracedd, SBracebb, SBraceTk, SBraceTw, out SBracedy);
         }
 
-        // Only nation "A" data is already in inches. The rest is in mm, so the area is divided by
-        // 25.4² (645.16 mm² gives 1 in.²) and the offsets by 25.4.
-        if (X0.SNation[X0.MSection[iSBrace] - 1] != "A")
+        // Only nation "A" table data is already in inches. The "C" and "H" tables give mm, so their
+        // area is divided by 25.4² (645.16 mm² gives 1 in.²) and the "C" table offsets by 25.4. The
+        // "S" area and the "H"/"S" offsets come from the dimensions, already in inches.
+        if (X0.SNation[X0.MSection[iSBrace] - 1] != "A" && X0.SNation[X0.MSection[iSBrace] - 1] != "S")
         {
             SBraceA = SBraceA / 25.4f / 25.4f;
+        }
+        if (X0.SNation[X0.MSection[iSBrace] - 1] == "C")
+        {
             SBracedx = SBracedx / 25.4f;
             SBracedy = SBracedy / 25.4f;
         }

@@ -99,6 +99,9 @@ public class ConnectionTestsB : SceneTest
         Assert.StartsWith("for demo version", V.txtAlert.text);
         Report("VBracing1", "listVB1Act", 3, "VB1Report", b.inVB1UR, "(LRFD)", "Pu = 10.0 kips", "dh =  d0 + 1/16 =0.81 in.", "Bolt Shear");
         Report("VBracing1", "listVB1Act", 4, "VB1Report", b.inVB1UR, "(ASD)", "Pa = 10.0 kips", "&Omega;");
+        // A brace of nation "S" takes its area and eccentricities from its dimensions, already in inches: as the table L4X4X1/2.
+        Do("click CanvasMenager.clickSect", "cell TableSect.table 4 2 S", "click CanvasMenager.clickSect");
+        Report("VBracing1", "listVB1Act", 3, "VB1Report", b.inVB1UR, "x1 = 1.18 in.", "A0 = 3.75 in.");
         Do("click View.DeleteSelected");
         Assert.Empty(b.VB1ID);
         Assert.False(Tagged("GVB1"));
