@@ -442,10 +442,10 @@ out plpart0, out plpart1, out pt1, out pt2, out pt3))
         // double angles, and otherwise the leg selected by wecase0.
         float Wgv = d0;
         float wcall = 0.0f;
-        // wcall is the clear distance between the pt[15] and pt[16] points less two claw-angle
-        // legs, converted from mm. It is used only in the claw-angle Whitmore width.
+        // wcall is the clear distance between the pt[15] and pt[16] points, converted from mm, less
+        // two claw-angle legs, already in inches. It is used only in the claw-angle Whitmore width.
         if (ClawAngle > 0)
-            wcall = (Vector3.Distance(pt[15], pt[16]) - 2.0f * ClawDS) / 25.4f;
+            wcall = Vector3.Distance(pt[15], pt[16]) / 25.4f - 2.0f * ClawDS;
         if (GeoScript.SType[GeoScript.MSection[k] - 1] == "W" && conplate > 0)
             Wgv = wc;
         else if (GeoScript.SType[GeoScript.MSection[k] - 1] == "WT")

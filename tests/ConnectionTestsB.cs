@@ -185,6 +185,13 @@ public class ConnectionTestsB : SceneTest
         Do("click View.DeleteSelected");
         Assert.Empty(d.DiagID);
         Assert.False(Tagged("GDIAG"));
+        // A W18X35 brace with L4X4X1/2 claw angles: the 9.70 in. between the claws is its depth (17.7 in.) less both 4 in. legs.
+        Select("M-3");
+        Do("click CanvasMenager.clickModMember", "tick View.ckModSect on", "choose View.listModSType 1", "click ModifyObject.ModifyMember",
+            "click CanvasMenager.clickModMember", "tick Diagonal.ckClaw on", "choose Diagonal.listClawAngle 4",
+            "choose Diagonal.listDiagAct 0", "click Diagonal.Apply", "pick M-3", "pick M-1", "pick M-2");
+        Select("MP-" + V.MPID[0]);
+        Report("Diagonal", "listDiagAct", 3, "DiagReport", d.inDiagUR, "Bw =  sca + dca + 0.75 + gca + (nca - 1) . pca .tan(30) =  9.70 + 4.00");
         Assert.Empty(PlayerLoop.errors);
     }
 
