@@ -790,8 +790,8 @@ public partial class VBracing1 : MonoBehaviour
         if (itmpClawAngle > 0)
         {
             // This is the free length between the two claw angles along plate edge 9–10, in
-            // inches.
-            tempV1 = (Vector3.Distance(PlatePoints[9], PlatePoints[10]) - 2 * dclaw) / 25.4f;
+            // inches: the edge in mm is converted before the legs, already in inches, are taken off.
+            tempV1 = Vector3.Distance(PlatePoints[9], PlatePoints[10]) / 25.4f - 2 * dclaw;
         }
         // Lwidth is the connected width used for the Whitmore section. It is the connection plate
         // width for a W with plates, the flange width for a WT, and for angles it depends on the

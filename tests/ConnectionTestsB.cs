@@ -106,6 +106,13 @@ public class ConnectionTestsB : SceneTest
         Assert.Empty(b.VB1ID);
         Assert.False(Tagged("GVB1"));
         Assert.Equal(3, V.NMembers);
+        // A W18X35 brace with L4X4X1/2 claw angles: the 9.70 in. between the claws is its depth (17.7 in.) less both 4 in. legs.
+        Select("M-3");
+        Do("click CanvasMenager.clickModMember", "tick View.ckModSect on", "choose View.listModSType 1", "click ModifyObject.ModifyMember",
+            "click CanvasMenager.clickModMember", "tick VBracing1.ckClaw on", "choose VBracing1.listClawAngle 4",
+            "choose VBracing1.listVB1Act 0", "click VBracing1.Apply", "pick M-3", "pick M-2");
+        Select("MP-" + V.MPID[0]);
+        Report("VBracing1", "listVB1Act", 3, "VB1Report", b.inVB1UR, "Bw =  sca + dca + 0.75 + gca + (nca - 1) . pca .tan(30) =  9.70 + 4.00");
         Assert.Empty(PlayerLoop.errors);
     }
 
