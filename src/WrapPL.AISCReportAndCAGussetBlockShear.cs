@@ -350,8 +350,8 @@ public partial class WrapPL : MonoBehaviour
         cm.FormStr0(ref n3, str3, "-");
         float d1X = dim1Br1; float ls3 = 0f; float d2;
         // The claw length is the distance between the two claw points minus both claw leg sizes;
-        // dim1 is already in inches while the distance is in mm.
-        if (m3 > 0) { ls3 = (Vector3.Distance(LPoint[12], LPoint[13]) - 2f * dim1) / 25.4f; }
+        // dim1 is already in inches while the distance is in mm, so the distance is converted first.
+        if (m3 > 0) { ls3 = Vector3.Distance(LPoint[12], LPoint[13]) / 25.4f - 2f * dim1; }
         // d1X is the bracing width that is spread into the Whitmore section; it depends on the
         // section type and on which leg is vertical (LT11X).
         if (fm.SType[fm.MSection[iBR] - 1] == "W" && m2 > 0) { d1X = Wcp; }

@@ -301,6 +301,10 @@ public class ConnectionTestsA : SceneTest
     public void WrapPlateAddedModifiedReportedDeleted()
     {
         Model();
+        // Section 4, an equal-leg angle of nation "S", for the claw angles at the end.
+        Do("click CanvasMenager.clickSect", "cell TableSect.table 3 1 L", "cell TableSect.table 3 2 S", "cell TableSect.table 3 3 L102X102X9.5",
+            "cell TableSect.table 3 4 1", "cell TableSect.table 3 6 102", "cell TableSect.table 3 7 102", "cell TableSect.table 3 8 9.5",
+            "cell TableSect.table 3 9 0", "click CanvasMenager.clickSect");
         var w = Get<WrapPL>();
         Open(11);
         Do("choose WrapPL.listCAngle 2", "type WrapPL.indb 19", "type WrapPL.inp0 150", "type WrapPL.inn0 3", "type WrapPL.ineg 200",
@@ -320,6 +324,12 @@ public class ConnectionTestsA : SceneTest
         Do("click HideDelete.Delete_Selected");
         Assert.Equal(0, w.NWraps);
         Assert.False(Tagged("GWP"));
+        // The brace turned into a W310X39 with claw angles of section 4: the claw length is 310 mm, 12.20 in.
+        Do("click CanvasMenager.ClickSelObject", "pick M-5", "click CanvasMenager.clickModMember", "tick View.ckModSect on", "choose View.listModSType 1",
+            "tick View.ckModMAngle on", "type View.inModMAngle 90", "click ModifyObject.ModifyMember", "click CanvasMenager.clickModMember",
+            "tick WrapPL.ckClaw on", "choose WrapPL.listClawAngle 3", "choose WrapPL.listWrapAct 0", "click WrapPL.Apply", "pick M-5", "pick M-2", "pick M-3");
+        SelectFirstPlate();
+        AssertReport(Report("WrapPL", "listWrapAct", 3, "WrapReport"), w.inWrapUR.text, @"\(nca - 1\) \. pca \.tan\(30\) =  12\.20 \+ 4\.02");
         Assert.Empty(PlayerLoop.errors);
     }
 
