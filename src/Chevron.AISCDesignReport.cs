@@ -651,9 +651,9 @@ public partial class Chevron : MonoBehaviour
         scriptCommon.FormStr0( ref n3, str3, "-");
         float WBLKcv1 = 0.0f;
         if (BLk1 > 0) {
-            // Clear width between the claw angles is the distance between coordinates 9 and 10
-            // minus two leg widths, converted to inches.
-            WBLKcv1 = (UnityEngine.Vector3.Distance(arrCoor1[9], arrCoor1[10]) - (2f * bsw1)) / 25.4f;
+            // Clear width between the claw angles is the distance between coordinates 9 and 10,
+            // converted to inches, minus two leg widths, already in inches.
+            WBLKcv1 = (UnityEngine.Vector3.Distance(arrCoor1[9], arrCoor1[10]) / 25.4f) - (2f * bsw1);
         }
         // WPL1 is the brace width at the start of the Whitmore section. It is the connection-plate
         // width for a W brace with plates, the flange width for a WT, the long leg or twice the
@@ -697,7 +697,7 @@ public partial class Chevron : MonoBehaviour
 
         float WBLKcv2 = 0.0f;
         if (BLk2 > 0) {
-            WBLKcv2 = (UnityEngine.Vector3.Distance(arrCoor2[9], arrCoor2[10]) - (2f * bsw2)) / 25.4f;
+            WBLKcv2 = (UnityEngine.Vector3.Distance(arrCoor2[9], arrCoor2[10]) / 25.4f) - (2f * bsw2);
         }
         float WPL2 = dbr2;
         if (scriptView.SType[scriptView.MSection[ibm2] - 1] == "W" && PL2 > 0)

@@ -153,6 +153,18 @@ public class ConnectionTestsB : SceneTest
         // Braces of nation "S" take their area and eccentricities from their dimensions, already in inches: as the table L4X4X1/2.
         Do("click CanvasMenager.clickSect", "cell TableSect.table 4 2 S", "click CanvasMenager.clickSect");
         Report("Chevron", "listCVNAct", 3, "CVNReport", c.inCVNUR, "x1 = 1.18 in.", "A1 = 3.75 in.", "x2 = 1.18 in.", "A2 = 3.75 in.");
+        // W18X35 braces with L4X4X1/2 claw angles: the 9.70 in. between the claws is their depth (17.7 in.) less both 4 in. legs.
+        foreach (string m in new[] { "M-3", "M-4" })
+        {
+            Select(m);
+            Do("click CanvasMenager.clickModMember", "tick View.ckModSect on", "choose View.listModSType 1", "click ModifyObject.ModifyMember",
+                "click CanvasMenager.clickModMember");
+        }
+        Do("tick Chevron.ckClaw1 on", "choose Chevron.listClawAngle1 4", "tick Chevron.ckClaw2 on", "choose Chevron.listClawAngle2 4",
+            "choose Chevron.listCVNAct 1", "click Chevron.Apply");                // the gusset is still selected
+        Assert.Equal((1, 1), (c.CVNClaw1[0], c.CVNClaw2[0]));
+        Select("MP-" + V.MPID[0]);
+        Report("Chevron", "listCVNAct", 3, "CVNReport", c.inCVNUR, "(n1c - 1) . p1c .tan(30) =  9.70 + 4.00", "(n2c - 1) . p2c .tan(30) =  9.70 + 4.00");
         Assert.Empty(PlayerLoop.errors);
     }
 
