@@ -177,10 +177,13 @@ public partial class Chevron : MonoBehaviour
             scriptCommon.GetY(strNation, dbr1, wbr1, tfbr1, twbr1, out y1);
         }
 
-        // "A" table values are already in inches and square inches. Everything else is metric, so
-        // area is divided by 25.4², e.g. 1290 mm² ≈ 2.0 in.².
-        if (scriptView.SNation[scriptView.MSection[ibm1] - 1] != "A") {
+        // "A" table values are already in inches and square inches. The "C" and "H" tables are
+        // metric, so their area is divided by 25.4², e.g. 1290 mm² ≈ 2.0 in.², and the "C" table
+        // offsets by 25.4. The "S" area and the "H"/"S" offsets come from dimensions already in inches.
+        if (scriptView.SNation[scriptView.MSection[ibm1] - 1] != "A" && scriptView.SNation[scriptView.MSection[ibm1] - 1] != "S") {
             ab1 = ab1 / 25.4f / 25.4f;
+        }
+        if (scriptView.SNation[scriptView.MSection[ibm1] - 1] == "C") {
             x1 = x1 / 25.4f;
             y1 = y1 / 25.4f;
         }
@@ -229,8 +232,10 @@ public partial class Chevron : MonoBehaviour
         }
 
 
-        if (scriptView.SNation[scriptView.MSection[ibm2] - 1] != "A") {
+        if (scriptView.SNation[scriptView.MSection[ibm2] - 1] != "A" && scriptView.SNation[scriptView.MSection[ibm2] - 1] != "S") {
             ab2a = ab2a / 25.4f / 25.4f;
+        }
+        if (scriptView.SNation[scriptView.MSection[ibm2] - 1] == "C") {
             x2 = x2 / 25.4f;
             y2 = y2 / 25.4f;
         }
@@ -646,9 +651,9 @@ public partial class Chevron : MonoBehaviour
         scriptCommon.FormStr0( ref n3, str3, "-");
         float WBLKcv1 = 0.0f;
         if (BLk1 > 0) {
-            // Clear width between the claw angles is the distance between coordinates 9 and 10
-            // minus two leg widths, converted to inches.
-            WBLKcv1 = (UnityEngine.Vector3.Distance(arrCoor1[9], arrCoor1[10]) - (2f * bsw1)) / 25.4f;
+            // Clear width between the claw angles is the distance between coordinates 9 and 10,
+            // converted to inches, minus two leg widths, already in inches.
+            WBLKcv1 = (UnityEngine.Vector3.Distance(arrCoor1[9], arrCoor1[10]) / 25.4f) - (2f * bsw1);
         }
         // WPL1 is the brace width at the start of the Whitmore section. It is the connection-plate
         // width for a W brace with plates, the flange width for a WT, the long leg or twice the
@@ -692,7 +697,7 @@ public partial class Chevron : MonoBehaviour
 
         float WBLKcv2 = 0.0f;
         if (BLk2 > 0) {
-            WBLKcv2 = (UnityEngine.Vector3.Distance(arrCoor2[9], arrCoor2[10]) - (2f * bsw2)) / 25.4f;
+            WBLKcv2 = (UnityEngine.Vector3.Distance(arrCoor2[9], arrCoor2[10]) / 25.4f) - (2f * bsw2);
         }
         float WPL2 = dbr2;
         if (scriptView.SType[scriptView.MSection[ibm2] - 1] == "W" && PL2 > 0)

@@ -99,10 +99,20 @@ public class ConnectionTestsB : SceneTest
         Assert.StartsWith("for demo version", V.txtAlert.text);
         Report("VBracing1", "listVB1Act", 3, "VB1Report", b.inVB1UR, "(LRFD)", "Pu = 10.0 kips", "dh =  d0 + 1/16 =0.81 in.", "Bolt Shear");
         Report("VBracing1", "listVB1Act", 4, "VB1Report", b.inVB1UR, "(ASD)", "Pa = 10.0 kips", "&Omega;");
+        // A brace of nation "S" takes its area and eccentricities from its dimensions, already in inches: as the table L4X4X1/2.
+        Do("click CanvasMenager.clickSect", "cell TableSect.table 4 2 S", "click CanvasMenager.clickSect");
+        Report("VBracing1", "listVB1Act", 3, "VB1Report", b.inVB1UR, "x1 = 1.18 in.", "A0 = 3.75 in.");
         Do("click View.DeleteSelected");
         Assert.Empty(b.VB1ID);
         Assert.False(Tagged("GVB1"));
         Assert.Equal(3, V.NMembers);
+        // A W18X35 brace with L4X4X1/2 claw angles: the 9.70 in. between the claws is its depth (17.7 in.) less both 4 in. legs.
+        Select("M-3");
+        Do("click CanvasMenager.clickModMember", "tick View.ckModSect on", "choose View.listModSType 1", "click ModifyObject.ModifyMember",
+            "click CanvasMenager.clickModMember", "tick VBracing1.ckClaw on", "choose VBracing1.listClawAngle 4",
+            "choose VBracing1.listVB1Act 0", "click VBracing1.Apply", "pick M-3", "pick M-2");
+        Select("MP-" + V.MPID[0]);
+        Report("VBracing1", "listVB1Act", 3, "VB1Report", b.inVB1UR, "Bw =  sca + dca + 0.75 + gca + (nca - 1) . pca .tan(30) =  9.70 + 4.00");
         Assert.Empty(PlayerLoop.errors);
     }
 
@@ -140,6 +150,21 @@ public class ConnectionTestsB : SceneTest
         Select("MP-" + V.MPID[0]);
         Report("Chevron", "listCVNAct", 2, "CVNReport", c.inCVNUR, "(2 x 2) =20.0 kN", "(2 - 1) x 90 x 16 = 8841.5");
         Report("Chevron", "listCVNAct", 3, "CVNReport", c.inCVNUR, "x (0.271 / 0.630)");
+        // Braces of nation "S" take their area and eccentricities from their dimensions, already in inches: as the table L4X4X1/2.
+        Do("click CanvasMenager.clickSect", "cell TableSect.table 4 2 S", "click CanvasMenager.clickSect");
+        Report("Chevron", "listCVNAct", 3, "CVNReport", c.inCVNUR, "x1 = 1.18 in.", "A1 = 3.75 in.", "x2 = 1.18 in.", "A2 = 3.75 in.");
+        // W18X35 braces with L4X4X1/2 claw angles: the 9.70 in. between the claws is their depth (17.7 in.) less both 4 in. legs.
+        foreach (string m in new[] { "M-3", "M-4" })
+        {
+            Select(m);
+            Do("click CanvasMenager.clickModMember", "tick View.ckModSect on", "choose View.listModSType 1", "click ModifyObject.ModifyMember",
+                "click CanvasMenager.clickModMember");
+        }
+        Do("tick Chevron.ckClaw1 on", "choose Chevron.listClawAngle1 4", "tick Chevron.ckClaw2 on", "choose Chevron.listClawAngle2 4",
+            "choose Chevron.listCVNAct 1", "click Chevron.Apply");                // the gusset is still selected
+        Assert.Equal((1, 1), (c.CVNClaw1[0], c.CVNClaw2[0]));
+        Select("MP-" + V.MPID[0]);
+        Report("Chevron", "listCVNAct", 3, "CVNReport", c.inCVNUR, "(n1c - 1) . p1c .tan(30) =  9.70 + 4.00", "(n2c - 1) . p2c .tan(30) =  9.70 + 4.00");
         Assert.Empty(PlayerLoop.errors);
     }
 
@@ -173,9 +198,19 @@ public class ConnectionTestsB : SceneTest
             "Uniform Force Method", "Column End Plate", "Beam End Plate", "Bolt Shear");
         Report("Diagonal", "listDiagAct", 3, "DiagReport", d.inDiagUR, "(LRFD)", "Pu = 10.0 kips", "dh =  db + 1/16 =0.81 in.");
         Report("Diagonal", "listDiagAct", 4, "DiagReport", d.inDiagUR, "(ASD)", "Pa = 10.0 kips");
+        // A brace of nation "S" takes its area and eccentricities from its dimensions, already in inches: as the table L4X4X1/2.
+        Do("click CanvasMenager.clickSect", "cell TableSect.table 4 2 S", "click CanvasMenager.clickSect");
+        Report("Diagonal", "listDiagAct", 3, "DiagReport", d.inDiagUR, "x1 = 1.18 in.", "A0 = 3.75 in.");
         Do("click View.DeleteSelected");
         Assert.Empty(d.DiagID);
         Assert.False(Tagged("GDIAG"));
+        // A W18X35 brace with L4X4X1/2 claw angles: the 9.70 in. between the claws is its depth (17.7 in.) less both 4 in. legs.
+        Select("M-3");
+        Do("click CanvasMenager.clickModMember", "tick View.ckModSect on", "choose View.listModSType 1", "click ModifyObject.ModifyMember",
+            "click CanvasMenager.clickModMember", "tick Diagonal.ckClaw on", "choose Diagonal.listClawAngle 4",
+            "choose Diagonal.listDiagAct 0", "click Diagonal.Apply", "pick M-3", "pick M-1", "pick M-2");
+        Select("MP-" + V.MPID[0]);
+        Report("Diagonal", "listDiagAct", 3, "DiagReport", d.inDiagUR, "Bw =  sca + dca + 0.75 + gca + (nca - 1) . pca .tan(30) =  9.70 + 4.00");
         Assert.Empty(PlayerLoop.errors);
     }
 
