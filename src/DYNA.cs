@@ -904,6 +904,13 @@ public bool CheckJointIn(int id0)
 		UpdateDYNABlock();
 		//
 		GetDYNABasic();
+		// A pile foundation is written with the material of the chosen pile section, so it is
+		// refused until one is chosen in the pile panel.
+		if (DYNAType == 0 && iDYNAPileSection <= 0)
+		{
+			txtMessage.text = " pile section is not selected ";
+			return;
+		}
 		ExportDYNATables();
 		ToDYNA6();
     }

@@ -120,6 +120,10 @@ public class DynaPipeTests : SceneTest
         Do("click CanvasMenager.clickDYNALayerSoilPanel", "cell DYNALayerSoil.table 0 1 -2");
         Assert.Equal("Thickness at [0] is not acceptable", Get<DYNASoil>().txtMessage.text);
         Assert.Equal(0, D.NDYNALayerSoils + D.NDYNAMass);
+        Do("click DYNA.ExportDYNA");                                       // a pile foundation, no pile section chosen
+        Assert.Empty(PlayerLoop.errors);
+        Assert.Equal(" pile section is not selected ", D.txtMessage.text);
+        Assert.False(File.Exists(Application.dataPath + "_DYNA.in"));
     }
 
     // DYNA's output: the table of amplitudes at the CG, one point, and the stiffness and damping of one frequency.
