@@ -216,7 +216,7 @@ public class DYNALayerSoil : MonoBehaviour {
 		
 		if (col == 6) {
 			string j = newVal.Trim().ToUpper();
-			// Copy and delete act on an existing row or the one just past the end.
+			// Copy acts on an existing row or the one just past the end; delete on an existing row.
 			if (row <= dyna.NDYNALayerSoils) {
 				// "C" copies the previous layer into this row by appending to every list, so it
 				// matches the row position only when used on the row after the last layer.
@@ -259,9 +259,9 @@ public class DYNALayerSoil : MonoBehaviour {
 					}
 				}
 				
-				// "D" removes this row from every layer list and, when piles exist, from every
-				// pile list, keeping all lists the same length.
-				if (j == "D") {
+				// "D" removes this row, when it is a layer, from every layer list and, when piles
+				// exist, from every pile list, keeping all lists the same length.
+				if (j == "D" && row < dyna.NDYNALayerSoils) {
 					dyna.DYNALayerThick.RemoveAt (row);
 					dyna.DYNALayerVs.RemoveAt (row);
 					dyna.DYNALayerUW.RemoveAt (row);

@@ -119,6 +119,7 @@ public class DynaPipeTests : SceneTest
         Assert.Equal("joint J-9 is not acceptable", D.txtMessage.text);
         Do("click CanvasMenager.clickDYNALayerSoilPanel", "cell DYNALayerSoil.table 0 1 -2");
         Assert.Equal("Thickness at [0] is not acceptable", Get<DYNASoil>().txtMessage.text);
+        Assert.Empty(Do("cell DYNALayerSoil.table 0 6 D"));                // delete in the empty row after the last layer
         Assert.Equal(0, D.NDYNALayerSoils + D.NDYNAMass);
         Do("click DYNA.ExportDYNA");                                       // a pile foundation, no pile section chosen
         Assert.Empty(PlayerLoop.errors);
