@@ -886,8 +886,9 @@ public class ImportPipe : MonoBehaviour {
     }
 
     /// <summary>
-    /// Collects the distinct restraint points in first-seen order. Each one becomes a support joint
-    /// and a shoe member.
+    /// Collects the distinct restraint points in first-seen order, only those that are pipe points,
+    /// since a support joint is placed below its pipe point. Each one becomes a support joint and a
+    /// shoe member.
     /// </summary>
     public void GetPipeSupport()
     {
@@ -906,13 +907,13 @@ public class ImportPipe : MonoBehaviour {
                             bl1 = true;
                         }
                     }
-                    if (!bl1)
+                    if (!bl1 && CheckExistingPoint(PipeResPointTag[i].Trim()))
                     {
                         PipeSupportTag.Add(PipeResPointTag[i].Trim());
                         NPipeSupports += 1;
                     }
                 }
-                else
+                else if (CheckExistingPoint(PipeResPointTag[i].Trim()))
                 {
                     PipeSupportTag.Add(PipeResPointTag[i].Trim());
                     NPipeSupports += 1;

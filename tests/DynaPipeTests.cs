@@ -227,12 +227,12 @@ END OF RESULTS
     {
         // Lower-case tags, load cases numbered 10 and 20; diameters in mm, lengths in m, forces in kN.
         File.WriteAllText("pts.csv", "FROM,TO,TYPE,DIA\n,a00,ORIGIN,0,,,,,,0,0,0\na00,a01,RUN,273,,,,,,3,0,0\na01,a02,RUN,168,,,,,,3,0,2\n");
-        File.WriteAllText("res.csv", "hdr\n,,,10,,,a01,,,,\"GR\",0.5,-12,0.3\n,,,20,,,a01,,,,\"OPE\",-0.8,-15,0.1\n,,,10,,,a02,,,,\"GR\",0.2,-6,-0.4\n");
+        File.WriteAllText("res.csv", "hdr\n,,,10,,,a09,,,,\"GR\",9,-9,9\n,,,10,,,a01,,,,\"GR\",0.5,-12,0.3\n,,,20,,,a01,,,,\"OPE\",-0.8,-15,0.1\n,,,10,,,a02,,,,\"GR\",0.2,-6,-0.4\n");
         Do("cell TableBLC.table 0 1 DEAD", "cell TableBLC.table 1 1 PIPE", "click ImportPipe.clickPipePanel", "choose ImportPipe.listPipeDiaUnit 1");
         Choose("pts.csv", "click ImportPipe.ReadPipePoint");
         Choose("res.csv", "click ImportPipe.ReadPipeRestraint");
         Assert.Equal(new[] { "A00", "A01", "A02" }, P.PipePointTag);
-        Assert.Equal(new[] { "A01", "A02" }, P.PipeSupportTag);
+        Assert.Equal(new[] { "A01", "A02" }, P.PipeSupportTag);            // A09 is no pipe point: no support
         Do("click CanvasMenager.clickPipeBLCPanel", "cell TablePipeBLC.table 0 1 10", "cell TablePipeBLC.table 0 2 20",
            "cell TablePipeBLC.table 0 3 2", "click ImportPipe.ImportToStructure3D");
         Assert.Equal("Information from AutoPIPE/Caesar is Imported to Structure3D", P.txtMessage.text);
