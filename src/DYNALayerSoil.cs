@@ -298,6 +298,18 @@ public class DYNALayerSoil : MonoBehaviour {
 			dyna.DYNALayerPRatio.Add (gPRatio);
 			dyna.DYNALayerDamp.Add (gDamp);
 			dyna.NDYNALayerSoils++;
+			// Pile section lists are kept one-to-one with soil layers, so the new layer takes the
+			// pile section of the layer above, as "C" does.
+			if (dyna.NDYNAPileSections > 0) {
+				dyna.DYNAPileRx.Add (dyna.DYNAPileRx[dyna.NDYNAPileSections-1]);
+				dyna.DYNAPileRz.Add (dyna.DYNAPileRz[dyna.NDYNAPileSections-1]);
+				
+				dyna.DYNAPileA.Add (dyna.DYNAPileA[dyna.NDYNAPileSections-1]);
+				dyna.DYNAPileIx.Add (dyna.DYNAPileIx[dyna.NDYNAPileSections-1]);
+				dyna.DYNAPileIz.Add (dyna.DYNAPileIz[dyna.NDYNAPileSections-1]);
+				dyna.DYNAPileIy.Add (dyna.DYNAPileIy[dyna.NDYNAPileSections-1]);
+				dyna.NDYNAPileSections++;
+			}
 			view.SaveView ();
 			// Reset to sentinels so the next new row must be filled in full again.
 			j0 = -1;

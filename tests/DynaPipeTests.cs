@@ -85,6 +85,11 @@ public class DynaPipeTests : SceneTest
         Assert.Contains("0.000,0.000,-0.500,3.000,6.000,1.000,2400", csv);
         Assert.Contains("1.500,3.000,2.000,999", csv);
         Assert.Equal(new[] { "0.000,0.000,6,180", "3.000,0.000,6,0" }, csv[^2..]);   // tilt, plan direction
+        Do("cell DYNALayerSoil.table 2 1 4", "cell DYNALayerSoil.table 2 2 180", "cell DYNALayerSoil.table 2 3 18",
+           "cell DYNALayerSoil.table 2 4 0.3", "cell DYNALayerSoil.table 2 5 0.05");   // a layer typed after the pile section
+        Assert.Equal((3, 3), (D.NDYNALayerSoils, D.NDYNAPileSections));
+        Assert.Empty(Do("cell DYNALayerSoil.table 2 6 D"));
+        Assert.Equal((2, 2), (D.NDYNALayerSoils, D.NDYNAPileSections));
         shown = Do("choose CanvasMenager.listUnit 1", "click CanvasMenager.settingUnit", "print DYNAPileSection.table");
         Assert.Contains(shown, l => l.StartsWith("  1 | 16.4 | 7.874016 | 7.874016 | 248.0005 | "));   // ft, in, in2
         Do("cell DYNASideSoil.table 0 3 0.12");                         // kips/ft3, kept in kN/m3
