@@ -216,7 +216,7 @@ public class DYNALayerSoil : MonoBehaviour {
 		
 		if (col == 6) {
 			string j = newVal.Trim().ToUpper();
-			// Copy and delete act on an existing row or the one just past the end.
+			// Copy acts on an existing row or the one just past the end; delete on an existing row.
 			if (row <= dyna.NDYNALayerSoils) {
 				// "C" copies the previous layer into this row by appending to every list, so it
 				// matches the row position only when used on the row after the last layer.
@@ -259,9 +259,9 @@ public class DYNALayerSoil : MonoBehaviour {
 					}
 				}
 				
-				// "D" removes this row from every layer list and, when piles exist, from every
-				// pile list, keeping all lists the same length.
-				if (j == "D") {
+				// "D" removes this row, when it is a layer, from every layer list and, when piles
+				// exist, from every pile list, keeping all lists the same length.
+				if (j == "D" && row < dyna.NDYNALayerSoils) {
 					dyna.DYNALayerThick.RemoveAt (row);
 					dyna.DYNALayerVs.RemoveAt (row);
 					dyna.DYNALayerUW.RemoveAt (row);
@@ -298,6 +298,18 @@ public class DYNALayerSoil : MonoBehaviour {
 			dyna.DYNALayerPRatio.Add (gPRatio);
 			dyna.DYNALayerDamp.Add (gDamp);
 			dyna.NDYNALayerSoils++;
+			// Pile section lists are kept one-to-one with soil layers, so the new layer takes the
+			// pile section of the layer above, as "C" does.
+			if (dyna.NDYNAPileSections > 0) {
+				dyna.DYNAPileRx.Add (dyna.DYNAPileRx[dyna.NDYNAPileSections-1]);
+				dyna.DYNAPileRz.Add (dyna.DYNAPileRz[dyna.NDYNAPileSections-1]);
+				
+				dyna.DYNAPileA.Add (dyna.DYNAPileA[dyna.NDYNAPileSections-1]);
+				dyna.DYNAPileIx.Add (dyna.DYNAPileIx[dyna.NDYNAPileSections-1]);
+				dyna.DYNAPileIz.Add (dyna.DYNAPileIz[dyna.NDYNAPileSections-1]);
+				dyna.DYNAPileIy.Add (dyna.DYNAPileIy[dyna.NDYNAPileSections-1]);
+				dyna.NDYNAPileSections++;
+			}
 			view.SaveView ();
 			// Reset to sentinels so the next new row must be filled in full again.
 			j0 = -1;

@@ -85,6 +85,11 @@ public class DynaPipeTests : SceneTest
         Assert.Contains("0.000,0.000,-0.500,3.000,6.000,1.000,2400", csv);
         Assert.Contains("1.500,3.000,2.000,999", csv);
         Assert.Equal(new[] { "0.000,0.000,6,180", "3.000,0.000,6,0" }, csv[^2..]);   // tilt, plan direction
+        Do("cell DYNALayerSoil.table 2 1 4", "cell DYNALayerSoil.table 2 2 180", "cell DYNALayerSoil.table 2 3 18",
+           "cell DYNALayerSoil.table 2 4 0.3", "cell DYNALayerSoil.table 2 5 0.05");   // a layer typed after the pile section
+        Assert.Equal((3, 3), (D.NDYNALayerSoils, D.NDYNAPileSections));
+        Assert.Empty(Do("cell DYNALayerSoil.table 2 6 D"));
+        Assert.Equal((2, 2), (D.NDYNALayerSoils, D.NDYNAPileSections));
         shown = Do("choose CanvasMenager.listUnit 1", "click CanvasMenager.settingUnit", "print DYNAPileSection.table");
         Assert.Contains(shown, l => l.StartsWith("  1 | 16.4 | 7.874016 | 7.874016 | 248.0005 | "));   // ft, in, in2
         Do("cell DYNASideSoil.table 0 3 0.12");                         // kips/ft3, kept in kN/m3
@@ -119,7 +124,12 @@ public class DynaPipeTests : SceneTest
         Assert.Equal("joint J-9 is not acceptable", D.txtMessage.text);
         Do("click CanvasMenager.clickDYNALayerSoilPanel", "cell DYNALayerSoil.table 0 1 -2");
         Assert.Equal("Thickness at [0] is not acceptable", Get<DYNASoil>().txtMessage.text);
+        Assert.Empty(Do("cell DYNALayerSoil.table 0 6 D"));                // delete in the empty row after the last layer
         Assert.Equal(0, D.NDYNALayerSoils + D.NDYNAMass);
+        Do("click DYNA.ExportDYNA");                                       // a pile foundation, no pile section chosen
+        Assert.Empty(PlayerLoop.errors);
+        Assert.Equal(" pile section is not selected ", D.txtMessage.text);
+        Assert.False(File.Exists(Application.dataPath + "_DYNA.in"));
     }
 
     // DYNA's output: the table of amplitudes at the CG, one point, and the stiffness and damping of one frequency.
@@ -222,12 +232,12 @@ END OF RESULTS
     {
         // Lower-case tags, load cases numbered 10 and 20; diameters in mm, lengths in m, forces in kN.
         File.WriteAllText("pts.csv", "FROM,TO,TYPE,DIA\n,a00,ORIGIN,0,,,,,,0,0,0\na00,a01,RUN,273,,,,,,3,0,0\na01,a02,RUN,168,,,,,,3,0,2\n");
-        File.WriteAllText("res.csv", "hdr\n,,,10,,,a01,,,,\"GR\",0.5,-12,0.3\n,,,20,,,a01,,,,\"OPE\",-0.8,-15,0.1\n,,,10,,,a02,,,,\"GR\",0.2,-6,-0.4\n");
+        File.WriteAllText("res.csv", "hdr\n,,,10,,,a09,,,,\"GR\",9,-9,9\n,,,10,,,a01,,,,\"GR\",0.5,-12,0.3\n,,,20,,,a01,,,,\"OPE\",-0.8,-15,0.1\n,,,10,,,a02,,,,\"GR\",0.2,-6,-0.4\n");
         Do("cell TableBLC.table 0 1 DEAD", "cell TableBLC.table 1 1 PIPE", "click ImportPipe.clickPipePanel", "choose ImportPipe.listPipeDiaUnit 1");
         Choose("pts.csv", "click ImportPipe.ReadPipePoint");
         Choose("res.csv", "click ImportPipe.ReadPipeRestraint");
         Assert.Equal(new[] { "A00", "A01", "A02" }, P.PipePointTag);
-        Assert.Equal(new[] { "A01", "A02" }, P.PipeSupportTag);
+        Assert.Equal(new[] { "A01", "A02" }, P.PipeSupportTag);            // A09 is no pipe point: no support
         Do("click CanvasMenager.clickPipeBLCPanel", "cell TablePipeBLC.table 0 1 10", "cell TablePipeBLC.table 0 2 20",
            "cell TablePipeBLC.table 0 3 2", "click ImportPipe.ImportToStructure3D");
         Assert.Equal("Information from AutoPIPE/Caesar is Imported to Structure3D", P.txtMessage.text);
