@@ -78,9 +78,9 @@ public partial class HSSKT : MonoBehaviour
         Vector3 Poi1, Poi2, Poi3, Poi4, Poi5, Poi6;
         Vector3 Poi7, Poi8, Poi9, Poi10, Poi11, Poi12;
         Cond1 = "";
-        // The outer braces 1 and 2 must form a gap. Any other layout is refused before any report
+        // The outer braces 1 and 3 must form a gap. Any other layout is refused before any report
         // line is written.
-        mf.GetHSSGap(mb2, mb1, md, et2, et1, in2, in1, typ1, out Cond1, out Poi1, out Poi2, out Poi3,
+        mf.GetHSSGap(mb1, mb3, md, et1, et3, in1, in3, typ1, out Cond1, out Poi1, out Poi2, out Poi3,
         out Poi4, out Poi5, out Poi6, out Poi7, out Poi8, out Poi9, out Poi10,
         out Poi11, out Poi12);
         if (Cond1 != "GAP")
@@ -319,9 +319,8 @@ public partial class HSSKT : MonoBehaviour
         OverV1 = 0;
         OverV3 = 0;
 
-        // The first gap call repeats the 1–2 geometry check, but here it also returns the gap
-        // length. A second call gives the 2–3 gap. Brace 2 goes first in both calls, so brace 2 is
-        // the overlapping member in any lap.
+        // The first gap call gives the 1–2 gap and its status. A second call gives the 2–3 gap.
+        // Brace 2 goes first in both calls, so brace 2 is the overlapping member in any lap.
         g1 = mf.GetHSSGap(mb2,mb1,md,et2,et1,in2,in1,typ1,out Cond3,out Poi1,out Poi2,out Poi3,
         out Poi4,out Poi5,out Poi6,out Poi7,out Poi8,out Poi9,out Poi10,
         out Poi11,out Poi12);

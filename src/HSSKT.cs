@@ -93,11 +93,9 @@ public void HKTS16()
         Vector3 pt11;
         Vector3 pt12;
         string gapType = "";
-        // The first gap call only screens the layout. Every outcome except "GAP" between bracing-2
-        // and bracing-1 aborts the check here. The point outputs are discarded.
-        modify.GetHSSGap(brace2, brace1, chord, end2, end1, side2, side1, chordAxis, out gapType, out pt1, out pt2, out pt3, out pt4, out pt5, out pt6, out pt7, out pt8, out pt9, out pt10, out pt11, out pt12);
-        // Only "GAP" passes, so the LAP and full-overlap branches further down are reached only
-        // through joint3 or a recomputed joint1.
+        // The first gap call only screens the layout. Every outcome except "GAP" between the outer
+        // bracing-1 and bracing-3 aborts the check here. The point outputs are discarded.
+        modify.GetHSSGap(brace1, brace3, chord, end1, end3, side1, side3, chordAxis, out gapType, out pt1, out pt2, out pt3, out pt4, out pt5, out pt6, out pt7, out pt8, out pt9, out pt10, out pt11, out pt12);
         if (gapType != "GAP")
         {
             txtMessage.text = "left and right members are overlapping, not acceptble, must be with gap.";
@@ -269,8 +267,9 @@ public void HKTS16()
         float overlap1 = 0f;
         float overlap3 = 0f;
         float ecc = modify.GetHSSEccen(brace1, brace3, chord, chordAxis);
-        // The gap is recomputed after the screen so that its length and the joint type can go into
-        // the report. The point outputs are overwritten and unused.
+        // The gaps of the middle bracing to each side are measured after the screen so that their
+        // lengths and joint types can go into the report. The point outputs are overwritten and
+        // unused.
         float gap1 = modify.GetHSSGap(brace2, brace1, chord, end2, end1, side2, side1, chordAxis, out joint1, out pt1, out pt2, out pt3, out pt4, out pt5, out pt6, out pt7, out pt8, out pt9, out pt10, out pt11, out pt12);
         float gap3 = modify.GetHSSGap(brace2, brace3, chord, end2, end3, side2, side3, chordAxis, out joint3, out pt1, out pt2, out pt3, out pt4, out pt5, out pt6, out pt7, out pt8, out pt9, out pt10, out pt11, out pt12);
         modify = null;

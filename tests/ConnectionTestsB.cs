@@ -231,7 +231,7 @@ public class ConnectionTestsB : SceneTest
     [Fact]
     public void HssKTAddedModifiedReportedDeleted()
     {
-        Truss("4 7 5", "4 3 4", "4 8 6");                                         // left and right bracings with gaps to the middle one
+        Truss("4 7 5", "4 3 4", "4 8 6", "4 8 5");                                // left and right bracings with gaps to the middle one
         var k = Get<HSSKT>();
         Open(20);
         Do("type HSSKT.inRRatio 2.0", "type HSSKT.inw1 6", "type HSSKT.inw2 6", "type HSSKT.inw3 6", "choose HSSKT.listHSSKTAct 0",
@@ -250,6 +250,10 @@ public class ConnectionTestsB : SceneTest
         Do("click View.DeleteSelected");
         Assert.Empty(k.HKTID);
         Assert.False(Tagged("GHKT"));
+        Do("choose HSSKT.listHSSKTAct 0", "click HSSKT.Apply", "pick M-5", "pick M-3", "pick M-4", "pick M-1");   // the middle one overlaps the left
+        Select("W-" + V.WeldID[0]);
+        Report("HSSKT", "listHSSKTAct", 2, "HKTReport", k.inHSSKTUR, "bracing -2 overlapping, bracing -1 overlapped: g1 = -58 mm", "Ov1 >= 25%,  OK");
+        Report("HSSKT", "listHSSKTAct", 3, "HKTReport", k.inHSSKTUR, "bracing -2 overlapping, bracing -1 overlapped:  g1 = -2.28 in.", "Ov1 >= 25%,  OK");
         Assert.Empty(PlayerLoop.errors);
     }
 
