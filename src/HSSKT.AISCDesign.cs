@@ -502,12 +502,12 @@ public partial class HSSKT : MonoBehaviour
         //2. check Gap case
         if (Cond4 == "GAP")
         {
-            if (g3 / b0v < 0.5f * (1 - (b1v + b2v + d1v + d2v) / 4f / b0v))
+            if (g3 / b0v < 0.5f * (1 - (b2v + b3v + d2v + d3v) / 4f / b0v))
             {
-                cm.FormStr0(ref n3, str3, " g@3@ / b@0@ < [1 - (b@1@ + b@2@ + d@1@ + d@2@)/(4 b@0@)]/2.0 ,  No ");
+                cm.FormStr0(ref n3, str3, " g@3@ / b@0@ < [1 - (b@2@ + b@3@ + d@2@ + d@3@)/(4 b@0@)]/2.0 ,  No ");
                 goto L10;
             }
-            cm.FormStr0(ref n3, str3, " g@3@ / b@0@ >= [1 - (b@1@ + b@2@ + d@1@ + d@2@)/(4 b@0@)]/2.0 ,  OK ");
+            cm.FormStr0(ref n3, str3, " g@3@ / b@0@ >= [1 - (b@2@ + b@3@ + d@2@ + d@3@)/(4 b@0@)]/2.0 ,  OK ");
         }
         else if (Cond4 == "LAP")
         {

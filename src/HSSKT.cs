@@ -430,13 +430,13 @@ public void HKTS16()
             float p3 = 1f;
             if (joint3 == "GAP")
             {
-                if (gap3 / b0 < 0.5f * (1f - (b1 + b2 + d1 + d2) / 4f / b0))
+                if (gap3 / b0 < 0.5f * (1f - (b2 + b3 + d2 + d3) / 4f / b0))
                 {
-                    commons.FormStr0(ref n3, str3, " g@3@ / b@0@ < [1 - (b@1@ + b@2@ + d@1@ + d@2@)/(4 b@0@)]/2.0 ,  No ");
+                    commons.FormStr0(ref n3, str3, " g@3@ / b@0@ < [1 - (b@2@ + b@3@ + d@2@ + d@3@)/(4 b@0@)]/2.0 ,  No ");
                     return;
                 } else
                 {
-                    commons.FormStr0(ref n3, str3, " g@3@ / b@0@ >= [1 - (b@1@ + b@2@ + d@1@ + d@2@)/(4 b@0@)]/2.0 ,  OK ");
+                    commons.FormStr0(ref n3, str3, " g@3@ / b@0@ >= [1 - (b@2@ + b@3@ + d@2@ + d@3@)/(4 b@0@)]/2.0 ,  OK ");
                 }
             } else if (joint3 == "LAP")
             {

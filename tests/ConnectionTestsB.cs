@@ -231,7 +231,9 @@ public class ConnectionTestsB : SceneTest
     [Fact]
     public void HssKTAddedModifiedReportedDeleted()
     {
-        Truss("4 7 5", "4 3 4", "4 8 6", "4 8 5");                                // left and right bracings with gaps to the middle one
+        Model("0 0 0; 6000 0 0; 3000 0 0; 3000 1800 0; 0 1800 0; 6000 1800 0; 2920 0 0; 3080 0 0; 3110 0 0",   // Truss's joints, J9
+            "3 1 2", "4 7 5", "4 3 4", "4 8 6",                                  // left and right bracings with gaps to the middle one
+            "4 8 5", "3 9 6");                                                   // a left one nearer the middle, an HSS8X8 right one
         var k = Get<HSSKT>();
         Open(20);
         Do("type HSSKT.inRRatio 2.0", "type HSSKT.inw1 6", "type HSSKT.inw2 6", "type HSSKT.inw3 6", "choose HSSKT.listHSSKTAct 0",
@@ -250,10 +252,12 @@ public class ConnectionTestsB : SceneTest
         Do("click View.DeleteSelected");
         Assert.Empty(k.HKTID);
         Assert.False(Tagged("GHKT"));
-        Do("choose HSSKT.listHSSKTAct 0", "click HSSKT.Apply", "pick M-5", "pick M-3", "pick M-4", "pick M-1");   // the middle one overlaps the left
-        Select("W-" + V.WeldID[0]);
-        Report("HSSKT", "listHSSKTAct", 2, "HKTReport", k.inHSSKTUR, "bracing -2 overlapping, bracing -1 overlapped: g1 = -58 mm", "Ov1 >= 25%,  OK");
-        Report("HSSKT", "listHSSKTAct", 3, "HKTReport", k.inHSSKTUR, "bracing -2 overlapping, bracing -1 overlapped:  g1 = -2.28 in.", "Ov1 >= 25%,  OK");
+        Do("choose HSSKT.listHSSKTAct 0", "click HSSKT.Apply", "pick M-5", "pick M-3", "pick M-6", "pick M-1");   // the middle one overlaps the left
+        Select("W-" + V.WeldID[0]);                                               // and has a gap to the larger right one
+        Report("HSSKT", "listHSSKTAct", 2, "HKTReport", k.inHSSKTUR, "bracing -2 overlapping, bracing -1 overlapped: g1 = -58 mm", "Ov1 >= 25%,  OK",
+            "g3 = 30 mm", "g3 / b0 >= [1 - (b2 + b3 + d2 + d3)/(4 b0)]/2.0 ,  OK");
+        Report("HSSKT", "listHSSKTAct", 3, "HKTReport", k.inHSSKTUR, "bracing -2 overlapping, bracing -1 overlapped:  g1 = -2.28 in.", "Ov1 >= 25%,  OK",
+            "g3 = 1.18 in.", "g3 / b0 >= [1 - (b2 + b3 + d2 + d3)/(4 b0)]/2.0 ,  OK");
         Assert.Empty(PlayerLoop.errors);
     }
 
