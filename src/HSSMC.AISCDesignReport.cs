@@ -554,21 +554,21 @@ public partial class HSSMC : MonoBehaviour
 
                 // This is the plastic modulus. Each wall strip's area is multiplied by its lever
                 // arm from the neutral axis, and the arms are measured to wall centrelines.
-                ic = 2.0f * tb * cw * Pow0(sw / 2 - tb / 2, 2) + 4.0f * tb * (rw / 2) * Pow0(rw / 4, 2) + 4 * h * tb * Pow0(0.637f * rb + rw / 2, 2);
-                s = "  2 x tb x b x (mAA/2 - tb/2)^2^ + 4 x tb x (a/2) x (a/4)^2^ + 4 x u x tb x (0.637 x mr + a/2)^2^ =";
+                ic = 2.0f * tb * cw * (sw / 2 - tb / 2) + 4.0f * tb * (rw / 2) * (rw / 4) + 4 * h * tb * (0.637f * rb + rw / 2);
+                s = "  2 x tb x b x (mAA/2 - tb/2) + 4 x tb x (a/2) x (a/4) + 4 x u x tb x (0.637 x mr + a/2) =";
                 ss = new string[] { "mr", "tb", "mAA", "b", "a", "u" };
                 aa = new float[] { rb, tb, sw, cw, rw, h };
                 bb = new int[] { 2, 3, 2, 2, 2, 2 };
                 sResult = form1.StrFormu(s, ss, aa, bb, 6);
-                form1.FormStr0(ref n3, str3, " Plastic section modulus about strong axis: Z@bx@ = ", "  2 t@b@. b .(A'/2 - t@b@/2)^2^ + 4 t@b@ .(a/2).(a/4)^2^ + 4 u .t@b@ .(0.637 r + a/2)^2^ = ", sResult, form1.Format0(ic, 2), " in.^3^");
+                form1.FormStr0(ref n3, str3, " Plastic section modulus about strong axis: Z@bx@ = ", "  2 t@b@. b .(A'/2 - t@b@/2) + 4 t@b@ .(a/2).(a/4) + 4 u .t@b@ .(0.637 r + a/2) = ", sResult, form1.Format0(ic, 2), " in.^3^");
 
-                id = 2.0f * tb * rw * Pow0(sb / 2 - tb / 2, 2) + 4.0f * tb * (cw / 2) * Pow0(cw / 4, 2) + 4 * h * tb * Pow0(0.637f * rb + cw / 2, 2);
-                s = "  2 x tb x a x (mBB/2 - tb/2)^2^ + 4 x tb x (b/2) x (b/4)^2^ + 4 x u x tb x (0.637 x mr + b/2)^2^ =";
+                id = 2.0f * tb * rw * (sb / 2 - tb / 2) + 4.0f * tb * (cw / 2) * (cw / 4) + 4 * h * tb * (0.637f * rb + cw / 2);
+                s = "  2 x tb x a x (mBB/2 - tb/2) + 4 x tb x (b/2) x (b/4) + 4 x u x tb x (0.637 x mr + b/2) =";
                 ss = new string[] { "mr", "tb", "a", "mBB", "b", "u" };
                 aa = new float[] { rb, tb, rw, sb, cw, h };
                 bb = new int[] { 2, 3, 2, 2, 2, 2 };
                 sResult = form1.StrFormu(s, ss, aa, bb, 6);
-                form1.FormStr0(ref n3, str3, " Plastic section modulus about weak axis: Z@by@ = ", "  2 t@b@. a .(B'/2 - t@b@/2)^2^ + 4 t@b@ .(b/2).(b/4)^2^ + 4 u .t@b@ .(0.637 r + b/2)^2^ = ", sResult, form1.Format0(id, 2), " in.^3^");
+                form1.FormStr0(ref n3, str3, " Plastic section modulus about weak axis: Z@by@ = ", "  2 t@b@. a .(B'/2 - t@b@/2) + 4 t@b@ .(b/2).(b/4) + 4 u .t@b@ .(0.637 r + b/2) = ", sResult, form1.Format0(id, 2), " in.^3^");
 
 
                 // fx and fy are set to the moduli about the beam's in-plane and out-of-plane axes,

@@ -478,20 +478,20 @@ public partial class HSSMC : MonoBehaviour
                 s1 = new int[]{1, 1, 1, 1};
                 str2 = Commons0.StrFormu(str0, Str1, Val1, s1, 4);
                 Commons0.FormStr0(ref n3, str3,"  Area of cross section:  A@b@ = ", " t@b@ . (2a + 2b + 4u) = ", str2, Commons0.Format0(mcb, 0), " mm^2^");
-                ZbxS = 2 * tfb * mb * Pow0(mAA / 2 - tfb / 2, 2) + 4 * tfb * (ma / 2) * Pow0(ma / 4, 2) + 4 * mu * tfb * Pow0(0.637f * mr + ma / 2, 2);
-                str0 = "  2 x tb x b x (mAA/2 - tb/2)^2^ + 4 x tb x (a/2) x (a/4)^2^ + 4 x u x tb x (0.637 x mr + a/2)^2^ =";
+                ZbxS = 2 * tfb * mb * (mAA / 2 - tfb / 2) + 4 * tfb * (ma / 2) * (ma / 4) + 4 * mu * tfb * (0.637f * mr + ma / 2);
+                str0 = "  2 x tb x b x (mAA/2 - tb/2) + 4 x tb x (a/2) x (a/4) + 4 x u x tb x (0.637 x mr + a/2) =";
                 Str1 = new string[]{"mr", "tb", "mAA", "b", "a", "u"};
                 Val1 = new float[]{mr, tfb, mAA, mb, ma, mu};
                 s1 = new int[]{1, 1, 0, 1, 1, 1};
                 str2 = Commons0.StrFormu(str0, Str1, Val1, s1, 6);
-                Commons0.FormStr0(ref n3, str3, " Plastic section modulus about strong axis: Z@bx@ = ", "  2 t@b@. b .(A'/2 - t@b@/2)^2^ + 4 t@b@ .(a/2).(a/4)^2^ + 4 u .t@b@ .(0.637 r + a/2)^2^ = ",str2, Commons0.Format0(ZbxS, 1), " mm^3^");
-                ZbyS = 2 * tfb * ma * Pow0(mBB / 2 - tfb / 2, 2) + 4 * tfb * (mb / 2) * Pow0(mb / 4, 2) + 4 * mu * tfb * Pow0(0.637f * mr + mb / 2, 2);
-                str0 = "  2 x tb x a x (mBB/2 - tb/2)^2^ + 4 x tb x (b/2) x (b/4)^2^ + 4 x u x tb x (0.637 x mr + b/2)^2^ =";
+                Commons0.FormStr0(ref n3, str3, " Plastic section modulus about strong axis: Z@bx@ = ", "  2 t@b@. b .(A'/2 - t@b@/2) + 4 t@b@ .(a/2).(a/4) + 4 u .t@b@ .(0.637 r + a/2) = ",str2, Commons0.Format0(ZbxS, 1), " mm^3^");
+                ZbyS = 2 * tfb * ma * (mBB / 2 - tfb / 2) + 4 * tfb * (mb / 2) * (mb / 4) + 4 * mu * tfb * (0.637f * mr + mb / 2);
+                str0 = "  2 x tb x a x (mBB/2 - tb/2) + 4 x tb x (b/2) x (b/4) + 4 x u x tb x (0.637 x mr + b/2) =";
                 Str1 = new string[] { "mr", "tb", "a" ,"mBB","b","u"};
                 Val1 = new float[]{ mr, tfb, ma, mBB, mb, mu};
                 s1 = new int[]{1, 1, 0, 1, 1, 1};
                 str2 = Commons0.StrFormu(str0, Str1, Val1, s1, 6);
-                Commons0.FormStr0(ref n3, str3, " Plastic section modulus about weak axis: Z@by@ = ", "  2 t@b@. a .(B'/2 - t@b@/2)^2^ + 4 t@b@ .(b/2).(b/4)^2^ + 4 u .t@b@ .(0.637 r + b/2)^2^ = ", str2,Commons0.Format0(ZbyS, 1), " mm^3^");
+                Commons0.FormStr0(ref n3, str3, " Plastic section modulus about weak axis: Z@by@ = ", "  2 t@b@. a .(B'/2 - t@b@/2) + 4 t@b@ .(b/2).(b/4) + 4 u .t@b@ .(0.637 r + b/2) = ", str2,Commons0.Format0(ZbyS, 1), " mm^3^");
                 if (PT1 == "X") {
                     Zxs = ZbxS;
                     Zys = ZbyS;

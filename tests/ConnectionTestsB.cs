@@ -289,6 +289,9 @@ public class ConnectionTestsB : SceneTest
         Select("W-" + V.WeldID[0]);
         Do("choose HSSMC.listHSSMCAct 2", "click HSSMC.Apply");
         Assert.Equal("4.82", h.inHSSMCUR.text);                                   // Eq. 6.24 governs, not the capacity Nr1 (301 kN)
+        Do("click HSSMC.HMCReport");                                              // plastic moduli of HSS4X4X1/4 (4.69 in.3)
+        Assert.Contains(") =76818.2 mm", Regex.Replace(File.ReadAllText(Application.dataPath + "_Report.html"), "</?[a-zA-Z][^>]*>|&nbsp;", ""));
+        Report("HSSMC", "listHSSMCAct", 3, "HMCReport", h.inHSSMCUR, "(LRFD)", "Zbx = ", ") =4.69 in.3", "Mrx =  0.9 Zx .Fyb =  0.9 x 4.7 x 50 =211.1 in.kips");
         Assert.Empty(PlayerLoop.errors);
     }
 
