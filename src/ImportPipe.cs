@@ -382,7 +382,8 @@ public class ImportPipe : MonoBehaviour {
         }
     }
     /// <summary>
-    /// A missing or non-positive shoe height is replaced by a default that depends on cs01.isUnit.
+    /// A missing or non-positive shoe height is replaced by 150 mm, or 6 in. for a foot or inch pipe
+    /// length unit, written in that unit.
     /// Zero is rejected, because the shoe joint would then sit directly on the pipe wall.
     /// </summary>
     public void ckPipeShoe()
@@ -393,9 +394,17 @@ public class ImportPipe : MonoBehaviour {
         {
             txtMessage.text = " input for height of shoe is not acceptable ";
             cs01.AlertPanel.SetActive(true);
-            if (cs01.isUnit) 
+            if (listPipeLenUnit.value == 0) 
+            {
+                inPipeShoe.text = "0.15";
+            }
+            else if (listPipeLenUnit.value == 1) 
             {
                 inPipeShoe.text = "150";
+            }
+            else if (listPipeLenUnit.value == 2) 
+            {
+                inPipeShoe.text = "0.5";
             }
             else 
             {
@@ -406,9 +415,17 @@ public class ImportPipe : MonoBehaviour {
         {
             txtMessage.text = " input for height of shoe is not acceptable ";
             cs01.AlertPanel.SetActive(true);
-            if (cs01.isUnit) 
+            if (listPipeLenUnit.value == 0) 
+            {
+                inPipeShoe.text = "0.15";
+            }
+            else if (listPipeLenUnit.value == 1) 
             {
                 inPipeShoe.text = "150";
+            }
+            else if (listPipeLenUnit.value == 2) 
+            {
+                inPipeShoe.text = "0.5";
             }
             else 
             {

@@ -233,7 +233,9 @@ END OF RESULTS
         // Lower-case tags, load cases numbered 10 and 20; diameters in mm, lengths in m, forces in kN.
         File.WriteAllText("pts.csv", "FROM,TO,TYPE,DIA\n,a00,ORIGIN,0,,,,,,0,0,0\na00,a01,RUN,273,,,,,,3,0,0\na01,a02,RUN,168,,,,,,3,0,2\n");
         File.WriteAllText("res.csv", "hdr\n,,,10,,,a09,,,,\"GR\",9,-9,9\n,,,10,,,a01,,,,\"GR\",0.5,-12,0.3\n,,,20,,,a01,,,,\"OPE\",-0.8,-15,0.1\n,,,10,,,a02,,,,\"GR\",0.2,-6,-0.4\n");
-        Do("cell TableBLC.table 0 1 DEAD", "cell TableBLC.table 1 1 PIPE", "click ImportPipe.clickPipePanel", "choose ImportPipe.listPipeDiaUnit 1");
+        Do("cell TableBLC.table 0 1 DEAD", "cell TableBLC.table 1 1 PIPE", "click ImportPipe.clickPipePanel", "choose ImportPipe.listPipeDiaUnit 1",
+           "type ImportPipe.inPipeShoe x", "click ImportPipe.ckPipeShoe");
+        Assert.Equal("0.15", P.inPipeShoe.text);                            // a bad shoe height falls back to 150 mm, in m
         Choose("pts.csv", "click ImportPipe.ReadPipePoint");
         Choose("res.csv", "click ImportPipe.ReadPipeRestraint");
         Assert.Equal(new[] { "A00", "A01", "A02" }, P.PipePointTag);
