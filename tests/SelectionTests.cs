@@ -351,6 +351,10 @@ public class SelectionTests : SceneTest
         Assert.Equal((0, 0), (v.NLockMembers, v.NLockJoints));
         Do("click CanvasMenager.ClickSelAll", "click View.DeleteSelected");
         Assert.Equal(0, v.NMembers + v.NJoints);
+        // a locked free joint stays, and the delete ends
+        Do("click CanvasMenager.clickJxyzPanel", "click AddTools.AddJoint", "click CanvasMenager.clickJxyzPanel",
+           "click CanvasMenager.ClickSelAll", "click CanvasMenager.LockorUnLock", "click CanvasMenager.ClickSelAll", "click View.DeleteSelected");
+        Assert.Equal((1, 1), (v.NJoints, v.NLockJoints));
         Assert.Empty(PlayerLoop.errors);
     }
 
