@@ -152,6 +152,16 @@ public class DefineLines : MonoBehaviour
             FindSaveHiddenLines(mi, 1, PointTo3D(j), PointTo3D(j%N+1), 0, dxfP1, dxfP2, dxfLayer);
         }
 
+        for (int j = 1; j <= N; j++)
+        {
+            FindSaveHiddenLines(mi, 1, PointTo3D(N+j), PointTo3D(N+j%N+1), 0, dxfP1, dxfP2, dxfLayer);
+        }
+
+        for (int j = 1; j <= N; j++)
+        {
+            FindSaveHiddenLines(mi, 1, PointTo3D(j), PointTo3D(N+j), 0, dxfP1, dxfP2, dxfLayer);
+        }
+
         t = null;
     }
 

@@ -1,4 +1,5 @@
 // Export the model (View.Export -> ImExport.To*) and import other programs' models (View.ImportFile0 -> FileExp -> ImExport.Import*).
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -109,11 +110,12 @@ public class ImExportTests : SceneTest
         Assert.Empty(PlayerLoop.errors);
         Assert.Equal(new[] { "0", "EOF" }, l.TakeLast(2));
         // LINE entities: layer (code 8) and ends (10, 20, 11, 21), in mm of the model
-        var lines = Enumerable.Range(0, l.Length - 1).Where(i => l[i] == "0" && l[i + 1] == "LINE").Select(i => {
+        List<(string layer, float len)> Lines() => Enumerable.Range(0, l.Length - 1).Where(i => l[i] == "0" && l[i + 1] == "LINE").Select(i => {
             string Code(string c) { int k = i + 2; while (l[k] != c) k += 2; return l[k + 1]; }
             float F(string c) => float.Parse(Code(c), CultureInfo.InvariantCulture);
             return (layer: Code("8"), len: Mathf.Round(new Vector2(F("11") - F("10"), F("21") - F("20")).magnitude));
         }).ToList();
+        var lines = Lines();
         Assert.Equal(new[] { 3000f, 4000f }, lines.Where(x => x.layer == "CENTER").Select(x => x.len).Distinct().OrderBy(x => x));
         Assert.Contains(lines, x => x.layer == "HIDDEN");
         // the section made a channel: its members hide edges behind them as the W's do
@@ -122,6 +124,13 @@ public class ImExportTests : SceneTest
         Assert.Equal("C", V.SType[0]);
         l = Export(0, "Assembly-CSharp_Data_DXF.dxf", "DXF drawing");
         Assert.Contains("HIDDEN", l.Skip(1).Where((x, i) => l[i] == "8"));
+        // a 200x60 bar: the column turned, the corner mitred, so both members are cut; each draws both faces and the edges between
+        Do("click CanvasMenager.clickSect", "cell TableSect.table 0 1 R", "click CanvasMenager.clickSect", "click CanvasMenager.ClickSelObject", "pick M-1",
+            "click CanvasMenager.clickModMember", "tick View.ckModMAngle on", "type View.inModMAngle 90", "click ModifyObject.ModifyMember",
+            "click CanvasMenager.clickModMember", "click CanvasManager2.ApplySlope", "pick M-1", "pick M-2");
+        Assert.Equal((1, 2), (V.MNormal[0], V.MNormal[1]));
+        l = Export(0, "Assembly-CSharp_Data_DXF.dxf", "DXF drawing");
+        Assert.Subset(Lines().Where(x => x.layer == "0").Select(x => x.len).ToHashSet(), new HashSet<float> { 200, 283, 2900, 3100, 3900, 4100 });
     }
 
     [Fact]
