@@ -110,9 +110,10 @@ public partial class Chevron : MonoBehaviour
 
 
         // Fy is stored in MPa; multiplying by 0.145 converts it to ksi, e.g. 345 MPa × 0.145 ≈
-        // 50.0 ksi. Fu for the brace and the plate is fixed at 65 ksi rather than read from the
-        // material table.
+        // 50.0 ksi. Each brace takes the Fy of its own material. Fu for the braces and the plate
+        // is fixed at 65 ksi rather than read from the material table.
         float fylr = scriptView.Fy[scriptView.MatType[scriptView.MSection[ibm1]-1]-1] * 0.145f;
+        float fylr2 = scriptView.Fy[scriptView.MatType[scriptView.MSection[ibm2]-1]-1] * 0.145f;
         float fulr = 65.0f;
 
         float bpfy, bpfu;
@@ -767,7 +768,7 @@ public partial class Chevron : MonoBehaviour
         if (BM2a > 0f)
         {
             if (scriptView.SType[scriptView.MSection[ibm2] - 1] != "HSS") { 
-                USTenFracture2(GPL2, optLRFD, BM2, STS2, ab2a, npb2, Pitch2, dbr2, wbr2, tfbr2, twbr2, DBolt, PL2, fylr, fulr, BM2a);
+                USTenFracture2(GPL2, optLRFD, BM2, STS2, ab2a, npb2, Pitch2, dbr2, wbr2, tfbr2, twbr2, DBolt, PL2, fylr2, fulr, BM2a);
             }
             USGPlateTen2(GPL2, optLRFD, BM2, legAxis2, Thck, Ag2BS, bpfy, bpfu, BM2a, npb2, Pitch2, edge2, Lgap2, DBolt);
         } else {
@@ -779,13 +780,13 @@ public partial class Chevron : MonoBehaviour
             USBlockShear1(optLRFD, BM1, legAxis1, npb, gap, Pitch, edge, dbr1, wbr1, tfbr1, twbr1, fylr, fulr, DBolt, BM1a, ab1, BLk1);
         }
         if (GPL2 > 0) {
-            USBlockShear2(optLRFD, BM2, legAxis2, npb2, Lgap2, Pitch2, edge2, dbr2, wbr2, tfbr2, twbr2, fylr, fulr, DBolt, BM2a, ab2a, BLk2);
+            USBlockShear2(optLRFD, BM2, legAxis2, npb2, Lgap2, Pitch2, edge2, dbr2, wbr2, tfbr2, twbr2, fylr2, fulr, DBolt, BM2a, ab2a, BLk2);
         }
         if (GPL1 > 0) {
             USBoltShear1(optLRFD, BM1, PL1, npb, BM1a, Dbolt, edge, fub, Thck, bpfy, bpfu, fylr, fulr, tfbr1, twbr1, BtEdge, dbr1, ab1, BLk1);
         }
         if (GPL2 > 0) {
-            USBoltShear2(optLRFD, BM2, PL2, npb2, BM2a, Dbolt, edge2, fub, Thck, bpfy, bpfu, fylr, fulr, tfbr2, twbr2, BtEdge2, dbr2, ab2a, BLk2);
+            USBoltShear2(optLRFD, BM2, PL2, npb2, BM2a, Dbolt, edge2, fub, Thck, bpfy, bpfu, fylr2, fulr, tfbr2, twbr2, BtEdge2, dbr2, ab2a, BLk2);
         }
         if (PL1 > 0 && scriptView.SType[scriptView.MSection[ibm1] - 1] == "W") {
             USConPlate1(GPL1, BLk1, optLRFD, BM1a, BtEdge, WBr1, DBolt, bpfy, bpfu, npb, gap, Pitch, edge, twbr1, tfbr1, dbr1, ab1);
@@ -861,12 +862,12 @@ public partial class Chevron : MonoBehaviour
                 {
                     if (legAxis2 == "X") {
                         USCAGussetBlockShear2f(optLRFD, DBolt, Lgapcv2, Pitchscv2, NP1cv2, bsw2, Thck, edge2, wbr2, tfbr2, ab2a, bpfy, bpfu, BM2a);
-                        USCAFlangeBlockShear2(optLRFD, NP1cv2, Lgapcv2, Pitchscv2, Thck, edge2, wbr2, tfbr2, DBolt, ab2a, fylr, fulr, BM2a);
-                        USCAFlangeBolt2(optLRFD, bsh2, edge2, tfbr2, NP1cv2, Dbolt, wbr2, ab2a, fylr, fulr, bpfy, bpfu, Thck, bpfu, fub, BM2a);
+                        USCAFlangeBlockShear2(optLRFD, NP1cv2, Lgapcv2, Pitchscv2, Thck, edge2, wbr2, tfbr2, DBolt, ab2a, fylr2, fulr, BM2a);
+                        USCAFlangeBolt2(optLRFD, bsh2, edge2, tfbr2, NP1cv2, Dbolt, wbr2, ab2a, fylr2, fulr, bpfy, bpfu, Thck, bpfu, fub, BM2a);
                     } else {
                         USCAGussetBlockShear2w(optLRFD, DBolt, Lgapcv2, Pitchscv2, NP1cv2, Thck, edge2, twbr2, bpfy, bpfu, BM2a);
-                        USCAWebBlockShear2(optLRFD, NP1cv2, Lgapcv2, Pitchscv2, Thck, edge2, wbr2, twbr2, DBolt, fylr, fulr, BM2a);
-                        USCAWebBolt2(optLRFD, bsh2, edge2, twbr2, NP1cv2, Dbolt, fylr, fulr, bpfy, bpfu, fub, Thck, bpfu, BM2a);
+                        USCAWebBlockShear2(optLRFD, NP1cv2, Lgapcv2, Pitchscv2, Thck, edge2, wbr2, twbr2, DBolt, fylr2, fulr, BM2a);
+                        USCAWebBolt2(optLRFD, bsh2, edge2, twbr2, NP1cv2, Dbolt, fylr2, fulr, bpfy, bpfu, fub, Thck, bpfu, BM2a);
                     }
                 } else {
                     USCAWeldTension2(optLRFD, bsw2, bsh2, Lgapcv2, fyw, Pitchscv2, BM2a, bpfy, bpfu);

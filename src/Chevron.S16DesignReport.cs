@@ -88,8 +88,9 @@ public partial class Chevron : MonoBehaviour {
         float rx = 0f, ry = 0f, rx1 = 0f, rx2 = 0f, ry1 = 0f, ry0 = 0f;
 
         // Material and section ids are 1-based indexes into the View tables. Fu1 and FuG are fixed
-        // at 450 MPa and do not come from the material table.
+        // at 450 MPa and do not come from the material table; Fu1 serves both members.
         float Fy1 = Vvar.Fy[(int)(Vvar.MatType[Vvar.MSection[memberID1] - 1] - 1)];
+        float Fy2 = Vvar.Fy[(int)(Vvar.MatType[Vvar.MSection[memberID2] - 1] - 1)];
         float Fu1 = 450f;
         float FyG = Vvar.Fy[(int)(CVNMatPL[SelidM] - 1)];
         float FuG = 450f;
@@ -666,8 +667,8 @@ public partial class Chevron : MonoBehaviour {
         if (P2 > (float)0) {
 
             if (Vvar.SType[Vvar.MSection[memberID2] - 1] != "HSS") {
-                // Member 2 is checked with Fy1 and Fu1, the strengths of member 1.
-                TenFracture2(bolt2, MemID2, rx2, ba, n2, p2, db2, bb2, tf2, tw2, dbh, KondPL2, Fy1, Fu1, P2);
+                // Member 2 is checked with its own Fy2 and the common Fu1.
+                TenFracture2(bolt2, MemID2, rx2, ba, n2, p2, db2, bb2, tf2, tw2, dbh, KondPL2, Fy2, Fu1, P2);
             }
 
             GPlateTen2(bolt2, MemID2, strAn1, tp, dcx2, FyG, FuG, P2, n2, p2, e2, g2, dbh);
@@ -681,7 +682,7 @@ public partial class Chevron : MonoBehaviour {
         }
 
         if (bolt2 > 0) {
-            BlockShear2(MemID2, strAn1, n2, g2, p2, e2, db2, bb2, tf2, tw2, Fy1, Fu1, dbh, P2, ba, claw2);
+            BlockShear2(MemID2, strAn1, n2, g2, p2, e2, db2, bb2, tf2, tw2, Fy2, Fu1, dbh, P2, ba, claw2);
         }
         //  check of bolt shear
         if (bolt1 > 0) {
@@ -689,7 +690,7 @@ public partial class Chevron : MonoBehaviour {
         }
 
         if (bolt2 > 0) {
-            BoltShear2(MemID2, KondPL2, n2, P2, d0, e2, Fyb, tp, FyG, FuG, Fy1, Fu1, tf2, tw2, tc2, db2, ba, claw2);
+            BoltShear2(MemID2, KondPL2, n2, P2, d0, e2, Fyb, tp, FyG, FuG, Fy2, Fu1, tf2, tw2, tc2, db2, ba, claw2);
         }
 
         // check the connection plates
@@ -727,7 +728,7 @@ public partial class Chevron : MonoBehaviour {
             if (Vvar.SType[Vvar.MSection[memberID2] - 1] != "HSS") {
                 WeldTension2(MemID2, db2, bb2, tw2, KondPL2, wc2, strAn1, rx1, ry1, g2, Fyw, p2, P2, tp, FyG, FuG);
             } else {
-                WeldTensionHSS2(MemID2, tf2, g2, Fyw, p2, P2, tp, FyG, FuG, Fy1, Fu1);
+                WeldTensionHSS2(MemID2, tf2, g2, Fyw, p2, P2, tp, FyG, FuG, Fy2, Fu1);
             }
         }
         //  ---- check the weld or bolt connect of claw angle
@@ -755,12 +756,12 @@ public partial class Chevron : MonoBehaviour {
             if (bolt2 > 0) {
                 if (strAn1 == "X") {
                     CAGussetBlockShear2f(g22, p22, n22, db, dbh, tp, FyG, FuG, e2, bb2, tf2, ba, P2);
-                    CAFlangeBlockShear2(n22, g22, p22, tp, e2, bb2, tf2, dbh, Fy1, Fu1, ba, P2);
-                    CAFlangeBolt2(tb, e2, tf2, n22, d0, tp, FyG, FuG, bb2, ba, Fy1, Fu1, FyG, FuG, Fyb, P2);
+                    CAFlangeBlockShear2(n22, g22, p22, tp, e2, bb2, tf2, dbh, Fy2, Fu1, ba, P2);
+                    CAFlangeBolt2(tb, e2, tf2, n22, d0, tp, FyG, FuG, bb2, ba, Fy2, Fu1, FyG, FuG, Fyb, P2);
                 } else {
                     CAGussetBlockShear2w(g22, p22, n22, dbh, tp, FyG, FuG, e2, tw2, P2);
-                    CAWebBlockShear2(n22, g22, p22, tp, e2, bb2, tw2, dbh, Fy1, Fu1, P2);
-                    CAWebBolt2(tb, e2, tw2, n22, d0, tp, FyG, FuG, Fy1, Fu1, FyG, FuG, Fyb, P2);
+                    CAWebBlockShear2(n22, g22, p22, tp, e2, bb2, tw2, dbh, Fy2, Fu1, P2);
+                    CAWebBolt2(tb, e2, tw2, n22, d0, tp, FyG, FuG, Fy2, Fu1, FyG, FuG, Fyb, P2);
                 }
             } else {
                 CAWeldTension2(db, tb, g22, Fyw, p22, P2, FyG, FuG);

@@ -165,6 +165,21 @@ public class ConnectionTestsB : SceneTest
         Assert.Equal((1, 1), (c.CVNClaw1[0], c.CVNClaw2[0]));
         Select("MP-" + V.MPID[0]);
         Report("Chevron", "listCVNAct", 3, "CVNReport", c.inCVNUR, "(n1c - 1) . p1c .tan(30) =  9.70 + 4.00", "(n2c - 1) . p2c .tan(30) =  9.70 + 4.00");
+        // Brace 2 (M-4) in a W18X35 of a 250 MPa (36 ksi) grade, brace 1 still of A992, claws off: brace 2 is checked with its own Fy.
+        Do("click CanvasMenager.clickMat", "cell TableMat.table 1 1 A36", "cell TableMat.table 1 2 250", "cell TableMat.table 1 3 200000",
+            "cell TableMat.table 1 4 0.3", "cell TableMat.table 1 5 7850", "cell TableMat.table 1 6 1", "click CanvasMenager.clickMat",
+            "click CanvasMenager.clickSect", "choose CanvasMenager.listShape 0", "click CanvasMenager.popListDesignation",
+            "choose CanvasMenager.listDesignation 5", "cell TableSect.table 6 13 Y", "cell TableSect.table 6 4 2", "click CanvasMenager.clickSect",
+            "click CanvasMenager.ClickSelDel");
+        Select("M-4");
+        Do("click CanvasMenager.clickModMember", "tick View.ckModSect on", "choose View.listModSType 6", "click ModifyObject.ModifyMember",
+            "click CanvasMenager.clickModMember");
+        Assert.Equal((2, 7), (V.MSection[2], V.MSection[3]));
+        Select("MP-" + V.MPID[0]);
+        Do("tick Chevron.ckClaw1 off", "tick Chevron.ckClaw2 off", "choose Chevron.listCVNAct 1", "click Chevron.Apply");
+        Select("MP-" + V.MPID[0]);
+        Report("Chevron", "listCVNAct", 2, "CVNReport", c.inCVNUR, "Fy = 345 MPa", "0.9 x 5000 x 250 / 1,000 =1125 kN", "(250 + 450)/2 ] / 1,000 =");
+        Report("Chevron", "listCVNAct", 3, "CVNReport", c.inCVNUR, "Fy = 50.0 ksi", "0.9 x 7.75 x 50 =348.9 kips", "0.9 x 7.75 x 36 =252.8 kips");
         Assert.Empty(PlayerLoop.errors);
     }
 
