@@ -756,14 +756,14 @@ public partial class HSSKT : MonoBehaviour
 
 
         //4. Tube wall thickness ratio
-        effSide = bc / (2f * tc);
+        effSide = b0v / (2f * tc);
 
-        Formu = " bc / ( 2 x tc) =";
-        StrV = new string[] { "bc", "tc" };
-        VV = new float[] { bc, tc };
+        Formu = " b0 / ( 2 x tc) =";
+        StrV = new string[] { "b0", "tc" };
+        VV = new float[] { b0v, tc };
         dd = new int[] { 2, 3 };
         ee = cm.StrFormu(Formu, StrV, VV, dd, 2);
-        cm.FormStr0(ref n3, str3, "  !g!@c@ = b@c@ / (2 t@c@) = ", ee, cm.Format0(effSide, 2));
+        cm.FormStr0(ref n3, str3, "  !g!@c@ = b@0@ / (2 t@c@) = ", ee, cm.Format0(effSide, 2));
         if (Cond3 == "GAP" && Cond4 == "GAP")
         {
             if (effSide > 17.5f)
@@ -787,32 +787,32 @@ public partial class HSSKT : MonoBehaviour
             }
         }
 
-        Formu = " dc / tc =";
-        StrV = new string[] { "dc", "tc" };
-        VV = new float[] { dc, tc };
+        Formu = " d0 / tc =";
+        StrV = new string[] { "d0", "tc" };
+        VV = new float[] { d0v, tc };
         dd = new int[] { 2, 3 };
         ee = cm.StrFormu(Formu, StrV, VV, dd, 2);
-        cm.FormStr0(ref n3, str3, " d@c@ / t@c@ = ", ee, cm.Format0(dc / tc, 2));
+        cm.FormStr0(ref n3, str3, " d@0@ / t@c@ = ", ee, cm.Format0(d0v / tc, 2));
         if (Cond3 == "GAP" && Cond4 == "GAP")
         {
-            if (dc / tc > 35)
+            if (d0v / tc > 35)
             {
-                cm.FormStr0(ref n3, str3, " d@c@/t@c@ > 35 , No");
+                cm.FormStr0(ref n3, str3, " d@0@/t@c@ > 35 , No");
             }
             else
             {
-                cm.FormStr0(ref n3, str3, " d@c@/t@c@ <= 35,  OK");
+                cm.FormStr0(ref n3, str3, " d@0@/t@c@ <= 35,  OK");
             }
         }
         else
         {
-            if (dc / tc > 40)
+            if (d0v / tc > 40)
             {
-                cm.FormStr0(ref n3, str3, " d@c@/t@c@ > 40 , No");
+                cm.FormStr0(ref n3, str3, " d@0@/t@c@ > 40 , No");
             }
             else
             {
-                cm.FormStr0(ref n3, str3, " d@c@/t@c@ <= 40,  OK");
+                cm.FormStr0(ref n3, str3, " d@0@/t@c@ <= 40,  OK");
             }
         }
 

@@ -693,15 +693,15 @@ public void HKTS16()
                     commons.FormStr0(ref n3, str3, "  0.25 <= !b!@2@ <= 1.0,  OK");
                 }
             }
-            // γc is half the chord width-to-thickness ratio. With bc = 200 and tc = 8, γc = 12.5.
-            // The limit is 17.5 when both sides are gapped and 20 otherwise.
-            gammaC = bc / (2f * tc);
-            formula = " bc / ( 2 x tc) =";
-            names = new string[] { "bc", "tc" };
-            values = new float[] { bc, tc };
+            // γc is half the chord design width-to-thickness ratio. With b0 = 200 and tc = 8, γc =
+            // 12.5. The limit is 17.5 when both sides are gapped and 20 otherwise.
+            gammaC = b0 / (2f * tc);
+            formula = " b0 / ( 2 x tc) =";
+            names = new string[] { "b0", "tc" };
+            values = new float[] { b0, tc };
             flags = new int[] { 0, 1 };
             formulaStr = commons.StrFormu(formula, names, values, flags, 2);
-            commons.FormStr0(ref n3, str3, "  !g!@c@ = b@c@ / (2 t@c@) = ", formulaStr, commons.Format0(gammaC, 2));
+            commons.FormStr0(ref n3, str3, "  !g!@c@ = b@0@ / (2 t@c@) = ", formulaStr, commons.Format0(gammaC, 2));
             if (joint1 == "GAP" && joint3 == "GAP")
             {
                 if (gammaC > 17.5f)
@@ -721,29 +721,29 @@ public void HKTS16()
                     commons.FormStr0(ref n3, str3, " !g!@c@ <= 20,  OK");
                 }
             }
-            formula = " dc / tc =";
-            names = new string[] { "dc", "tc" };
-            values = new float[] { dc, tc };
+            formula = " d0 / tc =";
+            names = new string[] { "d0", "tc" };
+            values = new float[] { d0, tc };
             flags = new int[] { 0, 1 };
             formulaStr = commons.StrFormu(formula, names, values, flags, 2);
-            commons.FormStr0(ref n3, str3, " d@c@ / t@c@ = ", formulaStr, commons.Format0(dc / tc, 2));
+            commons.FormStr0(ref n3, str3, " d@0@ / t@c@ = ", formulaStr, commons.Format0(d0 / tc, 2));
             if (joint1 == "GAP" && joint3 == "GAP")
             {
-                if (dc / tc > 35f)
+                if (d0 / tc > 35f)
                 {
-                    commons.FormStr0(ref n3, str3, " d@c@/t@c@ > 35 , No");
+                    commons.FormStr0(ref n3, str3, " d@0@/t@c@ > 35 , No");
                 } else
                 {
-                    commons.FormStr0(ref n3, str3, " d@c@/t@c@ <= 35,  OK");
+                    commons.FormStr0(ref n3, str3, " d@0@/t@c@ <= 35,  OK");
                 }
             } else
             {
-                if (dc / tc > 40f)
+                if (d0 / tc > 40f)
                 {
-                    commons.FormStr0(ref n3, str3, " d@c@/t@c@ > 40 , No");
+                    commons.FormStr0(ref n3, str3, " d@0@/t@c@ > 40 , No");
                 } else
                 {
-                    commons.FormStr0(ref n3, str3, " d@c@/t@c@ <= 40,  OK");
+                    commons.FormStr0(ref n3, str3, " d@0@/t@c@ <= 40,  OK");
                 }
             }
             formula = " db1 / tb1 =";
