@@ -579,15 +579,14 @@ cm.FormStr0(ref n3, str3, "* bracing-2 is overlapping member, bracing-1 is overl
 			DDOT0 = 0;
 
 
-			// This uses the raw chord width bc rather than the design width b, so it is unaffected
-			// by the ChordFace swap.
-			GammaC = bc / 2 / tC;
-			strpara = " bc / ( 2 x tc) =";
-			AStr0 = new string[] { "bc","tc" };
-			AVal0  = new float[] { bc,tC };
+			// γc takes the design width b0, the chord face the bracings land on.
+			GammaC = b / 2 / tC;
+			strpara = " b0 / ( 2 x tc) =";
+			AStr0 = new string[] { "b0","tc" };
+			AVal0  = new float[] { b,tC };
 			Ani0 = new int[] { 2,3 };
 			strvalue = cm.StrFormu(strpara, AStr0, AVal0, Ani0, 2);
-			cm.FormStr0(ref n3, str3, "  !g!@c@ = b@c@ / (2 t@c@) = " , strvalue , cm.Format0(GammaC , 2));
+			cm.FormStr0(ref n3, str3, "  !g!@c@ = b@0@ / (2 t@c@) = " , strvalue , cm.Format0(GammaC , 2));
 			if (GapOver == "GAP")
 			{
 				// The gamma and d/t limits below only print "No" and do not stop the design,
@@ -614,33 +613,33 @@ cm.FormStr0(ref n3, str3, "* bracing-2 is overlapping member, bracing-1 is overl
 				}
 			}
 
-			strpara = " dc / tc =";
-			AStr0 = new string[] { "dc","tc" };
-			AVal0  = new float[] { dc,tC };
+			strpara = " d0 / tc =";
+			AStr0 = new string[] { "d0","tc" };
+			AVal0  = new float[] { d,tC };
 			Ani0 = new int[] { 2,3 };
 			strvalue = cm.StrFormu(strpara, AStr0, AVal0, Ani0, 2);
-			cm.FormStr0(ref n3, str3, " d@c@ / t@c@ = " , strvalue , cm.Format0(dc / tC , 2));
+			cm.FormStr0(ref n3, str3, " d@0@ / t@c@ = " , strvalue , cm.Format0(d / tC , 2));
 			if (GapOver == "GAP")
 			{
-				if (dc / tC > 35f)
+				if (d / tC > 35f)
 				{
-					cm.FormStr0(ref n3, str3, " d@c@/t@c@ > 35 , No");
+					cm.FormStr0(ref n3, str3, " d@0@/t@c@ > 35 , No");
                 }
                 else
 				{
-                    cm.FormStr0(ref n3, str3, " d@c@/t@c@ <= 35,  OK");
+                    cm.FormStr0(ref n3, str3, " d@0@/t@c@ <= 35,  OK");
 				}
 			}//(GapOver=="GAP")
 
 			else
 			{
-				if (dc / tC > 40f)
+				if (d / tC > 40f)
 				{
-					cm.FormStr0(ref n3, str3, " d@c@/t@c@ > 40 , No");
+					cm.FormStr0(ref n3, str3, " d@0@/t@c@ > 40 , No");
                 }
                 else
 				{
-                    cm.FormStr0(ref n3, str3, " d@c@/t@c@ <= 40,  OK");
+                    cm.FormStr0(ref n3, str3, " d@0@/t@c@ <= 40,  OK");
 				}
 			}
 			strpara = " db1 / tb1 =";

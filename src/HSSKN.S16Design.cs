@@ -546,15 +546,14 @@ public partial class HSSKN : MonoBehaviour
             cm.FormStr0(ref n3, str3, "  0.25 <= !b!@2@ <= 1.0,  OK");
         }
 
-        // The chord slenderness uses the actual width bc, not the design width b0, so it does not
-        // follow the weak-axis swap.
-        tj = jwidth / (2.0f * jtj);
-        strf = " bc / ( 2 x tc) =";
-        VarC = new string[]{"bc", "tc"};
-        valC = new float[]{jwidth, jtj};
+        // The chord slenderness takes the design width b0, the chord face the bracings land on.
+        tj = jwidthBR / (2.0f * jtj);
+        strf = " b0 / ( 2 x tc) =";
+        VarC = new string[]{"b0", "tc"};
+        valC = new float[]{jwidthBR, jtj};
         condC = new int[]{0, 1};
         strformula = cm.StrFormu(strf, VarC, valC, condC, 2);
-        cm.FormStr0(ref n3, str3, "  !g!@c@ = b@c@ / (2 t@c@) = ", strformula, cm.Format0(tj, 2));
+        cm.FormStr0(ref n3, str3, "  !g!@c@ = b@0@ / (2 t@c@) = ", strformula, cm.Format0(tj, 2));
 
         // From this point on, a failed limit is only reported and does not jump to OutM. The
         // strength checks still run on such a joint.
@@ -577,28 +576,28 @@ public partial class HSSKN : MonoBehaviour
 
 
 
-        strf = " dc / tc =";
-        VarC = new string[]{"dc", "tc"};
-        valC = new float[]{jheight, jtj};
+        strf = " d0 / tc =";
+        VarC = new string[]{"d0", "tc"};
+        valC = new float[]{jheightBR, jtj};
         condC = new int[]{0, 1};
         strformula = cm.StrFormu(strf, VarC, valC, condC, 2);
-        cm.FormStr0(ref n3, str3, " d@c@ / t@c@ = ", strformula, cm.Format0(jheight / jtj, 2));
+        cm.FormStr0(ref n3, str3, " d@0@ / t@c@ = ", strformula, cm.Format0(jheightBR / jtj, 2));
 
         if (GapOverLap == "GAP")
         {
-            if (jheight / jtj > 35)
+            if (jheightBR / jtj > 35)
             {
-                cm.FormStr0(ref n3, str3, " d@c@/t@c@ > 35 , No");
+                cm.FormStr0(ref n3, str3, " d@0@/t@c@ > 35 , No");
             }
-            else cm.FormStr0(ref n3, str3, " d@c@/t@c@ <= 35,  OK");
+            else cm.FormStr0(ref n3, str3, " d@0@/t@c@ <= 35,  OK");
         }
         else
         {
-            if (jheight / jtj > 40)
+            if (jheightBR / jtj > 40)
             {
-                cm.FormStr0(ref n3, str3, " d@c@/t@c@ > 40 , No");
+                cm.FormStr0(ref n3, str3, " d@0@/t@c@ > 40 , No");
             }
-            else cm.FormStr0(ref n3, str3, " d@c@/t@c@ <= 40,  OK");
+            else cm.FormStr0(ref n3, str3, " d@0@/t@c@ <= 40,  OK");
         }
 
 

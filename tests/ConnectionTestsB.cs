@@ -51,6 +51,15 @@ public class ConnectionTestsB : SceneTest
     void Truss(params string[] bracings) =>
         Model("0 0 0; 6000 0 0; 3000 0 0; 3000 1800 0; 0 1800 0; 6000 1800 0; 2920 0 0; 3080 0 0", new[] { "3 1 2" }.Concat(bracings).ToArray());
 
+    // The chord M-1 made rectangular (HSS8X8 254 mm deep) and turned 90°, so the bracings land on its weak face.
+    void WeakFaceChord()
+    {
+        Do("click CanvasMenager.clickSect", "cell TableSect.table 2 6 254", "click CanvasMenager.clickSect");
+        Select("M-1");
+        Do("click CanvasMenager.clickModMember", "tick View.ckModMAngle on", "type View.inModMAngle 90", "click ModifyObject.ModifyMember",
+            "click CanvasMenager.clickModMember");
+    }
+
     void Open(int n) => Do("choose CanvasManager2.listConnect " + n, "click CanvasManager2.Connections");
 
     // Selects a drawn part (or member) with a pick in select mode.
@@ -260,6 +269,12 @@ public class ConnectionTestsB : SceneTest
         Do("click View.DeleteSelected");
         Assert.Empty(k.HKNID);
         Assert.False(Tagged("GHKN"));
+        WeakFaceChord();                                                        // γc takes the face width b0 = dc
+        Do("choose HSSKN.listHSSKNAct 0", "click HSSKN.Apply", "pick M-2", "pick M-3", "pick M-1");
+        Select("W-" + V.WeldID[0]);
+        Report("HSSKN", "listHSSKNAct", 2, "HKNReport", k.inHSSKNUR, "b0 = dc = 254 mm", "γc = b0 / (2 tc) =  254 / ( 2 x 11.8) =10.75",
+            "d0 / tc =  203 / 11.8 =17.20");
+        Report("HSSKN", "listHSSKNAct", 3, "HKNReport", k.inHSSKNUR, "γc = b0 / (2 tc) =  10.00 / ( 2 x 0.465) =10.75");
         Assert.Empty(PlayerLoop.errors);
     }
 
