@@ -1012,15 +1012,15 @@ public class HSSTY : MonoBehaviour
             cm0.FormStr0(ref n3, str3, "  !b! >= 0.25,  OK");
         }
 
-        // γc = bc/(2tc): for example 200/(2·8) = 12.5. γ is used later as the punching-shear limit
+        // γc = b0/(2tc): for example 200/(2·8) = 12.5. γ is used later as the punching-shear limit
         // 1 − 1/γ.
-        BRatio2 = bC0 / (2 * tC0);
-        strForm = " bc / ( 2 x tc) =";
-        strVar = new string[]{ "bc", "tc" };
-        fVar = new float[] { bC0, tC0 };
+        BRatio2 = Hrd / (2 * tC0);
+        strForm = " b0 / ( 2 x tc) =";
+        strVar = new string[]{ "b0", "tc" };
+        fVar = new float[] { Hrd, tC0 };
         iVar = new int[]{ 0, 1 };
         strAlternateForm = cm0.StrFormu(strForm, strVar, fVar, iVar, 2);
-        cm0.FormStr0(ref n3, str3, "  !g!@c@ = b@c@ / (2 t@c@) = ", strAlternateForm,
+        cm0.FormStr0(ref n3, str3, "  !g!@c@ = b@0@ / (2 t@c@) = ", strAlternateForm,
             cm0.Format0(BRatio2, 2));
 
         if (BRatio2 > 17.5f)
@@ -1032,21 +1032,21 @@ public class HSSTY : MonoBehaviour
             cm0.FormStr0(ref n3, str3, " !g!@c@ <= 17.5,  OK");
         }
 
-        strForm = " dc / tc =";
-        strVar = new string[]{ "dc", "tc" };
-        fVar = new float[] { hC0, tC0 };
+        strForm = " d0 / tc =";
+        strVar = new string[]{ "d0", "tc" };
+        fVar = new float[] { Wrd, tC0 };
         iVar = new int[] { 0, 1 };
         strAlternateForm = cm0.StrFormu(strForm, strVar, fVar, iVar, 2);
-        cm0.FormStr0(ref n3, str3, " d@c@ / t@c@ = ", strAlternateForm,
-                cm0.Format0(hC0 / tC0, 2));
+        cm0.FormStr0(ref n3, str3, " d@0@ / t@c@ = ", strAlternateForm,
+                cm0.Format0(Wrd / tC0, 2));
 
-        if (hC0 / tC0 > 35f)
+        if (Wrd / tC0 > 35f)
         {
-            cm0.FormStr0(ref n3, str3, " d@c@/t@c@ > 35 , No");
+            cm0.FormStr0(ref n3, str3, " d@0@/t@c@ > 35 , No");
         }
         else
         {
-            cm0.FormStr0(ref n3, str3, " d@c@/t@c@ <= 35,  OK");
+            cm0.FormStr0(ref n3, str3, " d@0@/t@c@ <= 35,  OK");
         }
 
         strForm = " db / tb =";
@@ -1971,13 +1971,13 @@ public class HSSTY : MonoBehaviour
             cm0.FormStr0(ref n3, str3, " !b! >= 0.25,  OK");
         }
 
-        BRatio3 = bC0 / (2f * tC0);
-        strForm = " bc / ( 2 x tc) =";
-        strVar = new string[] { "bc", "tc" };
-        fVar = new float[] { bC0, tC0 };
+        BRatio3 = Hrd / (2f * tC0);
+        strForm = " b0 / ( 2 x tc) =";
+        strVar = new string[] { "b0", "tc" };
+        fVar = new float[] { Hrd, tC0 };
         iVar = new int[2] { 2, 3 };
         strAlternateForm = cm0.StrFormu(strForm, strVar, fVar, iVar, 2);
-        cm0.FormStr0(ref n3, str3, "  !g!@c@ = b@c@ / (2 t@c@) = ", strAlternateForm,
+        cm0.FormStr0(ref n3, str3, "  !g!@c@ = b@0@ / (2 t@c@) = ", strAlternateForm,
             cm0.Format0(BRatio3, 2));
 
         if (BRatio3 > 17.5f)
@@ -1989,21 +1989,21 @@ public class HSSTY : MonoBehaviour
             cm0.FormStr0(ref n3, str3, " !g!@c@ <= 17.5,  OK");
         }
 
-        strForm = " dc / tc =";
-        strVar = new string[] { "dc", "tc" };
-        fVar = new float[] { hC0, tC0 };
+        strForm = " d0 / tc =";
+        strVar = new string[] { "d0", "tc" };
+        fVar = new float[] { Wrd, tC0 };
         iVar = new int[2] { 2, 3 };
         strAlternateForm = cm0.StrFormu(strForm, strVar, fVar, iVar, 2);
-        cm0.FormStr0(ref n3, str3, " d@c@ / t@c@ = ", strAlternateForm,
-                cm0.Format0(hC0 / tC0, 2));
+        cm0.FormStr0(ref n3, str3, " d@0@ / t@c@ = ", strAlternateForm,
+                cm0.Format0(Wrd / tC0, 2));
 
-        if (hC0 / tC0 > 35f)
+        if (Wrd / tC0 > 35f)
         {
-            cm0.FormStr0(ref n3, str3, " d@c@/t@c@ > 35 , No");
+            cm0.FormStr0(ref n3, str3, " d@0@/t@c@ > 35 , No");
         }
         else
         {
-            cm0.FormStr0(ref n3, str3, " d@c@/t@c@ <= 35,  OK");
+            cm0.FormStr0(ref n3, str3, " d@0@/t@c@ <= 35,  OK");
         }
 
         strForm = " db / tb =";

@@ -245,6 +245,12 @@ public class ConnectionTestsB : SceneTest
         Do("click View.DeleteSelected");
         Assert.Empty(t.HTYID);
         Assert.False(Tagged("GHTY"));
+        WeakFaceChord();                                                        // γc takes the face width b0 = dc
+        Do("choose HSSTY.listHSSTYAct 0", "click HSSTY.Apply", "pick M-2", "pick M-1");
+        Select("W-" + V.WeldID[0]);
+        Report("HSSTY", "listHSSTYAct", 2, "HTYReport", t.inHSSTYUR, "b0 = dc = 254 mm", "γc = b0 / (2 tc) =  254 / ( 2 x 11.8) =10.75",
+            "d0 / tc =  203 / 11.8 =17.20");
+        Report("HSSTY", "listHSSTYAct", 3, "HTYReport", t.inHSSTYUR, "γc = b0 / (2 tc) =  10.00 / ( 2 x 0.465) =10.75");
         Assert.Empty(PlayerLoop.errors);
     }
 
